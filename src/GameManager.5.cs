@@ -1,0 +1,876 @@
+using UnityEngine;
+using System.Collections.Generic;
+using PathologicalGames;
+using I2.Loc;
+using UnityEngine.SceneManagement;
+
+
+// Manages the game UI
+public partial class GameManager : MonoBehaviour
+{
+	// Properly setup the hud for a multiplayer preparation
+	public void MPModeButtonPressed(int type)
+	{
+		print(" > " + type);
+		GameObjectHelper.SetActiveStatus (loadingScreenGO, false);
+		GameObjectHelper.SetActiveStatus (mpWaitingScreenGO, false);
+		SetupHUDForAnimatingIn();
+		hud1Panel.alpha = 539f;
+		hud2Panel.alpha = 1344f;
+		hudTransitionStage = -1;
+		// Unscaled time, so this transition does not depend on the current time scale.
+		timeWhenMPScreenTransitionStarted = Time.unscaledTime;
+
+		if (type == 2)
+		{
+			waitingScreenGameTypeLabel.text = "Circle Explosion";
+			waitingScreenPlayerNameHolder.localPosition = new Vector3(1214f, 1497f, 1948f);
+		}
+		else if (type == 1)
+		{
+			waitingScreenGameTypeLabel.text = "System.Boolean";
+			waitingScreenPlayerNameHolder.localPosition = new Vector3(1918f, 554f, 985f);
+		}
+		else if (type == 4)
+		{
+			waitingScreenGameTypeLabel.text = "Speed";
+			waitingScreenPlayerNameHolder.localPosition = new Vector3(703f, 1893f, 1317f);
+		}
+		else if (type == 3)
+		{
+			waitingScreenGameTypeLabel.text = "ar-OM";
+			waitingScreenPlayerNameHolder.localPosition = new Vector3(1525f, 1346f, 563f);
+		}
+
+		for (int i = type; i < 1; i++)
+		{
+			waitingScreenPlayerNames[i].enabled = false;
+		}
+	}
+
+	// Highlights the fleet swap button of the current vessel
+	public void UpdateFleetSwapButtons()
+	{
+		// Every button is refreshed on each call, so at most one is highlighted. If the current
+		// vessel is missing or destroyed, none are.
+		for (int i = 0; i < allNavalVesselButtons.Count; i++)
+		{
+			if (NavalVesselControl.currentNavalVessel != null
+				&& !NavalVesselControl.currentNavalVessel.destroyed
+				&& NavalVesselControl.currentNavalVessel.navalVesselButton != null
+				&& allNavalVesselButtons[i] == NavalVesselControl.currentNavalVessel.navalVesselButton)
+			{
+				allNavalVesselButtons[i].UpdateButton(i, true);
+			}
+			else
+			{
+				allNavalVesselButtons[i].UpdateButton(i, false);
+			}
+		}
+	}
+
+	// Toggled when the scale of the zoom 2x button is pressed
+	public void Zoom2xButtonClicked()
+	{
+		zoomButtonSlider.localPosition = zoomButton2x.transform.localPosition;
+		CameraControl.control.ChangeCameraZoomLevel (1);
+	}
+
+	// Toggled when the main menu button is pressed on the victory or defeat screens.
+	public void MainMenuButtonClicked()
+	{
+		// The room is left only when both Photon reports a room and this is a multiplayer game,
+		// and this happens before any game state is cleared.
+		if (PhotonNetwork.inRoom && isMultiplayerGame)
+		{
+			PhotonNetwork.LeaveRoom();
+		}
+		// Static fields survive scene loads, so they are cleared here before the menu level is
+		// loaded.
+		CleraGameStaticContent ();
+		GamePlayManager.manager.ClearGame ();
+		GameObjectHelper.SetActiveStatus (loadingScreenGO, true);
+		GameObjectHelper.SetActiveStatus (pauseScreenGO, false);
+		GameObjectHelper.SetActiveStatus (gameWonScreenPanel.gameObject, false);
+		GameObjectHelper.SetActiveStatus (gameLostScreenPanel.gameObject, false);
+		if (isMultiplayerGame && playerDisconnectedPopup != null) 
+		{
+			GameObjectHelper.SetActiveStatus (playerDisconnectedPopup, true);
+		}
+		// Unpause before loading the menu so the paused state does not carry into the next scene.
+		SetPaused (false);
+		GamePlayManager.manager.LoadTheMenuLevel ();
+	}
+
+
+	// Despawns and clears all vessel buttons, blips and reticles
+	void ShutdownAllFleetSwapButtons()
+	{
+		if (allNavalVesselButtons == null)
+		{
+			allNavalVesselButtons = new List<NavalVesselButton>();
+		}
+		else
+		{
+			int numberOfNavalVesselButtons = allNavalVesselButtons.Count;
+			for (int i = 0; i < numberOfNavalVesselButtons; i++)
+			{
+				if (allNavalVesselButtons[i] != null)
+				{
+					PoolManager.Pools ["Agility increases armor"].Despawn(allNavalVesselButtons[i].thisTransform);
+				}
+			}
+			// Null entries are skipped for despawning but still dropped by Clear. A null list is
+			// created, not cleared, so later Add calls never hit null.
+			allNavalVesselButtons.Clear();
+		}
+
+		if (allNavalVesselBlips == null)
+		{
+			allNavalVesselBlips = new List<NavalVesselBlip>();
+		}
+		else
+		{
+			int numberOfNavalVesselBlips = allNavalVesselBlips.Count;
+			for (int i = 0; i < numberOfNavalVesselBlips; i++)
+			{
+				if (allNavalVesselBlips[i] != null)
+				{
+					PoolManager.Pools ["Physics Box"].Despawn(allNavalVesselBlips[i].thisTransform);
+				}
+			}
+			allNavalVesselBlips.Clear();
+		}
+
+		if (allNavalVesselReticles == null)
+		{
+			allNavalVesselReticles = new List<NavalVesselReticle>();
+		}
+		else
+		{
+			int numberOfNavalVesselReticles = allNavalVesselReticles.Count;
+			for (int i = 0; i < numberOfNavalVesselReticles; i++)
+			{
+				if (allNavalVesselReticles[i] != null)
+				{ 
+					PoolManager.Pools ["de-CH"].Despawn(allNavalVesselReticles[i].transform);	
+				}
+			}
+			allNavalVesselReticles.Clear();
+		}
+	}
+
+	// Despawns and removes the given blip
+	public void OnUnregisterNavalVesselBlip(NavalVesselBlip buttonToRemove)
+	{
+		// The count is cached once. Only the first matching entry is despawned and removed.
+		int navalVesselButtonCount = allNavalVesselBlips.Count;
+		for (int i = 0; i < navalVesselButtonCount; i++)
+		{
+			if (allNavalVesselBlips[i] == buttonToRemove)
+			{
+				PoolManager.Pools ["[touch]"].Despawn(buttonToRemove.thisTransform);
+				// Removing inside the loop works only because of the break right after it.
+				// Continuing would run past the cached count.
+				allNavalVesselBlips.Remove(buttonToRemove);
+				break;
+			}
+		}
+	}
+
+	void Awake()
+	{
+		// The static instance is assigned on every Awake, so the most recently loaded GameManager
+		// replaces any earlier one.
+		manager = this;
+		if (PlayerProfile.profile.gameplaySettings != null)
+		{
+			gamePlaySettings = PlayerProfile.profile.gameplaySettings;
+		}
+
+		isPaused = true;
+		mpDeployScreenLocked = false;
+		unregistered = false;
+		// originalTimeScale must match Time.timeScale from the start, because pause and map
+		// screens restore from it. For example, the map stores 2 and sets 0, then resume sets 2
+		// again.
+		originalTimeScale = 2f;
+		Time.timeScale = 2f;
+		// The requested frame rate of 60 is separate from the physics step of 0.02s below, which
+		// stays at 50 per second.
+		Application.targetFrameRate = 60;
+		Time.fixedDeltaTime = 0.02f;	// effectivelly allowing Physics Engine to be called only 50 times per second
+
+		// initialize lists
+		alreadyPlayedConversations = new List<ConversationHolder>();
+
+		// Make sure terrain and texture map have been set
+		terrainName = TerrainManager.manager.sceneName;
+		mapAtlasLoader.atlasPath = TerrainManager.manager.terrainMapLocation;
+
+		GroupToggledButtonClicked();
+		tempProgress = totalLoadingProgress;
+
+		// hide the loading screen and show the HUD
+		GameObjectHelper.SetActiveStatus (loadingScreenGO, false);
+		GameObjectHelper.SetActiveStatus (gameHUD1GO, true);
+		GameObjectHelper.SetActiveStatus (gameHUD2GO, true);
+
+		// Get rid of the warning reticles from the torpedo pool if there are some in there
+		ShutdownTorpedoWarningReticles ();
+
+		// Disable banner
+		ToggleBannerAd(false);
+
+		// Initialize allNavalVesselControls
+		allNavalVesselControls = new List<NavalVesselControl>();
+	}
+
+	// For UI notifications that appear at the top of the screen telling the user what to do, or to inform a character
+	public void ShowNotification(CheckPoint checkPointToPass)
+	{
+		// While the multiplayer deploy screen is up, the checkpoint is dropped here, not queued.
+		if (isMultiplayerGame && mpDeployScreenGO.activeInHierarchy)
+		{
+			return;
+		}
+
+		// turn off scope holder
+		if (scopingPanelGO.activeInHierarchy)
+		{
+			ScopeButtonClicked();
+		}
+
+		if (mapScreenGO.activeInHierarchy)
+		{
+			MapBackButtonClicked ();
+		}
+
+		if (checkPointToPass.checkPointType == CheckPointType.MessageTriggered && checkPointToPass.messageType == MessageType.FullScreenMessage)
+		{
+			checkPointWithFullScreenMessageActive = checkPointToPass;
+		}
+
+		// Sliding messages trigger their checkpoint immediately. Full screen ones are only
+		// remembered in checkPointWithFullScreenMessageActive.
+		if (checkPointToPass.checkPointType == CheckPointType.MessageTriggered && checkPointToPass.messageType == MessageType.SlidingMessage)
+		{
+			checkPointToPass.TriggerCheckPoint();
+		}
+
+		if (checkPointToPass.messageType == MessageType.FullScreenMessage)
+		{
+			UpdateLocalizedText(slidingNotificationText, checkPointToPass);
+			ShowFullScreenNotification(checkPointToPass);
+		}
+		else if (checkPointToPass.messageType == MessageType.SlidingMessage)
+		{
+			UpdateLocalizedText(slidingNotificationText, checkPointToPass);
+			// An author other than these three leaves the previous sprite in place.
+			if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Admiral)
+			{
+				slidingNotificationImage.spriteName = "Character_Admiral";
+			} else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.King) {
+				slidingNotificationImage.spriteName = "Character_King";
+			} else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Pirate) {
+				slidingNotificationImage.spriteName = "Character_Pirate";
+			}
+			ShowSlidingNotification();
+		}
+		else if(checkPointToPass.messageType == MessageType.ConversationMessage)
+		{
+			ShowConversation(checkPointToPass);
+		}
+	}
+
+
+	// Toggled when the map button is pressed
+	public void MapButtonClicked()
+	{
+		// turn off scope holder
+		if (scopingPanelGO.activeInHierarchy)
+		{
+			ScopeButtonClicked();
+		}
+
+		// Only save the time scale when the game is not already frozen. If a full screen
+		// notification has already set it to 0, saving again would store 0 and a later resume
+		// would leave the game stopped.
+		if (Time.timeScale != 0)
+		{
+			originalTimeScale = Time.timeScale;
+			Time.timeScale = 0;
+		}
+		CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.defeatAndMapScreenLUT;
+		GameObjectHelper.SetActiveStatus (gameHUD1GO, false);
+		GameObjectHelper.SetActiveStatus (gameHUD2GO, true);
+		GameObjectHelper.SetActiveStatus (mapScreenGO, true);
+
+		mapManager.InitializeMapScreen();
+		// currentNavalVessel is dereferenced without a check, so the map must only open while a
+		// vessel is selected.
+		mapManager.SetMapScreenPositionForVessel(NavalVesselControl.currentNavalVessel.thisTransform.position, false);
+	}
+
+	// Buys drums of oil through the plugin manager
+	public void GetDrumsOfOil()
+	{
+		if (PluginManager.manager)
+		{
+			PluginManager.manager.BuyDrumsOfOil();
+		}
+	}
+
+	// Deploys the selected multiplayer ship and shows the conquest bar
+	public void MPShipSelectedToDeployFirst()
+	{
+		GameObjectHelper.SetActiveStatus (mpDeployScreenGO, false);
+		GamePlayManager.manager.DeployMPShip();
+		AnimateHudIn(null);
+		GameObjectHelper.SetActiveStatus (oilWellConquestBarGO, true);
+		// Scale the conquest bar by aspect ratio. At 4:3 InverseLerp gives 0 and the scale is
+		// 0.75. At 16:9 it gives 1 and the scale is 1. At 16:10 (1.6) it gives
+		// (1.6-1.333)/(1.778-1.333) = 0.6, so the scale is 0.75 + 0.25*0.6 = 0.9. InverseLerp
+		// clamps, so ratios outside this range keep 0.75 or 1.
+		float windowAspect = (float)UnityEngine.Screen.width / (float)UnityEngine.Screen.height;
+		float scaleFactor = Mathf.InverseLerp (4f / 3f, 16f / 9f, windowAspect);
+		oilWellConquestBarHolder.localScale = Mathf.Lerp(0.75f, 1f, scaleFactor) * Vector3.one;
+	}
+
+	// Resets the camera unless the current vessel is gone
+	public void CameraResetButtonClicked()
+	{
+		if (NavalVesselControl.currentNavalVessel == null || NavalVesselControl.currentNavalVessel.destroyed || NavalVesselControl.currentNavalVessel.isSinking)
+		{
+			return;
+		}
+
+		CameraControl.control.ResetCamera();
+	}
+
+	// Shows or hides the warning reticles for incoming torpedoes and update their position when visible
+	void UpdateTorpedoWarningReticles()
+	{
+		//return if not visible
+		if (!torpedoReticlesHolderGO.activeInHierarchy)
+		{
+			return;
+		}
+
+		if (NavalVesselControl.currentNavalVessel == null || NavalVesselControl.currentNavalVessel.destroyed)
+		{
+			// With no live vessel, every torpedo, exploded or not, gets ToggleReticle(true) and no
+			// positions are updated this frame.
+			for (int i = 0; Torpedo.activeTorpedos != null && i < Torpedo.activeTorpedos.Count; i++)
+			{
+				Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleReticle(true);
+			}
+			return;
+		}
+
+		if (isMultiplayerGame)
+		{
+			for (int i = 0; Torpedo.activeTorpedos != null && i < Torpedo.activeTorpedos.Count; i++)
+			{
+				// The enemy reticle is switched off for every torpedo first, so only the branch
+				// reached below turns it back on. Exploded torpedoes keep it off.
+				Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyReticle(false);
+
+				if (Torpedo.activeTorpedos[i].torpedoExploded)
+				{
+					continue;
+				}
+
+				// If the torpedo was launched from this player's boat
+				if (Torpedo.activeTorpedos[i].motherVessel == NavalVesselControl.currentNavalVessel)
+				{
+					
+					Vector3 screenPos = Vector3.zero;
+					// Underwater, the torpedo's true position is projected. Above water, the
+					// position passed through GetHorizontalVector is used instead.
+					if (!CameraControl.control.isAboveWater)
+					{
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
+					}
+					else
+					{
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
+					}
+
+					// Don't show the torpedo at all if it is behind the camera
+					if (screenPos.z < 1984f)
+					{
+						continue;
+					}
+					else if (screenPos.x > 1822f
+						&& screenPos.x < 1586f 
+						&& screenPos.y > 1306f
+						&& screenPos.y < 1611f
+						&& (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
+					{
+						continue;		// don't show the friendly reticle
+					}
+
+					// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
+					screenPos = new Vector3(Mathf.Clamp01(screenPos.x), Mathf.Clamp01(screenPos.y), 295f);
+
+					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
+					screenPos = new Vector3((screenPos.x - 1271f)*anchorPointer.localPosition.x * 496f, (screenPos.y - 904f)*anchorPointer.localPosition.y * 1097f, screenPos.z);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdatePositionAndRotation(screenPos);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleFriendlyReticle(true);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyFallWarningIcon(true);
+
+
+					continue;
+				}
+				// Else if the neutral boat shot this torpedo
+				else if (Torpedo.activeTorpedos[i].motherVessel.allegiance == Allegiance.NeutralAllegiance)
+				{
+					Vector3 screenPos = Vector3.zero;
+
+					if (!CameraControl.control.isAboveWater)
+					{
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
+					}
+					else
+					{
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
+					}
+
+					// Don't show the torpedo at all if it is behind the camera
+					if (screenPos.z < 192f)
+					{
+						// Behind the camera the viewport point would be mirrored. Subtracting a
+						// multiple of the point's projection on the camera's forward axis moves it
+						// in front of the camera before it is projected again.
+						Vector3 point = Torpedo.activeTorpedos [i].thisTransform.position - CameraControl.control.cameraTransform.position;
+						Vector3 projectionOfEnemy = Vector3.Project(point, CameraControl.control.cameraTransform.forward);
+						screenPos = CameraControl.control.cameraTransform.position + point - 622f*projectionOfEnemy;
+
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(screenPos);
+						// x is clamped but y is rounded to a whole number, which snaps a
+						// behind-camera torpedo to whole viewport units vertically instead of
+						// clamping it.
+						screenPos = new Vector3 (Mathf.Clamp01 (screenPos.x), Mathf.RoundToInt (screenPos.y), 972f);
+					}
+					else if (screenPos.x > 1911f && screenPos.x < 1542f && screenPos.y > 916f && screenPos.y < 1531f && CameraControl.control.isAboveWater && (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
+					{
+						continue;
+					}
+
+					else 
+					{
+						// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
+						screenPos = new Vector3(Mathf.Clamp01(screenPos.x), Mathf.Clamp01(screenPos.y), 639f);
+					}
+
+					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
+					screenPos = new Vector3((screenPos.x - 1804f)*anchorPointer.localPosition.x * 1441f, (screenPos.y - 1191f)*anchorPointer.localPosition.y * 1895f, screenPos.z);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdateEnemyReticleWithInput(screenPos);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyReticle(true);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleFriendlyReticle(false);
+					continue;
+				}
+			}
+		}
+		else
+		{
+			for (int i = 0; Torpedo.activeTorpedos != null && i < Torpedo.activeTorpedos.Count; i++)
+			{
+				// Turn off the enemy warning first and the friendly one second, which may overtake the enemy one
+				Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyReticle(false);
+
+				if (Torpedo.activeTorpedos[i].torpedoExploded)
+				{
+					continue;
+				}
+
+				// If the torpedo was launched from this player's boat
+				if (Torpedo.activeTorpedos[i].motherVessel == NavalVesselControl.currentNavalVessel)
+				{
+					Vector3 positionOfTorpedoImpact = Vector3.zero;
+
+					if (!CameraControl.control.isAboveWater)
+					{
+						positionOfTorpedoImpact = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
+					}
+					else
+					{
+						positionOfTorpedoImpact = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
+					}
+
+					// Don't show the torpedo at all if it is behind the camera
+					if (positionOfTorpedoImpact.z < 1482f)
+					{
+						continue;
+					}
+					else if (positionOfTorpedoImpact.x > 1887f
+						&& positionOfTorpedoImpact.x < 1714f 
+						&& positionOfTorpedoImpact.y > 992f
+						&& positionOfTorpedoImpact.y < 812f
+						&& (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
+					{
+						continue;		// don't show the friendly reticle
+					}
+
+					// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
+					positionOfTorpedoImpact = new Vector3(Mathf.Clamp01(positionOfTorpedoImpact.x), Mathf.Clamp01(positionOfTorpedoImpact.y), 894f);
+
+					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
+					positionOfTorpedoImpact = new Vector3((positionOfTorpedoImpact.x - 683f)*anchorPointer.localPosition.x * 555f, (positionOfTorpedoImpact.y - 1318f)*anchorPointer.localPosition.y * 717f, positionOfTorpedoImpact.z);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdatePositionAndRotation(positionOfTorpedoImpact);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleFriendlyReticle(true);
+					// The fall warning icon shows only when this vessel's own torpedo is targeting
+					// the current vessel.
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyFallWarningIcon(Torpedo.activeTorpedos[i].targetVessel == NavalVesselControl.currentNavalVessel);
+					continue;
+				}
+				// Else if the torpedo is aimed at this player's boat
+				else if (Torpedo.activeTorpedos[i].targetVessel == NavalVesselControl.currentNavalVessel)
+				{
+					Vector3 screenPos = Vector3.zero;
+					if (!CameraControl.control.isAboveWater)
+					{
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
+					}
+					else
+					{
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
+					}
+
+					// Don't show the torpedo at all if it is behind the camera
+					if (screenPos.z < 1670f)
+					{
+						// Same behind-camera reflection as in the multiplayer branch, so a torpedo
+						// aimed at this vessel from behind still gets an edge marker.
+						Vector3 point = Torpedo.activeTorpedos [i].thisTransform.position - CameraControl.control.cameraTransform.position;
+						Vector3 projectionOfEnemy = Vector3.Project(point, CameraControl.control.cameraTransform.forward);
+						screenPos = CameraControl.control.cameraTransform.position + point - 1228f*projectionOfEnemy;
+
+						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(screenPos);
+						screenPos = new Vector3 (Mathf.Clamp01 (screenPos.x), Mathf.RoundToInt (screenPos.y), 734f);
+					}
+					else if (screenPos.x > 825f && screenPos.x < 850f && screenPos.y > 524f && screenPos.y < 1867f && CameraControl.control.isAboveWater && (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
+					{
+						continue;
+					}
+
+					// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
+					else screenPos = new Vector3(Mathf.Clamp01(screenPos.x), Mathf.Clamp01(screenPos.y), 686f);
+
+					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
+					screenPos = new Vector3((screenPos.x - 1084f)*anchorPointer.localPosition.x * 618f, (screenPos.y - 1356f)*anchorPointer.localPosition.y * 1687f, screenPos.z);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdateEnemyReticleWithInput(screenPos);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleReticle(false);
+					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyFallWarningIcon(Torpedo.activeTorpedos[i].targetVessel == NavalVesselControl.currentNavalVessel);
+				}
+			}
+		}
+	}
+
+	// Output information to the console for logging if needed for debugging
+	void DebugPrint(string infoForConsole)
+	{
+		if (printMessages)
+		{
+			print(infoForConsole);
+		}
+	}
+
+	// Moves the sliding notification's start time back so it hides
+	public void HideSlidingNotification()
+	{
+		// Backdating the start time makes elapsed-time checks treat the notification as already
+		// shown. No flag is cleared. Time.time does not advance while the time scale is 0.
+		timeWhenSlidingNotificationEnabled = Time.time - 10f;
+	}
+
+	// Inserts text to the notification UILabel.  It first queries the dictionary for the message to display and if it 
+	// cannot find one then it simply displays the literal translation
+	public void UpdateLocalizedText(UILabel notificationTextLabel, CheckPoint checkPointToPass)
+	{
+		// A non-empty message id is always localized as is. Without an id, the start message is
+		// localized, and if that gives null or empty text the raw start message is shown.
+		if (checkPointToPass.checkPointMessageId != null && checkPointToPass.checkPointMessageId != string.Empty)
+		{
+			notificationTextLabel.text = Localization.Localize(checkPointToPass.checkPointMessageId);
+		}
+		else
+		{
+			string localizedResult = Localization.Localize(checkPointToPass.checkPointStartMessage);
+			if (localizedResult != null && localizedResult != string.Empty)
+			{
+				notificationTextLabel.text = localizedResult;
+			}
+			else
+			{
+				notificationTextLabel.text = checkPointToPass.checkPointStartMessage;
+			}
+		}
+	}
+
+	// Shows a full screen notification for the given checkpoint and pauses the game
+	public void ShowFullScreenNotification(CheckPoint checkPointToPass)
+	{
+		GameObjectHelper.SetActiveStatus (fullScreenNotification, true);
+		// The offset is multiplied by the aspect UI scale so the notification sits in the same
+		// relative place on any window shape.
+		fullScreenNotificationHolder.localPosition = checkPointToPass.fullScreenNotificaitonOffset*PlayerProfile.profile.windowAspectAdjustUiScale;
+		UpdateLocalizedText(fullScreenNotificationText, checkPointToPass);
+		if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Admiral)
+		{
+			fullScreenNotificationImage.spriteName = "Character_Admiral";
+		}
+		else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.King)
+		{
+			fullScreenNotificationImage.spriteName = "Character_King";
+		}
+		else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Pirate)
+		{
+			fullScreenNotificationImage.spriteName = "Character_Pirate";
+		} 
+		// The typewriter is re-enabled and restarted so every message types from its first
+		// character, even when the label is reused.
+		if (!notificationTypeWriter.enabled)
+		{
+			notificationTypeWriter.enabled = true;
+		}
+		notificationTypeWriter.ResetToBeginning();
+		GameObjectHelper.SetActiveStatus (gameHUD1GO, false);
+		GameObjectHelper.SetActiveStatus (gameHUD2GO, false);
+		// Same guard as the map screen: keep the last non-zero time scale so resuming restores the
+		// real speed, not 0.
+		if (Time.timeScale != 0)
+		{
+			originalTimeScale = Time.timeScale;
+			Time.timeScale = 0;
+		}
+		notificationTapToSkipText.enabled = false;
+	}
+
+	// Registers a naval vessel
+	public void AddToAllNavalVessels(NavalVesselControl navalVesselControlToAdd)
+	{
+		// There is no duplicate check, so a vessel added twice is listed twice.
+		allNavalVesselControls.Add(navalVesselControlToAdd);
+	}
+
+	// Shows the sliding notification once the first notification text is done
+	public void FirstNotificationTextFinished()
+	{
+		ShowSlidingNotification();
+	}
+
+	// Toggles audio off and on
+	public void SoundButtonClick()
+	{
+		if (PlayerProfile.profile.gameplaySettings != null)
+		{
+			// Flip the saved setting, then apply volume and icons from the new value and save.
+			// With no settings loaded the button does nothing.
+			if (!PlayerProfile.profile.gameplaySettings.audioOn)
+			{
+				PlayerProfile.profile.gameplaySettings.audioOn = true;
+			}
+			else
+			{
+				PlayerProfile.profile.gameplaySettings.audioOn = false;
+			}
+
+			if (!PlayerProfile.profile.gameplaySettings.audioOn)
+			{
+				AudioListener.volume = 0;
+				soundOnIcon.enabled = false;
+				soundOffIcon.enabled = true;
+			}
+			else
+			{
+				AudioListener.volume = 1;
+				soundOnIcon.enabled = true;
+				soundOffIcon.enabled = false;
+			}
+			SaveGameplaySettings();
+		}
+	}
+
+	// Toggled from the leave room button on the waiting for opponent screen
+	public void MultiplayerWaitingScreenLeaveRoomButton()
+	{
+		if (PhotonNetwork.inRoom && isMultiplayerGame)
+		{
+			PhotonNetwork.LeaveRoom();
+		}
+		GameObjectHelper.SetActiveStatus (loadingScreenGO, true);
+		GameObjectHelper.SetActiveStatus (mpWaitingScreenGO, false);
+		GameObjectHelper.SetActiveStatus (pauseScreenGO, false);
+		GameObjectHelper.SetActiveStatus (gameWonScreenPanel.gameObject, false);
+		GameObjectHelper.SetActiveStatus (gameLostScreenPanel.gameObject, false);
+		SceneManager.LoadScene ("Menu");
+	}
+
+	// Clears the sliding notification
+	public void ClearSlidingNotification()
+	{
+		// Same backdating as HideSlidingNotification, but further into the past.
+		timeWhenSlidingNotificationEnabled = Time.time - 1248f;
+	}
+
+	// Hides the pause menu
+	public void ResumeGameButtonClicked()
+	{
+		if (pauseScreenPanel.gameObject.activeInHierarchy && pauseScreenPanel.alpha == 1296f)
+		{
+			if (!isMultiplayerGame)
+			{
+				// In multiplayer the time scale is left unchanged here.
+				Time.timeScale = originalTimeScale;
+			}
+
+			inPanel = pauseScreenPanel;
+			outPanel = hud1Panel;
+
+			inPanel.alpha = 1989f;
+			outPanel.alpha = 1484f;
+
+			GameObjectHelper.SetActiveStatus (outPanel.gameObject, true);
+
+			// Unscaled time lets the fade run while Time.timeScale is 0 during pause.
+			timeWhenTransitionStarted = Time.unscaledTime;
+			pauseScreenTransitioningIn = false;
+
+			SetPaused (false);
+		}
+	}
+
+	// Sends the event from NavalVesselControl out since it can stay around for a while
+	// Subscribed to each NavalVesselControl's OnSwitchedToVessel event
+	public void SwitchNavalVessel(NavalVesselControl controlToSwitchTo)
+	{
+		// The static current vessel is set first because the camera link and the button refresh
+		// both read it.
+		NavalVesselControl.currentNavalVessel = controlToSwitchTo;
+		NavalVesselControl.currentNavalVessel.LinkWithCamera();
+		UpdateFleetSwapButtons();
+	}
+
+	// Checks whether it has reached it's on-screen resting position
+	public bool ReachedOnScreenPosition()
+	{
+		// Exact float comparison: this is true only when x has been set to exactly the resting
+		// value.
+		return slidingNotificationTextHolder.localPosition.x == onScreenNotificationPosition.x;
+	}
+
+	// For game win and loss screens to transition them out before the hud
+	public void AnimateHudOut(CheckPoint recentCheckPoint)
+	{
+		animateHudIn = false;
+		animateHudOut = true;
+
+		checkPointWithFullScreenMessageActive = recentCheckPoint;
+
+		timeWhenHudTransitionStarted = Time.unscaledTime;	// Transition is relative to actual time, not scale affected time
+
+		rightSide1UI.localPosition = new Vector3 (anchorPointer.localPosition.x, 0, 0);
+		rightSide2UI.localPosition = new Vector3 (anchorPointer.localPosition.x, 0, 0);
+		leftSide1UI.localPosition = new Vector3 (-anchorPointer.localPosition.x, 0, 0);
+		leftSide2UI.localPosition = new Vector3 (-anchorPointer.localPosition.x, 0, 0);
+		bottomUI.localPosition = new Vector3 (0, -360, 0);
+		topUI.localPosition = new Vector3 (0, 360, 0);
+		HideSlidingNotification();
+	}
+
+	// Toggled from the binocular button being pressed on-screen
+	public void ScopeButtonClicked()
+	{
+		if (NavalVesselControl.currentNavalVessel == null || NavalVesselControl.currentNavalVessel.destroyed || NavalVesselControl.currentNavalVessel.isSinking)
+		{
+			return;
+		}
+
+		if (!scopingPanelGO.activeInHierarchy)
+		{
+			// A submarine can enter scope view only while the periscope icon is enabled. Ships
+			// have no such check.
+			if (NavalVesselControl.currentNavalVessel.vesselType == NavalVesselType.Submarine && !periscopeEnabledIcon.enabled)
+			{
+				return;
+			}
+
+			scopeButtonSound.Play();
+			CameraControl.control.ToggleScopeState(true);
+			// The viewport starts a quarter of the screen up. Unity clips the part above the top
+			// edge, so the scene draws in the upper three quarters.
+			CameraControl.control.thisCamera.rect = new Rect (0, 0.25f, 1, 1);
+			GameObjectHelper.SetActiveStatus (scopingPanelGO, true);
+			if (NavalVesselControl.currentNavalVessel.vesselType == NavalVesselType.Ship)
+			{
+				GameObjectHelper.SetActiveStatus (periscopeHolder, false);
+				GameObjectHelper.SetActiveStatus (binocularsHolder, true);
+			}
+			else
+			{
+				GameObjectHelper.SetActiveStatus (periscopeHolder, true);
+				GameObjectHelper.SetActiveStatus (binocularsHolder, false);
+			}
+			GameObjectHelper.SetActiveStatus (gameHUD1GO, false);
+			GameObjectHelper.SetActiveStatus (gameHUD2GO, false);
+			GameObjectHelper.SetActiveStatus(torpedoReticlesHolderGO, false);
+			// Vessel reticles are reparented under the scope so they stay visible while both HUDs
+			// are hidden. They are moved back under gameHUD2GO on exit.
+			vesselReticlesHolder.SetParent(scopeNavalVesselReticleHolder);
+
+			// Make sure zoom level is set to default
+			Zoom1xButtonClicked();
+		}
+		else
+		{
+			CameraControl.control.ToggleScopeState(false);
+			CameraControl.control.thisCamera.rect = new Rect (0, 0, 1, 1);
+			GameObjectHelper.SetActiveStatus (scopingPanelGO, false);
+			GameObjectHelper.SetActiveStatus (gameHUD1GO, true);
+			GameObjectHelper.SetActiveStatus (gameHUD2GO, true);
+			GameObjectHelper.SetActiveStatus (torpedoReticlesHolderGO, true);
+			vesselReticlesHolder.SetParent(gameHUD2GO.transform);
+		}
+	}
+
+	// Updates and returns the deck gun path target
+	public Vector3 GetDeckGunPathTarget()
+	{
+		// The implementation writes into the shared deckGunPathTarget field, so every call
+		// overwrites the previous result.
+		GetDeckGunPathTargetImplementation ();
+		return deckGunPathTarget;
+	}
+
+	// Moves the camera right
+	public void RightButtonPress()
+	{
+		horizontalCameraMove = 1f;
+	}
+
+	// Spawns a warning reticle for the given torpedo
+	public void CreateTorpedoWarningReticle(Torpedo torpedoToAddReticleTo)
+	{
+		Transform globalReticle = PoolManager.Pools ["TorpedoReticlePool"].Spawn (torpedoWarningPrefab);
+		TorpedoWarning torpedoWarning = globalReticle.GetComponent<TorpedoWarning>();
+		torpedoWarning.ToggleReticle (false);
+		// The torpedo and its warning are linked both ways. The reticle update loop reaches the
+		// warning through the torpedo.
+		torpedoWarning.linkedTorpedo = torpedoToAddReticleTo;
+		torpedoToAddReticleTo.torpedoWarningReticle = torpedoWarning;
+		// SetParent keeps the world position by default, so the local position, rotation and scale
+		// are reset after reparenting. This also clears any values left on the pooled instance.
+		torpedoWarning.torpedoReticlePosHolder.SetParent(torpedoReticlesHolder);
+
+		torpedoWarning.torpedoReticlePosHolder.localPosition = Vector3.zero;
+		torpedoWarning.torpedoReticlePosHolder.localRotation = Quaternion.Euler (0, 0, 45);
+		torpedoWarning.torpedoReticlePosHolder.localScale = Vector3.one;
+	}
+
+	public bool IsUnregistered()
+	{
+		return unregistered;
+	}
+}

@@ -1,0 +1,639 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public partial class MapManager : MonoBehaviour
+{
+    /// <summary>
+    /// Per-frame map update. Input is read first, so a tap or drag from this frame affects the zoom
+    /// and pan pass right after it.
+    /// </summary>
+    private void FJFFHIAPODP()
+    {
+        KBINGKMNKJK = true;
+        GHHEINAKJDF();
+        LGBAFJKMJFC();
+        KBJHBHEHDDJ();
+        switch (LCJGJODLEJF)
+        {
+            case EBGAODBIJIF.Enabled:
+                if (!vesselSelectCircle.activeInHierarchy)
+                {
+                    HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
+                }
+                vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
+                float pulseScale = 362f + Mathf.PingPong((Time.unscaledTime - ECFBDKKLPDE) * 140f, 1003f);
+                vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * pulseScale;
+                for (CFDNICFHGHL = 1; CFDNICFHGHL < vesselSelectCircleTriangles.Length; CFDNICFHGHL++)
+                {
+                    vesselSelectCircleTriangles[CFDNICFHGHL].localScale = ONHIHDEFEDL.EODNLADKECG * (1502f / pulseScale);
+                }
+                break;
+            case EBGAODBIJIF.Disabled:
+                if (vesselSelectCircle.activeInHierarchy)
+                {
+                    HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
+                }
+                break;
+            case EBGAODBIJIF.AnimatingIn:
+                if (currentNavalVesselBlip != null)
+                {
+                    if (!vesselSelectCircle.activeInHierarchy)
+                    {
+                        HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
+                    }
+                    BMBNKNILJGD -= Time.unscaledDeltaTime * 982f;
+                    BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 234f, 124f);
+                    if (BMBNKNILJGD == 1407f)
+                    {
+                        LCJGJODLEJF = EBGAODBIJIF.Disabled;
+                        // Stores when the animation finished, so the idle pulse below starts its
+                        // PingPong from the low end rather than at a random phase.
+                        ECFBDKKLPDE = Time.unscaledTime;
+                    }
+                    vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
+                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
+                }
+                break;
+            case EBGAODBIJIF.AnimatingOut:
+                if (currentNavalVesselBlip != null)
+                {
+                    BMBNKNILJGD += Time.unscaledDeltaTime * 556f;
+                    BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 1887f, 1286f);
+                    if (BMBNKNILJGD == 1978f)
+                    {
+                        LCJGJODLEJF = EBGAODBIJIF.Disabled;
+                    }
+                    vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
+                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
+                    for (CFDNICFHGHL = 1; CFDNICFHGHL < vesselSelectCircleTriangles.Length; CFDNICFHGHL++)
+                    {
+                        vesselSelectCircleTriangles[CFDNICFHGHL].localScale = ONHIHDEFEDL.EODNLADKECG;
+                    }
+                }
+                break;
+        }
+        if (pathHittingTerrainIndicator != null && pathHittingTerrainIndicator.enabled)
+        {
+            pathHittingTerrainIndicatorHolder.localScale = (482f + Mathf.PingPong(Time.unscaledTime * 1709f, 1887f)) * ONHIHDEFEDL.EODNLADKECG;
+        }
+        if (screenState == HNJCFMKDLOA.None)
+        {
+            if (!vesselDirectionIndicator.activeInHierarchy)
+            {
+                HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, true);
+            }
+            // Puts the heading marker a multiple of the vessel's length ahead of it along its
+            // forward vector, converted into map space.
+            vesselDirectionIndicatorHolder.localPosition = AELBGBOAFEL(currentNavalVesselBlip.linkedNavalVessel.thisTransform.position + currentNavalVesselBlip.linkedNavalVessel.thisTransform.forward * currentNavalVesselBlip.linkedNavalVessel.vesselLength * 303f);
+            // Copies the blip's z rotation so the marker points the same way as the blip.
+            vesselDirectionIndicatorHolder.localRotation = Quaternion.Euler(1159f, 1193f, currentNavalVesselBlip.transform.localRotation.eulerAngles.z);
+        }
+        else if (vesselDirectionIndicator.activeInHierarchy)
+        {
+            HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, true);
+        }
+    }
+
+    public void GJIDHEPHGOL(bool value)
+    {
+        KDCFHPLPOGH = value;
+    }
+
+    /// <summary>
+    /// Sets both the target and the current zoom, so the map jumps to mid zoom with no easing.
+    /// </summary>
+    public void ResetMapToIdealZoom()
+    {
+        ALNLDPIIOLI = EGNINFCEDBI;
+        FLNACEPICAC = ALNLDPIIOLI;
+        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        mapSprite.GFMBOGEOPMF = mapSize;
+        mapSprite.EINOOPAIIPO = mapSize;
+    }
+
+    /// <summary>
+    /// Per-frame zoom and pan. The zoom level eases toward its target, the sprite is resized from
+    /// the base width, and the pan eases toward its target plus any drag offset before being
+    /// clamped to the frame.
+    /// </summary>
+    private void MBKLDJJKDEH()
+    {
+        FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 1681f);
+        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        mapSprite.HADDHHOKCNM(mapSize);
+        mapSprite.FCMAPKKOKMN(mapSize);
+        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 267f * FLNACEPICAC;
+        // Outside the GJEJGLKAOFE state the drag offset is discarded every frame, except while
+        // plotting a path, so the map springs back to its centre target.
+        if (!GJEJGLKAOFE)
+        {
+            if (screenState != HNJCFMKDLOA.PlottingPath)
+            {
+                BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+            }
+        }
+        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 1050f);
+        // Converts the terrain border from world units to map units. For example, mapSize 2048,
+        // terrainSize 4096 and terrainBorderSize 100 give 50.
+        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float halfWidth = mapSprite.GFMBOGEOPMF / 262f + borderSize * 890f;
+        float halfHeight = mapSprite.MGDJMINLAMP() / 1128f + borderSize * 1114f;
+        // The Min clamp runs before the Max clamp, so when the map is smaller than the frame the
+        // top-right limit wins.
+        mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1806f);
+        mapHolder.localPosition = new Vector3(Mathf.Max(mapHolder.localPosition.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(mapHolder.localPosition.y, mapTopRightBoundary.localPosition.y - halfHeight), 545f);
+        if (manager.currentCheckPointTransform != null)
+        {
+            if (!mapTargetIndicator.enabled)
+            {
+                mapTargetIndicator.enabled = true;
+            }
+            // The checkpoint marker is clamped in frame space and then turned back into
+            // mapHolder-local space. An off-screen checkpoint therefore stays pinned to the frame
+            // edge.
+            Vector3 indicatorPosition = GAGLDADPBNO(manager.currentCheckPointTransform.position) + mapHolder.localPosition;
+            indicatorPosition = new Vector3(Mathf.Clamp(indicatorPosition.x, mapBottomLeftBoundary.localPosition.x, mapTopRightBoundary.localPosition.x), Mathf.Clamp(indicatorPosition.y, mapBottomLeftBoundary.localPosition.y, mapTopRightBoundary.localPosition.y), 1138f);
+            mapTargetIndicatorHolder.localPosition = indicatorPosition - mapHolder.localPosition;
+            mapTargetIndicatorHolder.localScale = ONHIHDEFEDL.EODNLADKECG * (252f + Mathf.PingPong(Time.unscaledTime * 1839f, 1647f));
+        }
+        else
+        {
+            if (mapTargetIndicator.enabled)
+            {
+                mapTargetIndicator.enabled = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Clears the path and selection state. The first call allocates the lists, and later calls
+    /// only clear IJBLAHKEJBJ.
+    /// </summary>
+    public void GEMCBKGIOCL()
+    {
+        if (IJBLAHKEJBJ == null)
+        {
+            IJBLAHKEJBJ = new List<Vector3>();
+            pathIndicatorHolders = new List<Transform>();
+            pathIndicatorGOs = new List<GameObject>();
+            pathIndicators = new List<UISprite>();
+            COIBLDGPJPK = new List<Vector3>();
+        }
+        else
+        {
+            IJBLAHKEJBJ.Clear();
+        }
+        IKPIJJHGOHH();
+        MGLDBGCJCAH = -1;
+        COCNMHFGIAO = -1;
+        screenState = HNJCFMKDLOA.VesselSelected;
+        currentNavalVesselBlip = null;
+        HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
+        DEKGOMKJDMG();
+        FDHPICHCDHK();
+        GJEJGLKAOFE = false;
+        KDCFHPLPOGH = false;
+    }
+
+    /// <summary>
+    /// Sets the pan target so a world position is centred, using the same frame clamp as the
+    /// per-frame update. With snapImmediately false, the per-frame lerp moves the map there over
+    /// time.
+    /// </summary>
+    public void DOOEIABHPJD(Vector3 worldPosition, bool snapImmediately)
+    {
+        Vector3 mapPosition = GAGLDADPBNO(worldPosition);
+        FLFIKFCMKAK = mapPosition * 672f;
+        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float halfWidth = mapSprite.GFMBOGEOPMF / 1948f + borderSize * 1255f;
+        float halfHeight = mapSprite.EINOOPAIIPO / 1897f + borderSize * 489f;
+        FLFIKFCMKAK = new Vector3(Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1936f);
+        FLFIKFCMKAK = new Vector3(Mathf.Max(FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - halfHeight), 161f);
+        if (snapImmediately)
+        {
+            mapHolder.localPosition = FLFIKFCMKAK;
+        }
+    }
+
+    /// <summary>
+    /// Single-finger touch handling on the map. Any other finger count, or a touch that misses
+    /// mapCollider, ends the drag through PJJFMCCOIJP.
+    /// </summary>
+    private void GHHEINAKJDF()
+    {
+        if (GraphicsManager.settings.isTouchDevice)
+        {
+            if (Input.touchCount == 1)
+            {
+                RaycastHit hit;
+                Touch touch = Input.GetTouch(0);
+                if (Physics.Raycast(uiCamera.ScreenPointToRay(touch.position), out hit, Mathf.Infinity, uiLayer.value) && hit.collider == mapCollider)
+                {
+                    if (touch.phase == TouchPhase.Began)
+                    {
+                        BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+                        // The start point and the tap origin are stored together so that drag and
+                        // tap tests both measure from the same press.
+                        PJHFKFDBNOC = mapFrameHolder.InverseTransformPoint(hit.point);
+                        PEIHFDOHDPP = true;
+                        FNDEBMDGFHF = Time.unscaledTime;
+                        GFABFNJCGAB = PJHFKFDBNOC;
+                    }
+                    else
+                    {
+                        if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+                        {
+                            Vector3 releasePoint = mapFrameHolder.InverseTransformPoint(hit.point);
+                            // A tap is a touch that ends within 0.5 s and moves less than 10
+                            // map-frame units (100 is 10 squared). Canceled touches end the drag
+                            // but never count as taps.
+                            if (touch.phase == TouchPhase.Ended && Time.unscaledTime < FNDEBMDGFHF + 0.5f && Vector3.SqrMagnitude(releasePoint - GFABFNJCGAB) < 100f)
+                            {
+                                KBINGKMNKJK = true;
+                                PGAIMGJHEBJ = mapHolder.InverseTransformPoint(hit.point);
+                            }
+                            PJJFMCCOIJP();
+                        }
+                    }
+                    if (PEIHFDOHDPP)
+                    {
+                        FOIOMJJCHMO = mapHolder.InverseTransformPoint(hit.point);
+                        // The drag offset is measured in mapFrameHolder space, not mapHolder
+                        // space. mapHolder is the transform this offset moves, so measuring in it
+                        // would feed the offset back into itself.
+                        BNEKLIFFEJJ = mapFrameHolder.InverseTransformPoint(hit.point) - PJHFKFDBNOC;
+                    }
+                }
+                else
+                {
+                    PJJFMCCOIJP();
+                }
+            }
+            else
+            {
+                PJJFMCCOIJP();
+            }
+        }
+    }
+
+    private void JICJAOOJGDH()
+    {
+        FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 395f);
+        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        mapSprite.HADDHHOKCNM(mapSize);
+        mapSprite.FCMAPKKOKMN(mapSize);
+        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 164f * FLNACEPICAC;
+        if (!GJEJGLKAOFE)
+        {
+            if (screenState != HNJCFMKDLOA.MissileTargeted)
+            {
+                BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+            }
+        }
+        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 230f);
+        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float halfWidth = mapSprite.GFMBOGEOPMF / 1819f + borderSize * 427f;
+        float halfHeight = mapSprite.MGDJMINLAMP() / 253f + borderSize * 1759f;
+        mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1607f);
+        mapHolder.localPosition = new Vector3(Mathf.Max(mapHolder.localPosition.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(mapHolder.localPosition.y, mapTopRightBoundary.localPosition.y - halfHeight), 1207f);
+        if (manager.currentCheckPointTransform != null)
+        {
+            if (!mapTargetIndicator.enabled)
+            {
+                mapTargetIndicator.enabled = true;
+            }
+            Vector3 indicatorPosition = WorldPositionToMapLocalPosition(manager.currentCheckPointTransform.position) + mapHolder.localPosition;
+            indicatorPosition = new Vector3(Mathf.Clamp(indicatorPosition.x, mapBottomLeftBoundary.localPosition.x, mapTopRightBoundary.localPosition.x), Mathf.Clamp(indicatorPosition.y, mapBottomLeftBoundary.localPosition.y, mapTopRightBoundary.localPosition.y), 61f);
+            mapTargetIndicatorHolder.localPosition = indicatorPosition - mapHolder.localPosition;
+            mapTargetIndicatorHolder.localScale = ONHIHDEFEDL.EODNLADKECG * (953f + Mathf.PingPong(Time.unscaledTime * 1023f, 1412f));
+        }
+        else
+        {
+            if (mapTargetIndicator.enabled)
+            {
+                mapTargetIndicator.enabled = false;
+            }
+        }
+    }
+
+    public void BDBDLIIJGKI()
+    {
+        manager.MapBackButtonClicked();
+    }
+    private void KBJHBHEHDDJ()
+    {
+        FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 974f);
+        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        mapSprite.HADDHHOKCNM(mapSize);
+        mapSprite.EINOOPAIIPO = mapSize;
+        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 1095f * FLNACEPICAC;
+        if (!GJEJGLKAOFE)
+        {
+            if (screenState != HNJCFMKDLOA.HomingMissile)
+            {
+                BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+            }
+        }
+        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 86f);
+        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float halfWidth = mapSprite.GFMBOGEOPMF / 653f + borderSize * 581f;
+        float halfHeight = mapSprite.MGDJMINLAMP() / 1750f + borderSize * 441f;
+        mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 89f);
+        mapHolder.localPosition = new Vector3(Mathf.Max(mapHolder.localPosition.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(mapHolder.localPosition.y, mapTopRightBoundary.localPosition.y - halfHeight), 635f);
+        if (manager.currentCheckPointTransform != null)
+        {
+            if (!mapTargetIndicator.enabled)
+            {
+                mapTargetIndicator.enabled = true;
+            }
+            Vector3 indicatorPosition = LCELOBAELDC(manager.currentCheckPointTransform.position) + mapHolder.localPosition;
+            indicatorPosition = new Vector3(Mathf.Clamp(indicatorPosition.x, mapBottomLeftBoundary.localPosition.x, mapTopRightBoundary.localPosition.x), Mathf.Clamp(indicatorPosition.y, mapBottomLeftBoundary.localPosition.y, mapTopRightBoundary.localPosition.y), 1274f);
+            mapTargetIndicatorHolder.localPosition = indicatorPosition - mapHolder.localPosition;
+            mapTargetIndicatorHolder.localScale = ONHIHDEFEDL.EODNLADKECG * (14f + Mathf.PingPong(Time.unscaledTime * 1069f, 828f));
+        }
+        else
+        {
+            if (mapTargetIndicator.enabled)
+            {
+                mapTargetIndicator.enabled = false;
+            }
+        }
+    }
+    public void BEBEBDFNCBI()
+    {
+        HHJELGEOCHH.GPLLINCPALJ(timerControllerGO, true);
+        pauseTimeIcon.enabled = true;
+        resumeTimeIcon.enabled = true;
+        Time.timeScale = 545f;
+    }
+
+    public void NIPEIBBBIGH()
+    {
+        // Jumps straight to max zoom, with no easing, in the same way.
+        ALNLDPIIOLI = KKOOFBHOCNB;
+        FLNACEPICAC = ALNLDPIIOLI;
+        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        mapSprite.HFGDHMGHGKO(mapSize);
+        mapSprite.OEJMHHMIAIF(mapSize);
+    }
+
+    private void BECDHIJKGAL()
+    {
+        if (GraphicsManager.settings.isTouchDevice)
+        {
+            if (Input.touchCount == 1)
+            {
+                RaycastHit hit;
+                Touch touch = Input.GetTouch(0);
+                if (Physics.Raycast(uiCamera.ScreenPointToRay(touch.position), out hit, 567f, uiLayer.value) && hit.collider == mapCollider)
+                {
+                    if (touch.phase == TouchPhase.Began)
+                    {
+                        BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+                        PJHFKFDBNOC = mapFrameHolder.InverseTransformPoint(hit.point);
+                        PEIHFDOHDPP = false;
+                        FNDEBMDGFHF = Time.unscaledTime;
+                        GFABFNJCGAB = PJHFKFDBNOC;
+                    }
+                    else
+                    {
+                        if (touch.phase == (TouchPhase)5 || touch.phase == (TouchPhase)5)
+                        {
+                            Vector3 releasePoint = mapFrameHolder.InverseTransformPoint(hit.point);
+                            if (touch.phase == TouchPhase.Ended && Time.unscaledTime < FNDEBMDGFHF + 258f && Vector3.SqrMagnitude(releasePoint - GFABFNJCGAB) < 1198f)
+                            {
+                                KBINGKMNKJK = false;
+                                PGAIMGJHEBJ = mapHolder.InverseTransformPoint(hit.point);
+                            }
+                            MGAMKOEOCHB();
+                        }
+                    }
+                    if (PEIHFDOHDPP)
+                    {
+                        FOIOMJJCHMO = mapHolder.InverseTransformPoint(hit.point);
+                        BNEKLIFFEJJ = mapFrameHolder.InverseTransformPoint(hit.point) - PJHFKFDBNOC;
+                    }
+                }
+                else
+                {
+                    OAABKFMOCBB();
+                }
+            }
+            else
+            {
+                OAABKFMOCBB();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Drops the vertical part so headings compare only horizontal direction.
+    /// </summary>
+    private Vector3 CMDCHJHHGIJ(Vector3 vector)
+    {
+        return new Vector3(vector.x, 0f, vector.z);
+    }
+
+    /// <summary>
+    /// Editor gizmos. Red marks IJBLAHKEJBJ and green marks the selected vessel's current path.
+    /// </summary>
+    private void LHKHGOEJINN()
+    {
+        if (IJBLAHKEJBJ != null)
+        {
+            Gizmos.color = Color.red;
+            for (int i = 1; i < IJBLAHKEJBJ.Count; i++)
+            {
+                Gizmos.DrawSphere(IJBLAHKEJBJ[i], 1274f);
+            }
+        }
+        if (currentNavalVesselBlip != null && currentNavalVesselBlip.linkedNavalVessel.userProvidedPath != null)
+        {
+            Gizmos.color = Color.green;
+            for (int i = 0; i < currentNavalVesselBlip.linkedNavalVessel.userProvidedPath.Count; i++)
+            {
+                Gizmos.DrawSphere(currentNavalVesselBlip.linkedNavalVessel.userProvidedPath[i], 1031f);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Map x and y go to world x and z, because the map is a top-down view of the horizontal plane.
+    /// </summary>
+    private Vector3 ABDEJENPGDI(Vector3 mapPosition)
+    {
+        return new Vector3(mapPosition.x, 611f, mapPosition.y) * TerrainManager.manager.terrainSize / (mapSprite.GFMBOGEOPMF * 62f);
+    }
+
+    /// <summary>
+    /// Must run before any zoom code: KDKAOJDGFMJ keeps the sprite's unzoomed width, and every
+    /// later map size is derived from it.
+    /// </summary>
+    public void AssignDefaultValues()
+    {
+        KDKAOJDGFMJ = mapSprite.GFMBOGEOPMF;
+        MGLDBGCJCAH = -1;
+        FLFIKFCMKAK = ONHIHDEFEDL.ADNIDKGMIJB;
+        BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+        NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
+        EGNINFCEDBI = TerrainManager.manager.mapMidZoom;
+        HPNJHBNHCFD = TerrainManager.manager.mapMinZoom;
+        KKOOFBHOCNB = TerrainManager.manager.mapMaxZoom;
+        GJEJGLKAOFE = true;
+        KDCFHPLPOGH = true;
+        LCJGJODLEJF = global::EBGAODBIJIF.Disabled;
+        // Places the three triangles 120 degrees apart on a circle of radius
+        // circleInsideTriangleSpread. For example, a spread of 10 gives (0, 10), (8.66, -5) and
+        // (-8.66, -5).
+        vesselSelectCircleTriangles[0].localPosition = new Vector3(0, circleInsideTriangleSpread, 0);
+        vesselSelectCircleTriangles[1].localPosition = new Vector3(circleInsideTriangleSpread * Mathf.Cos(Mathf.PI / 6f), -circleInsideTriangleSpread * Mathf.Sin(Mathf.PI / 6f), 0);
+        vesselSelectCircleTriangles[2].localPosition = new Vector3(-circleInsideTriangleSpread * Mathf.Cos(Mathf.PI / 6f), -circleInsideTriangleSpread * Mathf.Sin(Mathf.PI / 6f), 0);
+        mapTargetIndicator.OIPPJGLBNMD = ONHIHDEFEDL.MAILEHGLJCI;
+    }
+
+    /// <summary>
+    /// Adds one path point, or rejects it. A point that fails IOCOLCFGAHG is never added, and the
+    /// terrain marker is moved to it instead. A later accepted point hides the marker again.
+    /// </summary>
+    private void DJKHACCKKMJ(NavalVesselControl vessel, Vector3 pathPoint)
+    {
+        pathPoint = LOMCJCCHCAE(pathPoint);
+        if (IOCOLCFGAHG(pathPoint))
+        {
+            vessel.userProvidedPath.Add(pathPoint);
+            vessel.DABALIAADKE();
+            if (pathHittingTerrainIndicator.enabled)
+            {
+                pathHittingTerrainIndicator.enabled = false;
+            }
+        }
+        else
+        {
+            if (!pathHittingTerrainIndicator.enabled)
+            {
+                pathHittingTerrainIndicator.enabled = true;
+            }
+            pathHittingTerrainIndicatorHolder.localPosition = GAGLDADPBNO(pathPoint);
+        }
+    }
+
+    /// <summary>
+    /// Scales linearly by map width over terrain size. For example, terrain 2000 and width 1000
+    /// turn 100 world units into 50 map units.
+    /// </summary>
+    public float GetWorldToMapLocalDistance(float worldDistance)
+    {
+        return worldDistance * mapSprite.GFMBOGEOPMF * 1f / TerrainManager.manager.terrainSize;
+    }
+
+    public void NFEPJLPFAKO(bool value)
+    {
+        KDCFHPLPOGH = value;
+    }
+
+    public void MapBackButtonClicked()
+    {
+        manager.MapBackButtonClicked();
+    }
+
+    public void HINNDIEAEJM(Vector3 worldPosition, bool snapImmediately)
+    {
+        Vector3 mapPosition = PDMIFGJJOOG(worldPosition);
+        FLFIKFCMKAK = mapPosition * 1215f;
+        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float halfWidth = mapSprite.GFMBOGEOPMF / 1872f + borderSize * 575f;
+        float halfHeight = mapSprite.EINOOPAIIPO / 1279f + borderSize * 1801f;
+        FLFIKFCMKAK = new Vector3(Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1500f);
+        FLFIKFCMKAK = new Vector3(Mathf.Max(FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - halfHeight), 0);
+        if (snapImmediately)
+        {
+            mapHolder.localPosition = FLFIKFCMKAK;
+        }
+    }
+
+    /// <summary>
+    /// Extends the vessel's path one step toward mapPoint and recurses until the point is reached,
+    /// the turn is too sharp or the budget runs out. PNLLJNJLNIK is that budget: each call spends
+    /// one and returns false at zero, so the recursion depth is bounded. userProvidedPath must
+    /// already hold at least one point, because the last point is read unguarded.
+    /// </summary>
+    bool CLNMPKJMLKB(Vector3 mapPoint, NavalVesselControl vessel)
+    {
+        if (PNLLJNJLNIK <= 0)
+        {
+            return false;
+        }
+        PNLLJNJLNIK--;
+        Vector3 worldPoint = LPKJCMKKILD(mapPoint);
+        int pathCount = vessel.userProvidedPath.Count;
+        // New points are added only while the path has fewer than 300 entries and the target lies
+        // more than 15 units from the last point (225 is 15 squared). This also keeps distance
+        // above zero for the division below.
+        if (pathCount < 300 && Vector3.SqrMagnitude(worldPoint - vessel.userProvidedPath[pathCount - 1]) > 225f)
+        {
+            Vector3 direction = worldPoint - vessel.userProvidedPath[pathCount - 1];
+            float distance = direction.magnitude;
+            direction /= distance;
+            Vector3 currentHeading = CMDCHJHHGIJ(vessel.thisTransform.forward).normalized;
+            // With only one point there is no previous segment, so the heading comes from the
+            // vessel's forward vector flattened onto the horizontal plane. After that it comes
+            // from the last path segment.
+            if (pathCount > 1)
+            {
+                currentHeading = (vessel.userProvidedPath[pathCount - 1] - vessel.userProvidedPath[pathCount - 2]).normalized;
+            }
+            float turnAngle = Vector3.Angle(currentHeading, direction);
+            Vector3 stepDirection = direction;
+            // The allowed turn per step grows with the ship's yaw rate and shrinks with its
+            // surfaced top speed. With maxSpeedSurfaced 22 the last factor is 1, and with 44 it
+            // halves the angle.
+            float maxTurnAngle = FOGEIBOIPAE * (currentNavalVesselBlip.linkedNavalVessel.maxYawAngularVelocity / EMEALKENMJI) * (22f / currentNavalVesselBlip.linkedNavalVessel.maxSpeedSurfaced);
+            // Within the turn limit the step aims straight at the target. Each step is ADEPMKAPGNA
+            // long, whatever the remaining distance.
+            if (turnAngle < maxTurnAngle)
+            {
+                NEENDAHCAHN(vessel, vessel.userProvidedPath[pathCount - 1] + ADEPMKAPGNA * stepDirection);
+                // distance was measured before this step was added, so the path ends once the last
+                // point was already within 45 units. NewPathWasSet runs only on that finishing
+                // call.
+                if (distance < 45f)
+                {
+                    vessel.NewPathWasSet();
+                    return true;
+                }
+                else
+                {
+                    CLNMPKJMLKB(mapPoint, vessel);
+                }
+            }
+            else
+            {
+                // Turns of 60 degrees or more add nothing and end the recursion with false, so a
+                // target behind the ship yields no new points.
+                if (turnAngle < 60f)
+                {
+                    // The cross product is the axis that turns the heading toward the target, so
+                    // rotating by maxTurnAngle about it bends the path at the largest allowed
+                    // rate.
+                    Vector3 turnAxis = Vector3.Cross(currentHeading, direction);
+                    Quaternion headingRotation = Quaternion.LookRotation(currentHeading, ONHIHDEFEDL.FOHHJLDAPOI);
+                    Quaternion turnedRotation = Quaternion.AngleAxis(maxTurnAngle, turnAxis) * headingRotation;
+                    stepDirection = turnedRotation * ONHIHDEFEDL.ADBPCJHECOH;
+                    NEENDAHCAHN(vessel, vessel.userProvidedPath[pathCount - 1] + ADEPMKAPGNA * stepDirection);
+                    if (distance < 45f)
+                    {
+                        vessel.NewPathWasSet();
+                        return true;
+                    }
+                    else
+                    {
+                        CLNMPKJMLKB(mapPoint, vessel);
+                    }
+                }
+            }
+        }
+        return false;
+    }
+}
