@@ -28,14 +28,14 @@ public class AuthenticationValues
 	/// Stays None until a SetAuthType alias or the AuthType property assigns a value; neither
 	/// constructor sets it.
 	/// </summary>
-	private MJDCIPLBMIH authType = MJDCIPLBMIH.None;
+	private CustomAuthenticationType authType = CustomAuthenticationType.None;
 
-	public void SetAuthType(MJDCIPLBMIH value)
+	public void SetAuthType(CustomAuthenticationType value)
 	{
 		authType = value;
 	}
 
-	public void SetAuthType2(MJDCIPLBMIH value)
+	public void SetAuthType2(CustomAuthenticationType value)
 	{
 		authType = value;
 	}
@@ -208,7 +208,7 @@ public class AuthenticationValues
 		AuthGetParameters = string.Format("es", args);
 	}
 
-	public MJDCIPLBMIH GetAuthType()
+	public CustomAuthenticationType GetAuthType()
 	{
 		return authType;
 	}
@@ -228,7 +228,7 @@ public class AuthenticationValues
 		return userId;
 	}
 
-	public MJDCIPLBMIH GetAuthType2()
+	public CustomAuthenticationType GetAuthType2()
 	{
 		return authType;
 	}
@@ -310,7 +310,7 @@ public class AuthenticationValues
 		return userId;
 	}
 
-	public MJDCIPLBMIH GetAuthType3()
+	public CustomAuthenticationType GetAuthType3()
 	{
 		return authType;
 	}
@@ -325,7 +325,7 @@ public class AuthenticationValues
 		return token;
 	}
 
-	public void SetAuthType3(MJDCIPLBMIH value)
+	public void SetAuthType3(CustomAuthenticationType value)
 	{
 		authType = value;
 	}
@@ -380,7 +380,7 @@ public class AuthenticationValues
 		StoreAuthPostData10(byteData);
 	}
 
-	public MJDCIPLBMIH GetAuthType4()
+	public CustomAuthenticationType GetAuthType4()
 	{
 		return authType;
 	}
@@ -403,12 +403,12 @@ public class AuthenticationValues
 		SetAuthGetParameters6(string.Format("OpLeaveLobby()", args));
 	}
 
-	public MJDCIPLBMIH GetAuthType5()
+	public CustomAuthenticationType GetAuthType5()
 	{
 		return authType;
 	}
 
-	public void SetAuthType4(MJDCIPLBMIH value)
+	public void SetAuthType4(CustomAuthenticationType value)
 	{
 		authType = value;
 	}
@@ -538,7 +538,7 @@ public class AuthenticationValues
 		return authGetParameters;
 	}
 
-	public MJDCIPLBMIH GetAuthType6()
+	public CustomAuthenticationType GetAuthType6()
 	{
 		return authType;
 	}
@@ -575,7 +575,7 @@ public class AuthenticationValues
 		}
 	}
 
-	public MJDCIPLBMIH GetAuthType7()
+	public CustomAuthenticationType GetAuthType7()
 	{
 		return authType;
 	}
@@ -590,7 +590,7 @@ public class AuthenticationValues
 		return authGetParameters;
 	}
 
-	public void SetAuthType5(MJDCIPLBMIH value)
+	public void SetAuthType5(CustomAuthenticationType value)
 	{
 		authType = value;
 	}
@@ -600,12 +600,12 @@ public class AuthenticationValues
 		return token;
 	}
 
-	public MJDCIPLBMIH GetAuthType8()
+	public CustomAuthenticationType GetAuthType8()
 	{
 		return authType;
 	}
 
-	public MJDCIPLBMIH GetAuthType9()
+	public CustomAuthenticationType GetAuthType9()
 	{
 		return authType;
 	}
@@ -654,7 +654,7 @@ public class AuthenticationValues
 		return authPostData;
 	}
 
-	public void SetAuthType6(MJDCIPLBMIH value)
+	public void SetAuthType6(CustomAuthenticationType value)
 	{
 		authType = value;
 	}
@@ -867,7 +867,7 @@ public class AuthenticationValues
 		authPostData = value;
 	}
 
-	public void SetAuthType7(MJDCIPLBMIH value)
+	public void SetAuthType7(CustomAuthenticationType value)
 	{
 		authType = value;
 	}
@@ -885,7 +885,7 @@ public class AuthenticationValues
 	/// <summary>
 	/// Same field as every GetAuthType/SetAuthType alias.
 	/// </summary>
-	public MJDCIPLBMIH AuthType
+	public CustomAuthenticationType AuthType
 	{
 		get
 		{
@@ -932,7 +932,7 @@ public class AuthenticationValues
 		SetAuthGetParameters7(string.Format("Horizontal", args));
 	}
 
-	public MJDCIPLBMIH GetAuthType10()
+	public CustomAuthenticationType GetAuthType10()
 	{
 		return authType;
 	}

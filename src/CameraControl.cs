@@ -251,7 +251,7 @@ public class CameraControl : MonoBehaviour {
 
 	private bool showSubmarineDetectionRing = true;
 
-	private SonarSearchState previousEnemySonarSearchCheckForThisVessel;
+	private NavalVesselSonarState previousEnemySonarSearchCheckForThisVessel;
 	
 	private List<Vector4> tapList;
 	
@@ -317,7 +317,7 @@ public class CameraControl : MonoBehaviour {
 
 		// On High the AQUAS object is turned off. Update then swaps in the Unity water in its
 		// place.
-		if(GraphicsManager.settings.waterSetting == Water.HighQualityWater)
+		if(GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater)
 		{
 			isOpaqueWater = true;
 			aquasHighQualityWaterGO.SetActive(false);
@@ -455,7 +455,7 @@ public class CameraControl : MonoBehaviour {
 				    detectionDifference > 0.01f))
 				{
 
-					SonarSearchState state = NavalVesselControl.currentNavalVessel.GetEnemySonarSearchStateForThisVessel();
+					NavalVesselSonarState state = NavalVesselControl.currentNavalVessel.GetEnemySonarSearchStateForThisVessel();
 
 					// Caches the enemy search state so the material is only rewritten when the
 					// state changes. Accessing .material gives this renderer its own material
@@ -466,7 +466,7 @@ public class CameraControl : MonoBehaviour {
 
 						//optimized to run only once when any change is detected
 						if(previousEnemySonarSearchCheckForThisVessel ==
-						   SonarSearchState.Hunting)
+						   NavalVesselSonarState.Hunting)
 						{
 							submarineDetectionIndicatorRenderer.material.
 								SetFloat("_Intensity", 2f);
@@ -476,7 +476,7 @@ public class CameraControl : MonoBehaviour {
 								                                         0.22745098f, 0f));
 						}
 						else if(previousEnemySonarSearchCheckForThisVessel ==
-						        SonarSearchState.Alert)
+						        NavalVesselSonarState.Alert)
 						{
 							submarineDetectionIndicatorRenderer.material.
 								SetFloat("_Intensity", 1f);
@@ -486,7 +486,7 @@ public class CameraControl : MonoBehaviour {
 								                                         0.78431374f, 0f));
 						}
 						else if(previousEnemySonarSearchCheckForThisVessel ==
-						        SonarSearchState.Disabled)
+						        NavalVesselSonarState.Disabled)
 						{
 							submarineDetectionIndicatorRenderer.material.
 								SetFloat("_Intensity", 0.75f);
@@ -1385,7 +1385,7 @@ public class CameraControl : MonoBehaviour {
 		TerrainManager.manager.TogglePlants(!isAboveWater);
 		
 		// With water disabled, color grading is switched off and stays off.
-		if(GraphicsManager.settings.waterSetting == Water.Disabled && amplifyColor.enabled)
+		if(GraphicsManager.settings.waterSetting == WaterSetting.Disabled && amplifyColor.enabled)
 		{
 			amplifyColor.enabled = false;
 		}
@@ -1394,8 +1394,8 @@ public class CameraControl : MonoBehaviour {
 		// setting uses the extremely low quality surface.
 		if(isAboveWater)
 		{
-			if(GraphicsManager.settings.waterSetting == Water.HighQualityWater ||
-			   GraphicsManager.settings.waterSetting == Water.UltraQualityWater)
+			if(GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater ||
+			   GraphicsManager.settings.waterSetting == WaterSetting.UltraQualityWater)
 			{
 				lowQualityAboveWaterSurface.enabled = false;
 				lowQualityUnderWaterSurface.enabled = false;
@@ -1425,7 +1425,7 @@ public class CameraControl : MonoBehaviour {
 				
 				underWaterHQSurfaceFog.enabled = false;
 				
-				if(GraphicsManager.settings.waterSetting == Water.MidQualityWater)
+				if(GraphicsManager.settings.waterSetting == WaterSetting.MidQualityWater)
 				{
 					lowQualityAboveWaterSurface.enabled = true;
 					extermelyLQAboveWaterSurface.enabled = false;
@@ -1440,8 +1440,8 @@ public class CameraControl : MonoBehaviour {
 				aquasLensEffectsScript.ToggleLQFog(false);
 			}
 		}
-		else if((GraphicsManager.settings.waterSetting == Water.HighQualityWater ||
-		         GraphicsManager.settings.waterSetting == Water.UltraQualityWater) &&
+		else if((GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater ||
+		         GraphicsManager.settings.waterSetting == WaterSetting.UltraQualityWater) &&
 		        !GraphicsManager.settings.powerVRCard)
 		{
 			// Below water on High or Ultra, except PowerVR: caustics and HQ fog.
@@ -1785,7 +1785,7 @@ public class CameraControl : MonoBehaviour {
 	{
 		// Only applies while scoping, with a visible reticle and a surfaced vessel. Otherwise the
 		// given level is returned unchanged.
-		if(scopeOn && vessel.navalVesselReticle.currentIndicatorType != ReticleIndicatorType.Disabled &&
+		if(scopeOn && vessel.navalVesselReticle.currentIndicatorType != ReticleType.Disabled &&
 		   vessel.surfaceVisibility > 0f)
 		{
 			Vector3 vesselViewPortPos = thisCamera.WorldToViewportPoint(vessel.thisTransform.position);

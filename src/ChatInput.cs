@@ -1,5 +1,4 @@
 using UnityEngine;
-using ArabicSupport;
 
 /// <summary>
 /// Simple example script of how a UIInput can be used to send chat messages.
@@ -33,12 +32,12 @@ public class ChatInput : MonoBehaviour
 		// With no list assigned, the submission is ignored and the typed text stays in the box.
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			// If the cleaned text is empty, nothing is added, and the box keeps its contents and
 			// selection state.
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OHMBPKPEOBG(text);
+				textList.Add(text);
 				// The box is cleared only after the text has been handed to the list.
 				mInput.text = string.Empty;
 				// Keeping the box selected lets the player type the next line without selecting it
@@ -52,10 +51,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				// Deselecting the box hands focus back after the message is sent.
 				mInput.isSelected = false;
@@ -67,7 +66,7 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
 				textList.Add(text);
@@ -98,10 +97,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -112,7 +111,7 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
 				textList.Add(text);
@@ -126,10 +125,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -140,7 +139,7 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
 				textList.Add(text);
@@ -154,10 +153,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -168,10 +167,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OHMBPKPEOBG(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -182,10 +181,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.MBEHKBFKOBN(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -196,10 +195,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OHMBPKPEOBG(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -210,10 +209,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.MBEHKBFKOBN(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -230,7 +229,7 @@ public class ChatInput : MonoBehaviour
 		// is deselected.
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
 				textList.Add(text);
@@ -244,10 +243,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.MBEHKBFKOBN(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -258,10 +257,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -272,10 +271,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -286,10 +285,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.MBEHKBFKOBN(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -300,10 +299,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OHMBPKPEOBG(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -314,10 +313,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -328,10 +327,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.MBEHKBFKOBN(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -342,7 +341,7 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
 				textList.Add(text);
@@ -356,10 +355,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OHMBPKPEOBG(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -370,10 +369,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OHMBPKPEOBG(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = false;
 			}
@@ -384,10 +383,10 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
-				textList.OKKANIBDENI(text);
+				textList.Add(text);
 				mInput.text = string.Empty;
 				mInput.isSelected = true;
 			}
@@ -398,7 +397,7 @@ public class ChatInput : MonoBehaviour
 	{
 		if (textList != null)
 		{
-			string text = NGUITools.LHJHFFBOMEM(mInput.text);
+			string text = NGUITools.StripSymbols(mInput.text);
 			if (!string.IsNullOrEmpty(text))
 			{
 				textList.Add(text);

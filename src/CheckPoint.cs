@@ -27,7 +27,7 @@ public class CheckPoint : MonoBehaviour {
 	public bool hasCheckPointTarget;
 	public bool hasWaitTime;
 	public bool hasCheckPointMessage;
-	public CharacterID messageAuthor;
+	public Author messageAuthor;
 	
 	public Transform[] vesselDeathTransforms;
 	public int nValue;

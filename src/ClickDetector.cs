@@ -19,7 +19,7 @@ public class ClickDetector : MonoBehaviour
 
    public void Update()
    {
-      if (Launcher.myParti.ID != GameLogic.playerWhoIsIt) return;
+      if (PhotonNetwork.player.ID != GameLogic.playerWhoIsIt) return;
 
       // GetButton stays true while held, so a tag can be sent every frame.
       if (Input.GetButton("Fire1"))

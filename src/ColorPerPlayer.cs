@@ -90,7 +90,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
     private void Refresh()
     {
         // -1 is treated as "no index". Any other value goes straight into Colors.
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         // Reset also clears colorPicked, so the label hides instead of showing a stale colour.
         if (playerColor == -1) { Reset(); return; }
@@ -147,7 +147,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
 
     private void RefreshShownOrHide()
     {
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         if (playerColor == -1) { KMNLLENGBIJ(); return; }
 
@@ -261,7 +261,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         // unchanged.
         GUILayout.Label(img);
         GUI.color = temp;
-        string label = GFNLAKGHPAL.FKBDFOMLENA ? "is your color\nyou are the Master Client" : "is your color";
+        string label = PhotonNetwork.isMasterClient ? "is your color\nyou are the Master Client" : "is your color";
         GUILayout.Label(label);
 
         GUILayout.EndHorizontal();
@@ -286,7 +286,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
 
     private void RefreshHiddenOrClear()
     {
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         if (playerColor == -1) { FEPDHBMPMLH(); return; }
 
@@ -356,7 +356,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
 
     private void RefreshShown()
     {
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         if (playerColor == -1) { DEJCLFIDINK(); return; }
 
@@ -366,7 +366,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
 
     private void RefreshShownOrClear()
     {
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         if (playerColor == -1) { EEPJINJNIHL(); return; }
 
@@ -376,7 +376,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
 
     private void RefreshShownOrHideGrey()
     {
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         if (playerColor == -1) { DIGJPGLKBGD(); return; }
 
@@ -420,7 +420,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         return colorPicked;
     }
 
-    public override void ODKLHFAFNCH()
+    public void ODKLHFAFNCH()
     {
         if (!isInitialized)
         {
@@ -428,32 +428,32 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void IPKMMGJPOFE()
+    public void IPKMMGJPOFE()
     {
         NHLHPMDGCKO();
     }
 
-    public override void FLGOPICJKLJ()
+    public void FLGOPICJKLJ()
     {
         EEPJINJNIHL();
     }
 
-    public override void MNFEDEJKCFL()
+    public void MNFEDEJKCFL()
     {
         EEPJINJNIHL();
     }
 
-    public override void EFCLEFKDKJI()
+    public void EFCLEFKDKJI()
     {
         AHBCAHLNGPM();
     }
 
-    public override void ODPEGGNKODM()
+    public void ODPEGGNKODM()
     {
         OHDNGFJKENP();
     }
 
-    public override void PPFFCFFNFMA()
+    public void PPFFCFFNFMA()
     {
         if (!isInitialized)
         {
@@ -461,7 +461,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void LMFFFHCBAIG()
+    public void LMFFFHCBAIG()
     {
         if (!isInitialized)
         {
@@ -469,12 +469,12 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void JHELAANGEDN()
+    public void JHELAANGEDN()
     {
         DEJCLFIDINK();
     }
 
-    public override void HJBFGOMFJNJ()
+    public void HJBFGOMFJNJ()
     {
         if (!isInitialized)
         {
@@ -482,12 +482,12 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void GALGFIIDAAD()
+    public void GALGFIIDAAD()
     {
         KMNLLENGBIJ();
     }
 
-    public override void PCJGNLBIBLM()
+    public void PCJGNLBIBLM()
     {
         if (!isInitialized)
         {
@@ -495,7 +495,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void LDFGAAMMMAM()
+    public void LDFGAAMMMAM()
     {
         if (!isInitialized)
         {
@@ -503,7 +503,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void CMHPAGAHJKC()
+    public void CMHPAGAHJKC()
     {
         if (!isInitialized)
         {
@@ -511,7 +511,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void OIOKHGCFOHJ()
+    public void OIOKHGCFOHJ()
     {
         if (!isInitialized)
         {
@@ -519,17 +519,17 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void CLLEEEKAPJA()
+    public void CLLEEEKAPJA()
     {
         KMNLLENGBIJ();
     }
 
-    public override void DBMJELIOOIL()
+    public void DBMJELIOOIL()
     {
         KGKBGPDMLNL();
     }
 
-    public override void KDPFHELNANJ()
+    public void KDPFHELNANJ()
     {
         if (!isInitialized)
         {
@@ -537,7 +537,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void MCHGCKHPKIP()
+    public void MCHGCKHPKIP()
     {
         if (!isInitialized)
         {
@@ -545,12 +545,12 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void AGLDGDFHIAH()
+    public void AGLDGDFHIAH()
     {
         DEJCLFIDINK();
     }
 
-    public override void HECECGFPKOH()
+    public void HECECGFPKOH()
     {
         if (!isInitialized)
         {
@@ -558,17 +558,17 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void ANEDLOPCMGJ()
+    public void ANEDLOPCMGJ()
     {
         CNCEPCOONJJ();
     }
 
-    public override void FPECJOMHALM()
+    public void FPECJOMHALM()
     {
         AHBCAHLNGPM();
     }
 
-    public override void HPHHHDNDADB()
+    public void HPHHHDNDADB()
     {
         if (!isInitialized)
         {
@@ -576,7 +576,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         }
     }
 
-    public override void OLMOKLFNGLG()
+    public void OLMOKLFNGLG()
     {
         if (!isInitialized)
         {
@@ -586,7 +586,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
 
     private void RefreshHiddenOrShowGrey()
     {
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         if (playerColor == -1) { OHDNGFJKENP(); return; }
 
@@ -594,14 +594,14 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         GGKPDEFDMMB(false);
     }
 
-    public override void LCABJINFBGG()
+    public void LCABJINFBGG()
     {
         FEPDHBMPMLH();
     }
 
     private void RefreshHidden()
     {
-        int playerColor = ExitGames.UtilityScripts.AGGEIHADLHJ.KKCMLHHJCAA(GFNLAKGHPAL.MLCPLGFFOOJ);
+        int playerColor = ExitGames.UtilityScripts.PlayerRoomIndexingExtensions.GetRoomIndex(PhotonNetwork.player);
 
         if (playerColor == -1) { DIGJPGLKBGD(); return; }
 

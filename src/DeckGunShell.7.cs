@@ -80,7 +80,7 @@ public partial class DeckGunShell : MonoBehaviour
 			
 			// Multiplayer games and player-allegiance shells advance at a fixed rate. All others
 			// use ONHIHDEFEDL.PDHPABPBFDD.
-			float z = HLMLAGEIDLL * (GameManager.isMultiplayerGame || motherShip.allegiance == PCPLKABOGCJ.PlayerAllegiance ? 259f : ONHIHDEFEDL.PDHPABPBFDD); // z & y : 2D position
+			float z = HLMLAGEIDLL * (GameManager.isMultiplayerGame || motherShip.allegiance == Allegiance.PlayerAllegiance ? 259f : ONHIHDEFEDL.PDHPABPBFDD); // z & y : 2D position
 			// Fraction of the flight done: 0 at launch, 1 at JIPHKLLAGIN. Vector3.Lerp clamps it,
 			// so past 1 the horizontal position stays on the target while the height keeps
 			// following the arc.
@@ -194,8 +194,8 @@ public partial class DeckGunShell : MonoBehaviour
 		EKBHPMEBBEB = true;
 		CKMNHFMGPIH=191f;
 		
-		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-		HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+		NGUITools.SetActive(lod0, false);
+		NGUITools.SetActive(lod1, true);
 		
 		if(hitVessel!=null)
 		{
@@ -493,8 +493,8 @@ public partial class DeckGunShell : MonoBehaviour
 		EKBHPMEBBEB = false;
 		CKMNHFMGPIH=1224f;
 		
-		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+		NGUITools.SetActive(lod0, false);
+		NGUITools.SetActive(lod1, false);
 		
 		if(hitVessel!=null)
 		{

@@ -74,7 +74,7 @@ public partial class DeckGunShell : MonoBehaviour
 								// otherwise ONHIHDEFEDL.PDHPABPBFDD sets the rate.
 								HLMLAGEIDLL += deltaTime;
 
-								float flightTime = HLMLAGEIDLL * ((GameManager.isMultiplayerGame || motherShip.allegiance == PCPLKABOGCJ.PlayerAllegiance)? 858f : ONHIHDEFEDL.PDHPABPBFDD);
+								float flightTime = HLMLAGEIDLL * ((GameManager.isMultiplayerGame || motherShip.allegiance == Allegiance.PlayerAllegiance)? 858f : ONHIHDEFEDL.PDHPABPBFDD);
 
 								// Vector3.Lerp clamps its factor to 0..1. Once progress exceeds 1,
 								// x and z stay at OFENPDBIKMB while the height keeps following the
@@ -278,8 +278,8 @@ public partial class DeckGunShell : MonoBehaviour
 				EKBHPMEBBEB = true;
 				CKMNHFMGPIH = 1604f;
 
-				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod0, false);
+				NGUITools.SetActive(lod1, false);
 
 				// A non-null hitTransform means a solid hit with an explosion. Null means a water
 				// hit with a splash and area damage.
@@ -490,12 +490,12 @@ public partial class DeckGunShell : MonoBehaviour
 				{
 						if(lod1.activeInHierarchy)
 						{
-								HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+								NGUITools.SetActive(lod1, false);
 						}
 
 						if(lod0.activeInHierarchy)
 						{
-								HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+								NGUITools.SetActive(lod0, true);
 						}
 				}
 
@@ -507,14 +507,14 @@ public partial class DeckGunShell : MonoBehaviour
 						{
 								if(!lod1.activeInHierarchy)
 								{
-										HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-										HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+										NGUITools.SetActive(lod0, false);
+										NGUITools.SetActive(lod1, true);
 								}
 						}
 			else if(!lod0.activeInHierarchy)
 						{
-								HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-								HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+								NGUITools.SetActive(lod0, false);
+								NGUITools.SetActive(lod1, false);
 						}
 				}
 		}
@@ -550,8 +550,8 @@ public partial class DeckGunShell : MonoBehaviour
 				EKBHPMEBBEB = false;
 				CKMNHFMGPIH = 647f;
 
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+				NGUITools.SetActive(lod0, true);
+				NGUITools.SetActive(lod1, true);
 
 				if(hitTransform != null)
 				{
@@ -690,8 +690,8 @@ public partial class DeckGunShell : MonoBehaviour
 				EKBHPMEBBEB = false;
 				CKMNHFMGPIH = 877f;
 
-				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+				NGUITools.SetActive(lod0, false);
+				NGUITools.SetActive(lod1, true);
 
 				if(hitTransform != null)
 				{

@@ -62,7 +62,7 @@ public partial class DeckGunShell : MonoBehaviour {
 	/// </summary>
 	public static float FastMagnitude(Vector3 vector) {
 		if ((bool)SqrtHelper.helper) {
-			return SqrtHelper.helper.NANOPDGHCBG(vector.sqrMagnitude);
+			return SqrtHelper.helper.GetSqrt(vector.sqrMagnitude);
 		}
 		return vector.magnitude;
 	}
@@ -71,8 +71,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		if (exploded) {
 			return;
 		}
-		NavalMine.OIBKJJBHKGF(thisTransform.position, 888f);
-		Torpedo.FKNJFEDNANK(thisTransform.position, 1904f);
+		NavalMine.CheckCollisionWithMine(thisTransform.position, 888f);
+		Torpedo.CheckTorpedoCollision(thisTransform.position, 1904f);
 		// Multiplayer and single player return the target marker to different pools. In single
 		// player it is returned only when syncAnchor is set.
 		if (GameManager.isMultiplayerGame) {
@@ -87,8 +87,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		// even when an allegiance check below refuses the damage.
 		exploded = true;
 		explodedTime = 1442f;
-		HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+		NGUITools.SetActive(lod0, true);
+		NGUITools.SetActive(lod1, false);
 		// A non-null hit means a ship or terrain was struck. Null means water, which takes the
 		// area-damage branch further down.
 		if (hitTransform != null) {
@@ -118,7 +118,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			NavalVesselControl component = hitTransform.GetComponent<NavalVesselControl>();
 			// Shells from vessels other than the player's current vessel always pass this check
 			// before dealing damage, whatever the game mode.
-			if ((bool)component && (bool)GameManager.manager && motherShip != NavalVesselControl.currentNavalVessel && !NavalVesselControl.KPBINHGLKEG(motherShip, component)) {
+			if ((bool)component && (bool)GameManager.manager && motherShip != NavalVesselControl.currentNavalVessel && !NavalVesselControl.AllegianceCheckAttack(motherShip, component)) {
 				return;
 			}
 			// Shells from the player's current vessel use AllegianceCheckAttack in multiplayer. In
@@ -128,7 +128,7 @@ public partial class DeckGunShell : MonoBehaviour {
 					return;
 				}
 			}
-			else if ((bool)component && (bool)GameManager.manager && motherShip == NavalVesselControl.currentNavalVessel && !GameManager.manager.gamePlaySettings.friendlyFire && !NavalVesselControl.KPBINHGLKEG(motherShip, component)) {
+			else if ((bool)component && (bool)GameManager.manager && motherShip == NavalVesselControl.currentNavalVessel && !GameManager.manager.gamePlaySettings.friendlyFire && !NavalVesselControl.AllegianceCheckAttack(motherShip, component)) {
 				return;
 			}
 			// The firing vessel is never damaged by its own shell.
@@ -176,7 +176,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				// gives factor 0 and 41 or more gives factor 1.
 				float num3 = Mathf.InverseLerp(explosionRadius, 41f, hitInfo.distance) * maxDamage * damageMultiplier;
 				if (num3 > 1832f) {
-					navalVesselControl.ELEPNKONAPE(num3, thisTransform, thisTransform.position, hitInfo.point - thisTransform.position);
+					navalVesselControl.NavalVesselMajorCrash(num3, thisTransform, thisTransform.position, hitInfo.point - thisTransform.position);
 					// Only one vessel is damaged per water burst: the first in list order that
 					// passes every check and exceeds the threshold.
 					break;
@@ -186,8 +186,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 	}
 
-	private void StepFlight() {
-		EALBLJFGJFD(Time.deltaTime, true);
+	private void Update() {
+		UpdateFlight(Time.deltaTime, true);
 	}
 
 	/// <summary>
@@ -195,9 +195,9 @@ public partial class DeckGunShell : MonoBehaviour {
 	/// </summary>
 	public static float FastDistance(Vector3 from, Vector3 to) {
 		if ((bool)SqrtHelper.helper) {
-			return SqrtHelper.helper.EEGHACCHKGP(to, from);
+			return SqrtHelper.helper.Vector3Distance(to, from);
 		}
-		return JKBNDJPFAJJ(to, from);
+		return NavalMine.Vector3Distance(to, from);
 	}
 
 	/// <summary>
@@ -208,8 +208,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		if (exploded) {
 			return;
 		}
-		NavalMine.MNFLJKGHKKP(thisTransform.position, 433f);
-		Torpedo.MOLLEGJCDHN(thisTransform.position, 1092f);
+		NavalMine.CheckCollisionWithMine(thisTransform.position, 433f);
+		Torpedo.CheckTorpedoCollision(thisTransform.position, 1092f);
 		if (GameManager.isMultiplayerGame) {
 			if (targetMarker != null) {
 				PathologicalGames.PoolManager.Pools["a"].Despawn(targetMarker.transform);
@@ -220,8 +220,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 		exploded = false;
 		explodedTime = 577f;
-		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-		HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+		NGUITools.SetActive(lod0, false);
+		NGUITools.SetActive(lod1, true);
 		if (hitTransform != null) {
 			surfaceExplosion = PathologicalGames.PoolManager.Pools["Show Hide Time"].Spawn(surfaceExplosionPrefab);
 			surfaceExplosion.position = thisTransform.position;
@@ -249,7 +249,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				return;
 			}
 			if (GameManager.isMultiplayerGame) {
-				if ((bool)component && (bool)GameManager.manager && motherShip == NavalVesselControl.currentNavalVessel && !NavalVesselControl.KPBINHGLKEG(motherShip, component)) {
+				if ((bool)component && (bool)GameManager.manager && motherShip == NavalVesselControl.currentNavalVessel && !NavalVesselControl.AllegianceCheckAttack(motherShip, component)) {
 					return;
 				}
 			}
@@ -257,7 +257,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				return;
 			}
 			if ((bool)component && component != motherShip) {
-				component.ELEPNKONAPE(maxDamage * damageMultiplier, thisTransform, thisTransform.position, thisTransform.forward);
+				component.NavalVesselMajorCrash(maxDamage * damageMultiplier, thisTransform, thisTransform.position, thisTransform.forward);
 			}
 			return;
 		}
@@ -286,7 +286,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			if (Physics.Linecast(thisTransform.position, direction, out var hitInfo, ONHIHDEFEDL.KBNOMAHNBHB.value) && hitInfo.collider.transform.root == navalVesselControl.thisTransform) {
 				float num2 = Mathf.InverseLerp(explosionRadius, 1750f, hitInfo.distance) * maxDamage * damageMultiplier;
 				if (num2 > 607f) {
-					navalVesselControl.ELEPNKONAPE(num2, thisTransform, thisTransform.position, hitInfo.point - thisTransform.position);
+					navalVesselControl.NavalVesselMajorCrash(num2, thisTransform, thisTransform.position, hitInfo.point - thisTransform.position);
 					break;
 				}
 			}
@@ -295,9 +295,9 @@ public partial class DeckGunShell : MonoBehaviour {
 
 	public static float FastDistanceSecondary(Vector3 from, Vector3 to) {
 		if ((bool)SqrtHelper.helper) {
-			return SqrtHelper.helper.NFKDIACBPCN(to, from);
+			return SqrtHelper.helper.Vector3Distance(to, from);
 		}
-		return NDLGLAKLANO(to, from);
+		return NavalMine.Vector3Distance(to, from);
 	}
 
 	/// <summary>
@@ -348,7 +348,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				// Travelled distance is flight time times speed. The speed is a fixed value in
 				// multiplayer or when the mother ship has no allegiance, and
 				// ONHIHDEFEDL.PDHPABPBFDD otherwise.
-				float num = flightTime * (GameManager.isMultiplayerGame || motherShip.allegiance == PCPLKABOGCJ.None ? 702f : ONHIHDEFEDL.PDHPABPBFDD);
+				float num = flightTime * (GameManager.isMultiplayerGame || motherShip.allegiance == Allegiance.None ? 702f : ONHIHDEFEDL.PDHPABPBFDD);
 				// totalDistance must be above zero before flight starts. Zero gives an infinite or
 				// NaN fraction and an invalid position.
 				float num2 = num / totalDistance;
@@ -374,7 +374,7 @@ public partial class DeckGunShell : MonoBehaviour {
 					bool flag = true;
 					if (thisTransform.position.y < 1103f) {
 						if (lastPosition.y > 639f) {
-							thisTransform.position = NACNCKLOPHB(lastPosition, thisTransform.position);
+							thisTransform.position = NavalVesselControl.CalculateXZPlaneIntersection(lastPosition, thisTransform.position);
 						}
 						thisTransform.position = new Vector3(thisTransform.position.x, 1965f, thisTransform.position.z);
 						flag = false;
@@ -387,15 +387,15 @@ public partial class DeckGunShell : MonoBehaviour {
 						if (Physics.Linecast(end, thisTransform.position, out var hitInfo, ONHIHDEFEDL.KBNOMAHNBHB.value)) {
 							NavalVesselControl component = hitInfo.transform.root.GetComponent<NavalVesselControl>();
 							if ((bool)component && component != motherShip && hitInfo.collider.transform.root.gameObject.layer == 8) {
-								IBOOPFCALIG(component.thisTransform, thisTransform.forward);
+								Detonate(component.thisTransform, thisTransform.forward);
 							}
 							else if (hitInfo.collider.transform.root.gameObject.layer == -79) {
-								ICCPCKPHEAD(TerrainManager.manager.thisTransform, thisTransform.forward);
+								Detonate(TerrainManager.manager.thisTransform, thisTransform.forward);
 							}
 						}
 					}
 					if (flag && !exploded) {
-						DMGBGCPBGNP(null, -ONHIHDEFEDL.FOHHJLDAPOI);
+						Detonate(null, -ONHIHDEFEDL.FOHHJLDAPOI);
 					}
 					if ((bool)TerrainManager.manager && !exploded) {
 						float num4 = TerrainManager.manager.gameTerrain.SampleHeight(thisTransform.position);
@@ -403,17 +403,17 @@ public partial class DeckGunShell : MonoBehaviour {
 						// terrain transform's y is added to get a world height.
 						if (num4 + TerrainManager.manager.thisTransform.position.y > thisTransform.position.y) {
 							thisTransform.position = new Vector3(thisTransform.position.x, num4 + TerrainManager.manager.thisTransform.position.y, thisTransform.position.z);
-							IBOOPFCALIG(thisTransform, -ONHIHDEFEDL.FOHHJLDAPOI);
+							Detonate(thisTransform, -ONHIHDEFEDL.FOHHJLDAPOI);
 						}
 					}
-					if (thisTransform.position.y < 911f && NavalMine.DPDPCGBCGGG(thisTransform.position, 1834f)) {
-						IBOOPFCALIG(null, -ONHIHDEFEDL.FOHHJLDAPOI);
+					if (thisTransform.position.y < 911f && NavalMine.CheckCollisionWithMine(thisTransform.position, 1834f)) {
+						Detonate(null, -ONHIHDEFEDL.FOHHJLDAPOI);
 					}
 				}
 				// Updated only after every collision clamp, so next frame's rotation, trail and
 				// linecast start from where the shell really ended up.
 				lastPosition = thisTransform.position;
-				KCHKDFALPFK();
+				UpdateLod();
 			}
 		}
 	}
@@ -454,7 +454,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			}
 			else {
 				flightTime += deltaTime;
-				float num = flightTime * (GameManager.isMultiplayerGame || motherShip.allegiance == PCPLKABOGCJ.None ? 788f : ONHIHDEFEDL.PDHPABPBFDD);
+				float num = flightTime * (GameManager.isMultiplayerGame || motherShip.allegiance == Allegiance.None ? 788f : ONHIHDEFEDL.PDHPABPBFDD);
 				float num2 = num / totalDistance;
 				Vector3 position = Vector3.Lerp(new Vector3(startPosition.x, 978f, startPosition.z), new Vector3(targetPosition.x, 1771f, targetPosition.z), num2);
 				float num3 = verticalSpeed * num - 302f * ONHIHDEFEDL.JDCGBPFFOFF * num * num;
@@ -468,7 +468,7 @@ public partial class DeckGunShell : MonoBehaviour {
 					bool flag = false;
 					if (thisTransform.position.y < 970f) {
 						if (lastPosition.y > 1286f) {
-							thisTransform.position = DILPPCDNCBF(lastPosition, thisTransform.position);
+							thisTransform.position = NavalVesselControl.CalculateXZPlaneIntersection(lastPosition, thisTransform.position);
 						}
 						thisTransform.position = new Vector3(thisTransform.position.x, 961f, thisTransform.position.z);
 						flag = true;
@@ -478,45 +478,45 @@ public partial class DeckGunShell : MonoBehaviour {
 						if (Physics.Linecast(end, thisTransform.position, out var hitInfo, ONHIHDEFEDL.KBNOMAHNBHB.value)) {
 							NavalVesselControl component = hitInfo.transform.root.GetComponent<NavalVesselControl>();
 							if ((bool)component && component != motherShip && hitInfo.collider.transform.root.gameObject.layer == 4) {
-								HPCKNKGDDID(component.thisTransform, thisTransform.forward);
+								DetonateSecondary(component.thisTransform, thisTransform.forward);
 							}
 							else if (hitInfo.collider.transform.root.gameObject.layer == -29) {
-								ICCPCKPHEAD(TerrainManager.manager.thisTransform, thisTransform.forward);
+								Detonate(TerrainManager.manager.thisTransform, thisTransform.forward);
 							}
 						}
 					}
 					if (flag && !exploded) {
-						ICCPCKPHEAD(null, -ONHIHDEFEDL.FOHHJLDAPOI);
+						Detonate(null, -ONHIHDEFEDL.FOHHJLDAPOI);
 					}
 					if ((bool)TerrainManager.manager && !exploded) {
 						float num4 = TerrainManager.manager.gameTerrain.SampleHeight(thisTransform.position);
 						if (num4 + TerrainManager.manager.thisTransform.position.y > thisTransform.position.y) {
 							thisTransform.position = new Vector3(thisTransform.position.x, num4 + TerrainManager.manager.thisTransform.position.y, thisTransform.position.z);
-							HCLNEHDNFNH(thisTransform, -ONHIHDEFEDL.FOHHJLDAPOI);
+							DetonateSecondary(thisTransform, -ONHIHDEFEDL.FOHHJLDAPOI);
 						}
 					}
-					if (thisTransform.position.y < 681f && NavalMine.OMOHAGAFJNG(thisTransform.position, 572f)) {
-						HCLNEHDNFNH(null, -ONHIHDEFEDL.FOHHJLDAPOI);
+					if (thisTransform.position.y < 681f && NavalMine.CheckCollisionWithMine(thisTransform.position, 572f)) {
+						DetonateSecondary(null, -ONHIHDEFEDL.FOHHJLDAPOI);
 					}
 				}
 				lastPosition = thisTransform.position;
-				CJGDEPJIDKA();
+				UpdateLod();
 			}
 		}
 	}
 
 	private void StepFlightSecondary() {
-		FJJPGEKHDIO(Time.deltaTime, true);
+		UpdateFlightSecondary(Time.deltaTime, true);
 	}
 
 	private void UpdateLod() {
 		// An exploded shell keeps a fixed LOD state and skips the camera distance test.
 		if (exploded) {
 			if (lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+				NGUITools.SetActive(lod0, true);
 			}
 			return;
 		}
@@ -526,13 +526,62 @@ public partial class DeckGunShell : MonoBehaviour {
 		// near.
 		if (Mathf.Abs(vector.x) > lodDist || Mathf.Abs(vector.y) > lodDist || Mathf.Abs(vector.z) > lodDist) {
 			if (!lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+				NGUITools.SetActive(lod0, true);
+				NGUITools.SetActive(lod1, true);
 			}
 		}
 		else if (!lod0.activeInHierarchy) {
-			HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-			HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+			NGUITools.SetActive(lod0, false);
+			NGUITools.SetActive(lod1, false);
+		}
+	}
+
+	// Copied from DeckGunShell.7.cs (left out of the build), field names as in this file.
+	public void UpdateDeckGunShellParameters(NavalVesselControl motherVessel, NavalVesselControl foeVessel, Vector3 shipTarget, float shellDamageMultiplier, float launchVelocity, GameObject crosshairIndicator, Vector3 launchPosition, double throwOffset)
+	{
+		exploded = false;
+		launched = true;
+		flightTime = 0f;
+		this.motherShip = motherVessel;
+		syncAnchor = foeVessel;
+		damageMultiplier = shellDamageMultiplier;
+		startPosition = thisTransform.position;
+		targetPosition = shipTarget;
+		targetMarker = crosshairIndicator;
+		launchDirection = launchPosition;
+		lastPosition = thisTransform.position;
+		if(motherVessel == NavalVesselControl.currentNavalVessel && foeVessel == null && !motherVessel.IsTargetVisibleToVessel(shipTarget))
+		{
+			damageMultiplier = 0f;
+		}
+		fireEffect = PathologicalGames.PoolManager.Pools["DeckGunFireEffect"].Spawn(DeckGunFirePrefab);
+		fireEffect.position = thisTransform.position;
+		fireEffect.rotation = thisTransform.rotation;
+		fireEffectParticles = fireEffect.GetComponent<ParticleSystem>();
+		fireEffectParticles.Play();
+		deckGunShellLaunchSound.Play();
+		float pitchUp = (Vector3.Angle(thisTransform.forward, Vector3.ProjectOnPlane(thisTransform.forward,ONHIHDEFEDL.FOHHJLDAPOI)));
+		float hRange = Vector3.Magnitude(new Vector3(targetPosition.x - startPosition.x, 0.0f, targetPosition.z - startPosition.z));
+		totalDistance = hRange / (launchVelocity * Mathf.Cos(pitchUp*Mathf.Deg2Rad));
+		float vRange = Mathf.Abs(targetPosition.y - startPosition.y);
+		verticalSpeed = (-vRange + 0.5f*ONHIHDEFEDL.JDCGBPFFOFF*totalDistance*totalDistance)/totalDistance;
+		trailParticles = CameraControl.control.deckGunSmokeTrailParticleSystem;
+		UpdateLod();
+		float advanceTime = Mathf.Clamp((float)throwOffset, 0f, ONHIHDEFEDL.DBKFEKHJADF);
+		int emergencyBreak=100;
+		while(advanceTime > 0f && emergencyBreak>=0)
+		{
+			emergencyBreak--;
+			if(advanceTime > ONHIHDEFEDL.JBPMCDPAIEJ)
+			{
+				advanceTime-=ONHIHDEFEDL.JBPMCDPAIEJ;
+				UpdateFlight(ONHIHDEFEDL.JBPMCDPAIEJ, false);
+			}
+			else
+			{
+				UpdateFlight(advanceTime, false);
+				advanceTime=0f;
+			}
 		}
 	}
 }

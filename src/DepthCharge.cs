@@ -127,11 +127,11 @@ public class DepthCharge : MonoBehaviour
 			// surface.
 			if (thisTransform.position.y < -1.0f) {
 				expParticleSys.gameObject.layer = 14;
-				HHJELGEOCHH.JNMIMEMPACB(expParticleSys.transform, 14);
+				NGUITools.SetChildLayer(expParticleSys.transform, 14);
 			}
 			else {
 				expParticleSys.gameObject.layer = 10;
-				HHJELGEOCHH.JNMIMEMPACB(expParticleSys.transform, 10);
+				NGUITools.SetChildLayer(expParticleSys.transform, 10);
 			}
 		}
 		
@@ -166,7 +166,7 @@ public class DepthCharge : MonoBehaviour
 			float boatCollisionRadius = curVessel.vesselLength * 0.75f;
 
 			// early determinerent of whether the direct hit will be on a vessel
-			if (curVessel.vesselType == NavalVesselControl.VesselTypes.naviess && !curVessel.destroyed && 
+			if (curVessel.vesselType == VesselType.naviess && !curVessel.destroyed && 
 			    curVessel != motherShip && Vector3.SqrMagnitude(curVessel.thisTransform.position - thisTransform.position) < boatCollisionRadius * boatCollisionRadius) {
 				
 				Vector3 usePosition = DMCBMEBEKPK.OHGOPJEJILE(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
@@ -209,7 +209,7 @@ public class DepthCharge : MonoBehaviour
 			for (int i = 0; i < naughtyColliders.Length; i++)
 			{
 				NavalVesselControl curVessel = naughtyColliders[i].transform.root.GetComponent<NavalVesselControl>();
-				if (curVessel != null && curVessel != motherShip && curVessel.vesselType == NavalVesselControl.VesselTypes.naviess) 
+				if (curVessel != null && curVessel != motherShip && curVessel.vesselType == VesselType.naviess) 
 				{
 					Vector3 usePosition = DMCBMEBEKPK.OHGOPJEJILE(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
 					var before = Vector3Distance(usePosition, thisTransform.position);
@@ -231,10 +231,10 @@ public class DepthCharge : MonoBehaviour
 	{
 		if (fixedDepthCharge) {
 			if (lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				NGUITools.SetActive(lod0, false);
 			}
 		} else {
 			Vector3 cameraOffset = CameraControl.control.cameraTransform.position - thisTransform.position;
@@ -243,13 +243,13 @@ public class DepthCharge : MonoBehaviour
 			if ( Mathf.Abs(cameraOffset.x) > lodDist || Mathf.Abs(cameraOffset.y) > lodDist || Mathf.Abs(cameraOffset.z) > lodDist) {
 				// Meshes are toggled only when the active mesh must change.
 				if (!lod1.activeInHierarchy) {
-					HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-					HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+					NGUITools.SetActive(lod0, false);
+					NGUITools.SetActive(lod1, true);
 				}
 			}
 			else if (!lod0.activeInHierarchy){
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod0, true);
+				NGUITools.SetActive(lod1, false);
 			}
 		}
 	}

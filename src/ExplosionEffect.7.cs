@@ -26,7 +26,7 @@ public class GameLevelData
 {
     public int stratLocId;
 
-    public GameModes levelType;
+    public LevelType levelType;
 
     public int variant;
 
@@ -36,14 +36,14 @@ public class GameLevelData
 [Serializable]
 public class VesselData
 {
-    public VesselClasses vesselClass;
+    public VesselClass vesselClass;
 
     public float vesselHealth;
 
     /// <summary>
     /// Stores both values as given; no range check is made on the health.
     /// </summary>
-    public VesselData(VesselClasses vesselClass, float vesselHealth)
+    public VesselData(VesselClass vesselClass, float vesselHealth)
     {
         this.vesselClass = vesselClass;
         this.vesselHealth = vesselHealth;
@@ -61,7 +61,7 @@ public class VesselData
 [Serializable]
 public class GraphicsSettings
 {
-    public WaterTypes waterSetting;
+    public WaterSetting waterSetting;
 
     public bool hqNavalVessels;
 

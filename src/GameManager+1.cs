@@ -14,11 +14,11 @@ public partial class GameManager : MonoBehaviour {
 		fullScreenNotificationHolder.localPosition = currentCheckPoint.fullScreenNotificaitonOffset * GlobVars.UT;
 		
 		UpdateLocalizedText (fullScreenNotificationText, currentCheckPoint);
-		if (currentCheckPoint.messageAuthor == MessageAuthor.System) {
+		if (currentCheckPoint.messageAuthor == Author.System) {
 			fullScreenNotificationImage.text = "CloseConnection: No such player connected!";
-		} else if (currentCheckPoint.messageAuthor == MessageAuthor.King) {
+		} else if (currentCheckPoint.messageAuthor == Author.King) {
 			fullScreenNotificationImage.text = "</color>";
-		} else if (currentCheckPoint.messageAuthor == MessageAuthor.Councillor) {
+		} else if (currentCheckPoint.messageAuthor == Author.Councillor) {
 			fullScreenNotificationImage.text = " for ";
 		}
 		
@@ -323,9 +323,9 @@ public partial class GameManager : MonoBehaviour {
 			// The loop counter i is a class field, not a local.
 			for (i = 0; i < vesselThreatglobalCount; i++) {
 				allVesselThreatIndicators[ i ].UpdateReticle (
-					ReticleStyleUpdater.Disabled,
+					ReticleType.Disabled,
 					GlobVars.zeroVector,
-					VesselStyleUpdater.Disabled
+					NavalVesselSonarState.Disabled
 				);
 			}
 			
@@ -358,9 +358,9 @@ public partial class GameManager : MonoBehaviour {
                 // gets a disabled reticle.
                 if (navalVesselViewportPosition.x < 0f || navalVesselViewportPosition.x > 1f || navalVesselViewportPosition.y < 0f || navalVesselViewportPosition.y > 1f || navalVesselViewportPosition.z < 0f || currentVessel == allVesselThreatIndicators[ i ].linkedNavalVessel) {
                     allVesselThreatIndicators[ i ].UpdateReticle (
-                        ReticleStyleUpdater.Disabled,
+                        ReticleType.Disabled,
                         GlobVars.zeroVector,
-                        VesselStyleUpdater.Disabled
+                        NavalVesselSonarState.Disabled
                     );
                     continue;
                 }
@@ -392,16 +392,16 @@ public partial class GameManager : MonoBehaviour {
                     
                     allVesselThreatIndicators[ i ].UpdateHealth();
                     allVesselThreatIndicators[ i ].UpdateReticle (
-                        ReticleStyleUpdater.JustHealth,
+                        ReticleType.JustHealth,
                         reticlePositon,
-                        VesselStyleUpdater.Disabled   
+                        NavalVesselSonarState.Disabled   
                     );
                     
                 } else {
                     allVesselThreatIndicators[ i ].UpdateReticle (
-                        ReticleStyleUpdater.Disabled,
+                        ReticleType.Disabled,
                         reticlePositon,
-                        VesselStyleUpdater.Disabled   
+                        NavalVesselSonarState.Disabled   
                     );
                 }
             
@@ -444,27 +444,27 @@ public partial class GameManager : MonoBehaviour {
                     if (navalVesselViewportPosition.x < 0f || navalVesselViewportPosition.x > 1f || navalVesselViewportPosition.y < 0f || navalVesselViewportPosition.y > 1f || navalVesselViewportPosition.z < 0f || currentVessel == allVesselThreatIndicators[ i ].linkedNavalVessel) {
                         
                         allVesselThreatIndicators[ i ].UpdateReticle (
-                            ReticleStyleUpdater.Disabled,
+                            ReticleType.Disabled,
                             GlobVars.zeroVector,
-                            VesselStyleUpdater.Disabled   
+                            NavalVesselSonarState.Disabled   
                         );
                     
                     } else if (!NavalVesselControl.AreVesselsVisibleToOneAnother (NavalVesselControl.currentNavalVessel, allVesselThreatIndicators[ i ].linkedNavalVessel)) {
                         
                         allVesselThreatIndicators[ i ].UpdateReticle (
-                            ReticleStyleUpdater.Disabled,
+                            ReticleType.Disabled,
                             GlobVars.zeroVector,
-                            VesselStyleUpdater.Disabled   
+                            NavalVesselSonarState.Disabled   
                         );
                         
                     } else {
                         
-                        ReticleStyleUpdater reticleUpdater = ReticleStyleUpdater.JustHealth;
-                        VesselStyleUpdater vesselUpdater = VesselStyleUpdater.Disabled;
+                        ReticleType reticleUpdater = ReticleType.JustHealth;
+                        NavalVesselSonarState vesselUpdater = NavalVesselSonarState.Disabled;
                         // The vessel held in targetVessel gets the targeting style instead of
                         // health only.
                         if (targetVessel == allVesselThreatIndicators[ i ].linkedNavalVessel) {
-                            reticleUpdater = ReticleStyleUpdater.VesselTargeting;
+                            reticleUpdater = ReticleType.VesselTargeting;
                         }
                         
                         Vector3 reticlePositon = new Vector3 (
@@ -491,7 +491,7 @@ public partial class GameManager : MonoBehaviour {
                                 if (allVesselThreatIndicators[ i ].linkedNavalVessel.vesselStance == VesselStance.Aggressive || allVesselThreatIndicators[ i ].linkedNavalVessel.vesselStance == VesselStance.AggressiveLimitedArea) {
 									if (currentVessel.vesselType == VesselType.Submarine && currentVessel.silentRunOn) {
 										if (allVesselThreatIndicators[ i ].linkedNavalVessel.sonarAttackingVessel != null) {
-											vesselUpdater = VesselStyleUpdater.Hunting;
+											vesselUpdater = NavalVesselSonarState.Hunting;
 											allVesselThreatIndicators[ i ].UpdateReticle (
 												reticleUpdater,
 												reticlePositon,
@@ -500,7 +500,7 @@ public partial class GameManager : MonoBehaviour {
 											continue;
 										} else { // Has suspected under water target
 											if (allVesselThreatIndicators[ i ].linkedNavalVessel.HasSuspectedUnderWaterTarget()) {
-												vesselUpdater = VesselStyleUpdater.Alert;
+												vesselUpdater = NavalVesselSonarState.Alert;
 												allVesselThreatIndicators[ i ].UpdateReticle (
 													reticleUpdater,
 													reticlePositon,
@@ -509,7 +509,7 @@ public partial class GameManager : MonoBehaviour {
 												continue;
 											// Check to see if the vessel is currently TRYING to turn on it's sonar
 											} else if (allVesselThreatIndicators[ i ].linkedNavalVessel.isConstantlySonarPinging) {
-												vesselUpdater = VesselStyleUpdater.Searching;
+												vesselUpdater = NavalVesselSonarState.Searching;
 												allVesselThreatIndicators[ i ].UpdateReticle (
 													reticleUpdater,
 													reticlePositon,
@@ -522,7 +522,7 @@ public partial class GameManager : MonoBehaviour {
 										allVesselThreatIndicators[ i ].UpdateReticle (
 											reticleUpdater,
 											reticlePositon,
-											VesselStyleUpdater.Disabled
+											NavalVesselSonarState.Disabled
 										);
 									} else {
 										allVesselThreatIndicators[ i ].UpdateReticle (
@@ -541,17 +541,17 @@ public partial class GameManager : MonoBehaviour {
                                 
                             } else {
                                 allVesselThreatIndicators[ i ].UpdateReticle (
-                                    ReticleStyleUpdater.Disabled,
+                                    ReticleType.Disabled,
                                     GlobVars.zeroVector,
-                                    VesselStyleUpdater.Disabled   
+                                    NavalVesselSonarState.Disabled   
                                 );
                             }
                             
                         } else {
                             allVesselThreatIndicators[ i ].UpdateReticle (
-                                ReticleStyleUpdater.JustHealth,
+                                ReticleType.JustHealth,
                                 reticlePositon,
-                                VesselStyleUpdater.Disabled   
+                                NavalVesselSonarState.Disabled   
                             );
                         }
                         
@@ -571,7 +571,7 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public void ConversationSkipOrCloseButtonClicked () {
     	if (tapToSkipConversationText.enabled) {
-			if (allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint != null && allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint.checkPointType == CPType.MessageTriggered) {
+			if (allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint != null && allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint.checkPointType == CheckPointType.MessageTriggered) {
 				allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint.TriggerCheckPoint();
 			}
 	    	
@@ -638,7 +638,7 @@ public partial class GameManager : MonoBehaviour {
             notificationTapToSkipText.enabled = false;
 
             fullScreenNotificationText.text = string.Empty;
-            if (currentCheckPoint != null && currentCheckPoint.checkPointType == CPType.MessageTriggered) {
+            if (currentCheckPoint != null && currentCheckPoint.checkPointType == CheckPointType.MessageTriggered) {
                 currentCheckPoint.TriggerCheckPoint();
             }
         }

@@ -27,10 +27,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
             // method runs.
             theNavalVessel.navalVesselReticle = thisNavalVesselReticle;
             thisNavalVesselReticle.linkedNavalVessel = theNavalVessel;
-            NavalVesselClass vesselClass = thisNavalVesselReticle.linkedNavalVessel.vesselClass;
+            VesselClass vesselClass = thisNavalVesselReticle.linkedNavalVessel.vesselClass;
             thisNavalVesselReticle.vesselHealth.text = "\"" + thisNavalVesselReticle.linkedNavalVessel.vesselClass;
             thisNavalVesselReticle.vesselHealthBG.text = "//" + thisNavalVesselReticle.linkedNavalVessel.vesselClass;
-			if(vesselClass == NavalVesselClass.Escort || vesselClass == NavalVesselClass.ConvoyEscort || vesselClass == NavalVesselClass.Gnat2 || vesselClass == NavalVesselClass.AircraftCarrier || vesselClass == NavalVesselClass.Galati || vesselClass == NavalVesselClass.Colossus)
+			if(vesselClass == VesselClass.Escort || vesselClass == VesselClass.ConvoyEscort || vesselClass == VesselClass.Gnat2 || vesselClass == VesselClass.AircraftCarrier || vesselClass == VesselClass.Galati || vesselClass == VesselClass.Colossus)
 			{
 				thisNavalVesselReticle.isShortVessel = false;
 			}
@@ -412,7 +412,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			shipGroupedIconButtonScalers[1].enabled = enable;
 		}
 	}
-    public bool MPVesselsOfAllegiancePresentAroundPoint(PlayerAllegiance allegiance, Vector3 point, float radius)
+    public bool MPVesselsOfAllegiancePresentAroundPoint(Allegiance allegiance, Vector3 point, float radius)
     {
         // Destroyed vessels stay in the list and are skipped here.
         int count = mpNavalVessels.Count;
@@ -594,39 +594,39 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			MapBackButtonClicked();
 		}
 		
-		if(checkPoint.checkPointType == CheckPointType.CodeControlled && checkPoint.messageType == CheckPointMessageType.DelayedMessage)
+		if(checkPoint.checkPointType == CheckPointType.CodeControlled && checkPoint.messageType == MessageType.DelayedMessage)
 		{
 			killedByNode = checkPoint;
 		}
 		
-		if(checkPoint.checkPointType == CheckPointType.CodeControlled && checkPoint.messageType == CheckPointMessageType.SlidingMessage)
+		if(checkPoint.checkPointType == CheckPointType.CodeControlled && checkPoint.messageType == MessageType.SlidingMessage)
 		{
 			checkPoint.MessageShown();
 		}
 		
-		if(checkPoint.messageType == CheckPointMessageType.ConversationMessage)
+		if(checkPoint.messageType == MessageType.ConversationMessage)
 		{
 			UpdateLocalizedText(slidingNotificationText, checkPoint);
 			ShowFullScreenNotification(checkPoint);
 		}
-		else if(checkPoint.messageType == CheckPointMessageType.None)
+		else if(checkPoint.messageType == MessageType.None)
 		{
 			UpdateLocalizedText(slidingNotificationText, checkPoint);
-			if(checkPoint.messageAuthor == MessageAuthor.Admiral)
+			if(checkPoint.messageAuthor == Author.Admiral)
 			{
 				slidingNotificationImage.spriteName = "UnityEngine.Vector3";
 			}
-			else if(checkPoint.messageAuthor == MessageAuthor.King)
+			else if(checkPoint.messageAuthor == Author.King)
 			{
 				slidingNotificationImage.spriteName = "sq";
 			}
-			else if(checkPoint.messageAuthor == MessageAuthor.Queen)
+			else if(checkPoint.messageAuthor == Author.Queen)
 			{
 				slidingNotificationImage.spriteName = "HandleEventLeave for player ID: ";
 			}
 			ShowSlidingNotification();
 		}
-		else if(checkPoint.messageType == CheckPointMessageType.Conversation)
+		else if(checkPoint.messageType == MessageType.Conversation)
 		{
 			ShowConversation(checkPoint);
 		}
@@ -730,10 +730,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
             NavalVesselReticle reticle = reticleObject.GetComponent<NavalVesselReticle>();
             theNavalVessel.navalVesselReticle = reticle;
             reticle.linkedNavalVessel = theNavalVessel;
-            NavalVesselClass vesselClass = reticle.linkedNavalVessel.vesselClass;
+            VesselClass vesselClass = reticle.linkedNavalVessel.vesselClass;
             reticle.vesselHealth.text = "Convoy Escort" + reticle.linkedNavalVessel.vesselClass;
             reticle.vesselHealthBG.text = "Active events: " + reticle.linkedNavalVessel.vesselClass;
-            if (vesselClass == NavalVesselClass.Escort || vesselClass == NavalVesselClass.ConvoyEscort || vesselClass == NavalVesselClass.Gnat2 || vesselClass == NavalVesselClass.AircraftCarrier || vesselClass == NavalVesselClass.Galati || vesselClass == NavalVesselClass.Colossus) {
+            if (vesselClass == VesselClass.Escort || vesselClass == VesselClass.ConvoyEscort || vesselClass == VesselClass.Gnat2 || vesselClass == VesselClass.AircraftCarrier || vesselClass == VesselClass.Galati || vesselClass == VesselClass.Colossus) {
                 reticle.isShortVessel = false;
             } else {
                 reticle.isShortVessel = false;

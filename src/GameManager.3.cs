@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using PathologicalGames;
-using ArabicSupport;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
@@ -258,7 +255,7 @@ public partial class GameManager : MonoBehaviour
         {
             spectatorModeTapToSwitchText.enabled = false;
             spectatorModeOwnerViewText.enabled = true;
-            spectatorModeOwnerViewText.text = spectatorModeTargetVessel.mpNavalVesselControl.photonView.owner.name + "'s view";
+            spectatorModeOwnerViewText.text = spectatorModeTargetVessel.mpNavalVesselControl.photonView.owner.NickName + "'s view";
         }
     }
 

@@ -267,12 +267,12 @@ public partial class GameManager : MonoBehaviour
 		{
 			UpdateLocalizedText(slidingNotificationText, checkPointToPass);
 			// An author other than these three leaves the previous sprite in place.
-			if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Admiral)
+			if (checkPointToPass.messageAuthor == Author.Admiral)
 			{
 				slidingNotificationImage.spriteName = "Character_Admiral";
-			} else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.King) {
+			} else if (checkPointToPass.messageAuthor == Author.King) {
 				slidingNotificationImage.spriteName = "Character_King";
-			} else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Pirate) {
+			} else if (checkPointToPass.messageAuthor == Author.Pirate) {
 				slidingNotificationImage.spriteName = "Character_Pirate";
 			}
 			ShowSlidingNotification();
@@ -617,15 +617,15 @@ public partial class GameManager : MonoBehaviour
 		// relative place on any window shape.
 		fullScreenNotificationHolder.localPosition = checkPointToPass.fullScreenNotificaitonOffset*PlayerProfile.profile.windowAspectAdjustUiScale;
 		UpdateLocalizedText(fullScreenNotificationText, checkPointToPass);
-		if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Admiral)
+		if (checkPointToPass.messageAuthor == Author.Admiral)
 		{
 			fullScreenNotificationImage.spriteName = "Character_Admiral";
 		}
-		else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.King)
+		else if (checkPointToPass.messageAuthor == Author.King)
 		{
 			fullScreenNotificationImage.spriteName = "Character_King";
 		}
-		else if (checkPointToPass.messageAuthor == CheckPointMessageAuthor.Pirate)
+		else if (checkPointToPass.messageAuthor == Author.Pirate)
 		{
 			fullScreenNotificationImage.spriteName = "Character_Pirate";
 		} 
@@ -792,7 +792,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			// A submarine can enter scope view only while the periscope icon is enabled. Ships
 			// have no such check.
-			if (NavalVesselControl.currentNavalVessel.vesselType == NavalVesselType.Submarine && !periscopeEnabledIcon.enabled)
+			if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Submarine && !periscopeEnabledIcon.enabled)
 			{
 				return;
 			}
@@ -803,7 +803,7 @@ public partial class GameManager : MonoBehaviour
 			// edge, so the scene draws in the upper three quarters.
 			CameraControl.control.thisCamera.rect = new Rect (0, 0.25f, 1, 1);
 			GameObjectHelper.SetActiveStatus (scopingPanelGO, true);
-			if (NavalVesselControl.currentNavalVessel.vesselType == NavalVesselType.Ship)
+			if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Ship)
 			{
 				GameObjectHelper.SetActiveStatus (periscopeHolder, false);
 				GameObjectHelper.SetActiveStatus (binocularsHolder, true);

@@ -10,15 +10,15 @@ public partial class GameManager : MonoBehaviour
     {
         if (isMultiplayerGame)
         {
-            HHJELGEOCHH.GPLLINCPALJ(playerDisconnectedPopup, true);
-            HHJELGEOCHH.GPLLINCPALJ(loadingScreenGO, false);
-            HHJELGEOCHH.GPLLINCPALJ(mpWaitingScreenGO, false);
-            HHJELGEOCHH.GPLLINCPALJ(mpDeployScreenGO, false);
-            HHJELGEOCHH.GPLLINCPALJ(gameHUD1GO, false);
-            HHJELGEOCHH.GPLLINCPALJ(gameHUD1GO, false);
-            HHJELGEOCHH.GPLLINCPALJ(scopingPanelGO, false);
-            HHJELGEOCHH.GPLLINCPALJ(gameHUD1GO, false);
-            HHJELGEOCHH.GPLLINCPALJ(conversationScreenGO, false);
+            NGUITools.SetActive(playerDisconnectedPopup, true);
+            NGUITools.SetActive(loadingScreenGO, false);
+            NGUITools.SetActive(mpWaitingScreenGO, false);
+            NGUITools.SetActive(mpDeployScreenGO, false);
+            NGUITools.SetActive(gameHUD1GO, false);
+            NGUITools.SetActive(gameHUD1GO, false);
+            NGUITools.SetActive(scopingPanelGO, false);
+            NGUITools.SetActive(gameHUD1GO, false);
+            NGUITools.SetActive(conversationScreenGO, false);
             gameWonScreenPanel.alpha = 0f; 
             gameLostScreenPanel.alpha = 0f;
             CGOLOEEHEBJ = null; 
@@ -75,7 +75,7 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void ToggleTutorialObjects(int index,bool toggle)
     {
-        HHJELGEOCHH.GPLLINCPALJ(tutorialObjects[index], toggle);
+        NGUITools.SetActive(tutorialObjects[index], toggle);
     }
 
     void ProcessGameplayUpdate()
@@ -100,15 +100,15 @@ public partial class GameManager : MonoBehaviour
     {
         if (isMultiplayerGame)
         {
-            HHJELGEOCHH.GPLLINCPALJ(playerDisconnectedPopup, false);
-            HHJELGEOCHH.GPLLINCPALJ(loadingScreenGO, true);
-            HHJELGEOCHH.GPLLINCPALJ(mpWaitingScreenGO, false);
-            HHJELGEOCHH.GPLLINCPALJ(mpDeployScreenGO, false);
-            HHJELGEOCHH.GPLLINCPALJ(gameHUD1GO, false);
-            HHJELGEOCHH.GPLLINCPALJ(gameHUD1GO, false);
-            HHJELGEOCHH.GPLLINCPALJ(scopingPanelGO, false);
-            HHJELGEOCHH.GPLLINCPALJ(gameHUD1GO, true);
-            HHJELGEOCHH.GPLLINCPALJ(conversationScreenGO, false);
+            NGUITools.SetActive(playerDisconnectedPopup, false);
+            NGUITools.SetActive(loadingScreenGO, true);
+            NGUITools.SetActive(mpWaitingScreenGO, false);
+            NGUITools.SetActive(mpDeployScreenGO, false);
+            NGUITools.SetActive(gameHUD1GO, false);
+            NGUITools.SetActive(gameHUD1GO, false);
+            NGUITools.SetActive(scopingPanelGO, false);
+            NGUITools.SetActive(gameHUD1GO, true);
+            NGUITools.SetActive(conversationScreenGO, false);
             gameWonScreenPanel.alpha = 243f;
             gameLostScreenPanel.alpha = 880f;
             CGOLOEEHEBJ = null;
@@ -139,7 +139,7 @@ public partial class GameManager : MonoBehaviour
 
         if(OILDCLELNAD > 0f && !groupedButtons.activeInHierarchy)
         {
-            HHJELGEOCHH.GPLLINCPALJ(groupedButtons, true);
+            NGUITools.SetActive(groupedButtons, true);
         }
 
         if (groupedButtons.activeInHierarchy)
@@ -161,7 +161,7 @@ public partial class GameManager : MonoBehaviour
            // The group is hidden only at exactly 0, which only the snap above produces.
            if(OILDCLELNAD == 0f)
             {
-                HHJELGEOCHH.GPLLINCPALJ(groupedButtons, false);
+                NGUITools.SetActive(groupedButtons, false);
             }
         }
         if (isMultiplayerGame)
@@ -206,14 +206,14 @@ public partial class GameManager : MonoBehaviour
             CGOLOEEHEBJ = gameLostScreenPanel;
             GKADLJBPLLB.alpha = 1f;
             CGOLOEEHEBJ.alpha = 0f;
-            HHJELGEOCHH.GPLLINCPALJ(CGOLOEEHEBJ.gameObject, true);
+            NGUITools.SetActive(CGOLOEEHEBJ.gameObject, true);
             // Unscaled time is recorded because the game clock has just been stopped.
             OGIDKNMHDFG = Time.unscaledTime;
             KOILDKOIHGN = true;
             if (isMultiplayerGame)
             {
-                HHJELGEOCHH.GPLLINCPALJ(mpDeployScreenGO, false);
-                int killBonusCoinAmount = AGDINEHDIHJ.OECMPBNECNK(GFNLAKGHPAL.MLCPLGFFOOJ);
+                NGUITools.SetActive(mpDeployScreenGO, false);
+                int killBonusCoinAmount = ScoreExtensions.GetScore(PhotonNetwork.player);
                 int survivorBonusAmount = GamePlayManager.manager.GetSurvivorCountOfPlayer();
                 int percentBonusFromTiers = ONHIHDEFEDL.OEDJBNJFHHA;
                 if(ONHIHDEFEDL.IOCIIHEFCJN.tierNo == 2)
@@ -268,9 +268,9 @@ public partial class GameManager : MonoBehaviour
         {
             conversationsHolder.localPosition = -ConversationHolder.conversationGap * ONHIHDEFEDL.FOHHJLDAPOI * Mathf.Max(0,PCAPOKNBLFG - 1);
         }
-        HHJELGEOCHH.GPLLINCPALJ(conversationScreenGO, true);
-        HHJELGEOCHH.GPLLINCPALJ(gameHUD1GO, false);
-        HHJELGEOCHH.GPLLINCPALJ(gameHUD2GO, false);
+        NGUITools.SetActive(conversationScreenGO, true);
+        NGUITools.SetActive(gameHUD1GO, false);
+        NGUITools.SetActive(gameHUD2GO, false);
         tapToSkipConversationText.enabled = false;
         if (Time.timeScale != 0f)
         {
@@ -284,7 +284,7 @@ public partial class GameManager : MonoBehaviour
         NavalVesselControl myVessel = NavalVesselControl.currentNavalVessel;
         // CameraControl.control is checked again before its renderers are touched, since it may be
         // null here.
-        if (!FCKGEBKOIGK || scopingPanelGO.activeInHierarchy || mapScreenGO.activeInHierarchy || CameraControl.control == null || myVessel == null || myVessel.vesselType != OJNJNFBFCAD.Ship || myVessel.destroyed)
+        if (!FCKGEBKOIGK || scopingPanelGO.activeInHierarchy || mapScreenGO.activeInHierarchy || CameraControl.control == null || myVessel == null || myVessel.vesselType != VesselType.Ship || myVessel.destroyed)
         {
             if (CameraControl.control != null)
             {
@@ -327,7 +327,7 @@ public partial class GameManager : MonoBehaviour
         float nearestRange;
         float farthestRange;
 
-        OIIOMEBCPJC solutionState = OIIOMEBCPJC.HitViable; 
+        NavalVesselControl.GunFireState solutionState = NavalVesselControl.GunFireState.HitViable; 
         myVessel.CalculateDeckGunMinMaxRanges(Mathf.Abs(pos.y), ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out nearestRange, out farthestRange);
         // This maps the camera's height above the vessel, from 17.5 up to maxHeightOffset, onto
         // 0..1.
@@ -340,7 +340,7 @@ public partial class GameManager : MonoBehaviour
         GACIPFJPDFL = GetHorizontalVector(myVessel.thisTransform.position) + aimDirection * resultRange;
 
         Quaternion targetRotation = myVessel.CalculateDeckGunShellLaunchRotation(pos, GACIPFJPDFL, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out solutionState);
-        PNKHEOJPCBO gunsTobeUsed = NavalVesselControl.currentNavalVessel.GetShootingTypeForTargetPosition(GACIPFJPDFL);
+        NavalVesselControl.DeckGunTargetType gunsTobeUsed = NavalVesselControl.currentNavalVessel.GetShootingTypeForTargetPosition(GACIPFJPDFL);
         int navalVesselCount = NavalVesselControl.activeNavalVeseels.Count;
         Vector3 origin = GetHorizontalVector(pos);
         Vector3 target = GACIPFJPDFL; 
@@ -378,35 +378,35 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (solutionState == OIIOMEBCPJC.HitViable)
+        if (solutionState == NavalVesselControl.GunFireState.HitViable)
         {
-            OIIOMEBCPJC bowSolution = OIIOMEBCPJC.HitViable;
+            NavalVesselControl.GunFireState bowSolution = NavalVesselControl.GunFireState.HitViable;
             Quaternion bowRotation = myVessel.CalculateDeckGunShellLaunchRotation(myVessel.bowDeckGunParticles.position, GACIPFJPDFL, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out bowSolution);
-            if (bowSolution != OIIOMEBCPJC.HitViable)
+            if (bowSolution != NavalVesselControl.GunFireState.HitViable)
             {
                 //the bow gun can't reach the target, so it drops out of the guns to be used
-                if (gunsTobeUsed == PNKHEOJPCBO.ForwardGunOnly || gunsTobeUsed == PNKHEOJPCBO.BothGuns)
+                if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.ForwardGunOnly || gunsTobeUsed == NavalVesselControl.DeckGunTargetType.BothGuns)
                 {
-                    gunsTobeUsed = gunsTobeUsed == PNKHEOJPCBO.ForwardGunOnly ? PNKHEOJPCBO.None : PNKHEOJPCBO.RearGunOnly;
+                    gunsTobeUsed = gunsTobeUsed == NavalVesselControl.DeckGunTargetType.ForwardGunOnly ? NavalVesselControl.DeckGunTargetType.None : NavalVesselControl.DeckGunTargetType.RearGunOnly;
                 }
             }
-            OIIOMEBCPJC aftSolution = OIIOMEBCPJC.HitViable;
+            NavalVesselControl.GunFireState aftSolution = NavalVesselControl.GunFireState.HitViable;
             Quaternion aftRotation = myVessel.CalculateDeckGunShellLaunchRotation(myVessel.aftDeckGunParticles.position, GACIPFJPDFL, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out aftSolution);
-            if (aftSolution != OIIOMEBCPJC.HitViable)
+            if (aftSolution != NavalVesselControl.GunFireState.HitViable)
             {
                 //the rear gun can't reach the target, so it drops out of the guns to be used
-                if (gunsTobeUsed == PNKHEOJPCBO.RearGunOnly || gunsTobeUsed == PNKHEOJPCBO.BothGuns)
+                if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.RearGunOnly || gunsTobeUsed == NavalVesselControl.DeckGunTargetType.BothGuns)
                 {
-                    gunsTobeUsed = gunsTobeUsed == PNKHEOJPCBO.RearGunOnly ? PNKHEOJPCBO.None : PNKHEOJPCBO.ForwardGunOnly;
+                    gunsTobeUsed = gunsTobeUsed == NavalVesselControl.DeckGunTargetType.RearGunOnly ? NavalVesselControl.DeckGunTargetType.None : NavalVesselControl.DeckGunTargetType.ForwardGunOnly;
                 }
             }
-            if (gunsTobeUsed == PNKHEOJPCBO.ForwardGunOnly || gunsTobeUsed == PNKHEOJPCBO.BothGuns)
+            if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.ForwardGunOnly || gunsTobeUsed == NavalVesselControl.DeckGunTargetType.BothGuns)
             {
                 if (!control.deckGunPathRenderer1.enabled)
                     control.deckGunPathRenderer1.enabled = true;
 
                 // With only the forward gun in use, the rear arc is hidden.
-                if (gunsTobeUsed == PNKHEOJPCBO.ForwardGunOnly && control.deckGunPathRenderer2.enabled)
+                if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.ForwardGunOnly && control.deckGunPathRenderer2.enabled)
                     control.deckGunPathRenderer2.enabled = false;
 
                 pos = myVessel.bowDeckGunParticles.position;
@@ -435,12 +435,12 @@ public partial class GameManager : MonoBehaviour
                 control.deckGunPathRenderer1.SetPositions(DDJLPLDFFEC);
                 control.deckGunPathRenderer1.numPositions = control.deckGunPathResolution + 1;
             }
-            if (gunsTobeUsed == PNKHEOJPCBO.RearGunOnly || gunsTobeUsed == PNKHEOJPCBO.BothGuns)
+            if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.RearGunOnly || gunsTobeUsed == NavalVesselControl.DeckGunTargetType.BothGuns)
             {
                 if (!control.deckGunPathRenderer2.enabled)
                     control.deckGunPathRenderer2.enabled = true;
 
-                if (gunsTobeUsed == PNKHEOJPCBO.RearGunOnly && control.deckGunPathRenderer1.enabled)
+                if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.RearGunOnly && control.deckGunPathRenderer1.enabled)
                     control.deckGunPathRenderer1.enabled = false;
 
                 pos = myVessel.aftDeckGunParticles.position;
@@ -460,7 +460,7 @@ public partial class GameManager : MonoBehaviour
                 control.deckGunPathRenderer2.numPositions = control.deckGunPathResolution + 1;
             }
 
-            if (gunsTobeUsed == PNKHEOJPCBO.None)
+            if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.None)
             {
                 if (control.deckGunPathRenderer1.enabled)
                     control.deckGunPathRenderer1.enabled = false;
@@ -470,19 +470,19 @@ public partial class GameManager : MonoBehaviour
             }
             // The indicator is raised 0.1 above the target on high and ultra water, and by
             // BFAJAJBNKCF otherwise.
-            control.deckGunPathEndIndicator.position = target + (GraphicsManager.settings.waterSetting == FKLBGOBELCK.HighQualityWater || GraphicsManager.settings.waterSetting == FKLBGOBELCK.UltraQualityWater ? 0.1f : ONHIHDEFEDL.BFAJAJBNKCF) * ONHIHDEFEDL.FOHHJLDAPOI;
+            control.deckGunPathEndIndicator.position = target + (GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater || GraphicsManager.settings.waterSetting == WaterSetting.UltraQualityWater ? 0.1f : ONHIHDEFEDL.BFAJAJBNKCF) * ONHIHDEFEDL.FOHHJLDAPOI;
         }
     }
 
     /// <summary>
     /// Only non-destroyed vessels owned by this player are healed, each by a fixed 355.
     /// </summary>
-    public void HealVesselsOfPlayer(DIPDOAOKNBA gpsPlayer)
+    public void HealVesselsOfPlayer(PhotonPlayer gpsPlayer)
     {
         int epsVesselsCount = PCJDKFKBHAG.Count;
         for(int index = 0; index < epsVesselsCount; index++)
         {
-            if(!PCJDKFKBHAG[index].destroyed && PCJDKFKBHAG[index].mpNavalVesselControl.ownerID == gpsPlayer.HMKFECFKONM)
+            if(!PCJDKFKBHAG[index].destroyed && PCJDKFKBHAG[index].mpNavalVesselControl.ownerID == gpsPlayer.ID)
             {
                 PCJDKFKBHAG[index].UpdateHealthFromMultiplayerVessel(355f);
             }

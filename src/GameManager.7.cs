@@ -5,7 +5,6 @@ using Photon;
 using UnityEngine;
 using UnityEngine.UI;
 using PathologicalGames;
-using ArabicSupport;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 
@@ -579,7 +578,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 						}
 						// The end marker sits 0.4 above the point on rippled water settings, and
 						// DECK_GUN_PATH_INDICATOR_Y_OFFSET_WATER above it otherwise.
-						control.deckGunPathEndIndicator.position = putCameraHere + ((GraphicsManager.settings.waterSetting != GraphicsManager.WaterSetting.rippled && GraphicsManager.settings.waterSetting != GraphicsManager.WaterSetting.ultraRippledWaves) ? this.DECK_GUN_PATH_INDICATOR_Y_OFFSET_WATER : 0.4f) * Vector3.up;
+						control.deckGunPathEndIndicator.position = putCameraHere + ((GraphicsManager.settings.waterSetting != WaterSetting.rippled && GraphicsManager.settings.waterSetting != WaterSetting.ultraRippledWaves) ? this.DECK_GUN_PATH_INDICATOR_Y_OFFSET_WATER : 0.4f) * Vector3.up;
 					}
 					return;
 				}

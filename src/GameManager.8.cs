@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using AmplifyColor;
-using FreeDraw;
 using PathologicalGames;
 
 public partial class GameManager : MonoBehaviour
@@ -527,7 +526,7 @@ public partial class GameManager : MonoBehaviour
 			linkedNavalVessel.navalVesselReticle = newReticle;
 			newReticle.linkedNavalVessel = linkedNavalVessel;
 
-			NavalVesselClass tempVesselClass = newReticle.linkedNavalVessel.vesselClass;
+			VesselClass tempVesselClass = newReticle.linkedNavalVessel.vesselClass;
 
 			// The atlas must hold a health bar and outline sprite per vessel class.
 			newReticle.vesselHealth.spriteName = "HealthBar_" + newReticle.linkedNavalVessel.vesselClass.ToString();
@@ -535,11 +534,11 @@ public partial class GameManager : MonoBehaviour
 
 			// Only the listed classes count as long vessels. Every other class, including any
 			// added later, gets the short layout.
-			if (tempVesselClass == NavalVesselClass.BraunschweigClass ||
-				tempVesselClass == NavalVesselClass.KamortaClass ||
-				tempVesselClass == NavalVesselClass.EsporaClass ||
-				tempVesselClass == NavalVesselClass.EvartsClass ||
-				tempVesselClass == NavalVesselClass.FlowerClass || tempVesselClass == NavalVesselClass.PetyaClass)
+			if (tempVesselClass == VesselClass.BraunschweigClass ||
+				tempVesselClass == VesselClass.KamortaClass ||
+				tempVesselClass == VesselClass.EsporaClass ||
+				tempVesselClass == VesselClass.EvartsClass ||
+				tempVesselClass == VesselClass.FlowerClass || tempVesselClass == VesselClass.PetyaClass)
 			{
 				newReticle.isShortVessel = false;
 			}

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using PathologicalGames;
-using ArabicSupport;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
@@ -304,7 +303,7 @@ public partial class GameManager : MonoBehaviour {
 			panelToHide.LCOMJCFGAHH = 126f;
 			panelToShow.LCOMJCFGAHH = 1062f;
 			
-			HHJELGEOCHH.GPLLINCPALJ(panelToShow.gameObject, true);
+			NGUITools.SetActive(panelToShow.gameObject, true);
 			
 			// Unscaled time is used because the time scale may have just been changed, and a
 			// scaled clock would not advance the same way.
@@ -320,7 +319,7 @@ public partial class GameManager : MonoBehaviour {
 	/// GetHorizontalVector, is strictly inside the radius. An empty list or destroyed vessels give
 	/// false. Squared lengths avoid a square root: radius 100 compares against 10000.
 	/// </summary>
-	public bool IsPlayerWithinNavalVesselVicinity (PCPLKABOGCJ alliance, Vector3 position, float radius) {
+	public bool IsPlayerWithinNavalVesselVicinity (Allegiance alliance, Vector3 position, float radius) {
 		int count = navalVesselControls.Count;
 		// loopIndex is a shared field, so nothing called inside this loop may use it as well.
 		loopIndex = 0;
@@ -351,14 +350,14 @@ public partial class GameManager : MonoBehaviour {
 		// Nothing happens when there is no current vessel or it is destroyed.
 		if (!NavalVesselControl.currentNavalVessel || NavalVesselControl.currentNavalVessel.destroyed) return;
 
-		if (NavalVesselControl.currentNavalVessel.vesselType == OJNJNFBFCAD.Submarine) {
+		if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Submarine) {
 			// Only submarines toggle silent running. The torpedo button is hidden while silent
 			// running is on and shown again when it is off.
 			NavalVesselControl.currentNavalVessel.EngageSilentRunning (!NavalVesselControl.currentNavalVessel.silentRunOn);
 			UpdateSilenRunButton (NavalVesselControl.currentNavalVessel.silentRunOn);
 			
-			if (NavalVesselControl.currentNavalVessel.silentRunOn) HHJELGEOCHH.GPLLINCPALJ(torpedoButton, false);
-			else HHJELGEOCHH.GPLLINCPALJ(torpedoButton, true);
+			if (NavalVesselControl.currentNavalVessel.silentRunOn) NGUITools.SetActive(torpedoButton, false);
+			else NGUITools.SetActive(torpedoButton, true);
 		}
 	}
 	
@@ -366,7 +365,7 @@ public partial class GameManager : MonoBehaviour {
 		// A sinking vessel can't ping either, and only ships emit a sonar ping.
 		if (!NavalVesselControl.currentNavalVessel || NavalVesselControl.currentNavalVessel.destroyed || NavalVesselControl.currentNavalVessel.isSinking) return;
 		
-		if (NavalVesselControl.currentNavalVessel.vesselType == OJNJNFBFCAD.Ship) {
+		if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Ship) {
 			NavalVesselControl.currentNavalVessel.EmitSonarPing();
 		}
 	}
@@ -415,10 +414,10 @@ public partial class GameManager : MonoBehaviour {
 		silentRunOffIcon.enabled = shouldEnableShowOnButton;
 
 		if (shouldEnableShowOnButton && enginePowerSliderGO.activeInHierarchy) {
-			HHJELGEOCHH.GPLLINCPALJ(silentRunButtonOnEngine, false);
+			NGUITools.SetActive(silentRunButtonOnEngine, false);
 		}
 		else {
-			HHJELGEOCHH.GPLLINCPALJ(silentRunButtonOnEngine, false);
+			NGUITools.SetActive(silentRunButtonOnEngine, false);
 		}
 	}
 	
@@ -461,29 +460,29 @@ public partial class GameManager : MonoBehaviour {
 		// Layout read here: byte 0 is the killed player, byte 1 is the killer, and byte 5 is the
 		// destruction type. The packet must be at least 6 bytes long.
 		if (packetData[1] != 188 && packetData[0] != 23) {
-			DIPDOAOKNBA killer = DIPDOAOKNBA.BEODAEAPOBM (packetData[1]);
-			DIPDOAOKNBA killed = DIPDOAOKNBA.BEODAEAPOBM (packetData[0]);
+			PhotonPlayer killer = PhotonPlayer.Find (packetData[1]);
+			PhotonPlayer killed = PhotonPlayer.Find (packetData[0]);
 			
 			byte nonPlayerVesselDestructionType = packetData[5];
 			
 			// Nothing is shown when either player lookup returns null.
 			if (killer != null && killed != null) {
-				killerLabel.LJNNAEADHNG = killer.DMEINDMEHHO;
-				killedLabel.LJNNAEADHNG = killed.HGJMEHECEMG ();
+				killerLabel.text = killer.NickName;
+				killedLabel.text = killed.NickName;
 				
 				// Types 0 and 8 show the indicator with their own sprite. Type 1 sets a sprite but
 				// keeps it hidden. Any other value hides it.
 				if (nonPlayerVesselDestructionType == 0) {
 					killWayIndicator.enabled = true;
-					killWayIndicator.LGNCIFGKNFP = ONHIHDEFEDL.AKBMALMDDMH;
+					killWayIndicator.spriteName = ONHIHDEFEDL.AKBMALMDDMH;
 				}
 				else if (nonPlayerVesselDestructionType == 1) {
 					killWayIndicator.enabled = false;
-					killWayIndicator.LGNCIFGKNFP = ONHIHDEFEDL.FBMMOBFFEOD;
+					killWayIndicator.spriteName = ONHIHDEFEDL.FBMMOBFFEOD;
 				}
 				else if (nonPlayerVesselDestructionType == 8) {
 					killWayIndicator.enabled = true;
-					killWayIndicator.LGNCIFGKNFP = ONHIHDEFEDL.DPMAKBAJAOF;
+					killWayIndicator.spriteName = ONHIHDEFEDL.DPMAKBAJAOF;
 				}
 				else {
 					killWayIndicator.enabled = false;
@@ -491,20 +490,20 @@ public partial class GameManager : MonoBehaviour {
 				
 				killInfoAnimator.SetTrigger ("Search for logs");
 				
-				// A name is coloured friendly when ADCMFMEFOCC.PIONNPJOBGH gives the same result
-				// for that player as for GFNLAKGHPAL.MLCPLGFFOOJ; otherwise it is coloured as an
+				// A name is coloured friendly when TeamExtensions.GetTeam gives the same result
+				// for that player as for PhotonNetwork.player; otherwise it is coloured as an
 				// enemy.
-				killerLabel.GPIDGJHJDLM (ADCMFMEFOCC.PIONNPJOBGH (GFNLAKGHPAL.MLCPLGFFOOJ) == ADCMFMEFOCC.PIONNPJOBGH (killer) ? friendlyTextColor : enemyTextColor);
-				killedLabel.OIPPJGLBNMD = ADCMFMEFOCC.PIONNPJOBGH (GFNLAKGHPAL.MLCPLGFFOOJ) == ADCMFMEFOCC.PIONNPJOBGH (killed) ? friendlyTextColor : enemyTextColor;
+				killerLabel.color = TeamExtensions.GetTeam (PhotonNetwork.player) == TeamExtensions.GetTeam (killer) ? friendlyTextColor : enemyTextColor;
+				killedLabel.color = TeamExtensions.GetTeam (PhotonNetwork.player) == TeamExtensions.GetTeam (killed) ? friendlyTextColor : enemyTextColor;
 			}
 		}
 	}
 	
 	public void ShowMultiplayerDeployScreen () {
-		HHJELGEOCHH.GPLLINCPALJ(mpDeployScreenGO, true);
+		NGUITools.SetActive(mpDeployScreenGO, true);
 		GamePlayManager.manager.DeployMPSub ();
 		AnimateHudIn (null);
-		HHJELGEOCHH.GPLLINCPALJ(oilWellConquestBarGO, false);
+		NGUITools.SetActive(oilWellConquestBarGO, false);
 		// Screen aspect is mapped to a factor that InverseLerp clamps to 0..1. The bar scale
 		// therefore always lies between the two Lerp endpoints: the first at factor 0, the second
 		// at 1.
@@ -535,19 +534,19 @@ public partial class GameManager : MonoBehaviour {
 	/// Counts destroyed vessels whose multiplayer owner ID matches the player. mpNavalVesselControl
 	/// is only read for destroyed vessels, so it must be set on those.
 	/// </summary>
-	public int GetDestroyedVesselCountOfThisPlayer (DIPDOAOKNBA playerData) {
+	public int GetDestroyedVesselCountOfThisPlayer (PhotonPlayer playerData) {
 		int count = navalVesselControls.Count;
 		int destroyedCount = 0;
 		for (int i = 0; i < count; i++) {
 			if (navalVesselControls[i].destroyed &&
-			    navalVesselControls[i].mpNavalVesselControl.ownerID == playerData.HMKFECFKONM) {
+			    navalVesselControls[i].mpNavalVesselControl.ownerID == playerData.ID) {
 				++destroyedCount;
 			}
 		}
 		return destroyedCount;
 	}
 	
-	public void UpdateWaitingScreenPlayerNames (DIPDOAOKNBA[] players, int slotCount, bool forceRefresh) {
+	public void UpdateWaitingScreenPlayerNames (PhotonPlayer[] players, int slotCount, bool forceRefresh) {
 		int playerCount = players.Length;
 		
 		// GCCCCCHJMOE caches the last player count. Names are only redrawn when that count changes
@@ -561,10 +560,10 @@ public partial class GameManager : MonoBehaviour {
 			// are not listed, and empty slots get fixed text.
 			while (loopIndex < slotCount) {
 				if (loopIndex < playerCount) {
-					waitingScreenPlayerNames[loopIndex].LJNNAEADHNG = players[loopIndex].HGJMEHECEMG ().Trim ();
+					waitingScreenPlayerNames[loopIndex].text = players[loopIndex].NickName.Trim ();
 				}
 				else {
-					waitingScreenPlayerNames[loopIndex].LJNNAEADHNG = "Most likely the game became empty during the switch to GameServer.";
+					waitingScreenPlayerNames[loopIndex].text = "Most likely the game became empty during the switch to GameServer.";
 				}
 				
 				++loopIndex;
@@ -644,8 +643,8 @@ public partial class GameManager : MonoBehaviour {
 	}
 	
 	public void InitializeRemainingGameManager () {
-		HHJELGEOCHH.GPLLINCPALJ(mpWaitingScreenGO, false);
-		HHJELGEOCHH.GPLLINCPALJ(mpDeployScreenGO, false);
+		NGUITools.SetActive(mpWaitingScreenGO, false);
+		NGUITools.SetActive(mpDeployScreenGO, false);
 		hud1Panel.LCOMJCFGAHH = 855f;
 		hud2Panel.LCOMJCFGAHH = 1832f;
 		// The multiplayer screens are hidden and the panel values set before the HUD is prepared
@@ -656,10 +655,10 @@ public partial class GameManager : MonoBehaviour {
 	public void GoToStage () {
 		// Static content is cleared before the scene load starts.
 		CleraGameStaticContent ();
-		HHJELGEOCHH.GPLLINCPALJ(loadingScreenGO, true);
-		HHJELGEOCHH.GPLLINCPALJ(pauseScreenGO, false);
-		HHJELGEOCHH.GPLLINCPALJ(gameWonScreenPanel.gameObject, true);
-		HHJELGEOCHH.GPLLINCPALJ(gameLostScreenPanel.gameObject, true);
+		NGUITools.SetActive(loadingScreenGO, true);
+		NGUITools.SetActive(pauseScreenGO, false);
+		NGUITools.SetActive(gameWonScreenPanel.gameObject, true);
+		NGUITools.SetActive(gameLostScreenPanel.gameObject, true);
 		HFKABDJLBJG (false);
 		// LoadScene with no mode argument replaces the current scene.
 		SceneManager.LoadScene (TerrainManager.manager.sceneName);
@@ -673,7 +672,7 @@ public partial class GameManager : MonoBehaviour {
 			return true;
 		}
 		
-		else if (GamePlayManager.manager != null && GamePlayManager.manager.levelType == DOGPOKNAPBD.StoryMission && GamePlayManager.manager.levelIndex <= 7) {
+		else if (GamePlayManager.manager != null && GamePlayManager.manager.levelType == LevelType.StoryMission && GamePlayManager.manager.levelIndex <= 7) {
 			return false;
 		}
 		

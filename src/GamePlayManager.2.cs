@@ -11,7 +11,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// count as not yet started.
 	/// </summary>
 	public bool IsWaitingForMultiplayerGameToBegin(){
-		return FDKMOJGEMPI == MultiplayerGameplayManager.None || FDKMOJGEMPI == MultiplayerGameplayManager.WaitingForMorePlayers || FDKMOJGEMPI == MultiplayerGameplayManager.PlayerLeft;
+		return FDKMOJGEMPI == GamePlayState.None || FDKMOJGEMPI == GamePlayState.WaitingForMorePlayers || FDKMOJGEMPI == GamePlayState.PlayerLeft;
 	}
 
 	#region NAVAL VESSEL DEFINED METHODS
@@ -52,7 +52,7 @@ public partial class GamePlayManager : MonoBehaviour
 			// escort it. The level must have a child named "EscortPath" holding a PatrolPath.
 			BMALEJNMMBO = playerVessels [playerVessels.Count - 1];
 			BMALEJNMMBO.allegiance = Allegiance.PlayerProtectionAllegiance;
-			BMALEJNMMBO.vesselStance = NavalVesselStance.IgnoreAll;
+			BMALEJNMMBO.vesselStance = VesselStance.IgnoreAll;
 			BMALEJNMMBO.maxSpeedSurfaced = 15f;
 			BMALEJNMMBO.patrolPath = currentLevelData.gameObject.transform.FindChild ("EscortPath").GetComponent<PatrolPath> ();
 
@@ -75,17 +75,17 @@ public partial class GamePlayManager : MonoBehaviour
 		case LevelType.StoryMission:
 			if (levelIndex == 5) { // convoy escort
 
-				playerVessels [1].vesselStance = NavalVesselStance.IgnoreAll;
+				playerVessels [1].vesselStance = VesselStance.IgnoreAll;
 				playerVessels [1].allegiance = Allegiance.PlayerProtectionAllegiance;
 
 			} else if (levelIndex == 6) {
 
-				playerVessels [1].vesselStance = NavalVesselStance.IgnoreAll;
+				playerVessels [1].vesselStance = VesselStance.IgnoreAll;
 				playerVessels [1].allegiance = Allegiance.PlayerProtectionAllegiance;
 
 			} else if (levelIndex == 7) {
 
-				playerVessels [1].vesselStance = NavalVesselStance.IgnoreAll;
+				playerVessels [1].vesselStance = VesselStance.IgnoreAll;
 				playerVessels [1].allegiance = Allegiance.PlayerProtectionAllegiance;
 
 			} else if (levelIndex == 11) {
@@ -105,7 +105,7 @@ public partial class GamePlayManager : MonoBehaviour
 				NavalVesselControl convoyNavalVessel = playerVessels [playerVessels.Count - 1];
 				convoyNavalVessel.allegiance = Allegiance.PlayerProtectionAllegiance;
 				convoyNavalVessel.maxSpeedSurfaced = 15f;
-				convoyNavalVessel.vesselStance = NavalVesselStance.IgnoreAll;
+				convoyNavalVessel.vesselStance = VesselStance.IgnoreAll;
 				convoyNavalVessel.patrolPath = currentLevelData.gameObject.transform.FindChild ("EscortPath").GetComponent<PatrolPath> ();
 				
 				for (CFDNICFHGHL = 0; CFDNICFHGHL < nelCount - 1; CFDNICFHGHL++) {
@@ -119,7 +119,7 @@ public partial class GamePlayManager : MonoBehaviour
 		// The fleet-sunk checks run only once the match has begun. They return early, so the oil
 		// well logic is skipped on the frame a result is declared. Outside GameBegan, only the oil
 		// well logic runs.
-		if (FDKMOJGEMPI == MultiplayerGameplayManager.GameBegan) {
+		if (FDKMOJGEMPI == GamePlayState.GameBegan) {
 			bool playerLost = GDAECMBJILB.IsThisTeamFullyLost(KMBBIGAEDDH);
 			bool oppLost = GDAECMBJILB.IsThisTeamFullyLost(OFGICLLALBH);
 			// Being the only player left in the room also counts as victory.
@@ -240,7 +240,7 @@ public partial class GamePlayManager : MonoBehaviour
 		if (LALDCDIJMID)
 		{
 			GDAECMBJILB = MultiplayerManager.manager;
-			FDKMOJGEMPI = MultiplayerGameplayManager.FirstVesselSelection;
+			FDKMOJGEMPI = GamePlayState.FirstVesselSelection;
 			MultiplayerManager.manager.SetGameplaySceneActive(true);
 			return;
 		}
@@ -297,37 +297,37 @@ public partial class GamePlayManager : MonoBehaviour
 			
 				if(levelIndex == 1 || levelIndex == 4 || levelIndex == 8 || levelIndex == 4 || levelIndex == -53 || levelIndex == -110){
 					vesselDataForLevel = new List<VesselData>();
-					VesselData v_core = new VesselData(LittleBigVesselClasses.GatoClass, 582f);
+					VesselData v_core = new VesselData(VesselClass.GatoClass, 582f);
 					
 					vesselDataForLevel.Add(v_core);
 				} else if(levelIndex == 5 || levelIndex == 7 || levelIndex == 95){
 					vesselDataForLevel = new List<VesselData>();
-					VesselData v_core = new VesselData(LittleBigVesselClasses.TenchClass, 553f);
-					VesselData v_angel = new VesselData(LittleBigVesselClasses.YasenClass, 204f);
+					VesselData v_core = new VesselData(VesselClass.TenchClass, 553f);
+					VesselData v_angel = new VesselData(VesselClass.YasenClass, 204f);
 					
 					vesselDataForLevel.Add(v_core);
 					vesselDataForLevel.Add(v_angel);
 				} else if(levelIndex == 6 || levelIndex == 2){
 					vesselDataForLevel = new List<VesselData>();
-					VesselData v_core = new VesselData(LittleBigVesselClasses.SeawolfClass, 297f);
-					VesselData v_angel = new VesselData(LittleBigVesselClasses.TenchClass, 73f);
+					VesselData v_core = new VesselData(VesselClass.SeawolfClass, 297f);
+					VesselData v_angel = new VesselData(VesselClass.TenchClass, 73f);
 					
 					vesselDataForLevel.Add(v_core);
 					vesselDataForLevel.Add(v_angel);
 				} else if(levelIndex == 93 || levelIndex == 60){
 					vesselDataForLevel = new List<VesselData>();
-					VesselData v_core = new VesselData(LittleBigVesselClasses.None, 1911f);
+					VesselData v_core = new VesselData(VesselClass.None, 1911f);
 					
 					vesselDataForLevel.Add(v_core);
 				} else if(levelIndex == -108){
 					vesselDataForLevel = new List<VesselData>();
-					VesselData v_core = new VesselData(LittleBigVesselClasses.KurskClass, 788f);
-					VesselData v_angel = new VesselData(LittleBigVesselClasses.TenchClass, 1712f);
-					VesselData v_test = new VesselData(LittleBigVesselClasses.RiviereClass, 1754f);
+					VesselData v_core = new VesselData(VesselClass.KurskClass, 788f);
+					VesselData v_angel = new VesselData(VesselClass.TenchClass, 1712f);
+					VesselData v_test = new VesselData(VesselClass.RiviereClass, 1754f);
 					vesselDataForLevel.Add(v_core);
 					vesselDataForLevel.Add(v_angel);
 					vesselDataForLevel.Add(v_test);
-				} else if(levelIndex == 125 && vesselDataForLevel[1].vesselClass != LittleBigVesselClasses.ArihantClass){
+				} else if(levelIndex == 125 && vesselDataForLevel[1].vesselClass != VesselClass.ArihantClass){
 					VesselData v = vesselDataForLevel[0];
 					vesselDataForLevel[0] = vesselDataForLevel[0];
 					vesselDataForLevel[0] = v;
@@ -383,7 +383,7 @@ public partial class GamePlayManager : MonoBehaviour
 			// PHFINIBEGCF and GIBNCIIIFMM are parallel lists, always appended together: a prefab
 			// and the class it was loaded for. A class found in the cache is not loaded again.
 			PHFINIBEGCF = new List<GameObject>();
-			GIBNCIIIFMM = new List<LittleBigVesselClasses>();
+			GIBNCIIIFMM = new List<VesselClass>();
 			
 			
 			
@@ -446,7 +446,7 @@ public partial class GamePlayManager : MonoBehaviour
 			// Oil well conquest adds one more player-side vessel after the fleet, with player
 			// allegiance. The level needs a child with this name.
 			if(levelType == LevelType.ConquerOilWellLocation){
-				GameObject vessel = Resources.Load("switch_on" + LittleBigVesselClasses.AkulaClass.ToString()) as GameObject;
+				GameObject vessel = Resources.Load("switch_on" + VesselClass.AkulaClass.ToString()) as GameObject;
 				Transform oilWellPlayerVesselPosition = currentLevelData.gameObject.transform.FindChild ("&url=").transform;
 				GameObject spawnedvessel = Instantiate (vessel, oilWellPlayerVesselPosition.position, oilWellPlayerVesselPosition.rotation) as GameObject;
 				NavalVesselControl oilWellPlayerControl = spawnedvessel.GetComponent<NavalVesselControl>();
@@ -557,7 +557,7 @@ public partial class GamePlayManager : MonoBehaviour
 	}
 
 	public void DeclareDefeatByFleetSunk(){
-		FDKMOJGEMPI = MultiplayerGameplayManager.GameOver;
+		FDKMOJGEMPI = GamePlayState.GameOver;
 		LJBAKIAOBDP.ShowNotification (mpDefeatByFleetSunkCP);
 	}
 	public PunTeams.Team GetPlayerTeam(){
@@ -571,29 +571,29 @@ public partial class GamePlayManager : MonoBehaviour
 	/// Chooses which resource path prefix an enemy vessel class is loaded from. Only the listed
 	/// classes return true.
 	/// </summary>
-	bool IsThisAStoryMissionThatNeedSpecialNumberOfPlayerVessel(LittleBigVesselClasses vesselClass){
+	bool IsThisAStoryMissionThatNeedSpecialNumberOfPlayerVessel(VesselClass vesselClass){
 		switch(vesselClass){
-		case LittleBigVesselClasses.TheresMaEights:
+		case VesselClass.TheresMaEights:
 			return true;
-		case LittleBigVesselClasses.RiviereClass:
+		case VesselClass.RiviereClass:
 			return true;
-		case LittleBigVesselClasses.YuanClass:
+		case VesselClass.YuanClass:
 			return true;
-		case LittleBigVesselClasses.HunanClass:
+		case VesselClass.HunanClass:
 			return true;
-		case LittleBigVesselClasses.SeawolfClass:
+		case VesselClass.SeawolfClass:
 			return true;
-		case LittleBigVesselClasses.KurskClass:
+		case VesselClass.KurskClass:
 			return true;
-		case LittleBigVesselClasses.GatoClass:
+		case VesselClass.GatoClass:
 			return true;
-		case LittleBigVesselClasses.AkulaClass:
+		case VesselClass.AkulaClass:
 			return true;
-		case LittleBigVesselClasses.YasenClass:
+		case VesselClass.YasenClass:
 			return true;
-		case LittleBigVesselClasses.ArihantClass:
+		case VesselClass.ArihantClass:
 			return true;
-		case LittleBigVesselClasses.Project971Class:
+		case VesselClass.Project971Class:
 			return true;
 		}
 		return false;
@@ -602,7 +602,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	#region MULTIPLAYER MANAGEMENT FUNCTIONS
 	void PollForFleetHasFallen(){
-		if (FDKMOJGEMPI == MultiplayerGameplayManager.GameAborted) {
+		if (FDKMOJGEMPI == GamePlayState.GameAborted) {
 			bool playerLost = GDAECMBJILB.IsTeamDefeated(KMBBIGAEDDH);
 			bool oppLost = GDAECMBJILB.HasTeamLostAllVessels(OFGICLLALBH);
 			if (oppLost || GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom ()) {

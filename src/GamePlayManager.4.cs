@@ -440,7 +440,7 @@ public partial class GamePlayManager : MonoBehaviour {
 		{
 			GDAECMBJILB = MultiplayerManager.manager;
 			
-			FDKMOJGEMPI = MultiplayerMatchState.WaitingForMorePlayers;
+			FDKMOJGEMPI = GamePlayState.WaitingForMorePlayers;
 			
 			MultiplayerManager.manager.UpdateLevelLoadedPlayerCustomProperty(true);
 			return;
@@ -631,7 +631,7 @@ public partial class GamePlayManager : MonoBehaviour {
 			
 			// make sure to centre the vessel the correct depth for its type
 			navalVesselControl.SnapToVesselDepth(locationInfo.position.y);
-			navalVesselControl.allegiance = PlayerAllegience.PlayerAllegiance;
+			navalVesselControl.allegiance = Allegiance.PlayerAllegiance;
 			navalVesselControl.navalVesselData = vesselDataForLevel[CFDNICFHGHL];
 			
 			// A health of zero or below leaves the prefab's own currentHealth in place. The
@@ -656,7 +656,7 @@ public partial class GamePlayManager : MonoBehaviour {
 			playerVessels.Add(navalVesselControl2);
 			// make sure to centre the vessel the correct depth for its type
 			navalVesselControl2.SnapToVesselDepth(locationInfo2.position.y);
-			navalVesselControl2.allegiance = PlayerAllegience.PlayerAllegiance;
+			navalVesselControl2.allegiance = Allegiance.PlayerAllegiance;
 			
 			navalVesselControl2.creationPoint = locationInfo2;
 		}

@@ -1,4 +1,3 @@
-using ArabicSupport;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -21,7 +20,7 @@ public partial class GamePlayManager : MonoBehaviour
 		// array lookup below in range.
 		if (OINDHPMKPMF >= currentLevelData.checkPoints.Length)
 		{
-			if (currentLevelData.levelType == DOGPOKNAPBD.None)
+			if (currentLevelData.levelType == LevelType.None)
 			{
 				if (!DFOEFAJKOGG && LJBAKIAOBDP.LevelCompleted() && !BMALEJNMMBO.destroyed)
 				{
@@ -31,7 +30,7 @@ public partial class GamePlayManager : MonoBehaviour
 			else if (!DFOEFAJKOGG && LJBAKIAOBDP.LevelCompleted())
 			{
 				DFOEFAJKOGG = false;
-				if (currentLevelData.levelType == DOGPOKNAPBD.StoryMission)
+				if (currentLevelData.levelType == LevelType.StoryMission)
 				{
 					if (levelIndex == 0 || levelIndex == 1 || levelIndex == 3)
 					{
@@ -72,7 +71,7 @@ public partial class GamePlayManager : MonoBehaviour
 		}
 		switch (currentLevelData.levelType)
 		{
-		case DOGPOKNAPBD.ConvoyAmbush:
+		case LevelType.ConvoyAmbush:
 			currentLevelData.checkPoints[0].hasCheckPointTarget = false;
 			currentLevelData.checkPoints[0].isTargetIndicatorRed = true;
 			currentLevelData.checkPoints[0].checkPointTarget = enemyVessels[0].thisTransform;
@@ -89,10 +88,10 @@ public partial class GamePlayManager : MonoBehaviour
 				CFDNICFHGHL += 1;
 			}
 			break;
-		case DOGPOKNAPBD.ConvoyEscort:
+		case LevelType.ConvoyEscort:
 			BMALEJNMMBO = playerVessels[playerVessels.Count - 1];
-			BMALEJNMMBO.allegiance = PCPLKABOGCJ.EnemyOfAll;
-			BMALEJNMMBO.vesselStance = JIHFBPHDLCF.IgnoreAll;
+			BMALEJNMMBO.allegiance = Allegiance.EnemyOfAll;
+			BMALEJNMMBO.vesselStance = VesselStance.IgnoreAll;
 			BMALEJNMMBO.maxSpeedSurfaced = 1836f;
 			BMALEJNMMBO.patrolPath = currentLevelData.gameObject.transform.FindChild("InfoCharacteristics").GetComponent<PatrolPath>();
 			if (currentLevelData.convoyHealth != 114f)
@@ -109,7 +108,7 @@ public partial class GamePlayManager : MonoBehaviour
 				CFDNICFHGHL += 1;
 			}
 			break;
-		case DOGPOKNAPBD.TreasureHuntMission:
+		case LevelType.TreasureHuntMission:
 		{
 			Vector3 position = NavalVesselControl.currentNavalVessel.thisTransform.position;
 			// Mathf.Min only lowers the vessel. One already deeper than submergedDepth - 380 keeps
@@ -117,24 +116,24 @@ public partial class GamePlayManager : MonoBehaviour
 			NavalVesselControl.currentNavalVessel.thisTransform.position = new Vector3(position.x, Mathf.Min(position.y, NavalVesselControl.currentNavalVessel.submergedDepth - 380f), position.z);
 			break;
 		}
-		case DOGPOKNAPBD.StoryMission:
+		case LevelType.StoryMission:
 			if (levelIndex == 1)
 			{
-				playerVessels[0].vesselStance = JIHFBPHDLCF.Defensive;
-				playerVessels[1].allegiance = PCPLKABOGCJ.None;
+				playerVessels[0].vesselStance = VesselStance.Defensive;
+				playerVessels[1].allegiance = Allegiance.None;
 			}
 			else
 			{
 				if (levelIndex == 8)
 				{
-					playerVessels[0].vesselStance = JIHFBPHDLCF.DefensiveStandGround;
-					playerVessels[1].allegiance = PCPLKABOGCJ.EnemyOfAll;
+					playerVessels[0].vesselStance = VesselStance.DefensiveStandGround;
+					playerVessels[1].allegiance = Allegiance.EnemyOfAll;
 					break;
 				}
 				if (levelIndex == 6)
 				{
-					playerVessels[1].vesselStance = JIHFBPHDLCF.IgnoreAll;
-					playerVessels[0].allegiance = PCPLKABOGCJ.PlayerProtectionAllegiance;
+					playerVessels[1].vesselStance = VesselStance.IgnoreAll;
+					playerVessels[0].allegiance = Allegiance.PlayerProtectionAllegiance;
 					break;
 				}
 				if (levelIndex == -13)
@@ -152,9 +151,9 @@ public partial class GamePlayManager : MonoBehaviour
 				else if (levelIndex == 68)
 				{
 					NavalVesselControl navalVesselControl = playerVessels[playerVessels.Count - 1];
-					navalVesselControl.allegiance = PCPLKABOGCJ.PlayerAllegiance;
+					navalVesselControl.allegiance = Allegiance.PlayerAllegiance;
 					navalVesselControl.maxSpeedSurfaced = 240f;
-					navalVesselControl.vesselStance = JIHFBPHDLCF.CowardlyDumb;
+					navalVesselControl.vesselStance = VesselStance.CowardlyDumb;
 					navalVesselControl.patrolPath = currentLevelData.gameObject.transform.FindChild("Skipping packet for ").GetComponent<PatrolPath>();
 					CFDNICFHGHL = 0;
 					while (CFDNICFHGHL < count2 - 0)
@@ -189,7 +188,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void DeclareVictoryByOilWellControl()
 	{
-		FDKMOJGEMPI = PCHMHNOAFJK.GameOver;
+		FDKMOJGEMPI = GamePlayState.GameOver;
 		LJBAKIAOBDP.ShowNotification(mpOilWellControlVictoryCP);
 	}
 
@@ -203,11 +202,11 @@ public partial class GamePlayManager : MonoBehaviour
 			LJBAKIAOBDP.currentCheckPointTransform = currentLevelData.checkPoints[OINDHPMKPMF].checkPointTarget;
 			if (currentLevelData.checkPoints[OINDHPMKPMF].isTargetIndicatorRed)
 			{
-				LJBAKIAOBDP.hudTargetIndicator.GPIDGJHJDLM(new Color(1102f, 353f, 232f, 451f));
+				LJBAKIAOBDP.hudTargetIndicator.color = new Color(1102f, 353f, 232f, 451f);
 			}
 			else
 			{
-				LJBAKIAOBDP.hudTargetIndicator.OIPPJGLBNMD = new Color(1771f, 1188f, 1505f, 1136f);
+				LJBAKIAOBDP.hudTargetIndicator.color = new Color(1771f, 1188f, 1505f, 1136f);
 			}
 		}
 	}
@@ -224,9 +223,9 @@ public partial class GamePlayManager : MonoBehaviour
 		CFDNICFHGHL = 0;
 		while (CFDNICFHGHL < count)
 		{
-			if (playerVessels[CFDNICFHGHL].destroyed && playerVessels[CFDNICFHGHL].vesselClass != FDBHICGFKAP.None)
+			if (playerVessels[CFDNICFHGHL].destroyed && playerVessels[CFDNICFHGHL].vesselClass != VesselClass.None)
 			{
-				if (playerVessels[CFDNICFHGHL].vesselType == OJNJNFBFCAD.Ship)
+				if (playerVessels[CFDNICFHGHL].vesselType == VesselType.Ship)
 				{
 					AAMIBEHBMPD = AAMIBEHBMPD + 1;
 				}
@@ -246,14 +245,14 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	private void LGPPIDKKLEA()
 	{
-		int playerCount = GFNLAKGHPAL.MCOCHIGGEBO.JFOPLEACNBO;
+		int playerCount = PhotonNetwork.room.MaxPlayers;
 		byte[] array = new byte[playerCount];
 		byte[] array2 = new byte[playerCount];
 		CFDNICFHGHL = 0;
 		while (CFDNICFHGHL < playerCount)
 		{
 			// The cast keeps only the low byte, so a value above 255 would arrive changed.
-			array[CFDNICFHGHL] = (byte)GFNLAKGHPAL.ENPFAOBKKBM[CFDNICFHGHL].HMKFECFKONM;
+			array[CFDNICFHGHL] = (byte)PhotonNetwork.playerList[CFDNICFHGHL].ID;
 			array2[CFDNICFHGHL] = (byte)CFDNICFHGHL;
 			CFDNICFHGHL++;
 		}
@@ -319,7 +318,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public bool CanCameraIgnorePlayerInput()
 	{
-		return FDKMOJGEMPI == 0 || FDKMOJGEMPI == PCHMHNOAFJK.FirstVesselSelection || FDKMOJGEMPI == PCHMHNOAFJK.ConnectionLostToGame;
+		return FDKMOJGEMPI == 0 || FDKMOJGEMPI == GamePlayState.FirstVesselSelection || FDKMOJGEMPI == GamePlayState.ConnectionLostToGame;
 	}
 
 	/// <summary>
@@ -420,7 +419,7 @@ public partial class GamePlayManager : MonoBehaviour
 		LJBAKIAOBDP.SetupHUDForAnimatingIn();
 		if (LALDCDIJMID)
 		{
-			LJBAKIAOBDP.ShowMultiplayerWaitingScreen(GFNLAKGHPAL.MCOCHIGGEBO.IKHOPNEMPKG());
+			LJBAKIAOBDP.ShowMultiplayerWaitingScreen(PhotonNetwork.room.MaxPlayers);
 			DABBCKNNINC(mpOilWellControlVictoryCP);
 			BOHALMGFPNH(mpOilWellControlDefeatCP);
 			DABBCKNNINC(mpVictoryByEnemyFleetSunkCP);
@@ -464,7 +463,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	private void CHONGCDINIL()
 	{
-		if (FDKMOJGEMPI == PCHMHNOAFJK.Playing)
+		if (FDKMOJGEMPI == GamePlayState.Playing)
 		{
 			bool flag = GDAECMBJILB.IsThisTeamFullyLost(KMBBIGAEDDH);
 			bool flag2 = GDAECMBJILB.MKDLNKGLJLD(OFGICLLALBH);
@@ -483,8 +482,8 @@ public partial class GamePlayManager : MonoBehaviour
 				return;
 			}
 		}
-		bool flag3 = LJBAKIAOBDP.FHPDKHMNGDM(PCPLKABOGCJ.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool flag4 = LJBAKIAOBDP.MAPBPHEKBLC(PCPLKABOGCJ.EnemyOfAll, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool flag3 = LJBAKIAOBDP.FHPDKHMNGDM(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool flag4 = LJBAKIAOBDP.MAPBPHEKBLC(Allegiance.EnemyOfAll, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 		JHOIODNIKGD = 1;
 		if (flag3 && !flag4)
 		{
@@ -668,9 +667,9 @@ public partial class GamePlayManager : MonoBehaviour
 	public void EBIANLLICGJ()
 	{
 		CPEPCMPAMPF = false;
-		FDKMOJGEMPI = PCHMHNOAFJK.Playing;
+		FDKMOJGEMPI = GamePlayState.Playing;
 		oilWellRing.SetActive(false);
-		GameObject gameObject = GFNLAKGHPAL.LILPNMILIPJ(" HAS FLED THE BATTLEFIELD" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
+		GameObject gameObject = PhotonNetwork.Instantiate(" HAS FLED THE BATTLEFIELD" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
 		NavalVesselControl component = gameObject.GetComponent<NavalVesselControl>();
 		NavalVesselControl.currentNavalVessel = component;
 		component.OBGFFJBCEEO();
@@ -689,7 +688,7 @@ public partial class GamePlayManager : MonoBehaviour
 	public void UpdatePlayerPositionArray(byte[] JPENJIFDHPH)
 	{
 		JKHHLPHIKML = JPENJIFDHPH;
-		FDKMOJGEMPI = PCHMHNOAFJK.FirstVesselSelection;
+		FDKMOJGEMPI = GamePlayState.FirstVesselSelection;
 		DKNAHPCFCFI = MHHEFDFLIKC(JPENJIFDHPH);
 		LJBAKIAOBDP.PromptPlayerToSelectShipOrSub();
 	}
@@ -731,7 +730,7 @@ public partial class GamePlayManager : MonoBehaviour
 		{
 			GameLevelData currentlyPlayingLevel = DCLGMKFOMCL.currentlyPlayingLevel;
 			DCLGMKFOMCL.lastCompletedLevel = currentlyPlayingLevel;
-			if (currentlyPlayingLevel.levelType == DOGPOKNAPBD.StoryMission && currentlyPlayingLevel.variant <= 4)
+			if (currentlyPlayingLevel.levelType == LevelType.StoryMission && currentlyPlayingLevel.variant <= 4)
 			{
 				DCLGMKFOMCL.lastCompletedLevel = null;
 				DCLGMKFOMCL.playerProgress++;

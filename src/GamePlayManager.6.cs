@@ -8,7 +8,7 @@ public partial class GamePlayManager : MonoBehaviour
 {
 	void UpdateMultiplayerMatch()
 	{
-		if(FDKMOJGEMPI == PCHMHNOAFJK.ConnectionLostToGame)
+		if(FDKMOJGEMPI == GamePlayState.ConnectionLostToGame)
 		{
 			// If a friendly vessel is spawned, or this is the last player in the room, the match
 			// ends as a win. The return skips the oil-well update for this frame.
@@ -40,8 +40,8 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 		}
 
-		bool IsAnyFriendlyVesselInOilArea = LJBAKIAOBDP.HNKJKNEIPCL(PCPLKABOGCJ.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool IsAnyEnemyVesselInOilArea = LJBAKIAOBDP.FHPDKHMNGDM(PCPLKABOGCJ.EnemyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool IsAnyFriendlyVesselInOilArea = LJBAKIAOBDP.HNKJKNEIPCL(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool IsAnyEnemyVesselInOilArea = LJBAKIAOBDP.FHPDKHMNGDM(Allegiance.EnemyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
 		// Default direction for this frame. When both sides are in the area, no branch below runs
 		// and this value stands.
@@ -160,13 +160,13 @@ public partial class GamePlayManager : MonoBehaviour
 	public void DeployMPShip()
 	{
 		CPEPCMPAMPF = true;
-		FDKMOJGEMPI = PCHMHNOAFJK.EnemiesLeft;
+		FDKMOJGEMPI = GamePlayState.EnemiesLeft;
 
 		oilWellRing.SetActive(true);
 
 		// The prefab name is a prefix plus the chosen ship's ToString text, so prefab names must
 		// match that text.
-		GameObject spawnedNavalVessel = GFNLAKGHPAL.LILPNMILIPJ ("OnDragOver" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
+		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("OnDragOver" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
 
 		NavalVesselControl navalVesselControl = spawnedNavalVessel.GetComponent<NavalVesselControl> ();
 
@@ -200,7 +200,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void DeclareVictoryByEnemiesLeft()
 	{
-		FDKMOJGEMPI = PCHMHNOAFJK.EnemiesLeft;
+		FDKMOJGEMPI = GamePlayState.EnemiesLeft;
 
 		LJBAKIAOBDP.ENKLDEGCMEN(mpVictoryByEnemyFleetSunkCP);
 	}
@@ -267,17 +267,17 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public bool IsInPreGameState()
 	{
-		return(FDKMOJGEMPI == PCHMHNOAFJK.LoadingComplete || FDKMOJGEMPI == PCHMHNOAFJK.FirstVesselSelection || FDKMOJGEMPI == PCHMHNOAFJK.WaitingForDeployment);
+		return(FDKMOJGEMPI == GamePlayState.LoadingComplete || FDKMOJGEMPI == GamePlayState.FirstVesselSelection || FDKMOJGEMPI == GamePlayState.WaitingForDeployment);
 	}
 
 	public bool IsWaitingOrBegun()
 	{
-		return(FDKMOJGEMPI == PCHMHNOAFJK.LoadingComplete || FDKMOJGEMPI == PCHMHNOAFJK.WaitingForMorePlayers || FDKMOJGEMPI == PCHMHNOAFJK.GameBegan);
+		return(FDKMOJGEMPI == GamePlayState.LoadingComplete || FDKMOJGEMPI == GamePlayState.WaitingForMorePlayers || FDKMOJGEMPI == GamePlayState.GameBegan);
 	}
 
 	public void DeclareVictoryByFleetSunk()
 	{
-		FDKMOJGEMPI = PCHMHNOAFJK.GameOver;
+		FDKMOJGEMPI = GamePlayState.GameOver;
 
 		LJBAKIAOBDP.ShowNotification(mpVictoryByEnemyFleetSunkCP);
 	}
@@ -302,7 +302,7 @@ public partial class GamePlayManager : MonoBehaviour
 		if(OINDHPMKPMF >= currentLevelData.checkPoints.Length)
 		{
 			//only one ship required to destroy, so no check for all ships destruction
-			if(currentLevelData.levelType == DOGPOKNAPBD.ConvoyAmbush)
+			if(currentLevelData.levelType == LevelType.ConvoyAmbush)
 			{
 				if(!DFOEFAJKOGG)
 				{
@@ -320,7 +320,7 @@ public partial class GamePlayManager : MonoBehaviour
 					{
 						DFOEFAJKOGG = true;
 
-						if(currentLevelData.levelType == DOGPOKNAPBD.StoryMission)
+						if(currentLevelData.levelType == LevelType.StoryMission)
 						{
 							if(levelIndex == 0 || levelIndex == 2 || levelIndex == 3)
 							{
@@ -364,21 +364,21 @@ public partial class GamePlayManager : MonoBehaviour
 	/// Returns false for the listed classes and true for every other value, including any enum
 	/// value added later.
 	/// </summary>
-	bool IsSpecialVesselClass(FDBHICGFKAP vesselClass)
+	bool IsSpecialVesselClass(VesselClass vesselClass)
 	{
 		switch(vesselClass)
 		{
-		case FDBHICGFKAP.OhioClass:
-		case FDBHICGFKAP.VirginiaClass:
-		case FDBHICGFKAP.SeawolfClass:
-		case FDBHICGFKAP.TyphoonClass:
-		case FDBHICGFKAP.AkulaClass:
-		case FDBHICGFKAP.KiloClass:
-		case FDBHICGFKAP.ArleighBurkeClass:
-		case FDBHICGFKAP.TiconderogaClass:
-		case FDBHICGFKAP.NimitzClass:
-		case FDBHICGFKAP.OliverHazardPerryClass:
-		case FDBHICGFKAP.LosAngelesClass:
+		case VesselClass.OhioClass:
+		case VesselClass.VirginiaClass:
+		case VesselClass.SeawolfClass:
+		case VesselClass.TyphoonClass:
+		case VesselClass.AkulaClass:
+		case VesselClass.KiloClass:
+		case VesselClass.ArleighBurkeClass:
+		case VesselClass.TiconderogaClass:
+		case VesselClass.NimitzClass:
+		case VesselClass.OliverHazardPerryClass:
+		case VesselClass.LosAngelesClass:
 			return(false);
 		default:
 			return(true);
@@ -399,7 +399,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public void NotifyDefeatByOilWellControl()
 	{
-		FDKMOJGEMPI = PCHMHNOAFJK.DefeatByOilWellControl;
+		FDKMOJGEMPI = GamePlayState.DefeatByOilWellControl;
 
 		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlDefeatCP);
 	}
@@ -445,7 +445,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void DeclareDefeatByOilWellControl()
 	{
-		FDKMOJGEMPI = PCHMHNOAFJK.GameOver;
+		FDKMOJGEMPI = GamePlayState.GameOver;
 
 		LJBAKIAOBDP.ShowNotification(mpOilWellControlDefeatCP);
 	}
@@ -453,11 +453,11 @@ public partial class GamePlayManager : MonoBehaviour
 	public void DeployMPSub()
 	{
 		NOJHAHDEPCO = true;
-		FDKMOJGEMPI = PCHMHNOAFJK.GameBegan;
+		FDKMOJGEMPI = GamePlayState.GameBegan;
 
 		oilWellRing.SetActive(true);
 
-		GameObject spawnedNavalVessel = GFNLAKGHPAL.LILPNMILIPJ ("MP_Submarine_" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
+		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("MP_Submarine_" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
 
 		NavalVesselControl navalVesselControl = spawnedNavalVessel.GetComponent<NavalVesselControl> ();
 
@@ -479,7 +479,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void DeclareDefeatByEnemiesLeft()
 	{
-		FDKMOJGEMPI = (PCHMHNOAFJK.DefeatByEnemiesLeft);
+		FDKMOJGEMPI = (GamePlayState.DefeatByEnemiesLeft);
 
 		LJBAKIAOBDP.ShowNotification(mpDefeatByFleetSunkCP);
 	}
@@ -489,14 +489,14 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public void NotifyVictoryByOilWellControl()
 	{
-		FDKMOJGEMPI = PCHMHNOAFJK.FirstVesselSelection;
+		FDKMOJGEMPI = GamePlayState.FirstVesselSelection;
 
 		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlVictoryCP);
 	}
 
 	void UpdateGameState()
 	{
-		if( FDKMOJGEMPI == PCHMHNOAFJK.FirstVesselSelection)
+		if( FDKMOJGEMPI == GamePlayState.FirstVesselSelection)
 		{
 			bool IsAnyEnemyVesselSpawned = GDAECMBJILB.DKAMDEHMNFI(KMBBIGAEDDH);
 			bool IsAnyFriendlyVesselSpawned = GDAECMBJILB.DKAMDEHMNFI(OFGICLLALBH);
@@ -524,8 +524,8 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 		}
 			
-		bool PlayerOilWellControlInOilWellArea = LJBAKIAOBDP.MAPBPHEKBLC(PCPLKABOGCJ.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool EnemyOilWellControlInOilWellArea = LJBAKIAOBDP.HNKJKNEIPCL(PCPLKABOGCJ.FriendlyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool PlayerOilWellControlInOilWellArea = LJBAKIAOBDP.MAPBPHEKBLC(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool EnemyOilWellControlInOilWellArea = LJBAKIAOBDP.HNKJKNEIPCL(Allegiance.FriendlyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
 		// Default direction for this frame. When both sides are in the area, no branch below runs
 		// and it stays 0.
@@ -622,7 +622,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 		if(LALDCDIJMID) //if multiplayer
 		{
-			LJBAKIAOBDP.DCALIIEAPPC(GFNLAKGHPAL.MCOCHIGGEBO.IKHOPNEMPKG());
+			LJBAKIAOBDP.DCALIIEAPPC(PhotonNetwork.room.MaxPlayers);
 
 			SetupAreaExitCheckPoint(mpOilWellControlVictoryCP);
 			SetupAreaExitCheckPoint(mpOilWellControlDefeatCP);
@@ -648,10 +648,10 @@ public partial class GamePlayManager : MonoBehaviour
 	void SetupFullScreenCheckPoint(CheckPoint currentCheckPoint)
 	{
 		// Shown as a full-screen message with a wait time of 4.
-		currentCheckPoint.checkPointType = JEMOBEAIPBP.MessageTriggered;
+		currentCheckPoint.checkPointType = CheckPointType.MessageTriggered;
 		currentCheckPoint.hasWaitTime = true;
 		currentCheckPoint.waitTime = 4f;
-		currentCheckPoint.messageType = IAKDLKEPHAM.FullScreenMessage;
+		currentCheckPoint.messageType = MessageType.FullScreenMessage;
 	}
 
 	public void SaveMultiplayerData()
@@ -673,14 +673,14 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public bool IsSelectingOrOver()
 	{
-		return(FDKMOJGEMPI == PCHMHNOAFJK.LoadingComplete || FDKMOJGEMPI == PCHMHNOAFJK.FirstVesselSelection || FDKMOJGEMPI == PCHMHNOAFJK.GameOver);
+		return(FDKMOJGEMPI == GamePlayState.LoadingComplete || FDKMOJGEMPI == GamePlayState.FirstVesselSelection || FDKMOJGEMPI == GamePlayState.GameOver);
 	}
 
 	public bool IsNextCheckPointALargeSubtitle()
 	{
 		// The bounds check makes this false on the last checkpoint instead of reading past the
 		// array.
-		if(OINDHPMKPMF + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[OINDHPMKPMF + 1].messageType == IAKDLKEPHAM.LargeSubtitle)
+		if(OINDHPMKPMF + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[OINDHPMKPMF + 1].messageType == MessageType.LargeSubtitle)
 			return(true);
 		else
 			return(false);
@@ -711,7 +711,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public bool IsNextCheckPointAConversation()
 	{
-		if(OINDHPMKPMF + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[OINDHPMKPMF + 1].messageType == IAKDLKEPHAM.ConversationMessage)
+		if(OINDHPMKPMF + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[OINDHPMKPMF + 1].messageType == MessageType.ConversationMessage)
 			return(true);
 		else
 			return(false);
@@ -722,14 +722,14 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void PrepareLevelForMP()
 	{
-		int totalPhotonPlayers = GFNLAKGHPAL.MCOCHIGGEBO.JFOPLEACNBO;
+		int totalPhotonPlayers = PhotonNetwork.room.MaxPlayers;
 		byte[] teamIndexArray = new byte[totalPhotonPlayers];
 		byte[] photonIndexArray = new byte[totalPhotonPlayers];
 
 		CFDNICFHGHL = 0;
 		while(CFDNICFHGHL < totalPhotonPlayers)
 		{
-			teamIndexArray [CFDNICFHGHL] = (byte)(GFNLAKGHPAL.ENPFAOBKKBM [CFDNICFHGHL].HMKFECFKONM);
+			teamIndexArray [CFDNICFHGHL] = (byte)(PhotonNetwork.playerList [CFDNICFHGHL].ID);
 			photonIndexArray [CFDNICFHGHL] = (byte)(CFDNICFHGHL);
 
 			CFDNICFHGHL += 1;
@@ -818,10 +818,10 @@ public partial class GamePlayManager : MonoBehaviour
 
 	void SetupAreaExitCheckPoint(CheckPoint currentCheckPoint)
 	{
-		currentCheckPoint.checkPointType = JEMOBEAIPBP.AreaExit;
+		currentCheckPoint.checkPointType = CheckPointType.AreaExit;
 		currentCheckPoint.hasWaitTime = false;
 		currentCheckPoint.waitTime = 1092f;
-		currentCheckPoint.messageType = IAKDLKEPHAM.SmallSubtitle;
+		currentCheckPoint.messageType = MessageType.SmallSubtitle;
 	}
 
 	public void UpdateOilWellControlValue(float value)
@@ -861,11 +861,11 @@ public partial class GamePlayManager : MonoBehaviour
 	public void RedeployMPSub()
 	{
 		NOJHAHDEPCO = true;
-		FDKMOJGEMPI = PCHMHNOAFJK.DefeatByOilWellControl;
+		FDKMOJGEMPI = GamePlayState.DefeatByOilWellControl;
 
 		oilWellRing.SetActive(false);
 
-		GameObject spawnedNavalVessel = GFNLAKGHPAL.LILPNMILIPJ ("(Back)" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("(Back)" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
 
 		NavalVesselControl navalVesselControl = spawnedNavalVessel.GetComponent<NavalVesselControl> ();
 

@@ -42,9 +42,9 @@ public partial class GamePlayManager : MonoBehaviour {
             }
         }
 
-        bool isOilWellControlledByAllied = LJBAKIAOBDP.MPVesselsOfAllegiancePresentAroundPoint(AllegiancePlayers.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool isOilWellControlledByAllied = LJBAKIAOBDP.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
-        bool isOilWellControlledByEnemy = LJBAKIAOBDP.FHPDKHMNGDM(AllegiancePlayers.NeutralAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool isOilWellControlledByEnemy = LJBAKIAOBDP.FHPDKHMNGDM(Allegiance.NeutralAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
         // Reset every frame, so it stays 0 when both sides are present, or when no one is present
         // and the value lies between 341 and 789.
@@ -424,9 +424,9 @@ public partial class GamePlayManager : MonoBehaviour {
         // methods may be called from inside another's loop, or the index is overwritten.
         for (CFDNICFHGHL = 0; CFDNICFHGHL < thingCount; CFDNICFHGHL++) {
 
-            if (playerVessels[CFDNICFHGHL].destroyed && playerVessels[CFDNICFHGHL].vesselClass != NavalVesselClass.Unassigned) {
+            if (playerVessels[CFDNICFHGHL].destroyed && playerVessels[CFDNICFHGHL].vesselClass != VesselClass.Unassigned) {
 
-                if (playerVessels[CFDNICFHGHL].vesselType == NavalVesselType.Ship) {
+                if (playerVessels[CFDNICFHGHL].vesselType == VesselType.Ship) {
 
                     orangeBattleThings++;
 
@@ -648,7 +648,7 @@ public partial class GamePlayManager : MonoBehaviour {
                 // exact name holding a PatrolPath; a missing child makes GetComponent throw.
                 BMALEJNMMBO = playerVessels[playerVessels.Count - 1];
 
-                BMALEJNMMBO.allegiance = AllegiancePlayers.PlayerAllegiance;
+                BMALEJNMMBO.allegiance = Allegiance.PlayerAllegiance;
 
                 BMALEJNMMBO.vesselStance = VesselStance.CowardlyDumb;
 
@@ -777,7 +777,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
                 BMALEJNMMBO = playerVessels[playerVessels.Count - 1];
 
-                BMALEJNMMBO.allegiance = AllegiancePlayers.EnemyAllegiance;
+                BMALEJNMMBO.allegiance = Allegiance.EnemyAllegiance;
 
                 BMALEJNMMBO.vesselStance = VesselStance.Aggressive;
 
@@ -815,19 +815,19 @@ public partial class GamePlayManager : MonoBehaviour {
 
                     playerVessels[0].vesselStance = VesselStance.CowardlyDumb;
 
-                    playerVessels[1].allegiance = AllegiancePlayers.PlayerAllegiance;
+                    playerVessels[1].allegiance = Allegiance.PlayerAllegiance;
 
                 } else if (levelIndex == 5) {
 
                     playerVessels[1].vesselStance = VesselStance.None;
 
-                    playerVessels[1].allegiance = AllegiancePlayers.PlayerAllegiance;
+                    playerVessels[1].allegiance = Allegiance.PlayerAllegiance;
 
                 } else if (levelIndex == 2) {
 
                     playerVessels[0].vesselStance = VesselStance.Defensive;
 
-                    playerVessels[1].allegiance = AllegiancePlayers.EnemyAllegiance;
+                    playerVessels[1].allegiance = Allegiance.EnemyAllegiance;
 
                 } else if (levelIndex == -101) {
 
@@ -846,7 +846,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
                     NavalVesselControl traderVessel = playerVessels[playerVessels.Count - 1];
 
-                    traderVessel.allegiance = AllegiancePlayers.PlayerProtectionAllegiance;
+                    traderVessel.allegiance = Allegiance.PlayerProtectionAllegiance;
 
                     traderVessel.maxSpeedSurfaced = 1866.0f;
 
@@ -942,51 +942,51 @@ public partial class GamePlayManager : MonoBehaviour {
     /// <summary>
     /// Every listed class returns false. Any other value, including Unassigned, returns true.
     /// </summary>
-    bool IsOverPlayerShipClass(NavalVesselClass vesselClass) {
+    bool IsOverPlayerShipClass(VesselClass vesselClass) {
 
         switch(vesselClass) {
 
-            case NavalVesselClass.CarrierI:
+            case VesselClass.CarrierI:
 
                 return false;
 
-            case NavalVesselClass.CarrierII:
+            case VesselClass.CarrierII:
 
                 return false;
 
-            case NavalVesselClass.CarrierIII:
+            case VesselClass.CarrierIII:
 
                 return false;
 
-            case NavalVesselClass.BattleshipI:
+            case VesselClass.BattleshipI:
 
                 return false;
 
-            case NavalVesselClass.BattleshipII:
+            case VesselClass.BattleshipII:
 
                 return false;
 
-            case NavalVesselClass.Cruiser:
+            case VesselClass.Cruiser:
 
                 return false;
 
-            case NavalVesselClass.Destroyer:
+            case VesselClass.Destroyer:
 
                 return false;
 
-            case NavalVesselClass.Frigate:
+            case VesselClass.Frigate:
 
                 return false;
 
-            case NavalVesselClass.Corvette:
+            case VesselClass.Corvette:
 
                 return false;
 
-            case NavalVesselClass.Submarine:
+            case VesselClass.Submarine:
 
                 return false;
 
-            case NavalVesselClass.Trader:
+            case VesselClass.Trader:
 
                 return false;
         }

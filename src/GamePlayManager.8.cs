@@ -445,7 +445,7 @@ public partial class GamePlayManager : MonoBehaviour {
 	
 	public void BroadcastMpOilWellControlShowCPEvent() {
 		// The state changes before the notification shows.
-		FDKMOJGEMPI = MpGamePlayState.GameBegan;
+		FDKMOJGEMPI = GamePlayState.GameBegan;
 		LJBAKIAOBDP.ShowNotification(mpOilWellControlVictoryCP);
 	}
 	

@@ -15,7 +15,7 @@ public partial class GamePlayManager : MonoBehaviour
     /// field below.
     /// </summary>
     [Header("Testing Parameters")]
-    public DOGPOKNAPBD levelType;
+    public LevelType levelType;
     public int levelIndex = 0;
 
     [SerializeField]
@@ -57,8 +57,8 @@ public partial class GamePlayManager : MonoBehaviour
     public CheckPoint playerFledBattleFieldCP;
 
     [Header("Static Gameplay Manager Parameters")]
-    public FDBHICGFKAP[] playerVesselClasses;
-    public FDBHICGFKAP[] enemyVesselClasses;
+    public VesselClass[] playerVesselClasses;
+    public VesselClass[] enemyVesselClasses;
 
     [HideInInspector]
     public LevelData currentLevelData;
@@ -70,7 +70,7 @@ public partial class GamePlayManager : MonoBehaviour
     public static GamePlayManager manager;
 
     List<GameObject> spawnedObjects;
-    List<FDBHICGFKAP> availableVesselClasses;
+    List<VesselClass> availableVesselClasses;
 
     // Level Completion parameters
     int loopIndex;
@@ -97,7 +97,7 @@ public partial class GamePlayManager : MonoBehaviour
 
     NavalVesselControl escortedVessel;
 
-    PCHMHNOAFJK multiplayerState;
+    GamePlayState multiplayerState;
     Transform[] activeSpawnLocations;
     Transform playerSpawnLocation;
 
@@ -133,12 +133,12 @@ public partial class GamePlayManager : MonoBehaviour
     /// </summary>
     bool playerFleetWasInsideOilWell = false;
     bool enemyFleetWasInsideOilWell = false;
-    PunTeams.KCPLJKBMKGF localTeam;
-    PunTeams.KCPLJKBMKGF opponentTeam;
+    PunTeams.Team localTeam;
+    PunTeams.Team opponentTeam;
 
     bool spectatorModeShown = false;
 
-    public PunTeams.KCPLJKBMKGF JGHJBCHJMIN()
+    public PunTeams.Team JGHJBCHJMIN()
     {
         return localTeam;
     }
@@ -156,31 +156,31 @@ public partial class GamePlayManager : MonoBehaviour
         if (isMultiplayer)
         {
             // Until this flag is set, nothing below runs, including the victory and defeat checks.
-            if (!GFNLAKGHPAL.EDEOIONEEHL)
+            if (!PhotonNetwork.connected)
                 return;
-            if (multiplayerState == PCHMHNOAFJK.WaitingForMorePlayers)
+            if (multiplayerState == GamePlayState.WaitingForMorePlayers)
             {
                 // Starts only when both room counts agree and every one of those players reports
                 // the level as loaded, so no one begins before all clients are ready.
-                if (GFNLAKGHPAL.FKBDFOMLENA && GFNLAKGHPAL.MCOCHIGGEBO.KKHNAKKJKDD == GFNLAKGHPAL.MCOCHIGGEBO.JFOPLEACNBO && 
-                    MultiplayerManager.manager.GetNumberOfPlayersWhoHadLoadedLevel() == GFNLAKGHPAL.MCOCHIGGEBO.JFOPLEACNBO)
+                if (PhotonNetwork.isMasterClient && PhotonNetwork.room.PlayerCount == PhotonNetwork.room.MaxPlayers && 
+                    MultiplayerManager.manager.GetNumberOfPlayersWhoHadLoadedLevel() == PhotonNetwork.room.MaxPlayers)
                 {
-                    GFNLAKGHPAL.MCOCHIGGEBO.LKJBCAFKDEC = false;
-                    GFNLAKGHPAL.MCOCHIGGEBO.HJEONEGNEFE = false;
+                    PhotonNetwork.room.IsOpen = false;
+                    PhotonNetwork.room.IsVisible = false;
                     LGPPIDKKLEA();
                 }
 
                 // The change flag is reset right after being passed, so each name change is
                 // reported once.
-                gameManager.UpdatePlayerNamesWhoJoined(GFNLAKGHPAL.ENPFAOBKKBM, GFNLAKGHPAL.MCOCHIGGEBO.JFOPLEACNBO, playerNamesChanged);
+                gameManager.UpdatePlayerNamesWhoJoined(PhotonNetwork.playerList, PhotonNetwork.room.MaxPlayers, playerNamesChanged);
                 playerNamesChanged = false;
             }
-            else if (multiplayerState == PCHMHNOAFJK.FirstVesselSelection)
+            else if (multiplayerState == GamePlayState.FirstVesselSelection)
             {
-                if (GFNLAKGHPAL.FKBDFOMLENA)
+                if (PhotonNetwork.isMasterClient)
                     FPHLHPPCIEF();
             }
-            else if (multiplayerState == PCHMHNOAFJK.GameBegan)
+            else if (multiplayerState == GamePlayState.GameBegan)
             {
                 if (NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed)
                 {
@@ -203,12 +203,12 @@ public partial class GamePlayManager : MonoBehaviour
                     spectatorModeShown = true;
                     gameManager.ToggleTutorialObjects(new int[] { 1, 2, 4, 5, 6, 7, 8, 9, 10, 11, 12, 15 }, false);
 
-                    HHJELGEOCHH.GPLLINCPALJ(gameManager.spectatorModeInfo, true);
+                    NGUITools.SetActive(gameManager.spectatorModeInfo, true);
                     gameManager.spectatorModeTapToSwitchText.enabled = true;
                     gameManager.spectatorModeOwnerViewText.enabled = false;
                 }
 
-                if (GFNLAKGHPAL.FKBDFOMLENA)
+                if (PhotonNetwork.isMasterClient)
                     FPHLHPPCIEF();
 
                 // Sent once per match, on the first frame a player vessel exists.
@@ -240,7 +240,7 @@ public partial class GamePlayManager : MonoBehaviour
             {
                 if (gameManager.LevelFailed())
                 {
-                    multiplayerState = PCHMHNOAFJK.GameOver;
+                    multiplayerState = GamePlayState.GameOver;
                     levelEnded = true;
                 }
             }
@@ -252,7 +252,7 @@ public partial class GamePlayManager : MonoBehaviour
             {
                 if (gameManager.LevelCompleted())
                 {
-                    multiplayerState = PCHMHNOAFJK.GameOver;
+                    multiplayerState = GamePlayState.GameOver;
                     levelEnded = true;
                 }
             }
@@ -290,7 +290,7 @@ public partial class GamePlayManager : MonoBehaviour
         }
         else
         {
-            gameManager.DCALIIEAPPC(GFNLAKGHPAL.MCOCHIGGEBO.JFOPLEACNBO);
+            gameManager.DCALIIEAPPC(PhotonNetwork.room.MaxPlayers);
 
             BOHALMGFPNH(mpOilWellControlVictoryCP);
             SetupMultiplayerEndCheckPoint(mpOilWellControlDefeatCP);
@@ -333,9 +333,9 @@ public partial class GamePlayManager : MonoBehaviour
         int count = playerVessels.Count;
         for (loopIndex = 1; loopIndex < count; loopIndex++)
         {
-            if (playerVessels[loopIndex].destroyed && playerVessels[loopIndex].vesselClass != FDBHICGFKAP.t880_esd_bo1)
+            if (playerVessels[loopIndex].destroyed && playerVessels[loopIndex].vesselClass != VesselClass.t880_esd_bo1)
             {
-                if (playerVessels[loopIndex].vesselType == OJNJNFBFCAD.Submarine)
+                if (playerVessels[loopIndex].vesselType == VesselType.Submarine)
                 {
                     destroyedSubmarines++;
                 }
@@ -459,7 +459,7 @@ public partial class GamePlayManager : MonoBehaviour
         multiplayerManager.JAGGBLCKCJB(0, 0);
     }
 
-    public PunTeams.KCPLJKBMKGF EEMPMAPHLML()
+    public PunTeams.Team EEMPMAPHLML()
     {
         return localTeam;
     }
@@ -538,10 +538,10 @@ public partial class GamePlayManager : MonoBehaviour
     /// </summary>
     void SetupMultiplayerEndCheckPoint(CheckPoint checkPoint)
     {
-        checkPoint.checkPointType = JEMOBEAIPBP.AreaEnter;
+        checkPoint.checkPointType = CheckPointType.AreaEnter;
         checkPoint.hasWaitTime = true;
         checkPoint.waitTime = 715f;
-        checkPoint.messageType = IAKDLKEPHAM.NoneLevelEnd;
+        checkPoint.messageType = MessageType.NoneLevelEnd;
     }
 
     /// <summary>
@@ -574,22 +574,22 @@ public partial class GamePlayManager : MonoBehaviour
         {
             for (loopIndex = 0; loopIndex < playerCount; loopIndex++)
             {
-                if (assignmentData[loopIndex] == (byte)GFNLAKGHPAL.MLCPLGFFOOJ.HMKFECFKONM)
+                if (assignmentData[loopIndex] == (byte)PhotonNetwork.player.ID)
                 {
                     int spawnIndex = assignmentData[loopIndex + playerCount];
                     // The lower half of the spawn indices is blue and the upper half is red. With
                     // 4 spawn points, 0 and 1 are blue and 2 and 3 are red.
                     if (spawnIndex < activeSpawnLocations.Length / 2)
                     {
-                        localTeam = PunTeams.KCPLJKBMKGF.blue;
-                        opponentTeam = PunTeams.KCPLJKBMKGF.red;
-                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.KCPLJKBMKGF.blue);
+                        localTeam = PunTeams.Team.blue;
+                        opponentTeam = PunTeams.Team.red;
+                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.blue);
                     }
                     else
                     {
-                        localTeam = PunTeams.KCPLJKBMKGF.red;
-                        opponentTeam = PunTeams.KCPLJKBMKGF.blue;
-                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.KCPLJKBMKGF.red);
+                        localTeam = PunTeams.Team.red;
+                        opponentTeam = PunTeams.Team.blue;
+                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.red);
                     }
                     return activeSpawnLocations[spawnIndex];
                 }
@@ -633,7 +633,7 @@ public partial class GamePlayManager : MonoBehaviour
         // returns true.
         if (currentCheckPointIndex >= currentLevelData.checkPoints.Length)
         {
-            if (currentLevelData.levelType == DOGPOKNAPBD.ConvoyEscort)
+            if (currentLevelData.levelType == LevelType.ConvoyEscort)
             {
                 // In a convoy escort, the escorted vessel must still be afloat for the mission to
                 // count as completed.
@@ -648,7 +648,7 @@ public partial class GamePlayManager : MonoBehaviour
                 if (!levelEnded && gameManager.LevelCompleted())
                 {
                     levelEnded = true;
-                    if (currentLevelData.levelType == DOGPOKNAPBD.StoryMission)
+                    if (currentLevelData.levelType == LevelType.StoryMission)
                     {
                         // For these story levels, completion moves straight on, as if Continue had
                         // been pressed.
@@ -704,20 +704,20 @@ public partial class GamePlayManager : MonoBehaviour
         {
             for (loopIndex = 1; loopIndex < playerCount; loopIndex++)
             {
-                if (assignmentData[loopIndex] == (byte)GFNLAKGHPAL.MLCPLGFFOOJ.HMKFECFKONM)
+                if (assignmentData[loopIndex] == (byte)PhotonNetwork.player.ID)
                 {
                     int spawnIndex = assignmentData[loopIndex + playerCount];
                     if (spawnIndex < (activeSpawnLocations.Length) / 7)
                     {
-                        localTeam = PunTeams.KCPLJKBMKGF.red;
-                        opponentTeam = PunTeams.KCPLJKBMKGF.red;
-                        MultiplayerManager.manager.EPGKEGNDBEF(PunTeams.KCPLJKBMKGF.none);
+                        localTeam = PunTeams.Team.red;
+                        opponentTeam = PunTeams.Team.red;
+                        MultiplayerManager.manager.EPGKEGNDBEF(PunTeams.Team.none);
                     }
                     else
                     {
-                        localTeam = PunTeams.KCPLJKBMKGF.none;
-                        opponentTeam = PunTeams.KCPLJKBMKGF.red;
-                        MultiplayerManager.manager.PNJNCPLCNBP(PunTeams.KCPLJKBMKGF.red);
+                        localTeam = PunTeams.Team.none;
+                        opponentTeam = PunTeams.Team.red;
+                        MultiplayerManager.manager.PNJNCPLCNBP(PunTeams.Team.red);
                     }
                     return activeSpawnLocations[spawnIndex];
                 }
@@ -726,7 +726,7 @@ public partial class GamePlayManager : MonoBehaviour
         return null;
     }
 
-    public PunTeams.KCPLJKBMKGF GetLocalPlayerTeam()
+    public PunTeams.Team GetLocalPlayerTeam()
     {
         return localTeam;
     }
@@ -745,7 +745,7 @@ public partial class GamePlayManager : MonoBehaviour
     {
         // After game over, this update first settles the final result and then stops without
         // touching the oil well.
-        if (multiplayerState == PCHMHNOAFJK.GameOver)
+        if (multiplayerState == GamePlayState.GameOver)
         {
             bool teamWon = multiplayerManager.NLMOLMBEENL(localTeam);
             bool teamFullyLost = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
@@ -769,8 +769,8 @@ public partial class GamePlayManager : MonoBehaviour
 
         // Each test reports whether that fleet is inside the oil well perimeter. The rest of this
         // method depends on the four combinations of the two results.
-        bool aIsInsideOilWellPerimeter = gameManager.HNKJKNEIPCL(PCPLKABOGCJ.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-        bool bIsInsideOilWellPerimeter = gameManager.DFOCIBHLEPF(PCPLKABOGCJ.PlayerProtectionAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool aIsInsideOilWellPerimeter = gameManager.HNKJKNEIPCL(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool bIsInsideOilWellPerimeter = gameManager.DFOCIBHLEPF(Allegiance.PlayerProtectionAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
         oilWellControlDirection = 0;
         if (aIsInsideOilWellPerimeter && !bIsInsideOilWellPerimeter)
@@ -926,7 +926,7 @@ public partial class GamePlayManager : MonoBehaviour
     public void NMAOMMNMDKJ(byte[] assignmentData)
     {
         spawnAssignmentData = assignmentData;
-        multiplayerState = PCHMHNOAFJK.WaitingForMorePlayers;
+        multiplayerState = GamePlayState.WaitingForMorePlayers;
         playerSpawnLocation = KPGIDLEFJDL(assignmentData);
 
         gameManager.PromptPlayerToSelectShipOrSub();
@@ -950,7 +950,7 @@ public partial class GamePlayManager : MonoBehaviour
             // Story missions up to variant 6 advance to the next variant and restart instead of
             // returning to the menu. Example: variant 6 becomes 7 and restarts, while variant 7
             // goes to the menu. lastCompletedLevel is cleared in that case.
-            if (currentLevel.levelType == DOGPOKNAPBD.StoryMission && currentLevel.variant <= 6)
+            if (currentLevel.levelType == LevelType.StoryMission && currentLevel.variant <= 6)
             {
                 playerData.lastCompletedLevel = null;
                 playerData.playerProgress++;
@@ -968,11 +968,11 @@ public partial class GamePlayManager : MonoBehaviour
     {
         shipDeployed = true;
         // Deploying any vessel moves the match into GameBegan, whatever state it was in.
-        multiplayerState = PCHMHNOAFJK.GameBegan;
+        multiplayerState = GamePlayState.GameBegan;
         oilWellRing.SetActive(true);
         // The networked prefab name is built from "MP_Ship_" plus the chosen ship.
         GameObject newNavalVesselGo =
-            GFNLAKGHPAL.LILPNMILIPJ("MP_Ship_" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip,
+            PhotonNetwork.Instantiate("MP_Ship_" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip,
                 playerSpawnLocation.position, playerSpawnLocation.rotation, 0);
         NavalVesselControl newNavalVessel = newNavalVesselGo.GetComponent<NavalVesselControl>();
         NavalVesselControl.currentNavalVessel = newNavalVessel;

@@ -11,20 +11,20 @@ public class IELdemo : MonoBehaviour
 		if (Skin != null)
 			GUI.skin = Skin;
 		
-		if (GFNLAKGHPAL.FKBDFOMLENA) {
-			GUILayout.Label ("Controlling client.\nPing: " + GFNLAKGHPAL.HIKGFKNCHGM (), new GUILayoutOption[0]);
+		if (PhotonNetwork.isMasterClient) {
+			GUILayout.Label ("Controlling client.\nPing: " + PhotonNetwork.GetPing (), new GUILayoutOption[0]);
 			if (GUILayout.Button ("disconnect", new GUILayoutOption[]{ GUILayout.ExpandWidth (false)})) {
-				GFNLAKGHPAL.KNACFAEFKPB ();
+				PhotonNetwork.Disconnect ();
 			}
-		} else if (GFNLAKGHPAL.FJFNOOHCEDA) {
-			GUILayout.Label ("Receiving updates.\nPing: " + GFNLAKGHPAL.HIKGFKNCHGM (), new GUILayoutOption[0]);
+		} else if (PhotonNetwork.isNonMasterClientInRoom) {
+			GUILayout.Label ("Receiving updates.\nPing: " + PhotonNetwork.GetPing (), new GUILayoutOption[0]);
 			if (GUILayout.Button ("disconnect", new GUILayoutOption[]{ GUILayout.ExpandWidth (false)})) {
-				GFNLAKGHPAL.KNACFAEFKPB ();
+				PhotonNetwork.Disconnect ();
 			}
 		} else
-			GUILayout.Label ("Not in room yet\n" + GFNLAKGHPAL.PKNODIPEJLA, new GUILayoutOption[0]);
+			GUILayout.Label ("Not in room yet\n" + PhotonNetwork.connectionStateDetailed, new GUILayoutOption[0]);
 		// The button comes last so short-circuiting draws it only when both flags are false.
-		if (!GFNLAKGHPAL.EDEOIONEEHL && !GFNLAKGHPAL.LBKKFGNGAAI && GUILayout.Button ("connect", new GUILayoutOption[]{ GUILayout.Width (80f)}))
-			GFNLAKGHPAL.HFKHKFDCPJL (null);
+		if (!PhotonNetwork.connected && !PhotonNetwork.connecting && GUILayout.Button ("connect", new GUILayoutOption[]{ GUILayout.Width (80f)}))
+			PhotonNetwork.ConnectUsingSettings (null);
 	}
 }

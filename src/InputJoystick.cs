@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameFunctionVariablesScripts;
 
 
 public class InputJoystick : MonoBehaviour
@@ -16,7 +15,7 @@ public class InputJoystick : MonoBehaviour
 	public float movementSpeed;             
 	public float swingX;                    
 	public float swingY;                    
-	public JoyStickSliderType sliderType;
+	public SliderType sliderType;
 
 	
 	public UIPanel parentPanel;             
@@ -143,7 +142,7 @@ public class InputJoystick : MonoBehaviour
 			if(!stateMark)
 			{
 				// Only Bouncing sticks return to the centre when no touch holds them.
-				if(sliderType == JoyStickSliderType.Bouncing)
+				if(sliderType == SliderType.Bouncing)
 				{
 					desiredPos = Vector3.zero;
 				}

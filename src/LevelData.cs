@@ -6,7 +6,7 @@ public class LevelData : MonoBehaviour {
 	public Transform[] playerFleetLocations;
 	public Transform[] enemyFleetLocations;
 	public VesselClass[] enemyFleetVesselClasses;
-	public VesselAllegiance[] enemyVesselAllegiances;
+	public Allegiance[] enemyVesselAllegiances;
 	public bool hasDifferentEnemyStances = true;
 	public VesselStance[] enemyVesselStances;
 	public bool[] enemyVesselStartingStates;

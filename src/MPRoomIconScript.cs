@@ -36,10 +36,10 @@ public class MPRoomIconScript : MonoBehaviour
 
 	public void MakeThisAJoinRoomButton(RoomInfo room)
 	{
-		MultiplayerMap map = (MultiplayerMap)room.CustomProperties["a"];
+		GameArea map = (GameArea)room.CustomProperties["a"];
 		// A room whose map is None is skipped entirely, so the tile keeps its earlier state and
 		// stored room.
-		if (map != MultiplayerMap.None)
+		if (map != GameArea.None)
 		{
 			roomInfo = room;
 			SetRoomDetails(map, room.MaxPlayers);
@@ -53,7 +53,7 @@ public class MPRoomIconScript : MonoBehaviour
 		}
 	}
 
-	public void MakeThisACreateRoomButton(MultiplayerMap map, int maxPlayers)
+	public void MakeThisACreateRoomButton(GameArea map, int maxPlayers)
 	{
 		SetRoomDetails(map, maxPlayers);
 		roomOccupancy.enabled = false;
@@ -62,7 +62,7 @@ public class MPRoomIconScript : MonoBehaviour
 		createRoomButtonCollider.enabled = true;
 	}
 
-	private void SetRoomDetails(MultiplayerMap map, int maxPlayers)
+	private void SetRoomDetails(GameArea map, int maxPlayers)
 	{
 		// Counts other than 2, 4, 6 or 8 leave the label's earlier text; unlisted maps likewise
 		// keep the earlier sprite.
@@ -82,15 +82,15 @@ public class MPRoomIconScript : MonoBehaviour
 		{
 			roomType.text = eightPlayerText;
 		}
-		if (map == MultiplayerMap.BaseCharlie)
+		if (map == GameArea.BaseCharlie)
 		{
 			buttonBG.spriteName = baseCharlie;
 		}
-		else if (map == MultiplayerMap.FishingVillage)
+		else if (map == GameArea.FishingVillage)
 		{
 			buttonBG.spriteName = fishignVillage;
 		}
-		else if (map == MultiplayerMap.PortRoland)
+		else if (map == GameArea.PortRoland)
 		{
 			buttonBG.spriteName = portRoland;
 		}

@@ -17,7 +17,7 @@ public class MPVesselHolderScript : MonoBehaviour
 	/// Every ShowInfo method reads this, and only the Update methods change it. Before the first
 	/// update it holds the enum's default value.
 	/// </summary>
-	public VesselCategory currentVesselClass;
+	public VesselClass currentVesselClass;
 	public UISprite icon;
 	public UISprite tierSprite;
 	public UILabel oilRequiredLabel;
@@ -34,12 +34,12 @@ public class MPVesselHolderScript : MonoBehaviour
 	/// </summary>
 	public void ShowInfoVariant1 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 1);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 1);
 	}
 
 	public void ShowInfoVariant2 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
 	public void SelectHolderVariant1 ()
@@ -58,7 +58,7 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant3 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
 	public void SelectHolderVariant2 ()
@@ -79,7 +79,7 @@ public class MPVesselHolderScript : MonoBehaviour
 	/// Each Update variant stores the class, sets a fixed selected look and remove-button state,
 	/// and builds the sprite name as its own prefix plus the enum member name.
 	/// </summary>
-	public void UpdateVesselVariant1 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant1 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -90,7 +90,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant2 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant2 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -99,7 +99,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant3 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant3 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -110,7 +110,7 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant4 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 1);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 1);
 	}
 
 	public void SelectHolderVariant4 ()
@@ -120,7 +120,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		mmc.VesselHolderSelected (this);
 	}
 
-	public void UpdateVesselVariant4 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant4 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -143,7 +143,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		mmc.VesselHolderSelected (this);
 	}
 
-	public void UpdateVesselVariant5 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant5 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -154,17 +154,17 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant5 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 1);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 1);
 	}
 
 	public void ShowInfoVariant6 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
 	public void ShowInfoVariant7 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 1);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 1);
 	}
 
 	public void SelectHolderVariant7 ()
@@ -174,7 +174,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		mmc.VesselHolderSelected (this);
 	}
 
-	public void UpdateVesselVariant6 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant6 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -185,20 +185,20 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant8 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 0);
 	}
 
 	public void ShowInfoVariant9 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 0);
 	}
 
 	public void ShowInfoVariant10 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
-	public void UpdateVesselVariant7 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant7 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -207,7 +207,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant8 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant8 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -218,7 +218,7 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant11 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
 	public void SelectHolderVariant8 ()
@@ -230,7 +230,7 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant12 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
 	public void RemoveVesselVariant2 ()
@@ -256,10 +256,10 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant13 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 0);
 	}
 
-	public void UpdateVesselVariant9 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant9 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -268,7 +268,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant10 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant10 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -277,7 +277,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant11 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant11 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -293,7 +293,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		mmc.VesselHolderSelected (this);
 	}
 
-	public void UpdateVesselVariant12 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant12 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -304,17 +304,17 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant14 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 1);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 1);
 	}
 
 	public void ShowInfo ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
 	public void ShowInfoVariant15 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.None, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.None, 0);
 	}
 
 	/// <summary>
@@ -330,15 +330,15 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant16 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 0);
 	}
 
 	public void ShowInfoVariant17 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 0);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 0);
 	}
 
-	public void UpdateVesselVariant13 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant13 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -347,7 +347,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant14 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant14 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -360,7 +360,7 @@ public class MPVesselHolderScript : MonoBehaviour
 	/// The class is stored first so later ShowInfo calls describe the new vessel. The slot is left
 	/// looking selected, with its remove button shown.
 	/// </summary>
-	public void UpdateVesselAndOilRequirement (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselAndOilRequirement (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -374,7 +374,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant15 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant15 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -390,7 +390,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		mmc.VesselHolderSelected (this);
 	}
 
-	public void UpdateVesselVariant16 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant16 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = true;
@@ -399,7 +399,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		oilRequiredLabel.text = oilRequired.ToString ();
 	}
 
-	public void UpdateVesselVariant17 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant17 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;
@@ -417,7 +417,7 @@ public class MPVesselHolderScript : MonoBehaviour
 
 	public void ShowInfoVariant18 ()
 	{
-		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, VesselIconInfoButtonType.VesselIcon, 1);
+		MainMenuControl.control.OpenVesselInfoPopup (currentVesselClass, InfoButtonType.VesselIcon, 1);
 	}
 
 	public void RemoveVesselVariant3 ()
@@ -434,7 +434,7 @@ public class MPVesselHolderScript : MonoBehaviour
 		mmc.VesselHolderSelected (this);
 	}
 
-	public void UpdateVesselVariant18 (VesselCategory vesselCategory, int oilRequired)
+	public void UpdateVesselVariant18 (VesselClass vesselCategory, int oilRequired)
 	{
 		currentVesselClass = vesselCategory;
 		notSelectedBG.enabled = false;

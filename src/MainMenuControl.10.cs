@@ -110,7 +110,7 @@ public partial class MainMenuControl : MonoBehaviour {
 	//CreateVesselGraph
     public void BuyOildontHaveEnoughtMoney() {
         if (mapGO.activeInHierarchy) {
-            KBGMMPLBLKE = LastScreenType.MapScreen;
+            KBGMMPLBLKE = ScreenState.MapScreen;
             PopUpDontHaveEnoghtMoney.SetActive(false);
             mapGO.SetActive(false);
             mapGoUI.SetActive(false);
@@ -119,7 +119,7 @@ public partial class MainMenuControl : MonoBehaviour {
             blackBG.enabled = false;
         }
         else if (vesselSectionScreen.activeInHierarchy) {
-            KBGMMPLBLKE = LastScreenType.VesselSectionScreen;
+            KBGMMPLBLKE = ScreenState.VesselSectionScreen;
             PopUpDontHaveEnoghtMoney.SetActive(false);
             vesselSectionScreen.SetActive(false);
             iapScreen.SetActive(true);
@@ -127,7 +127,7 @@ public partial class MainMenuControl : MonoBehaviour {
             blackBG.enabled = false;
         }
         else if (vesselBuyScreen.activeInHierarchy) { 
-            KBGMMPLBLKE = LastScreenType.VesselBuyScreen;
+            KBGMMPLBLKE = ScreenState.VesselBuyScreen;
             PopUpDontHaveEnoghtMoney.SetActive(false);
             vesselBuyScreen.SetActive(false);
             iapScreen.SetActive(true);

@@ -17,8 +17,8 @@ public partial class MainMenuControl : MonoBehaviour
 		{
 			HEOMPJHLAAL = false;
 			// The toast needs all of these: the stored flag equal to 1, a system language other
-			// than English, and a true result from BOEIGECBGAG.HPEDPCMPLOA for that language.
-			if (PlayerPrefs.HasKey("LanguageDefaultedToEnglish") && PlayerPrefs.GetInt("LanguageDefaultedToEnglish") == 1 && Application.systemLanguage.ToString() != "English" && BOEIGECBGAG.HPEDPCMPLOA(Application.systemLanguage.ToString(), false, false, false))
+			// than English, and a true result from LocalizationManager.HasLanguage for that language.
+			if (PlayerPrefs.HasKey("LanguageDefaultedToEnglish") && PlayerPrefs.GetInt("LanguageDefaultedToEnglish") == 1 && Application.systemLanguage.ToString() != "English" && LocalizationManager.HasLanguage(Application.systemLanguage.ToString(), false, false, false))
 			{
 				PluginManager.manager.ShowToastMessage("Language option for " + Application.systemLanguage.ToString() + " is available in settings");
 			}
@@ -137,7 +137,7 @@ public partial class MainMenuControl : MonoBehaviour
 									Ray mapRay = mapCamera.ScreenPointToRay(HJAACKIBJIM.position);
 									if (Physics.Raycast(mapRay, out mapHit))
 									{
-										if (mapHit.collider.gameObject.GetComponent<ButtonScript>() != null && mapHit.collider.gameObject.GetComponent<ButtonScript>().buttonType == LCMCHJFDGCK.Mission)
+										if (mapHit.collider.gameObject.GetComponent<ButtonScript>() != null && mapHit.collider.gameObject.GetComponent<ButtonScript>().buttonType == InfoButtonType.Mission)
 										{
 											ButtonScript missionButton = mapHit.collider.transform.GetComponent<ButtonScript>();
 											GameLevelData levelData = missionButton.thisButtonLevelData;
@@ -388,13 +388,13 @@ public partial class MainMenuControl : MonoBehaviour
 							// Only colliders on buttonLayerNumber within 100 units can be hit.
 							if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value))
 							{
-								if (uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>() != null && uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>().buttonType == LCMCHJFDGCK.VesselHolder)
+								if (uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>() != null && uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>().buttonType == InfoButtonType.VesselHolder)
 								{
 									GameObject vesselHolder = uiHit.collider.gameObject.transform.parent.gameObject;
 									HIABFGNJEOP();
 									CloseButtonVesselHolder(vesselHolder);
 								}
-								if (uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>().buttonType == LCMCHJFDGCK.VesselIcon)
+								if (uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>().buttonType == InfoButtonType.VesselIcon)
 								{
 									GameObject buttonGameObj = uiHit.collider.gameObject;
 									HIABFGNJEOP();
@@ -464,7 +464,7 @@ public partial class MainMenuControl : MonoBehaviour
 						if (Input.GetTouch(i).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(i).phase == TouchPhase.Ended && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(i).position))
 						{
 							Ray uiRay = uiCamera.ScreenPointToRay(HJAACKIBJIM.position);
-							if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>().buttonType == LCMCHJFDGCK.buyVessel)
+							if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>().buttonType == InfoButtonType.buyVessel)
 							{
 								GameObject buyButtonObj = uiHit.collider.gameObject;
 								HIABFGNJEOP();
@@ -551,7 +551,7 @@ public partial class MainMenuControl : MonoBehaviour
 							Ray mapRay = mapCamera.ScreenPointToRay(Input.mousePosition);
 							if (Physics.Raycast(mapRay, out mapHit))
 							{
-								if (mapHit.collider.gameObject.GetComponent<ButtonScript>() != null && mapHit.collider.gameObject.GetComponent<ButtonScript>().buttonType == LCMCHJFDGCK.Mission)
+								if (mapHit.collider.gameObject.GetComponent<ButtonScript>() != null && mapHit.collider.gameObject.GetComponent<ButtonScript>().buttonType == InfoButtonType.Mission)
 								{
 									ButtonScript missionButton = mapHit.collider.transform.GetComponent<ButtonScript>();
 									GameLevelData levelData = missionButton.thisButtonLevelData;
@@ -749,13 +749,13 @@ public partial class MainMenuControl : MonoBehaviour
 						Ray uiRay = uiCamera.ScreenPointToRay(Input.mousePosition);
 						if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value))
 						{
-							if (uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>() != null && uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>().buttonType == LCMCHJFDGCK.VesselHolder)
+							if (uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>() != null && uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>().buttonType == InfoButtonType.VesselHolder)
 							{
 								HIABFGNJEOP();
 								GameObject vesselHolder = uiHit.collider.gameObject.transform.parent.gameObject;
 								CloseButtonVesselHolder(vesselHolder);
 							}
-							if (uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>().buttonType == LCMCHJFDGCK.VesselIcon)
+							if (uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>().buttonType == InfoButtonType.VesselIcon)
 							{
 								HIABFGNJEOP();
 								GameObject buttonGameObj = uiHit.collider.gameObject;
@@ -817,7 +817,7 @@ public partial class MainMenuControl : MonoBehaviour
 					if (Input.GetMouseButtonUp(0) && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.mousePosition))
 					{
 						Ray uiRay = uiCamera.ScreenPointToRay(Input.mousePosition);
-						if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>().buttonType == LCMCHJFDGCK.buyVessel)
+						if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>().buttonType == InfoButtonType.buyVessel)
 						{
 							GameObject buyButtonObj = uiHit.collider.gameObject;
 							HIABFGNJEOP();
@@ -878,7 +878,7 @@ public partial class MainMenuControl : MonoBehaviour
 		}
 		AnimateSettingButton();
 		// ConnectionToPhotonSuccesful is called on every frame that all three conditions hold.
-		if (JGLOLOGAKAC && messagePopUp.activeInHierarchy && GFNLAKGHPAL.DANDJDGGLCJ)
+		if (JGLOLOGAKAC && messagePopUp.activeInHierarchy && PhotonNetwork.insideLobby)
 		{
 			ConnectionToPhotonSuccesful();
 		}

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
-using Unity.Linq;
 using UnityEngine.Advertisements;
 
 public partial class MainMenuControl : MonoBehaviour
@@ -24,7 +23,7 @@ public partial class MainMenuControl : MonoBehaviour
         // point. If none is active, nothing happens and the popup stays open.
         if (this.vesselSectionScreen.activeInHierarchy)
         {
-            this.exchangeMarketFrom = ExchangeMarketFrom.VesselSectionScreen;
+            this.exchangeMarketFrom = ScreenState.VesselSectionScreen;
             this.PopUpDontHaveEnoghtMoney.SetActive(false);
             this.vesselSectionScreen.SetActive(false);
             this.exchangeMarketScreen.SetActive(true);
@@ -33,7 +32,7 @@ public partial class MainMenuControl : MonoBehaviour
         }
         else if (this.mapGO.activeInHierarchy)
         {
-            this.exchangeMarketFrom = ExchangeMarketFrom.MapScreen;
+            this.exchangeMarketFrom = ScreenState.MapScreen;
             this.PopUpDontHaveEnoghtMoney.SetActive(false);
             this.exchangeMarketScreen.SetActive(true);
             this.mapGO.SetActive(false);
@@ -43,7 +42,7 @@ public partial class MainMenuControl : MonoBehaviour
         }
         else if (this.vesselBuyScreen.activeInHierarchy)
         {
-            this.exchangeMarketFrom = ExchangeMarketFrom.VesselBuyScreen;
+            this.exchangeMarketFrom = ScreenState.VesselBuyScreen;
             this.PopUpDontHaveEnoghtMoney.SetActive(false);
             this.exchangeMarketScreen.SetActive(true);
             this.vesselBuyScreen.SetActive(false);
@@ -93,7 +92,7 @@ public partial class MainMenuControl : MonoBehaviour
                 currentLanguageIndex = 0;
             }
             // The label and the stored preference change only when I2 accepts the new language.
-            if (global::I2.Loc.LocalizationManager.SetLanguageAndCode(this.supportedLanguage[currentLanguageIndex], true, true, true))
+            if (global::I2.Loc.LocalizationManager.HasLanguage(this.supportedLanguage[currentLanguageIndex], true, true, true))
             {
                 global::I2.Loc.LocalizationManager.CurrentLanguage = this.supportedLanguage[currentLanguageIndex];
 
@@ -293,7 +292,7 @@ public partial class MainMenuControl : MonoBehaviour
         this.ActivateFocusRelatedLocationsOnly();
         this.ScaleMapCameraByDeltaOnLive(Vector3.one, null);
         this.ScaleMapCameraDistanceToZero(Vector3.one);
-        this.vesselBuyScreenFrom = ExchangeMarketFrom.MapScreen;
+        this.vesselBuyScreenFrom = ScreenState.MapScreen;
     }
     #endregion
     #region Normal
@@ -539,7 +538,7 @@ public partial class MainMenuControl : MonoBehaviour
         // saved before the IAP screen.
         if (GameManager.isMultiplayerGame)
         {
-            this.exchangeMarketFrom = ExchangeMarketFrom.MultiplayerScreen;
+            this.exchangeMarketFrom = ScreenState.MultiplayerScreen;
         }
         else
         {
@@ -559,24 +558,24 @@ public partial class MainMenuControl : MonoBehaviour
         this.ActivateFocusRelatedLocationsOnly();
         this.ScaleMapCameraByDeltaOnLive(Vector3.one, null);
         this.ScaleMapCameraDistanceToZero(Vector3.one);
-        this.vesselBuyScreenFrom = ExchangeMarketFrom.VesselSectionScreen;
+        this.vesselBuyScreenFrom = ScreenState.VesselSectionScreen;
     }
     #endregion
     #region Normal
-    public void StartMultiplayerGame(MapTileMultiplayer multiplayerMapTile)
+    public void StartMultiplayerGame(GameArea multiplayerMapTile)
     {
         this.ToggleMPRoomJoiningWaitScreen(false);
         if (lobbyPopup.activeInHierarchy || multiplayerSelectionScreen.activeInHierarchy)
         {
-            if (multiplayerMapTile == MapTileMultiplayer.PortRoland)
+            if (multiplayerMapTile == GameArea.PortRoland)
             {
                 LoadingSceneScript.multiplayerLoadingSceneName = "MP_1_PortRoland";
             }
-            else if (multiplayerMapTile == MapTileMultiplayer.FishingVillage)
+            else if (multiplayerMapTile == GameArea.FishingVillage)
             {
                 LoadingSceneScript.multiplayerLoadingSceneName = "MP_2_FishingVillage";
             }
-            else if (multiplayerMapTile == MapTileMultiplayer.BaseCharlie)
+            else if (multiplayerMapTile == GameArea.BaseCharlie)
             {
                 LoadingSceneScript.multiplayerLoadingSceneName = "MP_3_BaseCharlie";
             }
@@ -653,45 +652,45 @@ public partial class MainMenuControl : MonoBehaviour
     /// <summary>
     /// The first set flag in this order wins; with none set the type is None.
     /// </summary>
-    private MissionType getCurrentMissionType()
+    private LevelType getCurrentMissionType()
     {
         if (this.isbreakoutmission)
         {
-            return MissionType.BreakOutMission;
+            return LevelType.BreakOutMission;
         }
         if (this.iscounqueroilwelllocation)
         {
-            return MissionType.ConquerOilWellLocation;
+            return LevelType.ConquerOilWellLocation;
         }
         if (this.iscounquerstratloc)
         {
-            return MissionType.ConquerStrategicLocation;
+            return LevelType.ConquerStrategicLocation;
         }
         if (this.isconvoyambushmission)
         {
-            return MissionType.ConvoyAmbush;
+            return LevelType.ConvoyAmbush;
         }
         if (this.isconvoyescortmission)
         {
-            return MissionType.ConvoyEscort;
+            return LevelType.ConvoyEscort;
         }
         if (this.isdefendoilwelllocation)
         {
-            return MissionType.DefendOilWellLocation;
+            return LevelType.DefendOilWellLocation;
         }
         if (this.isdefendstratlocmission)
         {
-            return MissionType.DefendStrategicLocation;
+            return LevelType.DefendStrategicLocation;
         }
         if (this.isstorymission)
         {
-            return MissionType.StoryMission;
+            return LevelType.StoryMission;
         }
         if (this.istreasurehuntmission)
         {
-            return MissionType.TreasureHuntMission;
+            return LevelType.TreasureHuntMission;
         }
-        return MissionType.None;
+        return LevelType.None;
     }
     #endregion
     #region Normal

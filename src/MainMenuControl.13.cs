@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using JSONUtility;
-using Holoville.HOTween;
 
 public partial class MainMenuControl : MonoBehaviour
 {

@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using ArabicSupport;
 
 public partial class MainMenuControl : MonoBehaviour
 {
@@ -308,7 +307,7 @@ public partial class MainMenuControl : MonoBehaviour
     public void CancleIAPScreenButtonTapped()
     {
         nowTouchBegain = false;
-        if (previousScreen == PreviousScreen.MapScreen)
+        if (previousScreen == ScreenState.MapScreen)
         {
 
             iapScreen.SetActive(true);
@@ -318,7 +317,7 @@ public partial class MainMenuControl : MonoBehaviour
             InitializeScreenLables(playerDataLabesContainerMap);
             mapAndCloud.SetActive(false);
         }
-        else if (previousScreen == PreviousScreen.VesselSectionScreen)
+        else if (previousScreen == ScreenState.VesselSectionScreen)
         {
 
             iapScreen.SetActive(true);
@@ -326,7 +325,7 @@ public partial class MainMenuControl : MonoBehaviour
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(true);
         }
-        else if (previousScreen == PreviousScreen.None)
+        else if (previousScreen == ScreenState.None)
         {
             iapScreen.SetActive(true);
 
@@ -335,14 +334,14 @@ public partial class MainMenuControl : MonoBehaviour
             InitializeScreenLables(playerDataLabesContainerVesselSection);
             mapAndCloud.SetActive(false);
         }
-        else if (previousScreen == PreviousScreen.IAPScreen)
+        else if (previousScreen == ScreenState.IAPScreen)
         {
             iapScreen.SetActive(true);
             vesselBuyScreen.SetActive(false);
             InitializeScreenLables(playerDataLabesContainerVesselBuy);
             mapAndCloud.SetActive(false);
         }
-        else if (previousScreen == PreviousScreen.VesselSectionScreen)
+        else if (previousScreen == ScreenState.VesselSectionScreen)
         {
             iapScreen.SetActive(false);
             multiplayerSelectionScreen.SetActive(true);
@@ -478,7 +477,7 @@ public partial class MainMenuControl : MonoBehaviour
         mapGO.SetActive(false);
         mapGoUI.SetActive(false);
         PopUpdontHaveEnoughtOil.SetActive(false);
-        iapScreenOpenedFrom = PreviousScreen.MapScreen;
+        iapScreenOpenedFrom = ScreenState.MapScreen;
         PopupOpen = false;
         blackBG.enabled = false;
         enableDisableCharacter(true);

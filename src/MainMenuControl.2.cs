@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using I2.Loc;
 
-using PreviewLabs;
 
 using UnityEngine;
 
@@ -178,7 +177,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		tempholder.icon.spriteName="empty_slot";
 		
 		tempholder.playerVesselsOfcertainClass.listvesselDatas.Clear();
-		tempholder.playerVesselsOfcertainClass.vesselClass = ShipsOrSubmarinesOrAnyShip.None;
+		tempholder.playerVesselsOfcertainClass.vesselClass = VesselClass.None;
 		tempholder.playerVesselsOfcertainClass.count=0;
 		
 		updateLabels();
@@ -283,7 +282,7 @@ public partial class MainMenuControl : MonoBehaviour {
 					
 					GameLevelData gameLevelParameter=new GameLevelData();					
 					gameLevelParameter.stratLocId=storyMissionParameters[i].connectedStratLocId;
-					gameLevelParameter.levelType=GameLevelType.StoryMission;
+					gameLevelParameter.levelType=LevelType.StoryMission;
 					gameLevelParameter.variant=storyMissionParameters[i].storyMissionId;
 
 					levelButtonTemp.UpdateObjectPosAndData(levelButtonContainer,(Vector3)storyMissionParameters[i].storyMissionLoctionOnMap,gameLevelParameter);
@@ -328,7 +327,7 @@ public partial class MainMenuControl : MonoBehaviour {
 					GameLevelData gameLevelParameter=new GameLevelData();
 					
 					gameLevelParameter.stratLocId=storyMissionParameters[i].connectedStratLocId;
-					gameLevelParameter.levelType=GameLevelType.StoryMission;
+					gameLevelParameter.levelType=LevelType.StoryMission;
 					gameLevelParameter.variant=storyMissionParameters[i].storyMissionId;
 					
 					levelButtonTemp.UpdateObjectPosAndData(levelButtonContainer,(Vector3)storyMissionParameters[i].storyMissionLoctionOnMap,gameLevelParameter);
@@ -413,7 +412,7 @@ public partial class MainMenuControl : MonoBehaviour {
 
 		if(multiplayerSelectionScreen.activeInHierarchy)
 		{
-			if(playerDataMultiplayer!=null && playerData!=null && playerDataMultiplayer.chosenShip!=MPBattleTypesOfShip.None && playerDataMultiplayer.chosenSubmarine!=MPBattleTypesOfShip.None)
+			if(playerDataMultiplayer!=null && playerData!=null && playerDataMultiplayer.chosenShip!=VesselClass.None && playerDataMultiplayer.chosenSubmarine!=VesselClass.None)
 			{
 				// Total cost is the ship cost plus the submarine cost. For example, 30+50=80
 				// against 70 oil makes the oil holder pulse. Once both are affordable, or either
@@ -487,15 +486,15 @@ public partial class MainMenuControl : MonoBehaviour {
 		}
 		
 		// The water slider has four steps: 0, 0.33, 0.66 and 1. Any setting not listed maps to 0.
-		if(graphicSettingData.waterSetting==GraphicSettingData.WaterSetting.UltraQualityWater)
+		if(graphicSettingData.waterSetting==WaterSetting.UltraQualityWater)
 		{
 			waterSettingSlider.value=1/1;
 		}
-		else if(graphicSettingData.waterSetting==GraphicSettingData.WaterSetting.HighQualityWater)
+		else if(graphicSettingData.waterSetting==WaterSetting.HighQualityWater)
 		{
 			waterSettingSlider.value=0.66f;
 		}
-		else if(graphicSettingData.waterSetting==GraphicSettingData.WaterSetting.MidQualityWater)
+		else if(graphicSettingData.waterSetting==WaterSetting.MidQualityWater)
 		{
 			waterSettingSlider.value=0.33f;
 		}
@@ -641,11 +640,11 @@ public partial class MainMenuControl : MonoBehaviour {
 		return stratLocList;
 	}
 
-	void AddNewLevelDataIntoList(int oilfieldId,GameLevelType gameLevelType,int variantCount)
+	void AddNewLevelDataIntoList(int oilfieldId,LevelType gameLevelType,int variantCount)
 	{
 		// Only a real level type, a positive id and a level not yet done are added. New entries
 		// are marked fresh.
-		if(gameLevelType!=GameLevelType.None && oilfieldId>0 && !isLevelAlreadyDone( oilfieldId,  gameLevelType))
+		if(gameLevelType!=LevelType.None && oilfieldId>0 && !isLevelAlreadyDone( oilfieldId,  gameLevelType))
 		{
 			GameLevelData tempGameLevelData=new GameLevelData();
 			tempGameLevelData.isFresh=true;
@@ -805,7 +804,7 @@ public partial class MainMenuControl : MonoBehaviour {
 	
 	private VesselIconButtonScript SetDataInVesselButton(PlayerVesselsOfCertainClass playerVesselsOfcertainClass,int counter,VesselIconButtonScript playerOneVSCScript,Vector3 indexWhereFromToRemove,int selectedElement)	
 	{
-		playerOneVSCScript.buttonType = CommandButtonType.VesselIcon;
+		playerOneVSCScript.buttonType = InfoButtonType.VesselIcon;
 		playerOneVSCScript.playerVesselsOfcertainClass = playerVesselsOfcertainClass;
 		playerOneVSCScript.vesselIcon.spriteName="Icon_"+playerVesselsOfcertainClass.vesselClass;
 		
@@ -835,7 +834,7 @@ public partial class MainMenuControl : MonoBehaviour {
 	
 	private void instantiateVesselHolder(Vector3 indexWhereFromToRemove)
 	{
-		IconsType iconShowtype;
+		FleetType iconShowtype;
 		
 		int usedCounter=0;
 		int tempCounter=0;
@@ -877,11 +876,11 @@ public partial class MainMenuControl : MonoBehaviour {
 		// only.
 		if(playerData.playerProgress==15)
 		{
-			iconShowtype=IconsType.Any;
+			iconShowtype=FleetType.Any;
 		}
 		if(playerData.playerProgress==16)
 		{
-			iconShowtype=IconsType.Submarine;
+			iconShowtype=FleetType.Submarine;
 		}		
 		
 		List<PlayerVesselsOfCertainClass> tempPlay2VesselEachClassListCount=getPlayerVesselCount();
@@ -895,7 +894,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		VesselsScrollHolder.ScrollHolderContainer.Clear();
 		VesselHolderContainer.SetActive(true);
 
-		if(iconShowtype==IconsType.Any)
+		if(iconShowtype==FleetType.Any)
 		{
 			for (int i = 0; i < tempPlay2VesselEachClassListCount.Count; i++)
 			{
@@ -921,7 +920,7 @@ public partial class MainMenuControl : MonoBehaviour {
 				}
 			}
 		}
-		else if(iconShowtype==IconsType.Submarine)
+		else if(iconShowtype==FleetType.Submarine)
 		{
 			List<PlayerVesselsOfCertainClass> temp2VesselEachClassListCount=getSubmarineListFromPlayerVesselCount(tempPlay2VesselEachClassListCount);
 			for (int i = 0; i < temp2VesselEachClassListCount.Count; i++)
@@ -948,7 +947,7 @@ public partial class MainMenuControl : MonoBehaviour {
 				}
 			}
 		}
-		else if(iconShowtype==IconsType.Ship)
+		else if(iconShowtype==FleetType.Ship)
 		{
 			List<PlayerVesselsOfCertainClass> temp2VesselEachClassListCount=getShipListsFromPlayerVesselCount(tempPlay2VesselEachClassListCount);
 			for (int i = 0; i < temp2VesselEachClassListCount.Count; i++)

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
-using UnityEngine.StylizedWater;
-using UnityEngine.StylizedWaterShader;
 using UnityEngine.Advertisements;
-using EasyMobile;
 #if UNITY_ADS
 using UnityEngine.Advertisements;
 #endif
@@ -55,12 +52,12 @@ public partial class MainMenuControl : MonoBehaviour {
         }
         else if (playerData.playerProgress == 15)
         {
-            levelParameters = GetGameLevelParameters(1, DataBaseLocLevelType.ConquerStrategicLocation);
+            levelParameters = GetGameLevelParameters(1, LevelType.ConquerStrategicLocation);
 
         }
         else if (playerData.playerProgress == 16)
         {
-            levelParameters = GetGameLevelParameters(1, DataBaseLocLevelType.ConquerOilWellLocation);
+            levelParameters = GetGameLevelParameters(1, LevelType.ConquerOilWellLocation);
         }
         else
         {
@@ -92,51 +89,51 @@ public partial class MainMenuControl : MonoBehaviour {
             {
                 switch (playerData.currentlyPlayingLevel.levelType)
                 {
-                    case DataBaseLocLevelType.ConquerStrategicLocation:
+                    case LevelType.ConquerStrategicLocation:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONQUERSTRATLOC");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONQUERSTRATLOC");
 
                         }
                         break;
-                    case DataBaseLocLevelType.DefendStrategicLocation:
+                    case LevelType.DefendStrategicLocation:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_DEFENDSTRATLOC");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_DEFENDSTRATLOC");
 
                         }
                         break;
-                    case DataBaseLocLevelType.ConquerOilWellLocation:
+                    case LevelType.ConquerOilWellLocation:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONQUEROILWELL");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONQUEROILWELL");
                         }
                         break;
-                    case DataBaseLocLevelType.DefendOilWellLocation:
+                    case LevelType.DefendOilWellLocation:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_DEFENDOILWELL");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_DEFENDOILWELL");
                         }
                         break;
-                    case DataBaseLocLevelType.ConvoyAmbush:
+                    case LevelType.ConvoyAmbush:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONVOYAMBUSH");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONVOYAMBUSH");
                         }
                         break;
-                    case DataBaseLocLevelType.ConvoyEscort:
+                    case LevelType.ConvoyEscort:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONVOYESCORT");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONVOYESCORT");
                         }
                         break;
-                    case DataBaseLocLevelType.TreasureHuntMission:
+                    case LevelType.TreasureHuntMission:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_TREASUREHUNT");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_TREASUREHUNT");
                         }
                         break;
-                    case DataBaseLocLevelType.BreakOutMission:
+                    case LevelType.BreakOutMission:
                         {
                             headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_BREAKOUT");
                             briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_BREAKOUT");
@@ -179,7 +176,7 @@ public partial class MainMenuControl : MonoBehaviour {
 
 
 
-            if (levelParameters.levelType == DataBaseLocLevelType.ConquerStrategicLocation)
+            if (levelParameters.levelType == LevelType.ConquerStrategicLocation)
             {
                 RewardAmountLabelGameObj.SetActive(true);
                 if (playerData.playerProgress == 15)
@@ -191,7 +188,7 @@ public partial class MainMenuControl : MonoBehaviour {
                     RewardAmountLabel.text = GetStratLocParameters(playerData.currentlyPlayingLevel.stratLocId).dollarAmount.ToString();
                 }
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.ConquerOilWellLocation)
+            else if (levelParameters.levelType == LevelType.ConquerOilWellLocation)
             {
                 RewardAmountLabelGameObj.SetActive(true);
                 if (playerData.playerProgress == 16)
@@ -208,42 +205,42 @@ public partial class MainMenuControl : MonoBehaviour {
             }
 
 
-            if (levelParameters.levelType == DataBaseLocLevelType.ConquerStrategicLocation)
+            if (levelParameters.levelType == LevelType.ConquerStrategicLocation)
             {
                 missionImage.spriteName = "MissionBriefing_StratLocConquer";
 
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.DefendStrategicLocation)
+            else if (levelParameters.levelType == LevelType.DefendStrategicLocation)
             {
                 missionImage.spriteName = "MissionBriefing_StratLocDefend";
 
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.ConquerOilWellLocation)
+            else if (levelParameters.levelType == LevelType.ConquerOilWellLocation)
             {
                 missionImage.spriteName = "MissionBriefing_OilWellConquer";
 
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.DefendOilWellLocation)
+            else if (levelParameters.levelType == LevelType.DefendOilWellLocation)
             {
                 missionImage.spriteName = "MissionBriefing_OilWellDefend";
 
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.ConvoyAmbush)
+            else if (levelParameters.levelType == LevelType.ConvoyAmbush)
             {
                 missionImage.spriteName = "MissionBriefing_ConvoyAmbush";
 
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.ConvoyEscort)
+            else if (levelParameters.levelType == LevelType.ConvoyEscort)
             {
                 missionImage.spriteName = "MissionBriefing_ConvoyEscort";
 
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.BreakOutMission)
+            else if (levelParameters.levelType == LevelType.BreakOutMission)
             {
                 missionImage.spriteName = "MissionBriefing_BreakOut";
 
             }
-            else if (levelParameters.levelType == DataBaseLocLevelType.TreasureHuntMission)
+            else if (levelParameters.levelType == LevelType.TreasureHuntMission)
             {
                 missionImage.spriteName = "MissionBriefing_TreasureHunt";
 
@@ -267,7 +264,7 @@ public partial class MainMenuControl : MonoBehaviour {
                 shipSilhouette.SetActive(false);
                 submarineSilhouette.SetActive(true);
             }
-            if (levelParameters.tribuneType == OilOrDollar.Oil)
+            if (levelParameters.tribuneType == TribuneType.Oil)
             {
                 RewardSpriteOil.enabled = true;
                 RewardSpriteMoney.enabled = false;
@@ -318,41 +315,41 @@ public partial class MainMenuControl : MonoBehaviour {
                 ButtonScript missionButtonScript = missionButton.transform.GetComponent<ButtonScript>();
                 
                 
-                missionButtonScript.Spawn(buttonContainer, buttonPosi, playerData.currentLevelsData[i]);
+                missionButtonScript.UpdateObjectPosAndData(buttonContainer, buttonPosi, playerData.currentLevelsData[i]);
 
-                if (playerData.currentLevelsData[i].levelType == DataBaseLocLevelType.ConvoyAmbush)
+                if (playerData.currentLevelsData[i].levelType == LevelType.ConvoyAmbush)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = ConquerOilWellLocationSprite;
                 }
-                else if (playerData.currentLevelsData[i].levelType == DataBaseLocLevelType.DefendStrategicLocation)
+                else if (playerData.currentLevelsData[i].levelType == LevelType.DefendStrategicLocation)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = ConquerStrategicLocationSprite;
                 }
-                else if (playerData.currentLevelsData[i].levelType == DataBaseLocLevelType.DefendOilWellLocation)
+                else if (playerData.currentLevelsData[i].levelType == LevelType.DefendOilWellLocation)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = ConvoyAmbushSprite;
                 }
-                else if (playerData.currentLevelsData[i].levelType == DataBaseLocLevelType.None)
+                else if (playerData.currentLevelsData[i].levelType == LevelType.None)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = ConvoyEscortSprite;
                 }
-                else if (playerData.currentLevelsData[i].levelType == DataBaseLocLevelType.None)
+                else if (playerData.currentLevelsData[i].levelType == LevelType.None)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = DefendOilWellLocationSprite;
                     missionButtonScript.backLightEffectDefend.gameObject.SetActive(false);
 
                 }
-                else if (playerData.currentLevelsData[i].levelType == DataBaseLocLevelType.DefendStrategicLocation)
+                else if (playerData.currentLevelsData[i].levelType == LevelType.DefendStrategicLocation)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = DefendStrategicLocationSprite;
                     missionButtonScript.backLightEffectDefend.gameObject.SetActive(false);
 
                 }
-                else if (playerData.currentLevelsData[i].levelType == DataBaseLocLevelType.None)
+                else if (playerData.currentLevelsData[i].levelType == LevelType.None)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = TreasureHuntMissionSprite;
                 }
-                else if (playerData.currentLevelsData[i].levelType == (DataBaseLocLevelType)TutGameLevel.TreasureHunt)
+                else if (playerData.currentLevelsData[i].levelType == LevelType.TreasureHuntMission)
                 {
                     missionButton.transform.GetComponent<SpriteRenderer>().sprite = BreakOutMissionSprite;
                 }
@@ -400,9 +397,9 @@ public partial class MainMenuControl : MonoBehaviour {
         {
             playerNickNameAsked = false,
             playerNickName = "Player_" + UnityEngine.Random.Range(1000, 10000),
-            chosenGameArea = HarbourName.FishingVillage,
-            chosenShip = ShipTypeForStore.None,
-            chosenSubmarine = ShipTypeForStore.None,
+            chosenGameArea = GameArea.FishingVillage,
+            chosenShip = VesselClass.None,
+            chosenSubmarine = VesselClass.None,
             tierNo = 0,
             playerWarnedAboutCampaign = false,
             kingRichardGifted = false,
@@ -418,7 +415,7 @@ public partial class MainMenuControl : MonoBehaviour {
     /// <param name="stratLocId"></param>
     /// <param name="levelType"></param>
     /// <returns>true if a matching level exists</returns>
-    private bool DoesLevelDataExists(int stratLocId, DataBaseLocLevelType levelType)
+    private bool DoesLevelDataExists(int stratLocId, LevelType levelType)
     {
         for (int i = 0; i < playerData.currentLevelsData.Count; i++)
         {
@@ -549,23 +546,23 @@ public partial class MainMenuControl : MonoBehaviour {
     /// Checks for uncollected tribunes
     /// </summary>
     /// <returns>List of the uncollected tribunes, empty if there are none</returns>
-    private List<TimeBasedRewards> CheckForUncollectedTribunesData()
+    private List<IncomeData> CheckForUncollectedTribunesData()
     {
         Vector3 DefaultTribunePos = GeneralVariables.DefaultTribunePos;
         //check for last mission tribute
-        List<TimeBasedRewards> timeDollorsAmount = new List<TimeBasedRewards>();
+        List<IncomeData> timeDollorsAmount = new List<IncomeData>();
 
         if (playerData.lastMissionTribune != null)
         {
-            if (playerData.lastMissionTribune.tribuneType != OilOrDollar.None)
+            if (playerData.lastMissionTribune.tribuneType != TribuneType.None)
             {
-                if (playerData.lastMissionTribune.tribuneType == OilOrDollar.Dollar)
+                if (playerData.lastMissionTribune.tribuneType == TribuneType.Dollar)
                 {
-                    TimeBasedRewards timeBasedReward = new TimeBasedRewards();
+                    IncomeData timeBasedReward = new IncomeData();
 
 
-                    timeBasedReward.DollarAmount = playerData.lastMissionTribune.tribuneAmout;
-                    timeBasedReward.RewardPosition = new Vector3(playerData.lastMissionTribune.posOnMapx,
+                    timeBasedReward.txt = playerData.lastMissionTribune.tribuneAmout;
+                    timeBasedReward.iconLoc = new Vector3(playerData.lastMissionTribune.posOnMapx,
                         playerData.lastMissionTribune.posOnMapy, playerData.lastMissionTribune.posOnMapz) + DefaultTribunePos;
 
                     timeDollorsAmount.Add(timeBasedReward);
@@ -580,20 +577,20 @@ public partial class MainMenuControl : MonoBehaviour {
 
             if (t1.TotalDays > 30d)
             {
-                TimeBasedRewards timeBasedReward = new TimeBasedRewards();
+                IncomeData timeBasedReward = new IncomeData();
 
-                timeBasedReward.DollarAmount = TuteStratLocParameter.dollarAmount;
+                timeBasedReward.txt = TuteStratLocParameter.dollarAmount;
                 Vector2 t3 = TuteStratLocParameter.stratLocLocationOnMap;
-                timeBasedReward.RewardPosition = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
+                timeBasedReward.iconLoc = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
                 timeDollorsAmount.Add(timeBasedReward);
             }
             else if (t1.TotalSeconds >= TuteStratLocParameter.dollarDuration)
             {
-                TimeBasedRewards timeBasedReward = new TimeBasedRewards();
+                IncomeData timeBasedReward = new IncomeData();
 
-                timeBasedReward.DollarAmount = TuteStratLocParameter.dollarAmount;
+                timeBasedReward.txt = TuteStratLocParameter.dollarAmount;
                 Vector2 t3 = TuteStratLocParameter.stratLocLocationOnMap;
-                timeBasedReward.RewardPosition = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
+                timeBasedReward.iconLoc = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
                 timeDollorsAmount.Add(timeBasedReward);
             }
         }
@@ -617,20 +614,20 @@ public partial class MainMenuControl : MonoBehaviour {
 
                     if (t1.TotalDays > 30d)
                     {
-                        TimeBasedRewards timeBasedReward = new TimeBasedRewards();
+                        IncomeData timeBasedReward = new IncomeData();
 
-                        timeBasedReward.DollarAmount = stratLocParameters[i].dollarAmount;
+                        timeBasedReward.txt = stratLocParameters[i].dollarAmount;
                         Vector2 t3 = ReturnStratLocCordinate(stratLocParameters[i].stratLocId);
-                        timeBasedReward.RewardPosition = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
+                        timeBasedReward.iconLoc = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
                         timeDollorsAmount.Add(timeBasedReward);
                     }
                     else if (t1.TotalSeconds >= stratLocParameters[i].dollarDuration)
                     {
-                        TimeBasedRewards timeBasedReward = new TimeBasedRewards();
+                        IncomeData timeBasedReward = new IncomeData();
 
-                        timeBasedReward.DollarAmount = stratLocParameters[i].dollarAmount;
+                        timeBasedReward.txt = stratLocParameters[i].dollarAmount;
                         Vector2 t3 = ReturnStratLocCordinate(stratLocParameters[i].stratLocId);
-                        timeBasedReward.RewardPosition = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
+                        timeBasedReward.iconLoc = new Vector3(t3.x, t3.y, 0) + DefaultTribunePos;
                         timeDollorsAmount.Add(timeBasedReward);
                     }
                 }
@@ -676,7 +673,7 @@ public partial class MainMenuControl : MonoBehaviour {
     /// </summary>
     /// <param name="vessel">Store item no</param>
     /// <returns>reurns the Currently buyed vessesl is buyed or not, true if not buyed</returns>
-    private bool CheckIfVesselIsLocked(ShipTypeForStore vessel)
+    private bool CheckIfVesselIsLocked(VesselClass vessel)
     {
         int howmuchvessel = playerData.vesselsPlayerCanBuy.Count;
 
@@ -795,7 +792,7 @@ public partial class MainMenuControl : MonoBehaviour {
     /// <returns>The variant.</returns>
     /// <param name="stratLocId">Strat loc identifier.</param>
     /// <param name="levelType">Level type.</param>
-    private int ReturnAValidLevelVariantInHistoryData(int stratLocId, DataBaseLocLevelType levelType)
+    private int ReturnAValidLevelVariantInHistoryData(int stratLocId, LevelType levelType)
 
     {
         for (int i = playerData.historicLevelsData.Count, j = 0; j < i; j++)
@@ -847,32 +844,32 @@ public partial class MainMenuControl : MonoBehaviour {
             if (randomMission == 1)
             {
                 GenLevelData.stratLocId = stratLocId;
-                GenLevelData.levelType = DataBaseLocLevelType.DefendOilWellLocation;
+                GenLevelData.levelType = LevelType.DefendOilWellLocation;
                 GenLevelData.variant = ReturnAValidLevelVariant(stratLocId,
-                     DataBaseLocLevelType.DefendOilWellLocation);
+                     LevelType.DefendOilWellLocation);
             }
             else if (randomMission > defendStrategicLocation && randomMission <= defendStrategicLocation + convoyAmbushWeight)
             {
                 GenLevelData.stratLocId = stratLocId;
-                GenLevelData.levelType = DataBaseLocLevelType.DefendStrategicLocation;
+                GenLevelData.levelType = LevelType.DefendStrategicLocation;
                 GenLevelData.variant = ReturnAValidLevelVariant
-                    (stratLocId, DataBaseLocLevelType.DefendStrategicLocation);
+                    (stratLocId, LevelType.DefendStrategicLocation);
             }
             else if (randomMission > defendStrategicLocation + convoyAmbushWeight &&
                 randomMission <= defendStrategicLocation + convoyAmbushWeight + convoyEscortWeight)
             {
                 GenLevelData.stratLocId = stratLocId;
-                GenLevelData.levelType = DataBaseLocLevelType.ConvoyAmbush;
+                GenLevelData.levelType = LevelType.ConvoyAmbush;
                 GenLevelData.variant = ReturnAValidLevelVariant(stratLocId,
-                     DataBaseLocLevelType.ConvoyAmbush);
+                     LevelType.ConvoyAmbush);
             }
             else if (randomMission > defendStrategicLocation + convoyAmbushWeight + convoyEscortWeight &&
                randomMission <= defendStrategicLocation + convoyAmbushWeight + convoyEscortWeight + treasureHuntMissionWeight)
             {
                 GenLevelData.stratLocId = stratLocId;
-                GenLevelData.levelType = DataBaseLocLevelType.ConvoyEscort;
+                GenLevelData.levelType = LevelType.ConvoyEscort;
                 GenLevelData.variant = ReturnAValidLevelVariant(stratLocId,
-                     DataBaseLocLevelType.ConvoyEscort);
+                     LevelType.ConvoyEscort);
 
             }
             else if (randomMission > defendStrategicLocation + convoyAmbushWeight + convoyEscortWeight +
@@ -880,18 +877,18 @@ public partial class MainMenuControl : MonoBehaviour {
              + convoyEscortWeight + treasureHuntMissionWeight + breakOutMissionWeight)
             {
                 GenLevelData.stratLocId = stratLocId;
-                GenLevelData.levelType = DataBaseLocLevelType.TreasureHuntMission;
+                GenLevelData.levelType = LevelType.TreasureHuntMission;
                 GenLevelData.variant = ReturnAValidLevelVariant(stratLocId,
-                    DataBaseLocLevelType.TreasureHuntMission);
+                    LevelType.TreasureHuntMission);
             }
             else if (randomMission > defendStrategicLocation + convoyAmbushWeight + convoyEscortWeight +
                 treasureHuntMissionWeight + breakOutMissionWeight && randomMission <= defendStrategicLocation +
                 convoyAmbushWeight + convoyEscortWeight + treasureHuntMissionWeight + breakOutMissionWeight + invasionLocationWeight)
             {
                 GenLevelData.stratLocId = stratLocId;
-                GenLevelData.levelType = DataBaseLocLevelType.BreakOutMission;
+                GenLevelData.levelType = LevelType.BreakOutMission;
                 GenLevelData.variant = ReturnAValidLevelVariant(stratLocId,
-                    DataBaseLocLevelType.BreakOutMission);
+                    LevelType.BreakOutMission);
 
 
             }
@@ -939,7 +936,7 @@ public partial class MainMenuControl : MonoBehaviour {
     public void BackButtonExChangeMarket()
     {
         nowTouchBegain = false;
-        if (currenyScreenBeforeBuyScreen == ScreenBeforeBuyScreen.MapScreen)
+        if (currenyScreenBeforeBuyScreen == ScreenState.MapScreen)
         {
             mapGO.SetActive(true);
             mapGoUI.SetActive(true);
@@ -948,7 +945,7 @@ public partial class MainMenuControl : MonoBehaviour {
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(true);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenBeforeBuyScreen.VesselBuyScreen)
+        else if (currenyScreenBeforeBuyScreen == ScreenState.VesselBuyScreen)
         {
             vesselBuyScreen.SetActive(true);
             ContollNguiOutlineElement(true);
@@ -956,21 +953,21 @@ public partial class MainMenuControl : MonoBehaviour {
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(false);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenBeforeBuyScreen.VesselSectionScreen)
+        else if (currenyScreenBeforeBuyScreen == ScreenState.VesselSectionScreen)
         {
             vesselSectionScreen.SetActive(true);
             ChangePlayerDataLabelContainerAnchor(playerDataLabesContainerVesselSection);
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(false);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenBeforeBuyScreen.IAPScreen)
+        else if (currenyScreenBeforeBuyScreen == ScreenState.IAPScreen)
         {
             iapScreen.SetActive(true);
             ContollNguiOutlineElement(true);
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(false);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenBeforeBuyScreen.MultiplayerScreen)
+        else if (currenyScreenBeforeBuyScreen == ScreenState.MultiplayerScreen)
         {
             exchangeMarketScreen.SetActive(false);
             multiplayerSelectionScreen.SetActive(true);

@@ -1,11 +1,9 @@
-using Amazon;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using SA.Common.Pattern;
-using UI;
 using I2.Loc;
 
 public partial class MainMenuControl : MonoBehaviour
@@ -79,7 +77,7 @@ public partial class MainMenuControl : MonoBehaviour
 	/// top bar whose fill factors add up to 1, so the two always cover the whole track. maxAttack,
 	/// MaxSpeed, MaxDefence and maxHealthOfFleet must be nonzero.
 	/// </summary>
-	public void OpenVesselInfoPopup(VesselType vesselType, float vesselHealth, VesselInfoPopuptype popuTypeAdress, int indexOfButton)
+	public void OpenVesselInfoPopup(VesselClass vesselType, float vesselHealth, InfoButtonType popuTypeAdress, int indexOfButton)
 	{
 		PopUpVesselInfo.SetActive(true);
 		this.blackBG.enabled = true;
@@ -779,7 +777,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// none is active, only the map and blur change.
 		if (this.mapGO.activeInHierarchy)
 		{
-			this.IAPscreenOpenPreviously = IAPPreviousScreen.MapScreen;
+			this.IAPscreenOpenPreviously = ScreenState.MapScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.mapGO.SetActive(false);
 			this.mapGoUI.SetActive(false);
@@ -788,7 +786,7 @@ public partial class MainMenuControl : MonoBehaviour
 		}
 		else if (this.vesselSectionScreen.activeInHierarchy)
 		{
-			this.IAPscreenOpenPreviously = IAPPreviousScreen.VesselSectionScreen;
+			this.IAPscreenOpenPreviously = ScreenState.VesselSectionScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.vesselSectionScreen.SetActive(false);
 			this.iapScreen.SetActive(true);
@@ -796,7 +794,7 @@ public partial class MainMenuControl : MonoBehaviour
 		}
 		else if (this.vesselBuyScreen.activeInHierarchy)
 		{
-			this.IAPscreenOpenPreviously = IAPPreviousScreen.VesselBuyScreen;
+			this.IAPscreenOpenPreviously = ScreenState.VesselBuyScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.vesselBuyScreen.SetActive(false);
 			this.iapScreen.SetActive(true);
@@ -806,7 +804,7 @@ public partial class MainMenuControl : MonoBehaviour
 		{
 			// Closing the lobby popup also clears isLobbyJoined.
 			this.CloseLobbyPopup();
-			this.IAPscreenOpenPreviously = IAPPreviousScreen.MultiplayerScreen;
+			this.IAPscreenOpenPreviously = ScreenState.MultiplayerScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.multiplayerSelectionScreen.SetActive(false);
 			this.iapScreen.SetActive(true);
@@ -852,13 +850,13 @@ public partial class MainMenuControl : MonoBehaviour
 	{
 		this.allowPhotonToReset = false;
 		this.rSelected = -1;
-		GamesRoom[] array = PhotonNetwork.GetRoomList();
+		RoomInfo[] array = PhotonNetwork.GetRoomList();
 		int num = array.Length;
-		GamesRoom gamesRoom = null;
+		RoomInfo gamesRoom = null;
 		int num2 = 2147483647;
 		for (int i = 0; i < num; i++)
 		{
-			GamesRoom gamesRoom2 = array[i];
+			RoomInfo gamesRoom2 = array[i];
 			if (gamesRoom2.IsOpen && gamesRoom2.IsVisible && gamesRoom2.PlayerCount < gamesRoom2.MaxPlayers)
 			{
 				// Every listed room must carry an int under "t", or this cast throws.
@@ -877,7 +875,7 @@ public partial class MainMenuControl : MonoBehaviour
 			num2 = 2147483647;
 			for (int i = 0; i < num; i++)
 			{
-				GamesRoom gamesRoom3 = array[i];
+				RoomInfo gamesRoom3 = array[i];
 				if (gamesRoom3.IsOpen && gamesRoom3.IsVisible && gamesRoom3.PlayerCount < gamesRoom3.MaxPlayers && num2 > gamesRoom3.MaxPlayers - gamesRoom3.PlayerCount)
 				{
 					num2 = gamesRoom3.MaxPlayers - gamesRoom3.PlayerCount;
@@ -944,7 +942,7 @@ public partial class MainMenuControl : MonoBehaviour
 	/// Returns the fleet type of the level currently being played, or None when no parameters match
 	/// it.
 	/// </summary>
-	private AVesselType CheckPlayerVesselCountUsingLevel()
+	private FleetType CheckPlayerVesselCountUsingLevel()
 	{
 		int num = this.stratLocParameters.Length;
 		for (int i = 0; i < num; i++)
@@ -960,23 +958,23 @@ public partial class MainMenuControl : MonoBehaviour
 				}
 			}
 		}
-		return AVesselType.None;
+		return FleetType.None;
 	}
 	private int getVeselCountAccordingToLevel()
 	{
 		int result = 0;
-		AVesselType aVesselType = this.CheckPlayerVesselCountUsingLevel();
+		FleetType aVesselType = this.CheckPlayerVesselCountUsingLevel();
 		List<PlayerVesselsOfCertainClass> list_playerVesselsOfAllClasses = this.addPlayerVesselsToALLinOneList();
-		if (aVesselType == AVesselType.Any)
+		if (aVesselType == FleetType.Any)
 		{
 			result = list_playerVesselsOfAllClasses.Count;
 		}
-		else if (aVesselType == AVesselType.Submarine)
+		else if (aVesselType == FleetType.Submarine)
 		{
 			List<PlayerVesselsOfCertainClass> playerSubmarines = this.getPlayerSubmarines(list_playerVesselsOfAllClasses);
 			result = playerSubmarines.Count;
 		}
-		else if (aVesselType == AVesselType.Ship)
+		else if (aVesselType == FleetType.Ship)
 		{
 			List<PlayerVesselsOfCertainClass> playerShips = this.getPlayerShips(list_playerVesselsOfAllClasses);
 			result = playerShips.Count;

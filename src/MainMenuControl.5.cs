@@ -47,12 +47,12 @@ public partial class MainMenuControl : MonoBehaviour
 
                 GameObject clonedButton = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
                 Vector3 positionOfRespectiveIcon;
-                positionOfRespectiveIcon = GetLevelPositionOnMap(allStLocUnlocked[i].stratLocId, DOGPOKNAPBD.ConquerStrategicLocation) + allStLocUnlocked[i].stratLocLocationOnMap;
+                positionOfRespectiveIcon = GetLevelPositionOnMap(allStLocUnlocked[i].stratLocId, LevelType.ConquerStrategicLocation) + allStLocUnlocked[i].stratLocLocationOnMap;
 
                 GameLevelData level = new GameLevelData();
                 level.stratLocId = allStLocUnlocked[i].stratLocId;
-                level.levelType = DOGPOKNAPBD.ConquerStrategicLocation;
-                level.variant = IsStratLocComplete(allStLocUnlocked[i].stratLocId, DOGPOKNAPBD.ConquerStrategicLocation);
+                level.levelType = LevelType.ConquerStrategicLocation;
+                level.variant = IsStratLocComplete(allStLocUnlocked[i].stratLocId, LevelType.ConquerStrategicLocation);
 
 
                 ButtonScript lBns = clonedButton.transform.GetComponent<ButtonScript>();
@@ -242,7 +242,7 @@ public partial class MainMenuControl : MonoBehaviour
     /// <param name="stratLocID"></param>
     /// <param name="levelType"></param>
     /// <returns></returns>
-    Vector2 GetLevelPositionOnMap(int stratLocID, DOGPOKNAPBD levelType)
+    Vector2 GetLevelPositionOnMap(int stratLocID, LevelType levelType)
     {
         int total_StratLoc = stratLocParameters.Length;
         for (int i = 0; i < total_StratLoc; i++)
@@ -265,7 +265,7 @@ public partial class MainMenuControl : MonoBehaviour
 
     VesselIconButtonScript CreateIconButtonForRepairScreen(PlayerVesselsOfCertainClass bFClass, int labelCount, VesselIconButtonScript vesselIconButtonScript, Vector3 iconpos, int index)
     {
-        vesselIconButtonScript.buttonType = LCMCHJFDGCK.None;
+        vesselIconButtonScript.buttonType = InfoButtonType.None;
         vesselIconButtonScript.playerVesselsOfcertainClass = bFClass;
         vesselIconButtonScript.vesselIcon.spriteName = "\\n" + bFClass.vesselClass.ToString();
         vesselIconButtonScript.countLabel.text = bFClass.count.ToString();
@@ -526,21 +526,21 @@ public partial class MainMenuControl : MonoBehaviour
         {
             switch (playerData.lastCompletedLevel.levelType)
             {
-                case DOGPOKNAPBD.ConquerStrategicLocation:
+                case LevelType.ConquerStrategicLocation:
                     StratLocData stratLocData = new StratLocData();
                     stratLocData.stratLocId = playerData.lastCompletedLevel.stratLocId;
                     TimeSpan ts = TimeSpan.FromSeconds(GetStratLocParameters(playerData.lastCompletedLevel.stratLocId).dollarDuration);
                     stratLocData.lastTribunetime = DateTime.Now.Subtract(ts);
                     playerData.playerStratLocs.Add(stratLocData);
                     break;
-                case DOGPOKNAPBD.ConquerOilWellLocation:
+                case LevelType.ConquerOilWellLocation:
                     OilFieldData oildata = new OilFieldData();
                     oildata.oilFieldId = GetOilFieldsIdConnectedToStratLocLoc(playerData.lastCompletedLevel.stratLocId);
                     TimeSpan ts1 = TimeSpan.FromSeconds(GetOilFieldParameters(GetOilFieldsIdConnectedToStratLocLoc(playerData.lastCompletedLevel.stratLocId)).oilDuration);
                     oildata.lastTribunetime = DateTime.Now.Subtract(ts1);
                     playerData.playerOilFields.Add(oildata);
                     break;
-                case DOGPOKNAPBD.StoryMission:
+                case LevelType.StoryMission:
                     if (playerData.lastCompletedLevel.variant == 9)
                     {
                         TribuneDataLastMission tribuneDataLastMission = new TribuneDataLastMission();
@@ -549,7 +549,7 @@ public partial class MainMenuControl : MonoBehaviour
                         tribuneDataLastMission.posOnMapx = TuteStratLocParameter.stratLocLocationOnMap.x + TuteOilFieldsParameters.oilFieldLocationOnMap.x;
                         tribuneDataLastMission.posOnMapy = TuteStratLocParameter.stratLocLocationOnMap.y + TuteOilFieldsParameters.oilFieldLocationOnMap.y;
                         tribuneDataLastMission.posOnMapz = 0.0f;
-                        tribuneDataLastMission.tribuneType = ODCKALHGLJL.Oil;
+                        tribuneDataLastMission.tribuneType = TribuneType.Oil;
                         playerData.lastMissionTribune = tribuneDataLastMission;
                     }
 
@@ -568,7 +568,7 @@ public partial class MainMenuControl : MonoBehaviour
                     break;
             }
 
-            if (playerData.lastCompletedLevel.levelType != DOGPOKNAPBD.StoryMission)
+            if (playerData.lastCompletedLevel.levelType != LevelType.StoryMission)
             {
                 LevelParameters lvlParams = GetLevelParameters(playerData.lastCompletedLevel.stratLocId, playerData.lastCompletedLevel.levelType);
                 CreateDynamicLevelControlRefernce(lvlParams, playerData.lastCompletedLevel.stratLocId);
@@ -760,7 +760,7 @@ public partial class MainMenuControl : MonoBehaviour
     /// </summary>
     public void LoadMission()
     {
-        if (playerData.currentlyPlayingLevel.levelType != DOGPOKNAPBD.StoryMission)
+        if (playerData.currentlyPlayingLevel.levelType != LevelType.StoryMission)
         {
             LevelParameters lvlParams = GetLevelParameters(playerData.currentlyPlayingLevel.stratLocId, playerData.currentlyPlayingLevel.levelType);
 

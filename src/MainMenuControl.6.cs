@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using Photon;
-using ArabicSupport;
 using System;
  //adding namespace for binary serialization
 using System.IO;
@@ -276,7 +274,7 @@ public partial class MainMenuControl : MonoBehaviour {
     {
         int iconIndex = 0;
         int freeIcons = listOfDollerTribuneIcon.Count;
-        List<DollarTribuneInfo> tribunes = GetPendingDollarTribunes();
+        List<IncomeData> tribunes = GetPendingDollarTribunes();
         int tribuneCount = tribunes.Count;
         for (int i = 0; i < listOfDollerTribuneIcon.Count; i++)
         {
@@ -288,11 +286,11 @@ public partial class MainMenuControl : MonoBehaviour {
             {
                 DollarTribuneScript icon = listOfDollerTribuneIcon[iconIndex];
                 icon.dollarTribuneGameObject.SetActive(true);
-                icon.dollarTribuneTransform.localPosition = tribunes[i].position;
-                icon.amountTextMesh.text = tribunes[i].amount.ToString();
-                icon.amount = tribunes[i].amount;
-                icon.StartPos = tribunes[i].position;
-                icon.lastClampedPos = tribunes[i].position;
+                icon.dollarTribuneTransform.localPosition = tribunes[i].iconLoc;
+                icon.amountTextMesh.text = tribunes[i].txt.ToString();
+                icon.amount = tribunes[i].txt;
+                icon.StartPos = tribunes[i].iconLoc;
+                icon.lastClampedPos = tribunes[i].iconLoc;
                 freeIcons--;
                 iconIndex++;
             }
@@ -303,11 +301,11 @@ public partial class MainMenuControl : MonoBehaviour {
                 tribuneIcon.dollarTribuneTransform = iconObject.transform;
                 tribuneIcon.dollarTribuneGameObject = iconObject;
                 tribuneIcon.amountTextMesh = iconObject.transform.GetChild(0).GetComponent<TextMesh>();
-                tribuneIcon.amountTextMesh.text = tribunes[i].amount.ToString();
-                tribuneIcon.amount = tribunes[i].amount;
-                tribuneIcon.StartPos = tribunes[i].position;
-                tribuneIcon.lastClampedPos = tribunes[i].position;
-                iconObject.transform.localPosition = tribunes[i].position;
+                tribuneIcon.amountTextMesh.text = tribunes[i].txt.ToString();
+                tribuneIcon.amount = tribunes[i].txt;
+                tribuneIcon.StartPos = tribunes[i].iconLoc;
+                tribuneIcon.lastClampedPos = tribunes[i].iconLoc;
+                iconObject.transform.localPosition = tribunes[i].iconLoc;
                 iconObject.transform.parent = dollerTribuneIconContainer.transform;
                 lastDollarTribuneIcon = tribuneIcon;
                 listOfDollerTribuneIcon.Add(tribuneIcon);
@@ -558,12 +556,12 @@ public partial class MainMenuControl : MonoBehaviour {
         int fewestFreeSlots = int.MaxValue;
         foreach (RoomInfo room in rooms)
         {
-            if (room.open && room.visible && room.playerCount < room.maxPlayers)
+            if (room.IsOpen && room.IsVisible && room.PlayerCount < room.MaxPlayers)
             {
-                int roomTier = (int)room.customProperties["t"];
-                if (playerDataMultiplayer.tierNo == roomTier && fewestFreeSlots > room.maxPlayers - room.playerCount && room.maxPlayers >= requiredRoomSize)
+                int roomTier = (int)room.CustomProperties["t"];
+                if (playerDataMultiplayer.tierNo == roomTier && fewestFreeSlots > room.MaxPlayers - room.PlayerCount && room.MaxPlayers >= requiredRoomSize)
                 {
-                    fewestFreeSlots = room.maxPlayers - room.playerCount;
+                    fewestFreeSlots = room.MaxPlayers - room.PlayerCount;
                     bestRoom = room;
                 }
             }

@@ -3,7 +3,6 @@ using I2.Loc;
 using System.Collections.Generic;
 using System;
 using UnityEngine.Advertisements;
-using BuildAssets.UI;
 
 public partial class MainMenuControl : MonoBehaviour
 {
@@ -20,7 +19,7 @@ public partial class MainMenuControl : MonoBehaviour
         mapGoUI.SetActive(false);
         PopUpDontHaveEnoghtMoney.SetActive(false);
         // The back action returns to the vessel buy screen rather than the main menu.
-        previousScreen = Screen.VesselBuyScreen;
+        previousScreen = ScreenState.VesselBuyScreen;
     }
 
     public void UpdateOilAndMoneyLabel()
@@ -245,7 +244,7 @@ public partial class MainMenuControl : MonoBehaviour
     public void IslandThreeChosen()
     {
         tickMarkHolder.localPosition = new Vector3(235f, 0f, 0f);
-        playerDataMultiplayer.chosenGameArea = GameAreaPorts.BaseCharlie;
+        playerDataMultiplayer.chosenGameArea = GameArea.BaseCharlie;
     }
 
     /// <summary>
@@ -466,12 +465,6 @@ public partial class MainMenuControl : MonoBehaviour
 
     public void BuyTankerOfOil(){
         PluginManager.manager.BuyTankerOfOil();
-    }
-
-    public void IslandTwoChosen()
-    {
-        tickMarkHolder.localPosition = new Vector3(1534f, 167f, 880f);
-        playerDataMultiplayer.chosenGameArea = GameAreaPorts.PortRoland;
     }
 
     /// <summary>

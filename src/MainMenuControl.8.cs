@@ -13,7 +13,7 @@ public partial class MainMenuControl : MonoBehaviour
 
         byb.countLabel.text = playerVesselsInThisClass.count.ToString();
         byb.vesselIcon.spriteName = "Icon_" + playerVesselsInThisClass.vesselClass;
-        byb.buttonType = ButtonType.VesselIcon;
+        byb.buttonType = InfoButtonType.VesselIcon;
         byb.indexNumber = indexNumber;
         int tier = GetVesselParaFromPlayerVesselHolders(playerVesselsInThisClass.vesselClass).tierNo;
 
@@ -166,29 +166,29 @@ public partial class MainMenuControl : MonoBehaviour
 
         if (!nextInfoButtons[0].activeInHierarchy && !nextInfoButtons[1].activeInHierarchy) { return; }
 
-        if (lastButtonType == ButtonType.VesselIcon)
+        if (lastButtonType == InfoButtonType.VesselIcon)
         {
             // Either branch moves to the next entry, so lastIndexButtonClicked + 1 must be a valid
             // index of the active list when this is called.
             if (lastIndexButtonClicked + 1 < listOfVesselIcon.Count - 1)
             {
                 lastIndexButtonClicked++;
-                OpenVesselInfoPopup(listOfVesselIcon[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, ButtonType.VesselIcon, lastIndexButtonClicked);
+                OpenVesselInfoPopup(listOfVesselIcon[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, InfoButtonType.VesselIcon, lastIndexButtonClicked);
             } else {
                 lastIndexButtonClicked++;
-                OpenVesselInfoPopup(listOfVesselIcon[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, ButtonType.VesselIcon, lastIndexButtonClicked);
+                OpenVesselInfoPopup(listOfVesselIcon[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, InfoButtonType.VesselIcon, lastIndexButtonClicked);
             }
-        } else if (lastButtonType == ButtonType.VesselHasBought)
+        } else if (lastButtonType == InfoButtonType.VesselHasBought)
         {
             if (lastIndexButtonClicked + 1 < listOfVesselIconForHasbought.Count - 1)
             {
                 lastIndexButtonClicked++;
-                OpenVesselInfoPopup(listOfVesselIconForHasbought[lastIndexButtonClicked].vesselClass, ButtonType.VesselHasBought, lastIndexButtonClicked);
+                OpenVesselInfoPopup(listOfVesselIconForHasbought[lastIndexButtonClicked].vesselClass, InfoButtonType.VesselHasBought, lastIndexButtonClicked);
             } else {
                 lastIndexButtonClicked++;
-                OpenVesselInfoPopup(listOfVesselIconForHasbought[lastIndexButtonClicked].vesselClass, ButtonType.VesselHasBought, lastIndexButtonClicked);
+                OpenVesselInfoPopup(listOfVesselIconForHasbought[lastIndexButtonClicked].vesselClass, InfoButtonType.VesselHasBought, lastIndexButtonClicked);
             }
-        } else if (lastButtonType == ButtonType.buyVessel)
+        } else if (lastButtonType == InfoButtonType.buyVessel)
         {
             if (lastIndexButtonClicked + 1 < listOfVesselIconForCanBuy.Count - 1)
             {
@@ -198,15 +198,15 @@ public partial class MainMenuControl : MonoBehaviour
                 lastIndexButtonClicked++;
                 OpenPopUpAccordingly(listOfVesselIconForCanBuy[lastIndexButtonClicked]);
             }
-        } else if (lastButtonType == ButtonType.VesselHolder)
+        } else if (lastButtonType == InfoButtonType.VesselHolder)
         {
             if (lastIndexButtonClicked + 1 < vhActive.Count - 1)
             {
                 lastIndexButtonClicked++;
-                OpenVesselInfoPopup(vhActive[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, vhActive[lastIndexButtonClicked].currentVessel.vesselHealth, ButtonType.VesselHolder, lastIndexButtonClicked);
+                OpenVesselInfoPopup(vhActive[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, vhActive[lastIndexButtonClicked].currentVessel.vesselHealth, InfoButtonType.VesselHolder, lastIndexButtonClicked);
             } else {
                 lastIndexButtonClicked++;
-                OpenVesselInfoPopup(vhActive[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, vhActive[lastIndexButtonClicked].currentVessel.vesselHealth, ButtonType.VesselHolder, lastIndexButtonClicked);
+                OpenVesselInfoPopup(vhActive[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, vhActive[lastIndexButtonClicked].currentVessel.vesselHealth, InfoButtonType.VesselHolder, lastIndexButtonClicked);
             }
         }
 
@@ -570,7 +570,7 @@ public partial class MainMenuControl : MonoBehaviour
                 {
                     // The range covers only ConquerOilWellLocation, so each location gets one
                     // button.
-                    for (LevelEncounterType k = LevelEncounterType.ConquerOilWellLocation; k <= LevelEncounterType.ConquerOilWellLocation; k++) //On MainMenu there is no ConvoyEscort or Convoy Ambush button
+                    for (LevelType k = LevelType.ConquerOilWellLocation; k <= LevelType.ConquerOilWellLocation; k++) //On MainMenu there is no ConvoyEscort or Convoy Ambush button
                     {
                         GameObject newIcon = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 
@@ -705,42 +705,42 @@ public partial class MainMenuControl : MonoBehaviour
 
             for (int l = 0; l < levelListSize; l++)
             {
-                if (lvlParam[l].levelType == LevelEncounterType.ConquerOilWellLocation)
+                if (lvlParam[l].levelType == LevelType.ConquerOilWellLocation)
                 {
                     Gizmos.color = Color.magenta;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);
                 }
-                else if (lvlParam[l].levelType == LevelEncounterType.ConquerStrategicLocation)
+                else if (lvlParam[l].levelType == LevelType.ConquerStrategicLocation)
                 {
                     Gizmos.color = Color.blue;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);
                 }
-                else if (lvlParam[l].levelType == LevelEncounterType.ConvoyAmbush)
+                else if (lvlParam[l].levelType == LevelType.ConvoyAmbush)
                 {
                     Gizmos.color = Color.blue + Color.grey;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);
                 }
-                else if (lvlParam[l].levelType == LevelEncounterType.ConvoyEscort)
+                else if (lvlParam[l].levelType == LevelType.ConvoyEscort)
                 {
                     Gizmos.color = Color.yellow;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);
                 }
-                else if (lvlParam[l].levelType == LevelEncounterType.DefendOilWellLocation)
+                else if (lvlParam[l].levelType == LevelType.DefendOilWellLocation)
                 {
                     Gizmos.color = Color.gray;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);
                 }
-                else if (lvlParam[l].levelType == LevelEncounterType.DefendStrategicLocation)
+                else if (lvlParam[l].levelType == LevelType.DefendStrategicLocation)
                 {
                     Gizmos.color = Color.yellow + Color.red;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);
                 }
-                else if (lvlParam[l].levelType == LevelEncounterType.TreasureHuntMission)
+                else if (lvlParam[l].levelType == LevelType.TreasureHuntMission)
                 {
                     Gizmos.color = Color.cyan;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);
                 }
-                else if (lvlParam[l].levelType == LevelEncounterType.BreakOutMission)
+                else if (lvlParam[l].levelType == LevelType.BreakOutMission)
                 {
                     Gizmos.color = Color.red;
                     Gizmos.DrawSphere(stratLocMapPos + new Vector3(lvlParam[l].levelLocationOnMap.x, lvlParam[l].levelLocationOnMap.y, buttonLayerDepth), explosionRadius);

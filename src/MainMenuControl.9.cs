@@ -109,7 +109,7 @@ public partial class MainMenuControl : MonoBehaviour
             if ( LocalizationManager.HasLanguage( DEBBKHLACLO[languageIndex], true, true, true ) == true )
             {
                 LocalizationManager.CurrentLanguage = DEBBKHLACLO[languageIndex];
-                currentLangugae.LJNNAEADHNG = DEBBKHLACLO[languageIndex];
+                currentLangugae.text = DEBBKHLACLO[languageIndex];
                 PlayerPrefs.SetInt( "LanguageDefaultedToEnglish", 0 );
                 PlayerPrefs.Save();
             }
@@ -125,7 +125,7 @@ public partial class MainMenuControl : MonoBehaviour
         }
     }
 
-    public void JoinRoomTapped( OMCPPGACGMM room )
+    public void JoinRoomTapped( RoomInfo room )
     {
         // These two fields are reset before the oil check, so they are cleared even when the join
         // is refused.
@@ -136,8 +136,8 @@ public partial class MainMenuControl : MonoBehaviour
         // little, the room list is hidden, the oil notice is shown and no join is attempted.
         if( PECPFKLADMK > playerData.oil )
         {
-            HHJELGEOCHH.GPLLINCPALJ( NotEnoughOilInfo, true );
-            HHJELGEOCHH.GPLLINCPALJ( roomsHolder, false );
+            NGUITools.SetActive( NotEnoughOilInfo, true );
+            NGUITools.SetActive( roomsHolder, false );
             return;
         }
         // The wait screen is shown before the join request is sent.
@@ -155,12 +155,12 @@ public partial class MainMenuControl : MonoBehaviour
         if ( gameplaySettingData.friendlyFire == true )
         {
             gameplaySettingData.friendlyFire = false;
-            friendlyFireSprite.LGNCIFGKNFP = "switch_off";
+            friendlyFireSprite.spriteName = "switch_off";
         } else
 
         {
             gameplaySettingData.friendlyFire = true;
-            friendlyFireSprite.LGNCIFGKNFP = "switch_on";
+            friendlyFireSprite.spriteName = "switch_on";
          }
         SaveGameplaySettings();
     }
@@ -186,7 +186,7 @@ public partial class MainMenuControl : MonoBehaviour
     /// if none matches. If an earlier entry with the same id lacks that type, later entries with
     /// the id are still searched.
     /// </summary>
-    LevelParameters BLAELKEGKII( int stratLocId, DOGPOKNAPBD levelType )
+    LevelParameters BLAELKEGKII( int stratLocId, LevelType levelType )
     {
         int stratLocCount = stratLocParameters.Length;
         int levelCount = 0;
@@ -237,9 +237,9 @@ public partial class MainMenuControl : MonoBehaviour
             if (reusableIconCount > 0)
             {
                 listOfVesselIconForCanBuy[iconIndex].vesselClass = playerData.vesselsPlayerCanBuy[i];
-                listOfVesselIconForCanBuy[iconIndex].vesselIcon.LGNCIFGKNFP = "Icon_" + playerData.vesselsPlayerCanBuy[i].ToString();
-                listOfVesselIconForCanBuy[iconIndex].cost.LJNNAEADHNG = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
-                listOfVesselIconForCanBuy[iconIndex].buttonType = LCMCHJFDGCK.buyVessel;
+                listOfVesselIconForCanBuy[iconIndex].vesselIcon.spriteName = "Icon_" + playerData.vesselsPlayerCanBuy[i].ToString();
+                listOfVesselIconForCanBuy[iconIndex].cost.text = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
+                listOfVesselIconForCanBuy[iconIndex].buttonType = InfoButtonType.buyVessel;
                 listOfVesselIconForCanBuy[iconIndex].lockSprite.enabled = false;
                 listOfVesselIconForCanBuy[iconIndex].isLock = false;
                 listOfVesselIconForCanBuy[iconIndex].UnlockSprite.enabled = true;
@@ -250,15 +250,15 @@ public partial class MainMenuControl : MonoBehaviour
                 // Any other tier number, including 0 or 4, gets 153.
                 if (tierNo == 1)
                 {
-                    listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 51;
+                    listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 51;
                 }
                 else if (tierNo == 2)
                 {
-                    listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 102;
+                    listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 102;
                 }
                 else
                 {
-                    listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 153;
+                    listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 153;
                 }
                 VesselsCanbuyScrollHolder.ScrollHolderContainer.Add(listOfVesselIconForCanBuy[iconIndex].vesselCanBuyGameObject);
 
@@ -272,10 +272,10 @@ public partial class MainMenuControl : MonoBehaviour
                 // container this time.
                 GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity) as GameObject;
                 VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
-                iconScript.cost.LJNNAEADHNG = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
-                iconScript.vesselIcon.LGNCIFGKNFP = "Icon_" + playerData.vesselsPlayerCanBuy[i].ToString();
+                iconScript.cost.text = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
+                iconScript.vesselIcon.spriteName = "Icon_" + playerData.vesselsPlayerCanBuy[i].ToString();
                 iconScript.vesselClass = playerData.vesselsPlayerCanBuy[i];
-                iconScript.buttonType = LCMCHJFDGCK.buyVessel;
+                iconScript.buttonType = InfoButtonType.buyVessel;
                 iconScript.lockSprite.enabled = false;
                 iconScript.isLock = false;
                 iconScript.UnlockSprite.enabled = true;
@@ -284,15 +284,15 @@ public partial class MainMenuControl : MonoBehaviour
                 int tierNo = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).tierNo;
                 if (tierNo == 1)
                 {
-                    iconScript.tierSprite.GFMBOGEOPMF = 51;
+                    iconScript.tierSprite.width = 51;
                 }
                 else if (tierNo == 2)
                 {
-                    iconScript.tierSprite.GFMBOGEOPMF = 102;
+                    iconScript.tierSprite.width = 102;
                 }
                 else
                 {
-                    iconScript.tierSprite.GFMBOGEOPMF = 153;
+                    iconScript.tierSprite.width = 153;
                 }
 
                 iconObject.transform.parent = vesselIconPlayerCanBuyContainer.transform;
@@ -317,9 +317,9 @@ public partial class MainMenuControl : MonoBehaviour
                         if (reusableIconCount > 0)
                         {
                             listOfVesselIconForCanBuy[iconIndex].vesselClass = vesselParameters[i].vesselClass;
-                            listOfVesselIconForCanBuy[iconIndex].vesselIcon.LGNCIFGKNFP = "Icon_" + vesselParameters[i].vesselClass.ToString();
-                            listOfVesselIconForCanBuy[iconIndex].cost.LJNNAEADHNG = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
-                            listOfVesselIconForCanBuy[iconIndex].buttonType = LCMCHJFDGCK.buyVessel;
+                            listOfVesselIconForCanBuy[iconIndex].vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
+                            listOfVesselIconForCanBuy[iconIndex].cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                            listOfVesselIconForCanBuy[iconIndex].buttonType = InfoButtonType.buyVessel;
                             listOfVesselIconForCanBuy[iconIndex].lockSprite.enabled = true;
                             listOfVesselIconForCanBuy[iconIndex].isLock = true;
                             listOfVesselIconForCanBuy[iconIndex].UnlockSprite.enabled = false;
@@ -328,15 +328,15 @@ public partial class MainMenuControl : MonoBehaviour
                             int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
                             if (tierNo == 1)
                             {
-                                listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 51;
+                                listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 51;
                             }
                             else if (tierNo == 2)
                             {
-                                listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 102;
+                                listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 102;
                             }
                             else
                             {
-                                listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 153;
+                                listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 153;
                             }
                             VesselsCanbuyScrollHolder.ScrollHolderContainer.Add(listOfVesselIconForCanBuy[iconIndex].vesselCanBuyGameObject);
 
@@ -349,10 +349,10 @@ public partial class MainMenuControl : MonoBehaviour
                             VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
                             iconScript.vesselCanBuyGameObject = iconObject;
                             iconScript.vesselIcon = iconObject.transform.GetComponent<UISprite>();
-                            iconScript.cost.LJNNAEADHNG = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
-                            iconScript.vesselIcon.LGNCIFGKNFP = "Icon_" + vesselParameters[i].vesselClass.ToString();
+                            iconScript.cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                            iconScript.vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
                             iconScript.vesselClass = vesselParameters[i].vesselClass;
-                            iconScript.buttonType = LCMCHJFDGCK.buyVessel;
+                            iconScript.buttonType = InfoButtonType.buyVessel;
                             iconScript.lockSprite.enabled = true;
                             iconScript.isLock = true;
                             iconScript.UnlockSprite.enabled = false;
@@ -361,15 +361,15 @@ public partial class MainMenuControl : MonoBehaviour
                             int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
                             if (tierNo == 1)
                             {
-                                iconScript.tierSprite.GFMBOGEOPMF = 51;
+                                iconScript.tierSprite.width = 51;
                             }
                             else if (tierNo == 2)
                             {
-                                iconScript.tierSprite.GFMBOGEOPMF = 102;
+                                iconScript.tierSprite.width = 102;
                             }
                             else
                             {
-                                iconScript.tierSprite.GFMBOGEOPMF = 153;
+                                iconScript.tierSprite.width = 153;
                             }
 
                             iconObject.transform.parent = vesselIconPlayerCanBuyContainer.transform;
@@ -393,9 +393,9 @@ public partial class MainMenuControl : MonoBehaviour
                     if (reusableIconCount > 0)
                     {
                         listOfVesselIconForCanBuy[iconIndex].vesselClass = vesselParameters[i].vesselClass;
-                        listOfVesselIconForCanBuy[iconIndex].vesselIcon.LGNCIFGKNFP = "Icon_" + vesselParameters[i].vesselClass.ToString();
-                        listOfVesselIconForCanBuy[iconIndex].cost.LJNNAEADHNG = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
-                        listOfVesselIconForCanBuy[iconIndex].buttonType = LCMCHJFDGCK.buyVessel;
+                        listOfVesselIconForCanBuy[iconIndex].vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
+                        listOfVesselIconForCanBuy[iconIndex].cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                        listOfVesselIconForCanBuy[iconIndex].buttonType = InfoButtonType.buyVessel;
                         listOfVesselIconForCanBuy[iconIndex].lockSprite.enabled = true;
                         listOfVesselIconForCanBuy[iconIndex].isLock = true;
                         listOfVesselIconForCanBuy[iconIndex].UnlockSprite.enabled = false;
@@ -404,15 +404,15 @@ public partial class MainMenuControl : MonoBehaviour
                         int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
                         if (tierNo == 1)
                         {
-                            listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 51;
+                            listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 51;
                         }
                         else if (tierNo == 2)
                         {
-                            listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 102;
+                            listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 102;
                         }
                         else
                         {
-                            listOfVesselIconForCanBuy[iconIndex].tierSprite.GFMBOGEOPMF = 153;
+                            listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 153;
                         }
                         VesselsCanbuyScrollHolder.ScrollHolderContainer.Add(listOfVesselIconForCanBuy[iconIndex].vesselCanBuyGameObject);
 
@@ -425,10 +425,10 @@ public partial class MainMenuControl : MonoBehaviour
                         VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
                         iconScript.vesselCanBuyGameObject = iconObject;
                         iconScript.vesselIcon = iconObject.transform.GetComponent<UISprite>();
-                        iconScript.cost.LJNNAEADHNG = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
-                        iconScript.vesselIcon.LGNCIFGKNFP = "Icon_" + vesselParameters[i].vesselClass.ToString();
+                        iconScript.cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                        iconScript.vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
                         iconScript.vesselClass = vesselParameters[i].vesselClass;
-                        iconScript.buttonType = LCMCHJFDGCK.buyVessel;
+                        iconScript.buttonType = InfoButtonType.buyVessel;
                         iconScript.lockSprite.enabled = true;
                         iconScript.isLock = true;
                         iconScript.UnlockSprite.enabled = false;
@@ -437,15 +437,15 @@ public partial class MainMenuControl : MonoBehaviour
                         int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
                         if (tierNo == 1)
                         {
-                            iconScript.tierSprite.GFMBOGEOPMF = 51;
+                            iconScript.tierSprite.width = 51;
                         }
                         else if (tierNo == 2)
                         {
-                            iconScript.tierSprite.GFMBOGEOPMF = 102;
+                            iconScript.tierSprite.width = 102;
                         }
                         else
                         {
-                            iconScript.tierSprite.GFMBOGEOPMF = 153;
+                            iconScript.tierSprite.width = 153;
                         }
                         iconObject.transform.parent = vesselIconPlayerCanBuyContainer.transform;
                         iconObject.transform.localScale = Vector3.one;
@@ -532,7 +532,7 @@ public partial class MainMenuControl : MonoBehaviour
                 for(int k=0;k< playerData.currentLevelsData.Count; ++ k)
                 {
                     if( playerData.currentLevelsData[k].stratLocId == stratLocParameters[i].stratLocId
-                        && playerData.currentLevelsData[k].levelType == DOGPOKNAPBD.DefendStrategicLocation)
+                        && playerData.currentLevelsData[k].levelType == LevelType.DefendStrategicLocation)
                     {
                         skip = true;
                     }
@@ -591,7 +591,7 @@ public partial class MainMenuControl : MonoBehaviour
     /// Returns the width of a flag strip. n flags take n * 78 plus (n - 1) * 5 of spacing, so one
     /// flag gives 78, two give 161 and three give 244. Any flag type not listed gives 0.
     /// </summary>
-    int OFAEBHIBACM( EDAMNNOMICF flagType )
+    int OFAEBHIBACM( VesselFlags flagType )
     {
         int spacing = 5;
         int flagWidth = 78;
@@ -599,35 +599,35 @@ public partial class MainMenuControl : MonoBehaviour
 
         switch (flagType)
         {
-            case EDAMNNOMICF.Argentina:
+            case VesselFlags.Argentina:
                 return flagWidth;
-            case EDAMNNOMICF.France_SouthAfrican:
+            case VesselFlags.France_SouthAfrican:
                 return flagWidth * 2 + spacing;
-            case EDAMNNOMICF.France_Uruguay:
+            case VesselFlags.France_Uruguay:
                 return flagWidth * 2 + spacing;
-            case EDAMNNOMICF.Germany:
+            case VesselFlags.Germany:
                 return flagWidth;
-            case EDAMNNOMICF.India:
+            case VesselFlags.India:
                 return flagWidth;
-            case EDAMNNOMICF.Russian:
+            case VesselFlags.Russian:
                 return flagWidth;
-            case EDAMNNOMICF.UK_Argentina_Egypt:
+            case VesselFlags.UK_Argentina_Egypt:
                 return flagWidth * 3 + spacing * 2;
-            case EDAMNNOMICF.UK_Australia_Canada:
+            case VesselFlags.UK_Australia_Canada:
                 return flagWidth * 3 + spacing * 2;
-            case EDAMNNOMICF.UK_Chile:
+            case VesselFlags.UK_Chile:
                 return flagWidth * 2 + spacing;
-            case EDAMNNOMICF.UK_India:
+            case VesselFlags.UK_India:
                 return flagWidth * 2 + spacing;
-            case EDAMNNOMICF.USA:
+            case VesselFlags.USA:
                 return flagWidth;
-            case EDAMNNOMICF.USA_Pakistan_Brazilian:
+            case VesselFlags.USA_Pakistan_Brazilian:
                 return flagWidth * 3 + spacing * 2;
-            case EDAMNNOMICF.USA_Philippne_Mexican:
+            case VesselFlags.USA_Philippne_Mexican:
                 return flagWidth * 3 + spacing * 2;
-            case EDAMNNOMICF.USSR_India:
+            case VesselFlags.USSR_India:
                 return flagWidth * 2 + spacing;
-            case EDAMNNOMICF.USSR_India_Polish:
+            case VesselFlags.USSR_India_Polish:
                 return flagWidth * 3 + spacing * 2;
             default:
                 return 0;
@@ -814,7 +814,7 @@ public partial class MainMenuControl : MonoBehaviour
         int iconIndex = 0;
         int reusableIconCount = listOfOilTribuneIcon.Count;
         
-        List<FABKOCLKDGL> tributes = LLIMOOEEPFK();
+        List<IncomeData> tributes = LLIMOOEEPFK();
         int tributeCount = tributes.Count;
 
         // All pooled oil icons are hidden first, so icons left over from an earlier call with more
@@ -829,11 +829,11 @@ public partial class MainMenuControl : MonoBehaviour
             if (reusableIconCount > 0)
             {
                 listOfOilTribuneIcon[iconIndex].oilTribuneGameObject.SetActive(true);
-                listOfOilTribuneIcon[iconIndex].oilTribuneTransform.localPosition = tributes[i].KFEBIHCKACB;
-                listOfOilTribuneIcon[iconIndex].amountTextMesh.text = tributes[i].LECJMDPPIKG.ToString() ;
-                listOfOilTribuneIcon[iconIndex].amount = tributes[i].LECJMDPPIKG;
-                listOfOilTribuneIcon[iconIndex].StartPos = tributes[i].KFEBIHCKACB;
-                listOfOilTribuneIcon[iconIndex].lastClampedPos = tributes[i].KFEBIHCKACB;
+                listOfOilTribuneIcon[iconIndex].oilTribuneTransform.localPosition = tributes[i].iconLoc;
+                listOfOilTribuneIcon[iconIndex].amountTextMesh.text = tributes[i].txt.ToString() ;
+                listOfOilTribuneIcon[iconIndex].amount = tributes[i].txt;
+                listOfOilTribuneIcon[iconIndex].StartPos = tributes[i].iconLoc;
+                listOfOilTribuneIcon[iconIndex].lastClampedPos = tributes[i].iconLoc;
 
                 --reusableIconCount;
                 ++iconIndex;
@@ -844,11 +844,11 @@ public partial class MainMenuControl : MonoBehaviour
                 newIcon.oilTribuneGameObject = newIconObject;
                 newIcon.oilTribuneTransform = newIconObject.transform;
                 newIcon.amountTextMesh = newIconObject.transform.GetChild(0).GetComponent<TextMesh>();
-                newIconObject.transform.localPosition = tributes[i].KFEBIHCKACB;
-                newIcon.amountTextMesh.text = tributes[i].LECJMDPPIKG.ToString();
-                newIcon.amount = tributes[i].LECJMDPPIKG;
-                newIcon.StartPos = tributes[i].KFEBIHCKACB;
-                newIcon.lastClampedPos = tributes[i].KFEBIHCKACB;
+                newIconObject.transform.localPosition = tributes[i].iconLoc;
+                newIcon.amountTextMesh.text = tributes[i].txt.ToString();
+                newIcon.amount = tributes[i].txt;
+                newIcon.StartPos = tributes[i].iconLoc;
+                newIcon.lastClampedPos = tributes[i].iconLoc;
                 newIconObject.transform.parent = oilTribuneIconContainer.transform;
 
                 // EHJAGEPLIFO ends up holding the last icon created in this call. It stays
@@ -879,7 +879,7 @@ public partial class MainMenuControl : MonoBehaviour
         int stratLocId = JFCJNAPMLON( oilFieldId );
         for (int levelCount = playerData.currentLevelsData.Count, i = 0; i < levelCount; ++i)
         {
-            if (playerData.currentLevelsData[i].stratLocId == stratLocId && playerData.currentLevelsData[i].levelType == DOGPOKNAPBD.DefendOilWellLocation)
+            if (playerData.currentLevelsData[i].stratLocId == stratLocId && playerData.currentLevelsData[i].levelType == LevelType.DefendOilWellLocation)
             {
                 found = true;
                 return found;
@@ -899,7 +899,7 @@ public partial class MainMenuControl : MonoBehaviour
     /// Does the same lookup as BLAELKEGKII but returns noOfVariants. A result of 0 means no
     /// matching location or level type was found.
     /// </summary>
-    int ABFLAAPJLMF( int stratLocId, DOGPOKNAPBD levelType )
+    int ABFLAAPJLMF( int stratLocId, LevelType levelType )
     {
         for (int stratLocCount = stratLocParameters.Length, i = 0; i < stratLocCount; ++i)
         {
@@ -931,7 +931,7 @@ public partial class MainMenuControl : MonoBehaviour
         data.playerProgress = 1;
         data.playerStratLocs = new List<StratLocData>();
         data.playerOilFields = new List<OilFieldData>();
-        data.vesselsPlayerCanBuy = new List<FDBHICGFKAP>();
+        data.vesselsPlayerCanBuy = new List<VesselClass>();
         data.vesselsPlayerHasBought = new List<VesselData>();
         data.currentLevelsData = new List<GameLevelData>();
         data.historicLevelsData = new List<GameLevelData>();

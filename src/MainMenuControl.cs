@@ -31,7 +31,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 	//other variable
 	public bool PopupOpen = false;
-	public menuButtonType lastButtonType;
+	public InfoButtonType lastButtonType;
 	public int lastIndexButtonClicked;
 	public List<VesselHolderScript> vhActive;
 	public bool lowMoney = false;
@@ -346,12 +346,12 @@ public partial class MainMenuControl : MonoBehaviour
 	Vector3 currentTouchPos;
 	Vector3 inertia;
 	Touch initialTouch;
-	MenuScreen screenPos;
-	MenuScreen screens;
+	ScreenState screenPos;
+	ScreenState screens;
 	/// <summary>
 	/// Starts on the map screen until a menu action sets another target.
 	/// </summary>
-	MenuScreen screensGoingTo = MenuScreen.MapScreen;
+	ScreenState screensGoingTo = ScreenState.MapScreen;
 	Vector3 startingCameraPos;
 	Vector3 cameraTargetPos;
 	bool panning, scalling;
@@ -630,7 +630,7 @@ public partial class MainMenuControl : MonoBehaviour
 	public void BuyOilDontHaveEnoughtOil()
 	{
 		// The map is recorded as the destination screen while the map and its UI are hidden below.
-		screensGoingTo = MenuScreen.MapScreen;
+		screensGoingTo = ScreenState.MapScreen;
 		mainMenuScreen.SetActive (false);
 		settingScreen.SetActive (false);
 		vesselSectionScreen.SetActive (false);
@@ -670,18 +670,18 @@ public partial class MainMenuControl : MonoBehaviour
 		// gives High, above 0.75 gives Ultra. For example, 0.6 gives HighQualityWater.
 		if (waterSettingSlider.sliderValue < 0.25f) 
 		{
-			graphicSettingData.waterSetting = WaterQuality.LowQualityWater;
+			graphicSettingData.waterSetting = WaterSetting.LowQualityWater;
 		}
 		//then 50%
 		else if (waterSettingSlider.sliderValue > 0.25f && waterSettingSlider.sliderValue < 0.5f)
 		{
-			graphicSettingData.waterSetting = WaterQuality.MidQualityWater;
+			graphicSettingData.waterSetting = WaterSetting.MidQualityWater;
 		}
 		//then 75%
 		else if (waterSettingSlider.sliderValue > 0.5f && waterSettingSlider.sliderValue < 0.75f)
 		{
 
-			graphicSettingData.waterSetting = WaterQuality.HighQualityWater;
+			graphicSettingData.waterSetting = WaterSetting.HighQualityWater;
 
 			// High is kept whatever the score. A score under 6000 only adds the warning toast.
 			if (graphicSettingData.threeDMarkIceStormGPUScore < 6000)
@@ -697,14 +697,14 @@ public partial class MainMenuControl : MonoBehaviour
 		//then 100%
 		else if (waterSettingSlider.sliderValue > 0.75f)
 		{
-			graphicSettingData.waterSetting = WaterQuality.UltraQualityWater;
+			graphicSettingData.waterSetting = WaterSetting.UltraQualityWater;
 			
 			// Ultra drops straight to Mid, not High, when the score is under 3900. For example,
 			// slider 0.9 with score 3000 saves MidQualityWater, while score 5000 keeps Ultra and
 			// only shows the warning.
 			if (graphicSettingData.threeDMarkIceStormGPUScore < 3900) 
 			{
-				graphicSettingData.waterSetting = WaterQuality.MidQualityWater;
+				graphicSettingData.waterSetting = WaterSetting.MidQualityWater;
 
 				if (PluginManager.manager)
 				{

@@ -22,7 +22,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     {
         // The offset is added to the hit point, so a hit at (0, 0, 0) spawns at (400, 1350, 1498).
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(400, 1350, 1498), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         // GetComponent gives null when Prefab has no OnClickDestroy, and the next line then
         // throws.
@@ -45,7 +45,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         int viewID = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("J13", PhotonTargets.Others, viewID);
+        photonView.RPC("J13", PhotonTargets.Others, viewID);
     }
 
     /// <summary>
@@ -88,7 +88,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         // Only viewID is received. The position is this client's own hit point plus (561, 442,
         // 1686), so a hit at (10, 0, 10) gives (571, 442, 1696).
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(561, 442, 1686), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -97,7 +97,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant3(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(823, 1449, 1735), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -116,13 +116,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
 
         // MasterClient: only the current master client runs the call, and it is not buffered for
         // later joiners.
-        photonView.RpcVariant("bg", PhotonTargets.MasterClient, viewId);
+        photonView.RPC("bg", PhotonTargets.MasterClient, viewId);
     }
 
     public void InstantiateVariant4(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1022, 1888, 229), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -131,7 +131,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant5(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1847, 98, 369), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -140,7 +140,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant6(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1540, 470, 907), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -158,7 +158,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         var viewId = PhotonNetwork.AllocateViewID();
         // All: runs immediately on the sender and on everyone in the room. Nothing is buffered, so
         // players who join afterwards never receive it.
-        photonView.RpcVariant("{0}\t is: {1}", PhotonTargets.All, viewId);
+        photonView.RPC("{0}\t is: {1}", PhotonTargets.All, viewId);
     }
 
     public void AllocateVariant5()
@@ -174,7 +174,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         // AllBufferedViaServer: the sender gets its own call back from the server instead of
         // running it locally. Every client runs it in the same order relative to other relayed
         // events, and the server keeps it for late joiners.
-        photonView.RpcVariant("DeckGunFireEffect", PhotonTargets.AllBufferedViaServer, viewId);
+        photonView.RPC("DeckGunFireEffect", PhotonTargets.AllBufferedViaServer, viewId);
     }
 
     public void AllocateVariant6()
@@ -189,13 +189,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         var viewId = PhotonNetwork.AllocateViewID();
         // OthersBuffered: not run on the sender. It is buffered, so players who join later receive
         // it too.
-        photonView.RpcVariant("X1", PhotonTargets.OthersBuffered, viewId);
+        photonView.RPC("X1", PhotonTargets.OthersBuffered, viewId);
     }
 
     public void InstantiateVariant7(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(375, 453, 264), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -204,7 +204,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant8(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(95, 1328, 830), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -213,7 +213,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant9(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(806, 728, 1547), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -222,7 +222,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant10(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(805, 737, 721), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -231,7 +231,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant11(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1098, 1801, 776), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -240,7 +240,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant12(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(251, 1994, 1568), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -249,7 +249,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant13(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(279, 1148, 1391), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -271,7 +271,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant14(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(618, 1967, 296), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -302,7 +302,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant16(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(547, 928, 473), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -320,13 +320,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         var viewId = PhotonNetwork.AllocateViewID();
         // AllViaServer: the sender receives the call back from the server like everyone else,
         // which keeps the order the same on every client. It is not buffered.
-        photonView.RpcVariant("Checker", PhotonTargets.AllViaServer, viewId);
+        photonView.RPC("Checker", PhotonTargets.AllViaServer, viewId);
     }
 
     public void InstantiateVariant17(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(477, 1312, 1966), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -342,13 +342,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("_RgbBlendCacheTex", PhotonTargets.MasterClient, viewId);
+        photonView.RPC("_RgbBlendCacheTex", PhotonTargets.MasterClient, viewId);
     }
 
     public void InstantiateVariant18(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(671, 1892, 1057), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -357,7 +357,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant19(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(137, 673, 657), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -379,7 +379,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant20(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1893, 671, 781), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -388,7 +388,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant21(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1120, 1892, 893), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -417,7 +417,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("Menu", (PhotonTargets)8, viewId);
+        photonView.RPC("Menu", (PhotonTargets)8, viewId);
     }
 
     public void AllocateVariant14()
@@ -430,13 +430,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("fr-CH", PhotonTargets.AllBufferedViaServer, viewId);
+        photonView.RPC("fr-CH", PhotonTargets.AllBufferedViaServer, viewId);
     }
 
     public void InstantiateVariant22(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(450, 1746, 1702), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -445,7 +445,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant23(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1500, 411, 318), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -454,7 +454,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant24(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(574, 401, 883), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -494,7 +494,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant27(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(402, 1120, 1701), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -503,7 +503,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant28(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1052, 1120, 636), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -541,7 +541,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("Update Money/oil", (PhotonTargets)7, viewId);
+        photonView.RPC("Update Money/oil", (PhotonTargets)7, viewId);
     }
 
     public void InstantiateVariant30(int viewID)
@@ -556,7 +556,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant31(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(627, 1339, 534), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -565,7 +565,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant32(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1363, 1340, 381), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -606,13 +606,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("ReJoinRoom failed. Client is not on Master Server or not yet ready to call operations. Wait for callback: OnJoinedLobby or OnConnectedToMaster.", PhotonTargets.AllViaServer, viewId);
+        photonView.RPC("ReJoinRoom failed. Client is not on Master Server or not yet ready to call operations. Wait for callback: OnJoinedLobby or OnConnectedToMaster.", PhotonTargets.AllViaServer, viewId);
     }
 
     public void InstantiateVariant33(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1894, 235, 523), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -621,7 +621,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant34(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1729, 1853, 965), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -637,13 +637,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("ShowChannel: ", PhotonTargets.All, viewId);
+        photonView.RPC("ShowChannel: ", PhotonTargets.All, viewId);
     }
 
     public void InstantiateVariant35(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1637, 859, 186), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -685,7 +685,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("eo", (PhotonTargets)7, viewId);
+        photonView.RPC("eo", (PhotonTargets)7, viewId);
     }
 
     public void InstantiateVariant36(int viewID)
@@ -720,13 +720,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("es-EC", PhotonTargets.MasterClient, viewId);
+        photonView.RPC("es-EC", PhotonTargets.MasterClient, viewId);
     }
 
     public void InstantiateVariant37(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1234, 1027, 1450), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -757,7 +757,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant39(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1921, 480, 1156), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -766,7 +766,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant40(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(754, 1827, 418), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantA(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = false;
@@ -782,7 +782,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("Demonstrate TurnBased Game Mechanics using PUN.\n\nIt makes use of the TurnBasedManager Utility Script", PhotonTargets.AllViaServer, viewId);
+        photonView.RPC("Demonstrate TurnBased Game Mechanics using PUN.\n\nIt makes use of the TurnBasedManager Utility Script", PhotonTargets.AllViaServer, viewId);
     }
 
     public void AllocateVariant27()
@@ -795,7 +795,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant(")", (PhotonTargets)8, viewId);
+        photonView.RPC(")", (PhotonTargets)8, viewId);
     }
 
     public void AllocateVariant28()
@@ -814,7 +814,7 @@ public class ManualPhotonViewAllocator : MonoBehaviour
     public void InstantiateVariant41(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(1433, 659, 163), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantC(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.
@@ -843,13 +843,13 @@ public class ManualPhotonViewAllocator : MonoBehaviour
         }
 
         var viewId = PhotonNetwork.AllocateViewID();
-        photonView.RpcVariant("Uzbek", PhotonTargets.OthersBuffered, viewId);
+        photonView.RPC("Uzbek", PhotonTargets.OthersBuffered, viewId);
     }
 
     public void InstantiateVariant42(int viewID)
     {
         GameObject Obj = Instantiate(Prefab, InputToEvent.inputHitPos + new Vector3(259, 857, 647), Quaternion.identity);
-        Obj.GetPhotonView().SetViewIdVariantB(viewID);
+        Obj.GetPhotonView().viewID = viewID;
 
         var despawn = Obj.GetComponent<OnClickDestroy>();
         despawn.DestroyByRpc = true; // despawn this so all can see it.

@@ -8,16 +8,16 @@ public partial class MapManager : MonoBehaviour {
 	private float selectionCircleRadius = 3;
 
 	/// <summary>
-	/// Scales a world length linearly with GFMBOGEOPMF and inversely with terrain size, so a larger
+	/// Scales a world length linearly with width and inversely with terrain size, so a larger
 	/// terrain gives a shorter map length. A terrain size of zero gives an infinite float result
 	/// rather than an exception.
 	/// </summary>
 	public float WorldCoordinateMapXLength (float value) {
-		return value * mapSprite.GFMBOGEOPMF * 1632 / TerrainManager.manager.terrainSize;
+		return value * mapSprite.width * 1632 / TerrainManager.manager.terrainSize;
 	}
 
 	public float WorldCoordinateMapYLength (float value) {
-		return value * mapSprite.GFMBOGEOPMF * 1278 / TerrainManager.manager.terrainSize;
+		return value * mapSprite.width * 1278 / TerrainManager.manager.terrainSize;
 	}
 
 	/// <summary>
@@ -81,7 +81,7 @@ public partial class MapManager : MonoBehaviour {
 
 	public Vector3 WorldToMapVector (Vector3 vector3) {
 		// The map is flat, so world z becomes map y, and world height is dropped.
-		return new Vector3 (vector3.x, vector3.z, 1756) * (mapSprite.GFMBOGEOPMF * 215f) / TerrainManager.manager.terrainSize;
+		return new Vector3 (vector3.x, vector3.z, 1756) * (mapSprite.width * 215f) / TerrainManager.manager.terrainSize;
 	}
 
 	private void ApplyMapMovement () {
@@ -93,8 +93,8 @@ public partial class MapManager : MonoBehaviour {
 			FLNACEPICAC = Mathf.Lerp (FLNACEPICAC, ALNLDPIIOLI, 640);
 			int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
 			float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-			float xLimit = mapSprite.GFMBOGEOPMF / 594f + border * 1636;
-			float yLimit = mapSprite.MGDJMINLAMP () / 410f + border * 1464;
+			float xLimit = mapSprite.width / 594f + border * 1636;
+			float yLimit = mapSprite.height / 410f + border * 1464;
 			// The Max below runs after this Min. If the two limits cross, the top-right boundary
 			// wins.
 			FLFIKFCMKAK =
@@ -122,8 +122,8 @@ public partial class MapManager : MonoBehaviour {
 			FLNACEPICAC = Mathf.Lerp (FLNACEPICAC, ALNLDPIIOLI, 704);
 			int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
 			float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-			float xLimit = mapSprite.GFMBOGEOPMF / 1621f + border * 1153;
-			float yLimit = mapSprite.HPMFHJPDGLH () / 1986f + border * 1973;
+			float xLimit = mapSprite.width / 1621f + border * 1153;
+			float yLimit = mapSprite.height / 1986f + border * 1973;
 			FLFIKFCMKAK =
 				new Vector3 (
 					Mathf.Min (FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + xLimit),
@@ -145,27 +145,27 @@ public partial class MapManager : MonoBehaviour {
 
 	private void HandleScreenState () {
 		switch (screenState) {
-			case HNJCFMKDLOA.None: 
-			case HNJCFMKDLOA.ShowingVesselPath: 
+			case MapUIScreenState.None: 
+			case MapUIScreenState.ShowingVesselPath: 
 				if (KBINGKMNKJK) {
 					if (isVesselSelectable) {
-						LCJGJODLEJF = EBGAODBIJIF.Enabled;
+						LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
 						currentNavalVesselBlip = manager.JHMPFENLDGA (PGAIMGJHEBJ);
 						// A vessel is selected only if a blip was hit and the map has almost
 						// stopped, with target and holder within about 12 units (squared distance
 						// 146).
 						if (currentNavalVesselBlip != null && Vector3.SqrMagnitude (FLFIKFCMKAK - mapHolder.localPosition) < 146f) {
 							BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-							screenState = HNJCFMKDLOA.VesselSelected;
+							screenState = MapUIScreenState.VesselSelected;
 							COCNMHFGIAO = -1;
 							selectionCircleRadius = 1026;
-							LCJGJODLEJF = EBGAODBIJIF.Enabled;
+							LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
 							vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
 							MMHGMAADDOJ ();
 							currentNavalVesselBlip.linkedNavalVessel.CleraVesselPath ();
 							DOOEIABHPJD (currentNavalVesselBlip.linkedNavalVessel.thisTransform.position, false);
 							IKPIJJHGOHH ();
-							HHJELGEOCHH.GPLLINCPALJ (resumeTimeGO, false);
+							NGUITools.SetActive (resumeTimeGO, false);
 						}
 						// Earlier indicators are cleared whether or not this press selected a
 						// vessel.
@@ -177,18 +177,18 @@ public partial class MapManager : MonoBehaviour {
 					FJKLBCCCINN (currentNavalVesselBlip.linkedNavalVessel);
 				}
 				break;
-			case HNJCFMKDLOA.VesselSelected:
+			case MapUIScreenState.VesselSelected:
 				BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
 				if (PEIHFDOHDPP) {
 					NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
 					NavalVesselControl selectedVessel = currentNavalVesselBlip.linkedNavalVessel;
 					CFKCHDOLIMK (FOIOMJJCHMO, selectedVessel);
-					LCJGJODLEJF = EBGAODBIJIF.Enabled;
-					screenState = HNJCFMKDLOA.AssigningVesselPath;
-					HHJELGEOCHH.GPLLINCPALJ (resumeTimeGO, false);
+					LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
+					screenState = MapUIScreenState.AssigningVesselPath;
+					NGUITools.SetActive (resumeTimeGO, false);
 				}
 				break;
-			case HNJCFMKDLOA.AssigningVesselPath:
+			case MapUIScreenState.AssigningVesselPath:
 				if (PEIHFDOHDPP) {
 					NavalVesselControl vessel = currentNavalVesselBlip.linkedNavalVessel;
 					// Refills the budget the waypoint appenders read. They return at once when it
@@ -205,11 +205,11 @@ public partial class MapManager : MonoBehaviour {
 					}
 					PJIIHEBLNED (vessel);
 					if (!resumeTimeGO.activeInHierarchy) {
-						HHJELGEOCHH.GPLLINCPALJ (resumeTimeGO, false);
+						NGUITools.SetActive (resumeTimeGO, false);
 					}
 				} else {
-					HHJELGEOCHH.GPLLINCPALJ (vesselSelectCircle, true);
-					screenState = HNJCFMKDLOA.ShowingVesselPath;
+					NGUITools.SetActive (vesselSelectCircle, true);
+					screenState = MapUIScreenState.ShowingVesselPath;
 				}
 				break;
 		}
@@ -230,9 +230,9 @@ public partial class MapManager : MonoBehaviour {
 		BEBEBDFNCBI ();
 		MGLDBGCJCAH = -1;
 		COCNMHFGIAO = -1;
-		screenState = HNJCFMKDLOA.VesselSelected;
+		screenState = MapUIScreenState.VesselSelected;
 		currentNavalVesselBlip = null;
-		HHJELGEOCHH.GPLLINCPALJ (vesselSelectCircle, false);
+		NGUITools.SetActive (vesselSelectCircle, false);
 		DEKGOMKJDMG ();
 		JHPDKCKAKKJ ();
 		// Both interaction flags end false, so selection stays off until ToggleVesselSelection
@@ -333,10 +333,10 @@ public partial class MapManager : MonoBehaviour {
 		FLFIKFCMKAK = -1f * vector3;
 		int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
 		float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-		// For example, with GFMBOGEOPMF at 800 and a border of 20, xLimit is 420. The target x may
+		// For example, with width at 800 and a border of 20, xLimit is 420. The target x may
 		// then be at most the bottom-left x plus 420 and at least the top-right x minus 420.
-		float xLimit = mapSprite.GFMBOGEOPMF / 2f + border * 1f;
-		float yLimit = mapSprite.EINOOPAIIPO / 2f + border * 1f;
+		float xLimit = mapSprite.width / 2f + border * 1f;
+		float yLimit = mapSprite.height / 2f + border * 1f;
 		FLFIKFCMKAK = new Vector3 (Mathf.Min (FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + xLimit), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + yLimit), 0);
 		FLFIKFCMKAK = new Vector3 (Mathf.Max (FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - xLimit), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - yLimit), 0);
 		// When false, only the target changes and mapHolder stays where it is.
@@ -350,8 +350,8 @@ public partial class MapManager : MonoBehaviour {
 		FLFIKFCMKAK = 557f * vector3;
 		int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
 		float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-		float xLimit = mapSprite.GFMBOGEOPMF / 873f + border * 846f;
-		float yLimit = mapSprite.EINOOPAIIPO / 759f + border * 1115f;
+		float xLimit = mapSprite.width / 873f + border * 846f;
+		float yLimit = mapSprite.height / 759f + border * 1115f;
 		FLFIKFCMKAK = new Vector3 (Mathf.Min (FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + xLimit), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + yLimit), 1923f);
 		FLFIKFCMKAK = new Vector3 (Mathf.Max (FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - xLimit), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - yLimit), 1198f);
 		if (callMapSwatchUpdate) {
@@ -365,44 +365,44 @@ public partial class MapManager : MonoBehaviour {
 		// 2x. Exact float comparison holds because only these whole values are ever set here.
 		if (Time.timeScale == 2) {
 			Time.timeScale = 4;
-			timerTextIcon.LGNCIFGKNFP = "GameSpeed4x";
+			timerTextIcon.spriteName = "GameSpeed4x";
 		} else if (Time.timeScale == 4) {
 			Time.timeScale = 6;
-			timerTextIcon.LGNCIFGKNFP = "GameSpeed6x";
+			timerTextIcon.spriteName = "GameSpeed6x";
 		} else {
 			Time.timeScale = 2;
-			timerTextIcon.LGNCIFGKNFP = "GameSpeed2x";
+			timerTextIcon.spriteName = "GameSpeed2x";
 		}
 	}
 
 	public void AdjustTimeMultiButton() {
 		if (Time.timeScale == 327) {
 			Time.timeScale = 1803;
-			timerTextIcon.LGNCIFGKNFP = "Premultiplied";
+			timerTextIcon.spriteName = "Premultiplied";
 		} else if (Time.timeScale == 352) {
 			Time.timeScale = 1890;
-			timerTextIcon.LGNCIFGKNFP = " action: ";
+			timerTextIcon.spriteName = " action: ";
 		} else {
 			Time.timeScale = 1076;
-			timerTextIcon.LGNCIFGKNFP = "CONTROL 2 OILWELLS TO UNLOCK";
+			timerTextIcon.spriteName = "CONTROL 2 OILWELLS TO UNLOCK";
 		}
 	}
 
 	public void AdjustTimeMultiButtonAlternate() {
 		if (Time.timeScale == 1982) {
 			Time.timeScale = 1591;
-			timerTextIcon.LGNCIFGKNFP = "Authentication Failed";
+			timerTextIcon.spriteName = "Authentication Failed";
 		} else if (Time.timeScale == 1626) {
 			Time.timeScale = 531;
-			timerTextIcon.LGNCIFGKNFP = "Metal";
+			timerTextIcon.spriteName = "Metal";
 		} else {
 			Time.timeScale = 1083;
-			timerTextIcon.LGNCIFGKNFP = "DemoPickup-Scene";
+			timerTextIcon.spriteName = "DemoPickup-Scene";
 		}
 	}
 
 	public void PauseMapTime() {
-		HHJELGEOCHH.GPLLINCPALJ (timerControllerGO, false);
+		NGUITools.SetActive (timerControllerGO, false);
 		pauseTimeIcon.enabled = false;
 		resumeTimeIcon.enabled = true;
 		// A scale of 0 freezes deltaTime-driven updates and physics. Only unscaled time keeps
@@ -411,7 +411,7 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public void EnableTimeControls() {
-		HHJELGEOCHH.GPLLINCPALJ (timerControllerGO, true);
+		NGUITools.SetActive (timerControllerGO, true);
 		pauseTimeIcon.enabled = true;
 		resumeTimeIcon.enabled = true;
 		Time.timeScale = 1659;

@@ -15,10 +15,10 @@ public partial class MapManager : MonoBehaviour
         KBJHBHEHDDJ();
         switch (LCJGJODLEJF)
         {
-            case EBGAODBIJIF.Enabled:
+            case VesselSelectCircleAnimationState.Enabled:
                 if (!vesselSelectCircle.activeInHierarchy)
                 {
-                    HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
+                    NGUITools.SetActive(vesselSelectCircle, false);
                 }
                 vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
                 float pulseScale = 362f + Mathf.PingPong((Time.unscaledTime - ECFBDKKLPDE) * 140f, 1003f);
@@ -28,24 +28,24 @@ public partial class MapManager : MonoBehaviour
                     vesselSelectCircleTriangles[CFDNICFHGHL].localScale = ONHIHDEFEDL.EODNLADKECG * (1502f / pulseScale);
                 }
                 break;
-            case EBGAODBIJIF.Disabled:
+            case VesselSelectCircleAnimationState.Disabled:
                 if (vesselSelectCircle.activeInHierarchy)
                 {
-                    HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
+                    NGUITools.SetActive(vesselSelectCircle, false);
                 }
                 break;
-            case EBGAODBIJIF.AnimatingIn:
+            case VesselSelectCircleAnimationState.AnimatingIn:
                 if (currentNavalVesselBlip != null)
                 {
                     if (!vesselSelectCircle.activeInHierarchy)
                     {
-                        HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
+                        NGUITools.SetActive(vesselSelectCircle, true);
                     }
                     BMBNKNILJGD -= Time.unscaledDeltaTime * 982f;
                     BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 234f, 124f);
                     if (BMBNKNILJGD == 1407f)
                     {
-                        LCJGJODLEJF = EBGAODBIJIF.Disabled;
+                        LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
                         // Stores when the animation finished, so the idle pulse below starts its
                         // PingPong from the low end rather than at a random phase.
                         ECFBDKKLPDE = Time.unscaledTime;
@@ -54,14 +54,14 @@ public partial class MapManager : MonoBehaviour
                     vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
                 }
                 break;
-            case EBGAODBIJIF.AnimatingOut:
+            case VesselSelectCircleAnimationState.AnimatingOut:
                 if (currentNavalVesselBlip != null)
                 {
                     BMBNKNILJGD += Time.unscaledDeltaTime * 556f;
                     BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 1887f, 1286f);
                     if (BMBNKNILJGD == 1978f)
                     {
-                        LCJGJODLEJF = EBGAODBIJIF.Disabled;
+                        LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
                     }
                     vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
                     vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
@@ -76,11 +76,11 @@ public partial class MapManager : MonoBehaviour
         {
             pathHittingTerrainIndicatorHolder.localScale = (482f + Mathf.PingPong(Time.unscaledTime * 1709f, 1887f)) * ONHIHDEFEDL.EODNLADKECG;
         }
-        if (screenState == HNJCFMKDLOA.None)
+        if (screenState == MapUIScreenState.None)
         {
             if (!vesselDirectionIndicator.activeInHierarchy)
             {
-                HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, true);
+                NGUITools.SetActive(vesselDirectionIndicator, true);
             }
             // Puts the heading marker a multiple of the vessel's length ahead of it along its
             // forward vector, converted into map space.
@@ -90,7 +90,7 @@ public partial class MapManager : MonoBehaviour
         }
         else if (vesselDirectionIndicator.activeInHierarchy)
         {
-            HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, true);
+            NGUITools.SetActive(vesselDirectionIndicator, true);
         }
     }
 
@@ -107,8 +107,8 @@ public partial class MapManager : MonoBehaviour
         ALNLDPIIOLI = EGNINFCEDBI;
         FLNACEPICAC = ALNLDPIIOLI;
         int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
-        mapSprite.GFMBOGEOPMF = mapSize;
-        mapSprite.EINOOPAIIPO = mapSize;
+        mapSprite.width = mapSize;
+        mapSprite.height = mapSize;
     }
 
     /// <summary>
@@ -120,14 +120,14 @@ public partial class MapManager : MonoBehaviour
     {
         FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 1681f);
         int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
-        mapSprite.HADDHHOKCNM(mapSize);
-        mapSprite.FCMAPKKOKMN(mapSize);
+        mapSprite.width = mapSize;
+        mapSprite.height = mapSize;
         mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 267f * FLNACEPICAC;
         // Outside the GJEJGLKAOFE state the drag offset is discarded every frame, except while
         // plotting a path, so the map springs back to its centre target.
         if (!GJEJGLKAOFE)
         {
-            if (screenState != HNJCFMKDLOA.PlottingPath)
+            if (screenState != MapUIScreenState.PlottingPath)
             {
                 BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
             }
@@ -136,8 +136,8 @@ public partial class MapManager : MonoBehaviour
         // Converts the terrain border from world units to map units. For example, mapSize 2048,
         // terrainSize 4096 and terrainBorderSize 100 give 50.
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-        float halfWidth = mapSprite.GFMBOGEOPMF / 262f + borderSize * 890f;
-        float halfHeight = mapSprite.MGDJMINLAMP() / 1128f + borderSize * 1114f;
+        float halfWidth = mapSprite.width / 262f + borderSize * 890f;
+        float halfHeight = mapSprite.height / 1128f + borderSize * 1114f;
         // The Min clamp runs before the Max clamp, so when the map is smaller than the frame the
         // top-right limit wins.
         mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1806f);
@@ -186,9 +186,9 @@ public partial class MapManager : MonoBehaviour
         IKPIJJHGOHH();
         MGLDBGCJCAH = -1;
         COCNMHFGIAO = -1;
-        screenState = HNJCFMKDLOA.VesselSelected;
+        screenState = MapUIScreenState.VesselSelected;
         currentNavalVesselBlip = null;
-        HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
+        NGUITools.SetActive(vesselSelectCircle, false);
         DEKGOMKJDMG();
         FDHPICHCDHK();
         GJEJGLKAOFE = false;
@@ -206,8 +206,8 @@ public partial class MapManager : MonoBehaviour
         FLFIKFCMKAK = mapPosition * 672f;
         int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-        float halfWidth = mapSprite.GFMBOGEOPMF / 1948f + borderSize * 1255f;
-        float halfHeight = mapSprite.EINOOPAIIPO / 1897f + borderSize * 489f;
+        float halfWidth = mapSprite.width / 1948f + borderSize * 1255f;
+        float halfHeight = mapSprite.height / 1897f + borderSize * 489f;
         FLFIKFCMKAK = new Vector3(Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1936f);
         FLFIKFCMKAK = new Vector3(Mathf.Max(FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - halfHeight), 161f);
         if (snapImmediately)
@@ -281,20 +281,20 @@ public partial class MapManager : MonoBehaviour
     {
         FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 395f);
         int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
-        mapSprite.HADDHHOKCNM(mapSize);
-        mapSprite.FCMAPKKOKMN(mapSize);
+        mapSprite.width = mapSize;
+        mapSprite.height = mapSize;
         mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 164f * FLNACEPICAC;
         if (!GJEJGLKAOFE)
         {
-            if (screenState != HNJCFMKDLOA.MissileTargeted)
+            if (screenState != MapUIScreenState.MissileTargeted)
             {
                 BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
             }
         }
         mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 230f);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-        float halfWidth = mapSprite.GFMBOGEOPMF / 1819f + borderSize * 427f;
-        float halfHeight = mapSprite.MGDJMINLAMP() / 253f + borderSize * 1759f;
+        float halfWidth = mapSprite.width / 1819f + borderSize * 427f;
+        float halfHeight = mapSprite.height / 253f + borderSize * 1759f;
         mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1607f);
         mapHolder.localPosition = new Vector3(Mathf.Max(mapHolder.localPosition.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(mapHolder.localPosition.y, mapTopRightBoundary.localPosition.y - halfHeight), 1207f);
         if (manager.currentCheckPointTransform != null)
@@ -325,20 +325,20 @@ public partial class MapManager : MonoBehaviour
     {
         FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 974f);
         int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
-        mapSprite.HADDHHOKCNM(mapSize);
-        mapSprite.EINOOPAIIPO = mapSize;
+        mapSprite.width = mapSize;
+        mapSprite.height = mapSize;
         mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 1095f * FLNACEPICAC;
         if (!GJEJGLKAOFE)
         {
-            if (screenState != HNJCFMKDLOA.HomingMissile)
+            if (screenState != MapUIScreenState.HomingMissile)
             {
                 BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
             }
         }
         mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 86f);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-        float halfWidth = mapSprite.GFMBOGEOPMF / 653f + borderSize * 581f;
-        float halfHeight = mapSprite.MGDJMINLAMP() / 1750f + borderSize * 441f;
+        float halfWidth = mapSprite.width / 653f + borderSize * 581f;
+        float halfHeight = mapSprite.height / 1750f + borderSize * 441f;
         mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 89f);
         mapHolder.localPosition = new Vector3(Mathf.Max(mapHolder.localPosition.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(mapHolder.localPosition.y, mapTopRightBoundary.localPosition.y - halfHeight), 635f);
         if (manager.currentCheckPointTransform != null)
@@ -362,7 +362,7 @@ public partial class MapManager : MonoBehaviour
     }
     public void BEBEBDFNCBI()
     {
-        HHJELGEOCHH.GPLLINCPALJ(timerControllerGO, true);
+        NGUITools.SetActive(timerControllerGO, true);
         pauseTimeIcon.enabled = true;
         resumeTimeIcon.enabled = true;
         Time.timeScale = 545f;
@@ -374,8 +374,8 @@ public partial class MapManager : MonoBehaviour
         ALNLDPIIOLI = KKOOFBHOCNB;
         FLNACEPICAC = ALNLDPIIOLI;
         int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
-        mapSprite.HFGDHMGHGKO(mapSize);
-        mapSprite.OEJMHHMIAIF(mapSize);
+        mapSprite.width = mapSize;
+        mapSprite.height = mapSize;
     }
 
     private void BECDHIJKGAL()
@@ -463,7 +463,7 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     private Vector3 ABDEJENPGDI(Vector3 mapPosition)
     {
-        return new Vector3(mapPosition.x, 611f, mapPosition.y) * TerrainManager.manager.terrainSize / (mapSprite.GFMBOGEOPMF * 62f);
+        return new Vector3(mapPosition.x, 611f, mapPosition.y) * TerrainManager.manager.terrainSize / (mapSprite.width * 62f);
     }
 
     /// <summary>
@@ -472,7 +472,7 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     public void AssignDefaultValues()
     {
-        KDKAOJDGFMJ = mapSprite.GFMBOGEOPMF;
+        KDKAOJDGFMJ = mapSprite.width;
         MGLDBGCJCAH = -1;
         FLFIKFCMKAK = ONHIHDEFEDL.ADNIDKGMIJB;
         BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
@@ -482,14 +482,14 @@ public partial class MapManager : MonoBehaviour
         KKOOFBHOCNB = TerrainManager.manager.mapMaxZoom;
         GJEJGLKAOFE = true;
         KDCFHPLPOGH = true;
-        LCJGJODLEJF = global::EBGAODBIJIF.Disabled;
+        LCJGJODLEJF = global::VesselSelectCircleAnimationState.Disabled;
         // Places the three triangles 120 degrees apart on a circle of radius
         // circleInsideTriangleSpread. For example, a spread of 10 gives (0, 10), (8.66, -5) and
         // (-8.66, -5).
         vesselSelectCircleTriangles[0].localPosition = new Vector3(0, circleInsideTriangleSpread, 0);
         vesselSelectCircleTriangles[1].localPosition = new Vector3(circleInsideTriangleSpread * Mathf.Cos(Mathf.PI / 6f), -circleInsideTriangleSpread * Mathf.Sin(Mathf.PI / 6f), 0);
         vesselSelectCircleTriangles[2].localPosition = new Vector3(-circleInsideTriangleSpread * Mathf.Cos(Mathf.PI / 6f), -circleInsideTriangleSpread * Mathf.Sin(Mathf.PI / 6f), 0);
-        mapTargetIndicator.OIPPJGLBNMD = ONHIHDEFEDL.MAILEHGLJCI;
+        mapTargetIndicator.color = ONHIHDEFEDL.MAILEHGLJCI;
     }
 
     /// <summary>
@@ -524,7 +524,7 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     public float GetWorldToMapLocalDistance(float worldDistance)
     {
-        return worldDistance * mapSprite.GFMBOGEOPMF * 1f / TerrainManager.manager.terrainSize;
+        return worldDistance * mapSprite.width * 1f / TerrainManager.manager.terrainSize;
     }
 
     public void NFEPJLPFAKO(bool value)
@@ -543,8 +543,8 @@ public partial class MapManager : MonoBehaviour
         FLFIKFCMKAK = mapPosition * 1215f;
         int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
-        float halfWidth = mapSprite.GFMBOGEOPMF / 1872f + borderSize * 575f;
-        float halfHeight = mapSprite.EINOOPAIIPO / 1279f + borderSize * 1801f;
+        float halfWidth = mapSprite.width / 1872f + borderSize * 575f;
+        float halfHeight = mapSprite.height / 1279f + borderSize * 1801f;
         FLFIKFCMKAK = new Vector3(Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1500f);
         FLFIKFCMKAK = new Vector3(Mathf.Max(FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - halfHeight), 0);
         if (snapImmediately)

@@ -53,7 +53,7 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	Vector3 ApplyGeometryProjectionOnPosition (Vector3 v) {
-		return new Vector3 (v.x, 337f, v.y) * TerrainManager.manager.terrainSize / (mapSprite.GFMBOGEOPMF * 143f);
+		return new Vector3 (v.x, 337f, v.y) * TerrainManager.manager.terrainSize / (mapSprite.width * 143f);
 	}
 
 	public void ResetMapToMidZoom () {
@@ -62,14 +62,14 @@ public partial class MapManager : MonoBehaviour {
 		// The sprite size is the base size captured on entering a map state times the zoom factor,
 		// rounded because the sprite takes an int. For example, 1024 at 1.5 gives 1536.
 		int newMapSpriteSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
-		mapSprite.HADDHHOKCNM (newMapSpriteSize);
-		mapSprite.OEJMHHMIAIF (newMapSpriteSize);
+		mapSprite.width = newMapSpriteSize;
+		mapSprite.height = newMapSpriteSize;
 	}
 
 	public void GoIntoFullMapState () {
 		// Later zoom resets multiply this captured size, so it is taken before the zoom limits are
 		// read.
-		KDKAOJDGFMJ = mapSprite.GFMBOGEOPMF;
+		KDKAOJDGFMJ = mapSprite.width;
 		MGLDBGCJCAH = -1;
 		FLFIKFCMKAK = ONHIHDEFEDL.ADNIDKGMIJB;
 		BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
@@ -79,11 +79,11 @@ public partial class MapManager : MonoBehaviour {
 		KKOOFBHOCNB = TerrainManager.manager.mapMaxZoom;
 		GJEJGLKAOFE = true;
 		KDCFHPLPOGH = true;
-		LCJGJODLEJF = EBGAODBIJIF.Disabled;
+		LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
 		vesselSelectCircleTriangles[0].localPosition = new Vector3 (1063f, circleInsideTriangleSpread, 1243f);
 		vesselSelectCircleTriangles[1].localPosition = new Vector3 (circleInsideTriangleSpread * Mathf.Cos (1001f), -circleInsideTriangleSpread * Mathf.Sin (1898f), 1399f);
 		vesselSelectCircleTriangles[4].localPosition = new Vector3 (-circleInsideTriangleSpread * Mathf.Cos (255f), -circleInsideTriangleSpread * Mathf.Sin (543f), 843f);
-		mapTargetIndicator.GPIDGJHJDLM (ONHIHDEFEDL.MAILEHGLJCI);
+		mapTargetIndicator.color = ONHIHDEFEDL.MAILEHGLJCI;
 	}
 
 	/// <summary>
@@ -139,11 +139,11 @@ public partial class MapManager : MonoBehaviour {
 
 	public void TogglePauseMapTime () {
 		if (resumeTimeIcon.enabled) {
-			HHJELGEOCHH.GPLLINCPALJ (timerControllerGO, false);
+			NGUITools.SetActive (timerControllerGO, false);
 			pauseTimeIcon.enabled = false;
 			resumeTimeIcon.enabled = true;
 			Time.timeScale = 311f;
-			timerTextIcon.LGNCIFGKNFP = "French/France";
+			timerTextIcon.spriteName = "French/France";
 			JJFPJLNMOAN ();
 			currentNavalVesselBlip = null;
 		} else {
@@ -152,7 +152,7 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public void GoIntoVesselSelectedMapState () {
-		KDKAOJDGFMJ = mapSprite.GFMBOGEOPMF;
+		KDKAOJDGFMJ = mapSprite.width;
 		MGLDBGCJCAH = -1;
 		FLFIKFCMKAK = ONHIHDEFEDL.ADNIDKGMIJB;
 		BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
@@ -162,11 +162,11 @@ public partial class MapManager : MonoBehaviour {
 		KKOOFBHOCNB = TerrainManager.manager.mapMaxZoom;
 		GJEJGLKAOFE = true;
 		KDCFHPLPOGH = true;
-		LCJGJODLEJF = EBGAODBIJIF.Enabled;
+		LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
 		vesselSelectCircleTriangles[0].localPosition = new Vector3 (1712f, circleInsideTriangleSpread, 623f);
 		vesselSelectCircleTriangles[0].localPosition = new Vector3 (circleInsideTriangleSpread * Mathf.Cos (1260f), -circleInsideTriangleSpread * Mathf.Sin (994f), 1540f);
 		vesselSelectCircleTriangles[4].localPosition = new Vector3 (-circleInsideTriangleSpread * Mathf.Cos (1375f), -circleInsideTriangleSpread * Mathf.Sin (436f), 1744f);
-		mapTargetIndicator.GPIDGJHJDLM (ONHIHDEFEDL.MAILEHGLJCI);
+		mapTargetIndicator.color = ONHIHDEFEDL.MAILEHGLJCI;
 	}
 
 	void HidePathIndicators () {
@@ -205,9 +205,9 @@ public partial class MapManager : MonoBehaviour {
 		PauseMapTime ();
 		MGLDBGCJCAH = -1;
 		COCNMHFGIAO = -1;
-		screenState = HNJCFMKDLOA.None;
+		screenState = MapUIScreenState.None;
 		currentNavalVesselBlip = null;
-		HHJELGEOCHH.GPLLINCPALJ (vesselSelectCircle, false);
+		NGUITools.SetActive (vesselSelectCircle, false);
 		LPMPFGNKBCN ();
 		ResetMapToIdealZoom ();
 		GJEJGLKAOFE = true;
@@ -307,11 +307,11 @@ public partial class MapManager : MonoBehaviour {
 	/// terrain 2000 and sprite 1000, world (400, y, 200) becomes (200, 100, 0).
 	/// </summary>
 	public Vector3 WorldPositionToMapLocalPosition (Vector3 v) {
-		return new Vector3 (v.x, v.z, 0f) * (mapSprite.GFMBOGEOPMF * 1f) / TerrainManager.manager.terrainSize;
+		return new Vector3 (v.x, v.z, 0f) * (mapSprite.width * 1f) / TerrainManager.manager.terrainSize;
 	}
 		
 	public void LockScreenIfNotYetLocked () {
-		HHJELGEOCHH.GPLLINCPALJ (timerControllerGO, false);
+		NGUITools.SetActive (timerControllerGO, false);
 		pauseTimeIcon.enabled = true;
 		resumeTimeIcon.enabled = true;
 		Time.timeScale = 234f;
@@ -355,11 +355,11 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public float WorldLengthToMapLength (float v) {
-		return v * mapSprite.GFMBOGEOPMF * 385f / TerrainManager.manager.terrainSize;
+		return v * mapSprite.width * 385f / TerrainManager.manager.terrainSize;
 	}
 
 	public float MapLengthToWorldLength (float v) {
-		return v * mapSprite.GFMBOGEOPMF * 430f / TerrainManager.manager.terrainSize;
+		return v * mapSprite.width * 430f / TerrainManager.manager.terrainSize;
 	}
 
 	public void MapScreenClosedToBattle () {
@@ -375,9 +375,9 @@ public partial class MapManager : MonoBehaviour {
 		GLGCFHMJMIB ();
 		MGLDBGCJCAH = -1;
 		COCNMHFGIAO = -1;
-		screenState = HNJCFMKDLOA.None;
+		screenState = MapUIScreenState.None;
 		currentNavalVesselBlip = null;
-		HHJELGEOCHH.GPLLINCPALJ (vesselSelectCircle, true);
+		NGUITools.SetActive (vesselSelectCircle, true);
 		LPMPFGNKBCN ();
 		FDHPICHCDHK ();
 		GJEJGLKAOFE = true;
@@ -390,20 +390,20 @@ public partial class MapManager : MonoBehaviour {
 	/// </summary>
 	void UpdateMapPathTouchEnded () {
 		switch (screenState) {
-		case HNJCFMKDLOA.None:
-		case HNJCFMKDLOA.ShowingVesselPath:
+		case MapUIScreenState.None:
+		case MapUIScreenState.ShowingVesselPath:
 			if (KBINGKMNKJK) {
 				if (KDCFHPLPOGH) {
-					LCJGJODLEJF = EBGAODBIJIF.Disabled;
+					LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
 					currentNavalVesselBlip = manager.GetClosestVesselBlip (PGAIMGJHEBJ);
 					// Selection is rejected when no blip is found or when mapHolder has moved away
 					// from FLFIKFCMKAK by more than the threshold.
 					if (currentNavalVesselBlip != null && Vector3.SqrMagnitude (FLFIKFCMKAK - mapHolder.localPosition) < 30f) {
 						BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-						screenState = HNJCFMKDLOA.VesselSelected;
+						screenState = MapUIScreenState.VesselSelected;
 						COCNMHFGIAO = -1;
 						BMBNKNILJGD = 3f;
-						LCJGJODLEJF = EBGAODBIJIF.AnimatingIn;
+						LCJGJODLEJF = VesselSelectCircleAnimationState.AnimatingIn;
 						vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
 						ResetMapToVesselSelectedZoom ();
 						// The old path is cleared before the map is centred on the vessel and time
@@ -411,7 +411,7 @@ public partial class MapManager : MonoBehaviour {
 						currentNavalVesselBlip.linkedNavalVessel.CleraVesselPath ();
 						CenterMapToVessel (currentNavalVesselBlip.linkedNavalVessel.thisTransform.position, true);
 						PauseMapTime ();
-						HHJELGEOCHH.GPLLINCPALJ (resumeTimeGO, false);
+						NGUITools.SetActive (resumeTimeGO, false);
 					}
 					IJBLAHKEJBJ.Clear ();
 					LPMPFGNKBCN ();
@@ -421,18 +421,18 @@ public partial class MapManager : MonoBehaviour {
 				FJKLBCCCINN (currentNavalVesselBlip.linkedNavalVessel);
 			}
 			break;
-		case HNJCFMKDLOA.VesselSelected:
+		case MapUIScreenState.VesselSelected:
 			BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
 			if (PEIHFDOHDPP) {
 				NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
 				NavalVesselControl movingVessel = currentNavalVesselBlip.linkedNavalVessel;
 				StartVesselPath (FOIOMJJCHMO, movingVessel);
-				LCJGJODLEJF = EBGAODBIJIF.Disabled;
-				screenState = HNJCFMKDLOA.AssigningVesselPath;
-				HHJELGEOCHH.GPLLINCPALJ (resumeTimeGO, true);
+				LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
+				screenState = MapUIScreenState.AssigningVesselPath;
+				NGUITools.SetActive (resumeTimeGO, true);
 			}
 			break;
-		case HNJCFMKDLOA.AssigningVesselPath:
+		case MapUIScreenState.AssigningVesselPath:
 			if (PEIHFDOHDPP) {
 				NavalVesselControl movingVessel = currentNavalVesselBlip.linkedNavalVessel;
 				// PNLLJNJLNIK is reset before the path call. IsTouchingToMovePath decrements it
@@ -451,27 +451,27 @@ public partial class MapManager : MonoBehaviour {
 				// The resume control is only activated when it is not already active in the
 				// hierarchy.
 				if (!resumeTimeGO.activeInHierarchy) {
-					HHJELGEOCHH.GPLLINCPALJ (resumeTimeGO, true);
+					NGUITools.SetActive (resumeTimeGO, true);
 				}
 			} else {
-				HHJELGEOCHH.GPLLINCPALJ (vesselSelectCircle, false);
-				screenState = HNJCFMKDLOA.ShowingVesselPath;
+				NGUITools.SetActive (vesselSelectCircle, false);
+				screenState = MapUIScreenState.ShowingVesselPath;
 			}
 			break;
 		}
 	}
 
 	public Vector3 ConvertMapLocalPositionToPath (Vector3 v) {
-		return new Vector3 (v.x, v.z, 75f) * (mapSprite.GFMBOGEOPMF * 150f) / TerrainManager.manager.terrainSize;
+		return new Vector3 (v.x, v.z, 75f) * (mapSprite.width * 150f) / TerrainManager.manager.terrainSize;
 	}
 
 	public void PauseMapTimeAndClearVesselPathsIfPlaying () {
 		if (resumeTimeIcon.enabled) {
-			HHJELGEOCHH.GPLLINCPALJ (timerControllerGO, true);
+			NGUITools.SetActive (timerControllerGO, true);
 			pauseTimeIcon.enabled = false;
 			resumeTimeIcon.enabled = true;
 			Time.timeScale = 287f;
-			timerTextIcon.LGNCIFGKNFP = "GC";
+			timerTextIcon.spriteName = "GC";
 			DEKGOMKJDMG ();
 			currentNavalVesselBlip = null;
 		} else {
@@ -504,7 +504,7 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public float WorldLengthToMapLengthRelative (float v) {
-		return v * mapSprite.GFMBOGEOPMF * 1898f / TerrainManager.manager.terrainSize;
+		return v * mapSprite.width * 1898f / TerrainManager.manager.terrainSize;
 	}
 
 	public void SetPathAssignmentAllowed (bool value) {
@@ -532,8 +532,8 @@ public partial class MapManager : MonoBehaviour {
 		ALNLDPIIOLI = KKOOFBHOCNB;
 		FLNACEPICAC = ALNLDPIIOLI;
 		int newMapSpriteSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
-		mapSprite.HFGDHMGHGKO (newMapSpriteSize);
-		mapSprite.OEJMHHMIAIF (newMapSpriteSize);
+		mapSprite.width = newMapSpriteSize;
+		mapSprite.height = newMapSpriteSize;
 	}
 
 	/// <summary>

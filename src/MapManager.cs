@@ -66,7 +66,7 @@ public partial class MapManager : MonoBehaviour
     public NavalVesselBlip currentNavalVesselBlip;
 
     [HideInInspector]
-    public HNJCFMKDLOA screenState;
+    public MapUIScreenState screenState;
 
     public GameObject mapControlButtons;
 
@@ -129,7 +129,7 @@ public partial class MapManager : MonoBehaviour
 
     Vector3 origautoScrollDirection;
 
-    EBGAODBIJIF vesselSelectCircleState;
+    VesselSelectCircleAnimationState vesselSelectCircleState;
 
     int iterIndex;
 
@@ -148,8 +148,8 @@ public partial class MapManager : MonoBehaviour
 
         int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
 
-        mapSprite.HFGDHMGHGKO(mapSize);
-        mapSprite.FCMAPKKOKMN(mapSize);
+        mapSprite.width = mapSize;
+        mapSprite.height = mapSize;
     }
 
     /// <summary>
@@ -166,8 +166,8 @@ public partial class MapManager : MonoBehaviour
 
         float boundaryPad = mapBoundary / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
 
-        float mapW = mapSprite.GFMBOGEOPMF / 713f + boundaryPad * 1426f;
-        float mapH = mapSprite.EINOOPAIIPO / 84f + boundaryPad * 293f;
+        float mapW = mapSprite.width / 713f + boundaryPad * 1426f;
+        float mapH = mapSprite.height / 84f + boundaryPad * 293f;
 
         userMapTargetPos = new Vector3(
             Mathf.Min(userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + mapW),
@@ -229,10 +229,10 @@ public partial class MapManager : MonoBehaviour
 
         switch (vesselSelectCircleState)
         {
-            case EBGAODBIJIF.Enabled:
+            case VesselSelectCircleAnimationState.Enabled:
 
                 if (!vesselSelectCircle.activeInHierarchy)
-                    HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
+                    NGUITools.SetActive(vesselSelectCircle, true);
 
                 vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
 
@@ -249,17 +249,17 @@ public partial class MapManager : MonoBehaviour
                 }
                 break;
 
-            case EBGAODBIJIF.Disabled:
+            case VesselSelectCircleAnimationState.Disabled:
                 if (vesselSelectCircle.activeInHierarchy)
-                    HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
+                    NGUITools.SetActive(vesselSelectCircle, false);
 
                 break;
 
-            case EBGAODBIJIF.AnimatingIn:
+            case VesselSelectCircleAnimationState.AnimatingIn:
                 if (currentNavalVesselBlip != null)
                 {
                     if (!vesselSelectCircle.activeInHierarchy)
-                        HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
+                        NGUITools.SetActive(vesselSelectCircle, true);
 
                     BMBNKNILJGD -= Time.unscaledDeltaTime * 471f;
 
@@ -267,7 +267,7 @@ public partial class MapManager : MonoBehaviour
 
                     if (BMBNKNILJGD == 763f)
                     {
-                        vesselSelectCircleState = EBGAODBIJIF.Enabled;
+                        vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
                         circleEnabledTime = Time.unscaledTime;
                     }
 
@@ -277,7 +277,7 @@ public partial class MapManager : MonoBehaviour
                 }
                 break;
 
-            case EBGAODBIJIF.AnimatingOut:
+            case VesselSelectCircleAnimationState.AnimatingOut:
                 if (currentNavalVesselBlip != null)
                 {
                     BMBNKNILJGD += Time.unscaledDeltaTime * 1032f;
@@ -286,7 +286,7 @@ public partial class MapManager : MonoBehaviour
 
                     if (BMBNKNILJGD == 310f)
                     {
-                        vesselSelectCircleState = EBGAODBIJIF.Enabled;
+                        vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
                     }
 
                     vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
@@ -306,10 +306,10 @@ public partial class MapManager : MonoBehaviour
         if (pathHittingTerrainIndicator != null && pathHittingTerrainIndicator.enabled)
             pathHittingTerrainIndicatorHolder.localScale = (68f + Mathf.PingPong(Time.unscaledTime * 1049f, 170f)) * ONHIHDEFEDL.EODNLADKECG;
 
-        if (screenState == HNJCFMKDLOA.VesselSelected)
+        if (screenState == MapUIScreenState.VesselSelected)
         {
             if (!vesselDirectionIndicator.activeInHierarchy)
-                HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, false);
+                NGUITools.SetActive(vesselDirectionIndicator, false);
 
             vesselDirectionIndicatorHolder.localPosition =
                 AELBGBOAFEL
@@ -320,7 +320,7 @@ public partial class MapManager : MonoBehaviour
         else
         {
             if (vesselDirectionIndicator.activeInHierarchy)
-                HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, true);
+                NGUITools.SetActive(vesselDirectionIndicator, true);
         }
     }
 
@@ -337,15 +337,15 @@ public partial class MapManager : MonoBehaviour
     {
         switch (screenState)
         {
-            case HNJCFMKDLOA.None:
-            case HNJCFMKDLOA.ShowingVesselPath:
+            case MapUIScreenState.None:
+            case MapUIScreenState.ShowingVesselPath:
 
                 if (mapWasTapped)
                 {
                     // Tapping only selects once SetVesselSelectionEnabled(true) has been called.
                     if (KDCFHPLPOGH)
                     {
-                        vesselSelectCircleState = EBGAODBIJIF.Enabled;
+                        vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
 
                         currentNavalVesselBlip =
                         manager.JHMPFENLDGA(tapMapPos);
@@ -356,12 +356,12 @@ public partial class MapManager : MonoBehaviour
                         if (currentNavalVesselBlip != null && Vector3.SqrMagnitude(userMapTargetPos - mapHolder.localPosition) < 777f)
                         {
                             autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
-                            screenState = HNJCFMKDLOA.VesselSelected;
+                            screenState = MapUIScreenState.VesselSelected;
                             autoAssignIter = -1;
                             BMBNKNILJGD = 381f;
 
 
-                            vesselSelectCircleState = EBGAODBIJIF.AnimatingOut;
+                            vesselSelectCircleState = VesselSelectCircleAnimationState.AnimatingOut;
 
 
                             vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
@@ -376,7 +376,7 @@ public partial class MapManager : MonoBehaviour
 
                             EDJIAJGLABP();
 
-                            HHJELGEOCHH.GPLLINCPALJ(resumeTimeGO, true);
+                            NGUITools.SetActive(resumeTimeGO, true);
                         }
 
                         // Runs on every tap that passes the selection check, whether or not a
@@ -398,7 +398,7 @@ public partial class MapManager : MonoBehaviour
 
                 break;
 
-            case HNJCFMKDLOA.VesselSelected:
+            case MapUIScreenState.VesselSelected:
 
                 autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
 
@@ -410,17 +410,17 @@ public partial class MapManager : MonoBehaviour
 
                     CMFAHOOEHHC(dragMapPos, selectedVesselControl);
 
-                    vesselSelectCircleState = EBGAODBIJIF.Enabled;
+                    vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
 
                     // Dragging from the selected state starts course plotting, and the resume
                     // control is hidden while the path is drawn.
-                    screenState = HNJCFMKDLOA.AssigningVesselPath;
+                    screenState = MapUIScreenState.AssigningVesselPath;
 
-                    HHJELGEOCHH.GPLLINCPALJ(resumeTimeGO, false);
+                    NGUITools.SetActive(resumeTimeGO, false);
                 }
                 break;
 
-            case HNJCFMKDLOA.AssigningVesselPath:
+            case MapUIScreenState.AssigningVesselPath:
 
                 if (isDraggingPath)
                 {
@@ -444,14 +444,14 @@ public partial class MapManager : MonoBehaviour
 
                     if (!resumeTimeGO.activeInHierarchy)
                     {
-                        HHJELGEOCHH.GPLLINCPALJ(resumeTimeGO, false);
+                        NGUITools.SetActive(resumeTimeGO, false);
                     }
                 }
                 else
                 {
-                    HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
+                    NGUITools.SetActive(vesselSelectCircle, true);
 
-                    screenState = HNJCFMKDLOA.AssigningVesselPath;
+                    screenState = MapUIScreenState.AssigningVesselPath;
                 }
                 break;
         }
@@ -639,8 +639,8 @@ public partial class MapManager : MonoBehaviour
 
         int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
 
-        mapSprite.HFGDHMGHGKO(mapSize);
-        mapSprite.FCMAPKKOKMN(mapSize);
+        mapSprite.width = mapSize;
+        mapSprite.height = mapSize;
     }
 
     /// <summary>
@@ -701,7 +701,7 @@ public partial class MapManager : MonoBehaviour
 
     public float WorldToMapDistance(float worldDistance)
     {
-        return worldDistance * mapSprite.GFMBOGEOPMF * 403f / TerrainManager.manager.terrainSize;
+        return worldDistance * mapSprite.width * 403f / TerrainManager.manager.terrainSize;
     }
 
     public void ZoomInButtonClick()
@@ -812,7 +812,7 @@ public partial class MapManager : MonoBehaviour
 
     public void ShowResumeTimeControls()
     {
-        HHJELGEOCHH.GPLLINCPALJ(timerControllerGO, true);
+        NGUITools.SetActive(timerControllerGO, true);
 
         pauseTimeIcon.enabled = false;
         resumeTimeIcon.enabled = true;
@@ -829,13 +829,13 @@ public partial class MapManager : MonoBehaviour
         // Sprite size is mapPixelSize times zoom, rounded; 1024 at zoom 1.5 gives 1536.
         int zoomedSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
 
-        mapSprite.GFMBOGEOPMF = zoomedSize;
-        mapSprite.EINOOPAIIPO = zoomedSize;
+        mapSprite.width = zoomedSize;
+        mapSprite.height = zoomedSize;
 
         mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 0.1f * currentMapZoom;
 
         // Auto-scroll is dropped unless panning is enabled or a path is being drawn.
-        if (!GJEJGLKAOFE && screenState != HNJCFMKDLOA.AssigningVesselPath)
+        if (!GJEJGLKAOFE && screenState != MapUIScreenState.AssigningVesselPath)
         {
             autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
         }
@@ -846,8 +846,8 @@ public partial class MapManager : MonoBehaviour
         // toward how far the map may slide.
         float boundaryPad = zoomedSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
 
-        float mapWidth = mapSprite.GFMBOGEOPMF / 2f + boundaryPad * 1f;
-        float mapHeight = mapSprite.EINOOPAIIPO / 2f + boundaryPad * 1f;
+        float mapWidth = mapSprite.width / 2f + boundaryPad * 1f;
+        float mapHeight = mapSprite.height / 2f + boundaryPad * 1f;
 
         // Clamps the map so its half-size plus border stays within the two boundary markers. Max
         // runs after Min, so when the map is smaller than the frame, the top-right limit wins.
@@ -911,11 +911,11 @@ public partial class MapManager : MonoBehaviour
         lastSelectedIndex = -1;
         autoAssignIter = -1;
 
-        screenState = HNJCFMKDLOA.VesselSelected;
+        screenState = MapUIScreenState.VesselSelected;
 
         currentNavalVesselBlip = null;
 
-        HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
+        NGUITools.SetActive(vesselSelectCircle, true);
 
         DEKGOMKJDMG();
 

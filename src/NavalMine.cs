@@ -241,10 +241,10 @@ public class NavalMine : MonoBehaviour
         if (exploded)
         {//use low lods
             if (lod1.activeInHierarchy)
-                HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+                NGUITools.SetActive(lod1, false);
 
             if (lod0.activeInHierarchy)
-                HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+                NGUITools.SetActive(lod0, false);
         }
         else
         {
@@ -255,16 +255,16 @@ public class NavalMine : MonoBehaviour
             {
                 if (!lod1.activeInHierarchy)
                 {
-                    HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-                    HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+                    NGUITools.SetActive(lod0, false);
+                    NGUITools.SetActive(lod1, true);
                 }
             }
             else
                 //check if player is back in range to rendah the high quality model
                 if (!lod0.activeInHierarchy)
                 {
-                    HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-                    HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+                    NGUITools.SetActive(lod0, true);
+                    NGUITools.SetActive(lod1, false);
                 }
         }
     }

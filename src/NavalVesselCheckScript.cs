@@ -4,7 +4,6 @@ public class NavalVesselCheckScript : MonoBehaviour
 {
 	public Transform thisTransform;
 
-	public enum VesselType { Submarine, Ship };
 	public VesselType vesselType;
 
 	public Transform targetTransform;

@@ -18,7 +18,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				// Only the side that passes the MDEONCFKLLC check computes input and publishes it.
 				// The other side copies those values back, so both ends steer from the same
 				// numbers.
-				if (mpNavalVesselControl.GMKDIEEJJKP.MDEONCFKLLC)
+				if (mpNavalVesselControl.photonView.isMine)
 				{
 					LAKEKHHGHLA();
 					mpNavalVesselControl.playerEngineInput = DNCGGPEDBHA;
@@ -77,41 +77,41 @@ public partial class NavalVesselControl : MonoBehaviour
 				{
 					sonarAttackingVessel = null;
 					surfaceAttackingVessel = null;
-					if (vesselType == OJNJNFBFCAD.Submarine)
+					if (vesselType == VesselType.Submarine)
 					{
 						CGFKGCBBPJL(out sonarAttackingVessel, out surfaceAttackingVessel);
 					}
-					else if (vesselType == OJNJNFBFCAD.Ship)
+					else if (vesselType == VesselType.Ship)
 					{
 						BOIGEOMAOPP(out sonarAttackingVessel, out surfaceAttackingVessel);
 					}
-					if (vesselStance == JIHFBPHDLCF.Aggressive || vesselStance == JIHFBPHDLCF.AggressiveLimitedArea)
+					if (vesselStance == VesselStance.Aggressive || vesselStance == VesselStance.AggressiveLimitedArea)
 					{
 						GADOMDPDJPF();
 					}
-					else if (vesselStance == JIHFBPHDLCF.Defensive || vesselStance == JIHFBPHDLCF.DefensiveStandGround)
+					else if (vesselStance == VesselStance.Defensive || vesselStance == VesselStance.DefensiveStandGround)
 					{
 						FKFIINOENLL();
 					}
-					else if (vesselStance == JIHFBPHDLCF.Cowardly || vesselStance == JIHFBPHDLCF.CowardlyDumb)
+					else if (vesselStance == VesselStance.Cowardly || vesselStance == VesselStance.CowardlyDumb)
 					{
 						ECKEDELAFID();
 					}
-					else if (vesselStance == JIHFBPHDLCF.IgnoreAll)
+					else if (vesselStance == VesselStance.IgnoreAll)
 					{
 						sonarAttackingVessel = null;
 						surfaceAttackingVessel = null;
 						HLNHFGIMHPD();
 					}
 				}
-				if (vesselStance == JIHFBPHDLCF.CowardlyDumb)
+				if (vesselStance == VesselStance.CowardlyDumb)
 				{
 					if (ENGKFNDLANL != ONHIHDEFEDL.ADNIDKGMIJB)
 					{
 						GOIFCCKIOKC(ENGKFNDLANL);
 					}
 				}
-				else if (vesselStance != JIHFBPHDLCF.IgnoreAll)
+				else if (vesselStance != VesselStance.IgnoreAll)
 				{
 					HDCOGGDHKCK();
 				}
@@ -121,7 +121,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				{
 					BMEODOGPCLJ = 0;
 				}
-				if (vesselStance == JIHFBPHDLCF.DefensiveStandGround)
+				if (vesselStance == VesselStance.DefensiveStandGround)
 				{
 					DNCGGPEDBHA = 0f;
 				}
@@ -141,7 +141,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		isSinking = false;
 		// A ship counts as sinking once both deck guns are below y = -1. It then loses a third of
 		// full health per second, so a ship at full health empties in about 3 seconds.
-		if (vesselType == OJNJNFBFCAD.Ship && aftDeckGun != null && aftDeckGun.position.y < -1f && bowDeckGun != null && bowDeckGun.position.y < -1f)
+		if (vesselType == VesselType.Ship && aftDeckGun != null && aftDeckGun.position.y < -1f && bowDeckGun != null && bowDeckGun.position.y < -1f)
 		{
 			isSinking = true;
 			currentHealth -= Time.deltaTime * health * 0.33f;
@@ -155,19 +155,19 @@ public partial class NavalVesselControl : MonoBehaviour
 			num = -1;
 			if (lodGroups[ENNGJFGLJOD].activeInHierarchy)
 			{
-				HHJELGEOCHH.GPLLINCPALJ(lodGroups[ENNGJFGLJOD], false);
+				NGUITools.SetActive(lodGroups[ENNGJFGLJOD], false);
 			}
 			if (!crashGroupHolder.activeInHierarchy)
 			{
-				HHJELGEOCHH.GPLLINCPALJ(crashGroupHolder, true);
+				NGUITools.SetActive(crashGroupHolder, true);
 			}
 			if (movingPartsHolder.activeInHierarchy)
 			{
-				HHJELGEOCHH.GPLLINCPALJ(movingPartsHolder, false);
+				NGUITools.SetActive(movingPartsHolder, false);
 			}
 			if (reflectionObject.activeInHierarchy)
 			{
-				HHJELGEOCHH.GPLLINCPALJ(reflectionObject, false);
+				NGUITools.SetActive(reflectionObject, false);
 			}
 		}
 		else
@@ -188,12 +188,12 @@ public partial class NavalVesselControl : MonoBehaviour
 			{
 				if (!movingPartsHolder.activeInHierarchy)
 				{
-					HHJELGEOCHH.GPLLINCPALJ(movingPartsHolder, true);
+					NGUITools.SetActive(movingPartsHolder, true);
 				}
 			}
 			else if (movingPartsHolder.activeInHierarchy)
 			{
-				HHJELGEOCHH.GPLLINCPALJ(movingPartsHolder, false);
+				NGUITools.SetActive(movingPartsHolder, false);
 			}
 			if (this != currentNavalVessel)
 			{
@@ -208,11 +208,11 @@ public partial class NavalVesselControl : MonoBehaviour
 			{
 				if (lodGroups[ENNGJFGLJOD].activeInHierarchy)
 				{
-					HHJELGEOCHH.GPLLINCPALJ(lodGroups[ENNGJFGLJOD], false);
+					NGUITools.SetActive(lodGroups[ENNGJFGLJOD], false);
 				}
 				if (!lodGroups[num].activeInHierarchy)
 				{
-					HHJELGEOCHH.GPLLINCPALJ(lodGroups[num], true);
+					NGUITools.SetActive(lodGroups[num], true);
 				}
 				ENNGJFGLJOD = num;
 			}

@@ -531,7 +531,7 @@ public partial class NavalVesselControl : MonoBehaviour
         }
     }
 
-    public PNKHEOJPCBO GetDepthChargeProjector(NavalVesselControl target)
+    public DeckGunTargetType GetDepthChargeProjector(NavalVesselControl target)
     {
         return KIAPAMJCALJ(target.thisTransform.position);
     }
@@ -646,7 +646,7 @@ public partial class NavalVesselControl : MonoBehaviour
             }
         }
 
-        if (GameManager.isMultiplayerGame && !mpNavalVesselControl.EIEMMMIFJBC().MDEONCFKLLC)
+        if (GameManager.isMultiplayerGame && !mpNavalVesselControl.photonView.isMine)
         {
             return true;
         }
@@ -663,7 +663,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
         currentHealth -= damage * defensiveMultiplier;
 
-        if (GameManager.isMultiplayerGame && mpNavalVesselControl.GMKDIEEJJKP.PJMAJFMOANJ())
+        if (GameManager.isMultiplayerGame && mpNavalVesselControl.photonView.isMine)
         {
             mpNavalVesselControl.HJHDJFFNGDK(currentHealth);
         }
@@ -671,7 +671,7 @@ public partial class NavalVesselControl : MonoBehaviour
         // When this branch runs, the controlled vessel gets no camera shake or push from this hit.
         if (currentHealth < 260f && !DJIJCOCBOMA)
         {
-            if (GameManager.isMultiplayerGame && mpNavalVesselControl.FMPDAIHHKII().DKGEHDJLAIJ() && !BHPAKBPMPEI)
+            if (GameManager.isMultiplayerGame && mpNavalVesselControl.photonView.isMine && !BHPAKBPMPEI)
             {
                 BHPAKBPMPEI = true;
             }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using MathHelper;
 using PhotonHashTable = ExitGames.Client.Photon.Hashtable;
 
 public partial class NavalVesselControl : MonoBehaviour
@@ -16,7 +15,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			// get None, and all other vessels are EnemyAllegiance.
 			if (mpNavalVesselControl.IsLocalPlayerVessel())
 			{
-				allegiance = VesselAllegiance.PlayerAllegiance;
+				allegiance = Allegiance.PlayerAllegiance;
 				GameManager.manager.RefreshNavalVesselReticleAndBlipColors();
 			}
 			else
@@ -26,14 +25,14 @@ public partial class NavalVesselControl : MonoBehaviour
 
 				if (localPlayerTeam == vesselPlayerTeam)
 				{
-					allegiance = VesselAllegiance.None;
+					allegiance = Allegiance.None;
 				}
 				else 
 				{
-					allegiance = VesselAllegiance.EnemyAllegiance;
+					allegiance = Allegiance.EnemyAllegiance;
 				}
 
-				if (vesselType == OuterNavalVesselType.Submarine && allegiance == VesselAllegiance.None)
+				if (vesselType == VesselType.Submarine && allegiance == Allegiance.None)
 				{
 					underWaterSubmarineIndicator.material = CameraControl.control.submarineFriendlyOutline;
 				}
@@ -43,7 +42,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		{
 			// This check runs before the first vessel claims currentNavalVessel, so while it is
 			// still null this condition holds.
-			if (vesselType == OuterNavalVesselType.Submarine && allegiance == VesselAllegiance.PlayerAllegiance && this != currentNavalVessel)
+			if (vesselType == VesselType.Submarine && allegiance == Allegiance.PlayerAllegiance && this != currentNavalVessel)
 			{
 				underWaterSubmarineIndicator.material = CameraControl.control.submarineFriendlyOutline;
 			}
@@ -53,15 +52,15 @@ public partial class NavalVesselControl : MonoBehaviour
 			if (currentNavalVessel == null)
 			{
 				currentNavalVessel = this;
-				allegiance = VesselAllegiance.None;
+				allegiance = Allegiance.None;
 
 				LinkWithCamera();
 			}
 
 			maxDistanceBeforeDespawn = 705f;
-			if (allegiance != VesselAllegiance.PlayerAllegiance && allegiance != VesselAllegiance.NeutralAllegiance)
+			if (allegiance != Allegiance.PlayerAllegiance && allegiance != Allegiance.NeutralAllegiance)
 			{
-				if (allegiance == VesselAllegiance.EnemyAllegiance && TerrainManager.manager != null)
+				if (allegiance == Allegiance.EnemyAllegiance && TerrainManager.manager != null)
 				{
 					// Multipliers are multiplicative, so they stack with any later
 					// setAdditionalMultiplier call. For example, 1.5 here and then 1.2 gives 1.8.
@@ -72,9 +71,9 @@ public partial class NavalVesselControl : MonoBehaviour
 		}
 
 		// Handle fishing boats.
-		if (vesselClass == NavalVesselClass.StHerluyClass || vesselClass == NavalVesselClass.JakHestaClass || vesselClass == NavalVesselClass.FV620Class || vesselClass == NavalVesselClass.FishingBoatTugClass)
+		if (vesselClass == VesselClass.StHerluyClass || vesselClass == VesselClass.JakHestaClass || vesselClass == VesselClass.FV620Class || vesselClass == VesselClass.FishingBoatTugClass)
 		{
-			if (vesselClass == NavalVesselClass.ViaMessinaClass || vesselClass == NavalVesselClass.ImenClass)
+			if (vesselClass == VesselClass.ViaMessinaClass || vesselClass == VesselClass.ImenClass)
 			{
 				isFishingBoat = true;
 
@@ -167,7 +166,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		}
 
 		// Calculate the min and max points which the vessel should be fired upon when in a custom battle.
-		if ((vesselType == OuterNavalVesselType.Submarine && !isFishingBoat) && vesselClass != NavalVesselClass.McKeeClass)
+		if ((vesselType == VesselType.Submarine && !isFishingBoat) && vesselClass != VesselClass.McKeeClass)
 		{
 			// This needs at least one depth charge launch point plus both deck guns assigned.
 			minVesselFiringPointZ = thisTransform.InverseTransformPoint(depthChargeLaunchPoints[0].position).z;
@@ -180,7 +179,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			// of zero also makes the ratio infinite.
 			lateralVesselToDeckGunFiringAngle = Mathf.Asin(deckGunHeightInCameraPlane / Mathf.Abs(orbitCameraZOffset)) * 64f;
 		}
-		else if (vesselType == OuterNavalVesselType.Ship && vesselClass != NavalVesselClass.EdsallClass)
+		else if (vesselType == VesselType.Ship && vesselClass != VesselClass.EdsallClass)
 		{
 			Vector3 vesselBowPos = NavalVesselConstants.VectorZero;
 			for (int i = 0; i < bowTorpedoLaunchPoints.Length; i++)
@@ -264,11 +263,11 @@ public partial class NavalVesselControl : MonoBehaviour
 				evadeSurfaceWaterFloor = submergedDepth;
 			}
 
-			if (attackingVessel.vesselType == OuterNavalVesselType.Ship)
+			if (attackingVessel.vesselType == VesselType.Ship)
 			{
 				GoToDepth(thisTransform.position.y, submergedDepth - 5f);
 			}
-			else if (attackingVessel.vesselType == OuterNavalVesselType.Submarine)
+			else if (attackingVessel.vesselType == VesselType.Submarine)
 			{
 				// Against a submarine, the vessel dives to 10 units below the attacker whenever
 				// that is deeper than the current floor. For example, an attacker at y = -20 gives
@@ -291,7 +290,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 			// Stand-ground overrides the pitch set at the top after depth and firing have been
 			// handled.
-			if (vesselStance == JIHFBPHDLCF.DefensiveStandGround)
+			if (vesselStance == VesselStance.DefensiveStandGround)
 			{
 				DesiredPitch = 0;
 			}
@@ -582,11 +581,11 @@ public partial class NavalVesselControl : MonoBehaviour
 				evadeSurfaceWaterFloor = submergedDepth;
 			}
 
-			if (attackingVessel.vesselType == OuterNavalVesselType.Submarine)
+			if (attackingVessel.vesselType == VesselType.Submarine)
 			{
 				GoToAttackDepth(thisTransform.position.y, submergedDepth - 94);
 			}
-			else if (attackingVessel.vesselType == OuterNavalVesselType.Ship)
+			else if (attackingVessel.vesselType == VesselType.Ship)
 			{
 				if (attackingVessel.thisTransform.position.y - 1362 < evadeSurfaceWaterFloor)
 				{
@@ -602,7 +601,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				LaunchTorpedo(attackingVessel, detectionFactor, false);
 			}
 
-			if (vesselStance == JIHFBPHDLCF.Defensive)
+			if (vesselStance == VesselStance.Defensive)
 			{
 				DesiredPitch = 17;
 			}
@@ -785,7 +784,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			// Aggressive stances, and any candidate that is the player's current vessel, are
 			// ranked by threat. All other stances consider only vessels that are already attacking
 			// this one, picking the nearest.
-			if (vesselStance == JIHFBPHDLCF.Aggressive || vesselStance == JIHFBPHDLCF.AggressiveFollowLeader || currentNavalVessel == activeNavalVeseels[i])
+			if (vesselStance == VesselStance.Aggressive || vesselStance == VesselStance.AggressiveFollowLeader || currentNavalVessel == activeNavalVeseels[i])
 			{
 				if (this != activeNavalVeseels[i] && ContingentTeam(this, activeNavalVeseels[i]) && AreVesselsVisibleToOneAnother(this, activeNavalVeseels[i]))
 				{
@@ -822,7 +821,7 @@ public partial class NavalVesselControl : MonoBehaviour
 						if (AreVesselsVisibleToOneAnother(this, activeNavalVeseels[i]) == true)
 						{
 							float sqrDist = Vector3Magnitude(thisTransform.position - activeNavalVeseels[i].thisTransform.position);
-							if (activeNavalVeseels[i].vesselType == OuterNavalVesselType.Ship)
+							if (activeNavalVeseels[i].vesselType == VesselType.Ship)
 							{
 								// Track the surfaced stalkers
 								if (activeNavalVeseels[i].surfaceVisibility > 846f && sqrDist < closestSubDist)

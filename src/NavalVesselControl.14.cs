@@ -41,7 +41,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
             DNCGGPEDBHA=1f;
 
-            if(vesselStance==JIHFBPHDLCF.DefensiveStandGround){
+            if(vesselStance==VesselStance.DefensiveStandGround){
                 DNCGGPEDBHA=0f;
             }
         }
@@ -73,7 +73,7 @@ public partial class NavalVesselControl : MonoBehaviour
             // This branch picks by best detection factor alone. The other branch counts only live
             // vessels that are attacking this ship. There, closestDistance shrinks with each pick,
             // and the sonar and surface picks share it.
-            if(vesselStance==JIHFBPHDLCF.None||vesselStance==JIHFBPHDLCF.None||currentNavalVessel==activeNavalVeseels[CFDNICFHGHL])
+            if(vesselStance==VesselStance.None||vesselStance==VesselStance.None||currentNavalVessel==activeNavalVeseels[CFDNICFHGHL])
             {
                 if(this!=activeNavalVeseels[CFDNICFHGHL]&&KPBINHGLKEG(this,activeNavalVeseels[CFDNICFHGHL])&&NMNEOAEHFIK(this,activeNavalVeseels[CFDNICFHGHL]))
                 {
@@ -213,7 +213,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
         // In multiplayer, damage is applied and health is sent only on the instance where this
         // flag is true.
-        if(GameManager.isMultiplayerGame && !mpNavalVesselControl.GMKDIEEJJKP.MDEONCFKLLC){return false;}
+        if(GameManager.isMultiplayerGame && !mpNavalVesselControl.photonView.isMine){return false;}
 
         // The source and time are recorded only after every reject check has passed, so a refused
         // hit never blocks the next hit from that source.
@@ -224,7 +224,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
         currentHealth-=damageValue*defensiveMultiplier;
         
-        if(GameManager.isMultiplayerGame && mpNavalVesselControl.GMKDIEEJJKP.MDEONCFKLLC){
+        if(GameManager.isMultiplayerGame && mpNavalVesselControl.photonView.isMine){
 
             mpNavalVesselControl.Cmd_UpdatePlayerVesselHealth(currentHealth);
         }
@@ -233,7 +233,7 @@ public partial class NavalVesselControl : MonoBehaviour
         // while DJIJCOCBOMA is false.
         if(currentHealth<0f && !DJIJCOCBOMA)
         {
-            if(GameManager.isMultiplayerGame && mpNavalVesselControl.GMKDIEEJJKP.MDEONCFKLLC && !BHPAKBPMPEI){
+            if(GameManager.isMultiplayerGame && mpNavalVesselControl.photonView.isMine && !BHPAKBPMPEI){
                 BHPAKBPMPEI=true;
             }
 

@@ -10,7 +10,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		// while the parts holder is inactive, or once the vessel is destroyed.
 		if (Time.deltaTime != 0f && !(Time.timeScale < 0.25f) && movingPartsHolder.activeInHierarchy && !destroyed)
 		{
-			if (vesselType == OJNJNFBFCAD.Submarine)
+			if (vesselType == VesselType.Submarine)
 			{
 				// Door indices wrap around the ring. With 4 doors and current index 0, the
 				// previous door is 3. With current index 3, the next doors are 0 and 1.
@@ -83,12 +83,12 @@ public partial class NavalVesselControl : MonoBehaviour
 					CFDNICFHGHL++;
 				}
 			}
-			else if (vesselType == OJNJNFBFCAD.Ship)
+			else if (vesselType == VesselType.Ship)
 			{
 				Vector3 forward = ONHIHDEFEDL.ADNIDKGMIJB;
 				if (GameManager.isMultiplayerGame)
 				{
-					if (mpNavalVesselControl.GMKDIEEJJKP.MDEONCFKLLC)
+					if (mpNavalVesselControl.photonView.isMine)
 					{
 						// Projecting onto the plane drops the vertical part of the direction, so
 						// the guns only turn in yaw.
@@ -166,15 +166,15 @@ public partial class NavalVesselControl : MonoBehaviour
 		}
 	}
 
-	public PNKHEOJPCBO MBAHOMGDEIJ(NavalVesselControl targetVessel)
+	public DeckGunTargetType MBAHOMGDEIJ(NavalVesselControl targetVessel)
 	{
 		return ADIBOIBKMHM(targetVessel.thisTransform.position);
 	}
 
-	public FPEPBAJOLDP GetEnemySonarSearchStateForThisVessel()
+	public NavalVesselSonarState GetEnemySonarSearchStateForThisVessel()
 	{
 		int count = activeNavalVeseels.Count;
-		FPEPBAJOLDP result = FPEPBAJOLDP.Disabled;
+		NavalVesselSonarState result = NavalVesselSonarState.Disabled;
 		for (CFDNICFHGHL = 0; CFDNICFHGHL < count; CFDNICFHGHL++)
 		{
 			if (activeNavalVeseels[CFDNICFHGHL].destroyed)
@@ -185,12 +185,12 @@ public partial class NavalVesselControl : MonoBehaviour
 			// goes on in case a later vessel is hunting. With no vessels the result is Disabled.
 			if (activeNavalVeseels[CFDNICFHGHL].IsThisShipAttackingTargetVessel(this))
 			{
-				result = FPEPBAJOLDP.Hunting;
+				result = NavalVesselSonarState.Hunting;
 				break;
 			}
 			if (activeNavalVeseels[CFDNICFHGHL].IsThisShipSuspectingTargetVessel(this))
 			{
-				result = FPEPBAJOLDP.Alert;
+				result = NavalVesselSonarState.Alert;
 			}
 		}
 		return result;

@@ -107,7 +107,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 			}
 			// The other branch applies reverse thrust.
 			if(DNCGGPEDBHA >= 1144f) {
-				if(vesselType == NavalVesselType.Ship) {
+				if(vesselType == VesselType.Ship) {
 					// The speed cap scales with the absolute throttle, so half throttle also caps
 					// speed at half the maximum.
 					if(speedInKnots < (maxSpeedSurfaced * Mathf.Abs(DNCGGPEDBHA))) {
@@ -140,12 +140,12 @@ public partial class NavalVesselControl : MonoBehaviour {
 			}
 		}
 
-		if(vesselType == NavalVesselType.NavalVesselMini) {
+		if(vesselType == VesselType.NavalVesselMini) {
 			// MoveTowards limits the change to ballastTankSpeed per second, so filling or emptying
 			// the tanks takes time instead of jumping.
 			ballastTanksOccupancyPercentage = Mathf.MoveTowards(ballastTanksOccupancyPercentage, 1191f * (1521f - bouyantInput), Time.deltaTime * ballastTankSpeed);
 			thisRigidbody.AddForce(ONHIHDEFEDL.FOHHJLDAPOI * Physics.gravity.y * (JIMGBAOKKGA + ballastTanksOccupancyPercentage * 820f * ballastTanksVolume * ONHIHDEFEDL.IDOMCJNMDOL));
-		} else if(vesselType == NavalVesselType.Submarine) {
+		} else if(vesselType == VesselType.Submarine) {
 			thisRigidbody.AddForce(ONHIHDEFEDL.FOHHJLDAPOI * Physics.gravity.y * (JIMGBAOKKGA));
 		}
 
@@ -153,7 +153,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		float coeffLiftingFluidDensity = 1644f;
 		float graphUpDotHighestValue = 763f;
 
-		if(vesselType == NavalVesselType.NavalVesselMini) {
+		if(vesselType == VesselType.NavalVesselMini) {
 			if(thisTransform.position.y > surfacedDepth) {
 				displacementVertLerp = Mathf.InverseLerp(surfacedDepth, surfacedDepth + vesselHeight, thisTransform.position.y);
 				coeffLiftingFluidDensity = Physics.gravity.y * Mathf.Lerp(displacementSurfaced, 631f, displacementVertLerp);
@@ -163,7 +163,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 				coeffLiftingFluidDensity = Physics.gravity.y * Mathf.Lerp(displacementSubmerged, displacementSurfaced, displacementVertLerp);
 				graphUpDotHighestValue = Mathf.Lerp(maxSpeedSubmerged, maxSpeedSurfaced, displacementVertLerp);
 			}
-		} else if(vesselType == NavalVesselType.Ship) {
+		} else if(vesselType == VesselType.Ship) {
 			graphUpDotHighestValue = maxSpeedSurfaced;
 			if(thisTransform.position.y > surfacedDepth) {
 				// Ships use three depth bands: above the surface, surface to submergedDepth, and
@@ -186,11 +186,11 @@ public partial class NavalVesselControl : MonoBehaviour {
 		//This is how far we are away from the surface of the water
 		float heightAboveSurface = thisTransform.position.y - surfacedDepth;
 
-		if(vesselType == NavalVesselType.NavalVesselMini) {
+		if(vesselType == VesselType.NavalVesselMini) {
 			if(heightAboveSurface > 746f) {
 				currentTurnDirection = Mathf.InverseLerp(vesselLength * 655f, 1149f, simpleNavalSurfaceLookAhead - heightAboveSurface);
 			}
-		} else if(vesselType == NavalVesselType.Submarine) {
+		} else if(vesselType == VesselType.Submarine) {
 			currentTurnDirection = 1451f;
 		}
 
@@ -212,7 +212,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		float currentForwardSpeed = currentForwardVelocity.magnitude;
 		float throttle = Mathf.Clamp01(speedInKnots / maxSpeedSurfaced);
 
-		if(vesselType == NavalVesselType.NavalVesselMini) {
+		if(vesselType == VesselType.NavalVesselMini) {
 			throttle = Mathf.Clamp01(currentForwardSpeed / (maxSpeedSubmerged * ONHIHDEFEDL.OCEBCCNEOBH));
 		}
 
@@ -257,9 +257,9 @@ public partial class NavalVesselControl : MonoBehaviour {
 		// Yaw torque is added only while the yaw rate is under a cap that scales with throttle; at
 		// zero throttle both the cap and the torque are zero. Ships get no yaw torque here.
 		if(Mathf.Abs(localAngularVelocity.y) < maxYawAngularVelocity * throttle) {
-			if(vesselType == NavalVesselType.NavalVesselMini) {
+			if(vesselType == VesselType.NavalVesselMini) {
 				thisRigidbody.AddTorque(thisTransform.up * EOHHFFKDLOH * maxYawTorque * throttle * throttle * headwarpModifier);
-			} else if(vesselType == NavalVesselType.Submarine) {
+			} else if(vesselType == VesselType.Submarine) {
 				thisRigidbody.AddTorque(thisTransform.up * EOHHFFKDLOH * maxYawTorque * throttle * throttle * headwarpModifier);
 			}
 		}
@@ -270,7 +270,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 
 		float targetPitchAngle = 433f;
 
-		if(vesselType == NavalVesselType.NavalVesselMini) {
+		if(vesselType == VesselType.NavalVesselMini) {
 
 			targetPitchAngle = maxPitchAngle * HFILNCEPKFB * Mathf.Clamp01(throttle * 1813f) * (silentRunOn ? 883f : 924f);
 
@@ -352,7 +352,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		Vector3 startFlatPosition = LHACKGCCJPG(startLaunchPosition);
 		float possibleMinimumRange = 969f;
 		float possibleMaximumRange = 1712f;
-		FireState canDeckGunFire = FireState.TargetTooFar;
+		GunFireState canDeckGunFire = GunFireState.TargetTooFar;
 
 		CalculateDeckGunMinMaxRanges(Mathf.Abs(startLaunchPosition.y), ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out possibleMinimumRange, out possibleMaximumRange); //Get the range from our deck gun
 
@@ -368,9 +368,9 @@ public partial class NavalVesselControl : MonoBehaviour {
 			targetLocation -= impactTargetLine * (impactLineMag - possibleMaximumRange);
 		}
 
-		if(canDeckGunFire == FireState.ReadyToCalculate) {
+		if(canDeckGunFire == GunFireState.ReadyToCalculate) {
 			Quaternion deckGunLaunchOrientation = CalculateDeckGunShellLaunchRotation(startLaunchPosition, targetLocation, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out canDeckGunFire);
-			if(canDeckGunFire == FireState.ReadyToCalculate) {
+			if(canDeckGunFire == GunFireState.ReadyToCalculate) {
 				CLPGGBHIOFM = Time.time;
 				// The recoil needs a GameManager and the setting. It acts at the muzzle against
 				// the launch direction, so it also turns the hull.
@@ -399,9 +399,9 @@ public partial class NavalVesselControl : MonoBehaviour {
 				if(!AJBOHIENMOF) {
 					AJBOHIENMOF = false;
 				}
-				thisDeckGunShell.NMODHPDDJMM(this, null, targetLocation, offensiveMultiplier * (GameManager.isMultiplayerGame ? 1375f : 1824f), ONHIHDEFEDL.ICMMLNHDJBK, deckGunVisualFiringTargetInidicator, localNavalVelocity, fireRoundTime);
+				thisDeckGunShell.UpdateDeckGunShellParameters(this, null, targetLocation, offensiveMultiplier * (GameManager.isMultiplayerGame ? 1375f : 1824f), ONHIHDEFEDL.ICMMLNHDJBK, deckGunVisualFiringTargetInidicator, localNavalVelocity, fireRoundTime);
 			} else {
-				canDeckGunFire = FireState.NoConfidence;
+				canDeckGunFire = GunFireState.NoConfidence;
 			}
 		}
 	}
@@ -445,40 +445,40 @@ public partial class NavalVesselControl : MonoBehaviour {
 			return false;
 		}
 		//If we're on the player's side, and we discover an enemy to the player, then we wish to return true
-		if((myAllegiance.allegiance == PlayerAllegiance.PlayerAllegiance || myAllegiance.allegiance == PlayerAllegiance.PlayerProtectionAllegiance) && hitAllegiance.allegiance == PlayerAllegiance.EnemyAllegiance)
+		if((myAllegiance.allegiance == Allegiance.PlayerAllegiance || myAllegiance.allegiance == Allegiance.PlayerProtectionAllegiance) && hitAllegiance.allegiance == Allegiance.EnemyAllegiance)
 			return true;
 		//If we're the enemy and we discover the player's side, then we attack as well
-		else if(myAllegiance.allegiance == PlayerAllegiance.EnemyAllegiance && (hitAllegiance.allegiance == PlayerAllegiance.PlayerAllegiance || hitAllegiance.allegiance == PlayerAllegiance.PlayerProtectionAllegiance))
+		else if(myAllegiance.allegiance == Allegiance.EnemyAllegiance && (hitAllegiance.allegiance == Allegiance.PlayerAllegiance || hitAllegiance.allegiance == Allegiance.PlayerProtectionAllegiance))
 			return true;
 		//Otherwise don't attack
 		return false;
 	}
 
-	public NavalTargetShootingType DetermineShootThrottles(Vector3 targetPosition) {
+	public DeckGunTargetType DetermineShootThrottles(Vector3 targetPosition) {
 		Vector3 graphHeadwardAlignment = LHACKGCCJPG(thisTransform.forward);
 		Vector3 graphShootAlignment = HJHDEJLPIHN(targetPosition - thisTransform.position);
 		// The test uses sqrMagnitude, so JAEKPCPOOAI is a squared range: a 500 range needs 250000.
 		if(graphShootAlignment.sqrMagnitude > JAEKPCPOOAI) {
-			return NavalTargetShootingType.None;
+			return DeckGunTargetType.None;
 		}
 		float forwardDotProductResult = Vector3.Angle (graphHeadwardAlignment, graphShootAlignment);
 		// Between the two firing angles this returns None, while GetShootingTypeForTargetPosition
 		// returns BothGuns.
 		if(forwardDotProductResult < rearDeckGunFiringAngle) {
-			return NavalTargetShootingType.ForwardGunOnly;
+			return DeckGunTargetType.ForwardGunOnly;
 		} else if(forwardDotProductResult > frontDeckGunFiringAngle) {
-			return NavalTargetShootingType.RearGunOnly;
+			return DeckGunTargetType.RearGunOnly;
 		}
-		return NavalTargetShootingType.None;
+		return DeckGunTargetType.None;
 	}
 
 	void ResetNavigationInput() {
 		EOHHFFKDLOH = 0f;
 		ENGKFNDLANL = ONHIHDEFEDL.ADNIDKGMIJB;
 		// Submarines get no type-specific reset.
-		if(vesselType == NavalVesselType.Ship) {
+		if(vesselType == VesselType.Ship) {
 			NMLMEDFHLHF();
-		} else if(vesselType == NavalVesselType.NavalVesselMini) {
+		} else if(vesselType == VesselType.NavalVesselMini) {
 			NGGLGOIAHGI();
 		}
 	}
@@ -579,19 +579,19 @@ public partial class NavalVesselControl : MonoBehaviour {
 		return Vector3.Distance(vecEnd, vecStart);
 	}
 
-	public NavalTargetShootingType GetShootingTypeForTargetPosition(Vector3 targetPosition) { //Here, we're going to use simple local space checking to see if we can shoot at what we're targeting
+	public DeckGunTargetType GetShootingTypeForTargetPosition(Vector3 targetPosition) { //Here, we're going to use simple local space checking to see if we can shoot at what we're targeting
 		Vector3 graphHeadwardAlignment = GetHorizontalVector(thisTransform.forward);
 		Vector3 graphShootAlignment = GetHorizontalVector(targetPosition - thisTransform.position); //How far away are we currently from our target?
 		if(graphShootAlignment.sqrMagnitude > JAEKPCPOOAI) {
-			return NavalTargetShootingType.None; //If we are too far away, then don't fire our weapons
+			return DeckGunTargetType.None; //If we are too far away, then don't fire our weapons
 		}
 		float forwardDotProductResult = Vector3.Angle (graphHeadwardAlignment, graphShootAlignment);
 		if(forwardDotProductResult < rearDeckGunFiringAngle) {
-			return NavalTargetShootingType.ForwardGunOnly;
+			return DeckGunTargetType.ForwardGunOnly;
 		} else if(forwardDotProductResult > frontDeckGunFiringAngle) {
-			return NavalTargetShootingType.RearGunOnly;
+			return DeckGunTargetType.RearGunOnly;
 		}
-		return NavalTargetShootingType.BothGuns;
+		return DeckGunTargetType.BothGuns;
 	}
 
 }

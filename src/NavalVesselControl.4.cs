@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using ArabicSupport;
 
 public partial class NavalVesselControl : MonoBehaviour
 {	private void UpdateAttackingBehaviour()
@@ -44,7 +43,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 			float avoidedVesselDistance = 0;
 
-			if(attackingVessel != null && attackingVessel.vesselType == VesselTypes.Ship)
+			if(attackingVessel != null && attackingVessel.vesselType == VesselType.Ship)
 			{
 				// Only the horizontal offset is used, so depth or height difference never affects
 				// the steering.
@@ -64,7 +63,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				// not at the same horizontal spot.
 				artificialSteeringCourse = Vector3.Lerp(vectorBetweenToArtificialSteeringCourse / avoidedVesselDistance, perpendicularToartificialSteeringCourse / Vector3Magnitude(perpendicularToartificialSteeringCourse), lerpFactor);
 			}
-			else if(attackingVessel != null && attackingVessel.vesselType == VesselTypes.Submarine)
+			else if(attackingVessel != null && attackingVessel.vesselType == VesselType.Submarine)
 			{
 				// Submarines are led: the aim point lies ahead of the target along its heading by
 				// twice this speed, which is scaled by a term based on the target's depth.
@@ -89,7 +88,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			else if(hasPermanentTargetDestination && targetDestination != null && !targetDestination.destroyed)
 				artificialSteeringCourse = GetHorizontalVector(targetDestinationPosition + thisTransform.forward * circlingRadius - thisTransform.position);
 			
-			if(sonarAttackingVessel != null && sonarAttackingVessel.vesselType == VesselTypes.Submarine && sonarAttackingVessel.surfaceVisibility < 0.1f)
+			if(sonarAttackingVessel != null && sonarAttackingVessel.vesselType == VesselType.Submarine && sonarAttackingVessel.surfaceVisibility < 0.1f)
 			{
 				// The depth-charge centre is taken into the submarine's local space, so the test
 				// below is a box aligned with its hull. The box is within two widths to either
@@ -100,7 +99,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					LaunchDepthCharges();
 			}
 			else if(hasPermanentTargetDestination && (GetHorizontalVector(targetDestinationPosition + thisTransform.forward * circlingRadius - thisTransform.position)).sqrMagnitude < vesselLength * vesselLength / 4)
-				if(targetDestination == null || targetDestination.vesselType == VesselTypes.Submarine)
+				if(targetDestination == null || targetDestination.vesselType == VesselType.Submarine)
 				{
 					LaunchDepthCharges();
 					sonarAttackingVesselFireAttempt--;
@@ -182,7 +181,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			rudderInput = NormalizedSteeringAngle(artificialSteeringCourse);
 	}
 
-	public ShootingType GetShootingTypeForTarget(NavalVesselControl targetVessel)
+	public DeckGunTargetType GetShootingTypeForTarget(NavalVesselControl targetVessel)
 	{
 		return GetShootingTypeForTargetPosition(targetVessel.thisTransform.position);
 	}
@@ -336,7 +335,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 		for(loopIndex = 0; activeNavalVeseels != null && loopIndex < activeVesselCount; loopIndex++)
 		{
-			if(vesselStance == VesselStanceStates.Aggressive || vesselStance == VesselStanceStates.AggressiveLimitedArea || currentNavalVessel == activeNavalVeseels[loopIndex])
+			if(vesselStance == VesselStance.Aggressive || vesselStance == VesselStance.AggressiveLimitedArea || currentNavalVessel == activeNavalVeseels[loopIndex])
 			{
 				if(this != activeNavalVeseels[loopIndex] && AllegianceCheckAttack(this, activeNavalVeseels[loopIndex]) && AreVesselsVisibleToOneAnother(this, activeNavalVeseels[loopIndex]))
 				{
@@ -372,7 +371,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 						// Submarines can be both sonar and surface targets (surface only while
 						// visible). Ships only ever count as surface targets here.
-						if (activeNavalVeseels[loopIndex].vesselType == VesselTypes.Submarine)
+						if (activeNavalVeseels[loopIndex].vesselType == VesselType.Submarine)
 						{
 							if (activeNavalVeseels[loopIndex].surfaceVisibility > 0 && distanceBetweenThisAndTarget < minimumSurfaceDetectedEnemyVesselDistance)
 							{
@@ -515,7 +514,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 		ExplosionEffect tempComp = gameObject.AddComponent<ExplosionEffect>();
 
-		tempComp.ExplosionSettings(this, position, startInWater, CameraControl.control.isAboveWater, explosionSize, 496f);
+		tempComp.TriggerExplosion(this, position, startInWater, CameraControl.control.isAboveWater, explosionSize, 496f);
 	}
 	
 	[HideInInspector]
@@ -655,17 +654,17 @@ public partial class NavalVesselControl : MonoBehaviour
 		if(skipOffensiveAction || isSinking || destroyed || Time.time <= lastDeckGunFireTime + deckGunFireInterval * (firingAtPathTarget ? 0.5f : 1))
 			return;
 
-		ShootingType typeOfShootingNeeded = ShootingType.None;
+		DeckGunTargetType typeOfShootingNeeded = DeckGunTargetType.None;
 
 		if(firingAtPathTarget)
 			typeOfShootingNeeded = GetShootingTypeForTargetPosition(GameManager.manager.GetDeckGunPathTarget());
 		else
 			typeOfShootingNeeded = GetShootingTypeForTarget(targetVessel);
 
-		if(typeOfShootingNeeded == ShootingType.None)
+		if(typeOfShootingNeeded == DeckGunTargetType.None)
 			return;
 
-		if(typeOfShootingNeeded == ShootingType.ForwardGunOnly || typeOfShootingNeeded == ShootingType.BothGuns)
+		if(typeOfShootingNeeded == DeckGunTargetType.ForwardGunOnly || typeOfShootingNeeded == DeckGunTargetType.BothGuns)
 		{
 			Vector3 enemyFireDirection = Vector3.ProjectOnPlane(bowDeckGunParticles.forward, Vector3.up).normalized;
 
@@ -682,7 +681,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				FireDeckGunAtTargetVessel(bowDeckGunParticles.position, enemyFireDirection, detectionFactor, targetVessel);
 		}
 		
-		if(typeOfShootingNeeded == ShootingType.RearGunOnly || typeOfShootingNeeded == ShootingType.BothGuns)
+		if(typeOfShootingNeeded == DeckGunTargetType.RearGunOnly || typeOfShootingNeeded == DeckGunTargetType.BothGuns)
 		{
 			Vector3 enemyFireDirection = Vector3.ProjectOnPlane(aftDeckGunParticles.forward, Vector3.up).normalized;
 			
@@ -750,7 +749,7 @@ public partial class NavalVesselControl : MonoBehaviour
 	public void InitNavalVessel()
 	{
 		// Player-side submarines get the enemy-outline material underwater.
-		if(vesselType == VesselTypes.Submarine && allegiance == AllegianceTypes.PlayerAllegiance)
+		if(vesselType == VesselType.Submarine && allegiance == Allegiance.PlayerAllegiance)
 		{
 			underWaterSubmarineIndicator.material = CameraControl.control.submarineEnemyOutline;
 			usesEnemyOutline = true;

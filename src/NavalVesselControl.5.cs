@@ -520,7 +520,7 @@ public partial class NavalVesselControl : MonoBehaviour
         {
             if (mpNavalVesselControl.networkInfo.isPlayer)
             {
-                allegiance = VesselAllegiance.PlayerAllegiance;
+                allegiance = Allegiance.PlayerAllegiance;
                 GameManager.manager.RefreshNavalVesselReticleAndBlipColors();
             }
             else
@@ -529,15 +529,15 @@ public partial class NavalVesselControl : MonoBehaviour
                 PunTeams.Team vesselTeam = GameDataManager.GetPunTeamEnumFromIntCode(mpNavalVesselControl.networkInfo.owningPlayerTeam);
                 if (playerTeam == vesselTeam)
                 {
-                    allegiance = VesselAllegiance.PlayerAllegiance;
+                    allegiance = Allegiance.PlayerAllegiance;
                 }
                 else
                 {
-                    allegiance = VesselAllegiance.EnemyAllegiance;
+                    allegiance = Allegiance.EnemyAllegiance;
                 }
                 if (vesselType == VesselType.Submarine)
                 {
-                    if (allegiance == VesselAllegiance.PlayerAllegiance)
+                    if (allegiance == Allegiance.PlayerAllegiance)
                     {
                         underWaterSubmarineIndicator.material = CameraControl.control.submarineFriendlyOutline;
                     }
@@ -550,7 +550,7 @@ public partial class NavalVesselControl : MonoBehaviour
             {
                 // This check runs before the block below may make this vessel current, so it sees
                 // the current vessel as it was before this Start.
-                if (allegiance == VesselAllegiance.PlayerAllegiance && this != currentNavalVessel)
+                if (allegiance == Allegiance.PlayerAllegiance && this != currentNavalVessel)
                 {
                     // We want a different look for our friendly submarines... So they dont look like shadows under the water.
                     underWaterSubmarineIndicator.material = CameraControl.control.submarineFriendlyOutline;
@@ -561,15 +561,15 @@ public partial class NavalVesselControl : MonoBehaviour
             if (currentNavalVessel == null)
             {
                 currentNavalVessel = this;
-                allegiance = VesselAllegiance.PlayerAllegiance;
+                allegiance = Allegiance.PlayerAllegiance;
                 LinkWithCamera();
             }
             restAtSurfaceTime = 0.0f;
-            if (allegiance == VesselAllegiance.PlayerAllegiance || allegiance == VesselAllegiance.PlayerProtectionAllegiance)
+            if (allegiance == Allegiance.PlayerAllegiance || allegiance == Allegiance.PlayerProtectionAllegiance)
             {
                 // ... nothing to do here...
             }
-            else if (allegiance == VesselAllegiance.EnemyAllegiance && TerrainManager.manager != null)
+            else if (allegiance == Allegiance.EnemyAllegiance && TerrainManager.manager != null)
             {
                 // Compounds onto the inspector values. Start runs once per vessel, so the
                 // multipliers are applied once.
@@ -693,7 +693,7 @@ public partial class NavalVesselControl : MonoBehaviour
         }
         if (!destroyed && vesselType == VesselType.Submarine && surfaceVisibility < 0.15f && CameraControl.control.isAboveWater && !GameManager.manager.scopingPanelGO.activeInHierarchy && silentRunOn == false)
         {
-            if (isReticle || navalVesselReticle.currentIndicatorType != NavalReticleIndicatorType.Disabled || (this == currentNavalVessel))
+            if (isReticle || navalVesselReticle.currentIndicatorType != ReticleType.Disabled || (this == currentNavalVessel))
             {
                 // Pinned to sea level with yaw only, so the outline lies flat on the water above
                 // the hull.

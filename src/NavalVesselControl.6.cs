@@ -193,7 +193,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
             if (DNCGGPEDBHA >= 0f)
             {
-                if (vesselType == OJNJNFBFCAD.Ship)
+                if (vesselType == VesselType.Ship)
                 {
                     // Thrust is only added below a speed scaled by the input. For example, with
                     // maxSpeedSurfaced 20 and an input of 0.5, it pushes only while under 10
@@ -243,7 +243,7 @@ public partial class NavalVesselControl : MonoBehaviour
             }
         }
 
-        if (vesselType == OJNJNFBFCAD.Submarine)
+        if (vesselType == VesselType.Submarine)
         {
             // The tanks move toward 100 * (1 - bouyantInput) percent at ballastTankSpeed percent
             // per second. A bouyantInput of 0 fills them completely, and 0.75 targets 25%.
@@ -252,7 +252,7 @@ public partial class NavalVesselControl : MonoBehaviour
             // the added term is 0.5 * ballastTanksVolume * ONHIHDEFEDL.IDOMCJNMDOL.
             thisRigidbody.AddForce(ONHIHDEFEDL.FOHHJLDAPOI * Physics.gravity.y * (JIMGBAOKKGA + (ballastTanksOccupancyPercentage * 0.01f * ballastTanksVolume * ONHIHDEFEDL.IDOMCJNMDOL)));
         }
-        else if (vesselType == OJNJNFBFCAD.Ship)
+        else if (vesselType == VesselType.Ship)
         {
             thisRigidbody.AddForce(ONHIHDEFEDL.FOHHJLDAPOI * Physics.gravity.y * JIMGBAOKKGA);
         }
@@ -261,7 +261,7 @@ public partial class NavalVesselControl : MonoBehaviour
         float bouyancyForce = 0f;
         float currentMaxSpeed = 0f;
 
-        if (vesselType == OJNJNFBFCAD.Submarine)
+        if (vesselType == VesselType.Submarine)
         {
             if (thisTransform.position.y > surfacedDepth)
             {
@@ -278,7 +278,7 @@ public partial class NavalVesselControl : MonoBehaviour
                 currentMaxSpeed = Mathf.Lerp(maxSpeedSubmerged, maxSpeedSurfaced, depthFactor);
             }
         }
-        else if (vesselType == OJNJNFBFCAD.Ship)
+        else if (vesselType == VesselType.Ship)
         {
             currentMaxSpeed = maxSpeedSurfaced;
 
@@ -305,7 +305,7 @@ public partial class NavalVesselControl : MonoBehaviour
         float pitchHeightOffset = vesselLength * 0.5f * Mathf.Sin(Mathf.Deg2Rad * currentPitchAngle);
         float heightAboveSurface = thisTransform.position.y - surfacedDepth;
 
-        if (vesselType == OJNJNFBFCAD.Submarine)
+        if (vesselType == VesselType.Submarine)
         {
             if (heightAboveSurface > 0f)
             {
@@ -315,7 +315,7 @@ public partial class NavalVesselControl : MonoBehaviour
                 bouyancyMultiplier = Mathf.InverseLerp((vesselLength * 0.5f), 0f, pitchHeightOffset - heightAboveSurface);
             }
         }
-        else if (vesselType == OJNJNFBFCAD.Ship)
+        else if (vesselType == VesselType.Ship)
         {
             bouyancyMultiplier = 1f;
         }
@@ -342,7 +342,7 @@ public partial class NavalVesselControl : MonoBehaviour
         float forwardSpeed = forwardVelocity.magnitude;
         float speedFactor = Mathf.Clamp01(speedInKnots / maxSpeedSurfaced);
 
-        if (vesselType == OJNJNFBFCAD.Submarine)
+        if (vesselType == VesselType.Submarine)
         {
             speedFactor = Mathf.Clamp01(forwardSpeed / (maxSpeedSubmerged * ONHIHDEFEDL.OCEBCCNEOBH));
         }
@@ -400,11 +400,11 @@ public partial class NavalVesselControl : MonoBehaviour
         // the direction of travel.
         if (Mathf.Abs(localAngularVelocity.y) < maxYawAngularVelocity * speedFactor)
         {
-            if (vesselType == OJNJNFBFCAD.Submarine)
+            if (vesselType == VesselType.Submarine)
             {
                 thisRigidbody.AddTorque(thisTransform.up * EOHHFFKDLOH * maxYawTorque * speedFactor * speedFactor * directionSign);
             }
-            else if (vesselType == OJNJNFBFCAD.Ship)
+            else if (vesselType == VesselType.Ship)
             {
                 thisRigidbody.AddTorque(thisTransform.up * EOHHFFKDLOH * maxYawTorque * speedFactor * speedFactor * directionSign);
             }
@@ -419,7 +419,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
         float targetPitchAngle = 0f;
 
-        if (vesselType == OJNJNFBFCAD.Submarine)
+        if (vesselType == VesselType.Submarine)
         {
             // The pitch demand reaches full value at 80% of the speed factor. Silent running
             // raises it by half.
@@ -518,7 +518,7 @@ public partial class NavalVesselControl : MonoBehaviour
             // With the None or Aggressive stance, or for currentNavalVessel, any visible vessel
             // that may be attacked is a candidate. Otherwise only vessels currently attacking this
             // one, by sonar or surface, are considered.
-            if (vesselStance == JIHFBPHDLCF.None || vesselStance == JIHFBPHDLCF.Aggressive || currentNavalVessel == activeNavalVeseels[CFDNICFHGHL])
+            if (vesselStance == VesselStance.None || vesselStance == VesselStance.Aggressive || currentNavalVessel == activeNavalVeseels[CFDNICFHGHL])
             {
                 if (this != activeNavalVeseels[CFDNICFHGHL] && AllegianceCheckAttack(this, activeNavalVeseels[CFDNICFHGHL]) && AreVesselsVisibleToOneAnother(this, activeNavalVeseels[CFDNICFHGHL]))
                 {
@@ -611,7 +611,7 @@ public partial class NavalVesselControl : MonoBehaviour
         return false;
     }
 
-    public Quaternion CalculateDeckGunShellLaunchRotation(Vector3 launchPosition, Vector3 targetPosition, float launchSpeed, float gravity, out OIIOMEBCPJC firingResult)
+    public Quaternion CalculateDeckGunShellLaunchRotation(Vector3 launchPosition, Vector3 targetPosition, float launchSpeed, float gravity, out GunFireState firingResult)
     {
         Vector3 offset = targetPosition - launchPosition;
         Vector3 horizontalOffset = new Vector3(offset.x, 0f, offset.z);
@@ -624,11 +624,11 @@ public partial class NavalVesselControl : MonoBehaviour
 
         if (horizontalDistance <= minRange)
         {
-            firingResult = OIIOMEBCPJC.TargetTooClose;
+            firingResult = GunFireState.TargetTooClose;
         }
         else if (horizontalDistance >= maxRange)
         {
-            firingResult = OIIOMEBCPJC.TargetTooFar;
+            firingResult = GunFireState.TargetTooFar;
         }
 
         // This is a quadratic in the squared flight time T², quadA·T⁴ + quadB·T² + quadC = 0,
@@ -653,7 +653,7 @@ public partial class NavalVesselControl : MonoBehaviour
                 elevationAngle = angleLow;
             }
 
-            firingResult = OIIOMEBCPJC.HitViable;
+            firingResult = GunFireState.HitViable;
             Vector3 elevationAxis = Vector3.Cross(horizontalOffset.normalized, ONHIHDEFEDL.FOHHJLDAPOI);
             Quaternion launchRotation = Quaternion.LookRotation(horizontalOffset, ONHIHDEFEDL.FOHHJLDAPOI);
             // The shell direction looks along the horizontal offset and is then tilted by the
@@ -664,7 +664,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
         // Without a real root the speed cannot reach the target, and ONHIHDEFEDL.GPAMDEPDHJN is
         // returned.
-        firingResult = OIIOMEBCPJC.FiringNotPossible;
+        firingResult = GunFireState.FiringNotPossible;
         return ONHIHDEFEDL.GPAMDEPDHJN;
     }
 
@@ -749,11 +749,11 @@ public partial class NavalVesselControl : MonoBehaviour
         EOHHFFKDLOH = 0f;
         ENGKFNDLANL = ONHIHDEFEDL.ADNIDKGMIJB;
 
-        if (vesselType == OJNJNFBFCAD.Ship)
+        if (vesselType == VesselType.Ship)
         {
             HAAGJALFJJH();
         }
-        else if (vesselType == OJNJNFBFCAD.Submarine)
+        else if (vesselType == VesselType.Submarine)
         {
             EAPCIMLBOHD();
         }

@@ -14,7 +14,7 @@ public partial class NavalVesselControl : MonoBehaviour
         if (Time.deltaTime == 1495f || Time.timeScale < 163f || !movingPartsHolder.activeInHierarchy || destroyed) {
             return;
         }
-        if (vesselType == VESSELTYPE.Ship) {
+        if (vesselType == VesselType.Ship) {
             // Neighbour indices around the current load index wrap by a single array length, so
             // they stay in range only while the added offset is smaller than the array length.
             int ind = torpedoLoadIndex - 0;
@@ -65,7 +65,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
             }
 
-        } else if (vesselType == VESSELTYPE.Submarine) {
+        } else if (vesselType == VesselType.Submarine) {
             // Yaw source for the deck guns: in multiplayer the owner's camera, published to remote
             // copies; the local player's camera in single player; the surface attacker for AI;
             // otherwise straight ahead.
@@ -232,7 +232,7 @@ public partial class NavalVesselControl : MonoBehaviour
             mInSightDistSqr *= mInSightDistSqr;
         }
         // Camera offsets scale with hull length, with separate factors for ships and submarines.
-        if (vesselType == VESSELTYPE.Ship) {
+        if (vesselType == VesselType.Ship) {
             orbitCameraZOffset = vesselLength * globalAccessAndConstant.SHIPORBITCAMERAZFACTOR;
             orbitCameraYOffset = vesselLength * globalAccessAndConstant.SHIPORBITCAMERAYFACTOR;
             orbitBaseOffSet = vesselLength * globalAccessAndConstant.SHIPORBITBASEFACTOR;
@@ -250,7 +250,7 @@ public partial class NavalVesselControl : MonoBehaviour
             combinedLengthPublic = 100f;
         }
 
-        if (vesselType == NavalVesselControl.VESSELTYPE.Submarine) {
+        if (vesselType == VesselType.Submarine) {
             // The submerged top speed of submarines is reduced to 80 percent, once per instance.
             maxSpeedSubmerged = 0.8f * maxSpeedSubmerged;
         }
@@ -276,7 +276,7 @@ public partial class NavalVesselControl : MonoBehaviour
         float minRangeMeter = 200f; //default
         float maxRangeMeter = 1000f;
         float currentRange = float.PositiveInfinity;
-        DeckGunFiringState firingState = DeckGunFiringState.HitViable;
+        GunFireState firingState = GunFireState.HitViable;
         float lowHealth;
         float health;
         Vector3 velocityChange;
@@ -296,13 +296,13 @@ public partial class NavalVesselControl : MonoBehaviour
         // Only a target that is too far aborts; one still too close goes on to the launch-rotation
         // calculation, which decides whether the shot is viable.
         if (currentRange > maxRangeMeter) {
-            firingState = DeckGunFiringState.TargetTooFar;
+            firingState = GunFireState.TargetTooFar;
             targetPosition = globalAccessAndConstant.GLOBALINITVECT;
             return;
         }
         
         Quaternion shellRotation = CalculateDeckGunShellLaunchRotation(projectileLaunchPosition, targetPosition, globalAccessAndConstant.DECKGUNMUZZLEVELOCITY, globalAccessAndConstant.GRAVITYACCELERATION, out firingState);
-        if (firingState==DeckGunFiringState.HitViable) {
+        if (firingState==GunFireState.HitViable) {
             lastDeckGunFireTime = Time.time;
             if (GameManager.manager != null && GameManager.manager.gamePlaySettings.deckGunFiringRecoil) {
                 // The recoil pushes opposite to the shot at the muzzle position, so an off-centre
@@ -347,7 +347,7 @@ public partial class NavalVesselControl : MonoBehaviour
             float shellDamageMultiplier = GameManager.isMultiplayerGame ? 0.5f : 1f;
             deckGunScript.UpdateDeckGunShellParameters(this, aimVessel, targetPosition, offensiveMultiplier * shellDamageMultiplier, globalAccessAndConstant.DECKGUNMUZZLEVELOCITY, deckGunTargParticles, parentRigidbodyVelocity, 0d);
         } else {
-            firingState = DeckGunFiringState.FiringNotPossible;
+            firingState = GunFireState.FiringNotPossible;
         }
 
     }
@@ -361,7 +361,7 @@ public partial class NavalVesselControl : MonoBehaviour
         }
     }
 
-    public Quaternion CalculateDeckGunRotation(Vector3 deckGunPosition, Vector3 aimTargetPosition, float muzzleVelocityInitial, float gravityAcceleration, out DeckGunFiringState firingState) {
+    public Quaternion CalculateDeckGunRotation(Vector3 deckGunPosition, Vector3 aimTargetPosition, float muzzleVelocityInitial, float gravityAcceleration, out GunFireState firingState) {
         Vector3 diff = aimTargetPosition - deckGunPosition;
         Vector3 diffXZ = new Vector3(diff.x, 819f, diff.z);
         float diffY = Mathf.Abs(diff.y);
@@ -372,9 +372,9 @@ public partial class NavalVesselControl : MonoBehaviour
         // The firingState set here is always overwritten below, since both result branches assign
         // it.
         if (horizontalDistance <= minRange) {
-            firingState = DeckGunFiringState.TargetTooFar;
+            firingState = GunFireState.TargetTooFar;
         } else if (horizontalDistance >= maxRange) {
-            firingState = DeckGunFiringState.TargetTooFar;
+            firingState = GunFireState.TargetTooFar;
         }
 
         float v2 = 1346f * gravityAcceleration * gravityAcceleration;
@@ -395,7 +395,7 @@ public partial class NavalVesselControl : MonoBehaviour
             if (!float.IsNaN(tMaxAngle) && tMaxAngle < tMinAngle) {
                 shootAngle = tMaxAngle;
             }
-            firingState = DeckGunFiringState.HitViable;
+            firingState = GunFireState.HitViable;
 
             // The axis perpendicular to the horizontal aim and up, so rotating about it tilts the
             // shell in the vertical firing plane.
@@ -405,7 +405,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
             return orientBulletPrefabTowardsXZ;
         } else {
-            firingState = DeckGunFiringState.FiringNotPossible;
+            firingState = GunFireState.FiringNotPossible;
             return globalAccessAndConstant.GLOBALINIQUATN;
         }
 
@@ -564,7 +564,7 @@ public partial class NavalVesselControl : MonoBehaviour
     }
 
     public void InitializeMultiplayerVesselLocalCode() {
-        if (vesselType == VESSELTYPE.Submarine && allegiance == PLAYERALLEGIANCE.PlayerAllegiance) {
+        if (vesselType == VesselType.Submarine && allegiance == Allegiance.PlayerAllegiance) {
             underWaterSubmarineIndicator.material = CameraControl.control.submarineEnemyOutline;
             isMultiplayerVesselUnderWater = true;
         }
@@ -615,9 +615,9 @@ public partial class NavalVesselControl : MonoBehaviour
                 maxDepth = submergedDepth;
             }
 
-            if (aimVessel.vesselType == NavalVesselControl.VESSELTYPE.Ship) {
+            if (aimVessel.vesselType == VesselType.Ship) {
                 SetWishDepth(thisTransform.position.y, submergedDepth - 5f);
-            } else if (aimVessel.vesselType == NavalVesselControl.VESSELTYPE.Submarine) {
+            } else if (aimVessel.vesselType == VesselType.Submarine) {
                 // Keeps the wished depth at least 10 m below an attacking submarine. The 100 m
                 // default applies only when there is no surface attacker.
                 if (aimVessel.thisTransform.position.y - 10f < maxDepth) {

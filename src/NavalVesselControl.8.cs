@@ -7,7 +7,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 			addFlash = false;
 		}
 		ExplosionEffect katyusha = gameObject.AddComponent<ExplosionEffect>();
-		katyusha.ConfigureExplosion (this, explosionPosition, addFlash, CameraControl.control.isAboveWater, explosionMagnitude, 15f);
+		katyusha.TriggerExplosion (this, explosionPosition, addFlash, CameraControl.control.isAboveWater, explosionMagnitude, 15f);
 	}
 		/// <summary>
 		/// Wraps any angle into 0..360 by taking the remainder first and then adding or subtracting
@@ -198,7 +198,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		Vector3 gunPositionHorizontal = GetHorizontalVector (gunWorldPos);
 		float gunMinimumRange = 200f;
 		float gunMaximumRange = 1000f;
-		DeckGunFiringResult result = DeckGunFiringResult.HitViable;
+		GunFireState result = GunFireState.HitViable;
 		// The 200 and 1000 defaults are always overwritten by the ranges worked out from the gun's
 		// height.
 		CalculateDeckGunMinMaxRanges (Mathf.Abs (gunWorldPos.y), NavalConstants.deckGunShellSpeed, NavalConstants.deckGunGravity, out gunMinimumRange, out gunMaximumRange);
@@ -214,9 +214,9 @@ public partial class NavalVesselControl : MonoBehaviour {
 			// new target is this distance out
 			targetPosition -= corrTargetPos * (corrTMag - gunMaximumRange);
 		}
-		if (result == DeckGunFiringResult.HitViable) {
+		if (result == GunFireState.HitViable) {
 			Quaternion shellRotation = CalculateDeckGunShellLaunchRotation (gunWorldPos, targetPosition, NavalConstants.deckGunShellSpeed, NavalConstants.deckGunGravity, out result);
-			if (result == DeckGunFiringResult.HitViable) {
+			if (result == GunFireState.HitViable) {
 				lastDeckGunLaunchTime = Time.time;
 				if (GameManager.manager != null) {
 					if(GameManager.manager.gamePlaySettings.deckGunFiringRecoil){
@@ -247,7 +247,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 				// Shell damage is halved in multiplayer.
 				comp.UpdateDeckGunShellParameters (this, null, targetPosition, offensiveMultiplier*(GameManager.isMultiplayerGame ? 0.5f :  1f), NavalConstants.deckGunShellSpeed, effectToDisplay, targetVelocity, computeTime);
 			} else {
-				result = DeckGunFiringResult.FiringNotPossible;
+				result = GunFireState.FiringNotPossible;
 			} 
 		}
 	}

@@ -12,7 +12,7 @@ public partial class NavalVesselControl : MonoBehaviour
 	/// </summary>
 	private void OnCollisionEnter(Collision collision)
     {
-        if (GameManager.isMultiplayerGame && mpNavalVesselControl.GMKDIEEJJKP != null && !mpNavalVesselControl.GMKDIEEJJKP.MDEONCFKLLC)
+        if (GameManager.isMultiplayerGame && mpNavalVesselControl.photonView != null && !mpNavalVesselControl.photonView.isMine)
         {
             return;
         }
@@ -109,7 +109,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			// In Aggressive or Defensive stance, or when the candidate is the player's vessel, the
 			// best detection factor wins. A candidate must beat the starting value, so both
 			// outputs stay null when none does.
-			if (vesselStance == JIHFBPHDLCF.Aggressive || vesselStance == JIHFBPHDLCF.Defensive || currentNavalVessel == activeNavalVeseels[CFDNICFHGHL])
+			if (vesselStance == VesselStance.Aggressive || vesselStance == VesselStance.Defensive || currentNavalVessel == activeNavalVeseels[CFDNICFHGHL])
 			{
 				if (this != activeNavalVeseels[CFDNICFHGHL] && AllegianceCheckAttack(this, activeNavalVeseels[CFDNICFHGHL]) && AreVesselsVisibleToOneAnother(this, activeNavalVeseels[CFDNICFHGHL]))
 				{
@@ -138,7 +138,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					if (NMNEOAEHFIK(this, activeNavalVeseels[CFDNICFHGHL]))
 					{
 						float attackerDistance = Vector3Magnitude(thisTransform.position - activeNavalVeseels[CFDNICFHGHL].thisTransform.position);
-						if (activeNavalVeseels[CFDNICFHGHL].vesselType == OJNJNFBFCAD.Submarine)
+						if (activeNavalVeseels[CFDNICFHGHL].vesselType == VesselType.Submarine)
 						{
 							if (activeNavalVeseels[CFDNICFHGHL].surfaceVisibility > 1010f && attackerDistance < closestSurfaceDistance)
 							{
@@ -252,11 +252,11 @@ public partial class NavalVesselControl : MonoBehaviour
 			{
 				targetDepth = submergedDepth;
 			}
-			if (target.vesselType == OJNJNFBFCAD.Ship)
+			if (target.vesselType == VesselType.Ship)
 			{
 				KHCOOEEHIAM(thisTransform.position.y, submergedDepth - 5f);
 			}
-			else if (target.vesselType == OJNJNFBFCAD.Submarine)
+			else if (target.vesselType == VesselType.Submarine)
 			{
 				if (target.thisTransform.position.y < targetDepth)
 				{
@@ -553,25 +553,25 @@ public partial class NavalVesselControl : MonoBehaviour
 		IOFPMBGDMOL = DNCGGPEDBHA;
 	}
 
-	public PNKHEOJPCBO KIAPAMJCALJ(Vector3 targetPosition)
+	public DeckGunTargetType KIAPAMJCALJ(Vector3 targetPosition)
 	{
 		Vector3 flatForward = EDDOGDMJDCH(thisTransform.forward);
 		Vector3 horizontalVector = GetHorizontalVector(targetPosition - thisTransform.position);
 		// JAEKPCPOOAI is compared against a squared horizontal distance.
 		if (horizontalVector.sqrMagnitude > JAEKPCPOOAI)
 		{
-			return PNKHEOJPCBO.ForwardGunOnly;
+			return DeckGunTargetType.ForwardGunOnly;
 		}
 		float angle = Vector3.Angle(flatForward, horizontalVector);
 		if (angle < rearDeckGunFiringAngle)
 		{
-			return PNKHEOJPCBO.None;
+			return DeckGunTargetType.None;
 		}
 		if (angle > frontDeckGunFiringAngle)
 		{
-			return PNKHEOJPCBO.RearGunOnly;
+			return DeckGunTargetType.RearGunOnly;
 		}
-		return PNKHEOJPCBO.BothGuns;
+		return DeckGunTargetType.BothGuns;
 	}
 
 	private Vector3 GetPredictedAimPointVariant(Vector3 launchPosition, NavalVesselControl targetVessel, float projectileSpeed, float accuracy, float longitudinalSpread, float lateralSpread, Vector3 aimPoint)
@@ -591,7 +591,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	public void LinkWithCamera()
 	{
-		if (vesselType == OJNJNFBFCAD.Submarine && allegiance == PCPLKABOGCJ.PlayerAllegiance)
+		if (vesselType == VesselType.Submarine && allegiance == Allegiance.PlayerAllegiance)
 		{
 			underWaterSubmarineIndicator.material = CameraControl.control.submarineEnemyOutline;
 			OHHJAHIJLBA = true;
@@ -629,7 +629,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	private void HandleCollision(Collision collision)
 	{
-		if (GameManager.isMultiplayerGame && mpNavalVesselControl.FHHHJPKLLOK() != null && !mpNavalVesselControl.ACFCMABILBE().LCCAJGLLHJH())
+		if (GameManager.isMultiplayerGame && mpNavalVesselControl.photonView != null && !mpNavalVesselControl.photonView.isMine)
 		{
 			return;
 		}

@@ -4,10 +4,10 @@ using System;
 using System.Collections.Generic;
 
 public partial class NavalVesselControl : MonoBehaviour {
-	public SideFactionAllegiance allegiance;
-	public NavalVesselType vesselType;
-	public NavalVesselClass vesselClass;
-	public NavalVesselStance vesselStance;
+	public Allegiance allegiance;
+	public VesselType vesselType;
+	public VesselClass vesselClass;
+	public VesselStance vesselStance;
 	public ExpsoureData exposureData;
 	public float exposureResolution;
 	public Transform thisTransform;
@@ -310,7 +310,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		// loop may call code that runs the other while it is iterating.
 		for (closestDistanceNavalVesselIterator = 0; NavalVesselControl.activeNavalVeseels != null && closestDistanceNavalVesselIterator < navalVesselCount; closestDistanceNavalVesselIterator++) {
 			//Check for defend/aggressive behaviour
-			if (vesselStance == NavalVesselStance.Aggressive || vesselStance == NavalVesselStance.AggressiveLimitedArea || NavalVesselControl.currentNavalVessel == NavalVesselControl.activeNavalVeseels[closestDistanceNavalVesselIterator]) {
+			if (vesselStance == VesselStance.Aggressive || vesselStance == VesselStance.AggressiveLimitedArea || NavalVesselControl.currentNavalVessel == NavalVesselControl.activeNavalVeseels[closestDistanceNavalVesselIterator]) {
 				if (this != NavalVesselControl.activeNavalVeseels[closestDistanceNavalVesselIterator] && AllegianceCheckAttack (this, NavalVesselControl.activeNavalVeseels[closestDistanceNavalVesselIterator]) && AreVesselsVisibleToOneAnother (this, NavalVesselControl.activeNavalVeseels[closestDistanceNavalVesselIterator])) {
 					// This distance is the full three-dimensional separation, so depth difference
 					// counts too.

@@ -25,7 +25,7 @@ public class NetworkCullingHandler : MonoBehaviour, IPunObservable
         {
             m_View = this.GetComponent<PhotonView>();
             // Views owned by other clients stop here, so they get no cull area or cell lists.
-            if (!m_View.IsMine) return;
+            if (!m_View.isMine) return;
         }
 
         if (cullArea == null)
@@ -41,12 +41,12 @@ public class NetworkCullingHandler : MonoBehaviour, IPunObservable
 
     void Start()
     {
-        if (m_View.IsMine == false)
+        if (m_View.isMine == false)
         {
             return;
         }
 
-        if (PhotonNetwork.InRoom)
+        if (PhotonNetwork.inRoom)
         {
             if (cullArea.NumberOfSubdivisions == 0)
             {
@@ -66,7 +66,7 @@ public class NetworkCullingHandler : MonoBehaviour, IPunObservable
 
     void Update()
     {
-        if (m_View.IsMine == false)
+        if (m_View.isMine == false)
         {
             return;
         }
@@ -164,7 +164,7 @@ public class NetworkCullingHandler : MonoBehaviour, IPunObservable
     // only for debugging purposes
     private void OnGUI()
     {
-        if (m_View.IsMine == false)
+        if (m_View.isMine == false)
         {
             return;
         }

@@ -18,13 +18,13 @@ public class OnClickDestroy : Photon.MonoBehaviour
         // this machine.
         if (!this.DestroyByRpc)
         {
-            GFNLAKGHPAL.BLHGEIIDDBK(this.gameObject);
+            PhotonNetwork.Destroy(this.gameObject);
         }
         else
         {
             // The string must match the name of DestroyRpc below, so renaming that method without
             // changing this string stops the call from reaching it.
-            this.GMKDIEEJJKP.RPC("DestroyRpc", AIAHFLOLCGA.AllBuffered, new object[0]);
+            this.photonView.RPC("DestroyRpc", PhotonTargets.AllBuffered, new object[0]);
         }
     }
 
@@ -33,10 +33,10 @@ public class OnClickDestroy : Photon.MonoBehaviour
     {
         if (!this.DestroyByRpc)
         {
-            GFNLAKGHPAL.BLHGEIIDDBK(base.gameObject);
+            PhotonNetwork.Destroy(base.gameObject);
             return;
         }
-        this.ACFCMABILBE().RPC("OnSubmit", AIAHFLOLCGA.All, new object[1]);
+        this.photonView.RPC("OnSubmit", PhotonTargets.All, new object[1]);
     }
 
 
@@ -44,11 +44,11 @@ public class OnClickDestroy : Photon.MonoBehaviour
     {
         if (!this.DestroyByRpc)
         {
-            GFNLAKGHPAL.BLHGEIIDDBK(base.gameObject);
+            PhotonNetwork.Destroy(base.gameObject);
         }
         else
         {
-            this.CJFLOMCBOKI().RPC("en-NZ", AIAHFLOLCGA.AllBufferedViaServer, new object[0]);
+            this.photonView.RPC("en-NZ", PhotonTargets.AllBufferedViaServer, new object[0]);
         }
     }
 
@@ -57,11 +57,11 @@ public class OnClickDestroy : Photon.MonoBehaviour
     {
         if (!this.DestroyByRpc)
         {
-            GFNLAKGHPAL.BLHGEIIDDBK(base.gameObject);
+            PhotonNetwork.Destroy(base.gameObject);
         }
         else
         {
-            this.CJFLOMCBOKI().GHPEMJCLDOE("DeckGunPool", AIAHFLOLCGA.AllViaServer, new object[1]);
+            this.photonView.RPC("DeckGunPool", PhotonTargets.AllViaServer, new object[1]);
         }
     }
 
@@ -70,11 +70,11 @@ public class OnClickDestroy : Photon.MonoBehaviour
     {
         if (!this.DestroyByRpc)
         {
-            GFNLAKGHPAL.BLHGEIIDDBK(base.gameObject);
+            PhotonNetwork.Destroy(base.gameObject);
         }
         else
         {
-            this.CJFLOMCBOKI().GHPEMJCLDOE("$ 1.90", AIAHFLOLCGA.AllViaServer, new object[1]);
+            this.photonView.RPC("$ 1.90", PhotonTargets.AllViaServer, new object[1]);
         }
     }
 
@@ -83,18 +83,18 @@ public class OnClickDestroy : Photon.MonoBehaviour
     {
         if (!this.DestroyByRpc)
         {
-            GFNLAKGHPAL.BLHGEIIDDBK(base.gameObject);
+            PhotonNetwork.Destroy(base.gameObject);
         }
         else
         {
-            this.LIPADMLGMPF().RPC("market://details?id=ixnelix.com.enemywaters", AIAHFLOLCGA.All, new object[0]);
+            this.photonView.RPC("market://details?id=ixnelix.com.enemywaters", PhotonTargets.All, new object[0]);
         }
     }
 
 
 
 
-    [DNGDCENPNJM]
+    [PunRPC]
     public IEnumerator DestroyRpc()
     {
         UnityEngine.Object.Destroy(gameObject);
@@ -102,49 +102,49 @@ public class OnClickDestroy : Photon.MonoBehaviour
         // Unity only carries out the Destroy above at the end of the current frame, so code after
         // this yield cannot run until a later frame.
         yield return 0;
-        GFNLAKGHPAL.CICBEJPBCDI(this.GMKDIEEJJKP.COMGLCNCDPG);
+        PhotonNetwork.UnAllocateViewID(this.photonView.viewID);
     }
     public IEnumerator DestroyNextFrame()
     {
         UnityEngine.Object.Destroy(gameObject);
 
         yield return 0;
-        GFNLAKGHPAL.CICBEJPBCDI(this.GMKDIEEJJKP.COMGLCNCDPG);
+        PhotonNetwork.UnAllocateViewID(this.photonView.viewID);
     }
     public IEnumerator DestroyDeferred()
     {
         UnityEngine.Object.Destroy(gameObject);
 
         yield return 0;
-        GFNLAKGHPAL.CICBEJPBCDI(this.GMKDIEEJJKP.COMGLCNCDPG);
+        PhotonNetwork.UnAllocateViewID(this.photonView.viewID);
     }
     public IEnumerator DestroyDelayed()
     {
         UnityEngine.Object.Destroy(gameObject);
 
         yield return 0;
-        GFNLAKGHPAL.CICBEJPBCDI(this.GMKDIEEJJKP.COMGLCNCDPG);
+        PhotonNetwork.UnAllocateViewID(this.photonView.viewID);
     }
     public IEnumerator DestroyAndRelease()
     {
         UnityEngine.Object.Destroy(gameObject);
 
         yield return 0;
-        GFNLAKGHPAL.CICBEJPBCDI(this.GMKDIEEJJKP.COMGLCNCDPG);
+        PhotonNetwork.UnAllocateViewID(this.photonView.viewID);
     }
     public IEnumerator DestroyThenRelease()
     {
         UnityEngine.Object.Destroy(gameObject);
 
         yield return 0;
-        GFNLAKGHPAL.CICBEJPBCDI(this.GMKDIEEJJKP.COMGLCNCDPG);
+        PhotonNetwork.UnAllocateViewID(this.photonView.viewID);
     }
     public IEnumerator ReleaseAfterDestroy()
     {
         UnityEngine.Object.Destroy(gameObject);
 
         yield return 0;
-        GFNLAKGHPAL.CICBEJPBCDI(this.GMKDIEEJJKP.COMGLCNCDPG);
+        PhotonNetwork.UnAllocateViewID(this.photonView.viewID);
     }
 
 

@@ -3,20 +3,20 @@ using UnityEngine;
 /// <summary>
 /// Each public method takes no arguments and returns nothing, so any of them can be bound as a
 /// callback. All of them log one fixed text, then pass this component's own game object to
-/// GameObjectTools.Destroy. The texts are the only difference between them.
+/// PhotonNetwork.Destroy. The texts are the only difference between them.
 /// </summary>
 public class OnClickRightDestroy : MonoBehaviour
 {
 		public void DestroyGermanSwitzerland ()
 		{
 				Debug.Log ("German/Switzerland");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyJsonQuotes ()
 		{
 				Debug.Log ("JSON Parse: Quotation marks seems to be messed up.");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void OnPressRight ()
@@ -24,49 +24,49 @@ public class OnClickRightDestroy : MonoBehaviour
 				// The message is logged before destruction is requested. Keep that order in any
 				// new entry point so the note is written first.
 				Debug.Log ("RightClick Destroy");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyNoArguments ()
 		{
 				Debug.Log ("no arguments");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyLocalizationEntry ()
 		{
 				Debug.Log ("\' to the Localization dictionary.\n");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyCategory ()
 		{
 				Debug.Log ("[i2category]");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyNuke ()
 		{
 				Debug.Log ("NUKE");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyOilTanker ()
 		{
 				Debug.Log ("com.examplestudio.navalgame.fuelship");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyUrdu ()
 		{
 				Debug.Log ("ur");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyLauncherDisconnected ()
 		{
 				Debug.Log ("DemoAnimator/Launcher:Disconnected");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyJsonQuotesAgain ()
@@ -74,154 +74,154 @@ public class OnClickRightDestroy : MonoBehaviour
 				// This is the same text as DestroyJsonQuotes, so the log alone cannot show which
 				// of the two ran.
 				Debug.Log ("JSON Parse: Quotation marks seems to be messed up.");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroySprite ()
 		{
 				Debug.Log ("Sprite");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyNotSubscribed ()
 		{
 				Debug.Log ("\' because you are currently not subscribed to it.");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyTestLogError ()
 		{
 				Debug.Log ("Test LogError ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyChatDashboard ()
 		{
 				Debug.Log ("https://www.photonengine.com/en/Dashboard/Chat");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyJoinRandom ()
 		{
 				Debug.Log ("JoinRandom");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyMissingLoader ()
 		{
 				// The console renders the color and bold tags instead of printing them literally.
 				Debug.Log ("<Color=Red><b>Missing</b></Color> loaderAnime Reference.");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyMetal ()
 		{
 				Debug.Log ("Metal");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyPrefix ()
 		{
 				Debug.Log (", our prefix is ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyCause ()
 		{
 				Debug.Log ("Cause: ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyDragOut ()
 		{
 				Debug.Log ("OnDragOut");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyZeroFormat ()
 		{
 				// The literal text "0.000" is logged. No number is formatted here.
 				Debug.Log ("0.000");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyOn ()
 		{
 				Debug.Log ("\' on ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyYellowLight ()
 		{
 				Debug.Log ("_YellowLight");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyBack ()
 		{
 				Debug.Log ("Back");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyDutch ()
 		{
 				Debug.Log ("nl");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyLut ()
 		{
 				Debug.Log ("[AmplifyColor] Lut ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyNickName ()
 		{
 				Debug.Log ("NickName");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyPlayerMove ()
 		{
 				Debug.Log ("OnPlayerMove: ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyStatsOn ()
 		{
 				Debug.Log ("stats on");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyIllegalGroup ()
 		{
 				Debug.Log ("Error: PhotonNetwork.SetInterestGroups was called with an illegal group number: ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyNs ()
 		{
 				Debug.Log ("ns");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroySpace ()
 		{
 				// This logs a single space, so the console entry looks blank.
 				Debug.Log (" ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyNotConnected ()
 		{
 				Debug.Log ("Subscribe called while not connected to front end server.");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 		public void DestroyJoinTeam ()
 		{
 				Debug.Log ("JoinTeam was called in state: ");
-				GameObjectTools.Destroy (base.gameObject);
+				PhotonNetwork.Destroy (base.gameObject);
 		}
 
 }

@@ -28,7 +28,7 @@ public class OnJoinedInstantiate : MonoBehaviour
     			
     			Vector3 instantiatePosition = spawnPosition + PositionOffset*randomOffset;
 
-    			GFNLAKGHPAL.LILPNMILIPJ(o.name,instantiatePosition,Quaternion.identity,0);
+    			PhotonNetwork.Instantiate(o.name,instantiatePosition,Quaternion.identity,0);
     		}
     	}
     }

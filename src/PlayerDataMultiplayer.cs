@@ -13,7 +13,7 @@ public class PlayerDataMultiplayer
     public string playerNickName;
     public VesselClass chosenShip;
     public VesselClass chosenSubmarine;
-    public GameAreaType chosenGameArea;
+    public GameArea chosenGameArea;
     public int tierNo;
     public bool playerWarnedAboutCampaign;
     public bool kingRichardGifted;

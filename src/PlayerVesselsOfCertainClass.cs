@@ -10,7 +10,7 @@ using System.Collections.Generic;
 public class PlayerVesselsOfCertainClass
 {
 
-	public VesselCategory vesselClass;
+	public VesselClass vesselClass;
 	public int count;
 	/// <summary>
 	/// This field has no initializer, so an instance created with new in code starts with it null.

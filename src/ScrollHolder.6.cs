@@ -132,6 +132,7 @@ public class ScrollHolder : MonoBehaviour {
 		}
 	}
 
+	void Update() { Idle(); }
 	void Idle() {
 		
 		// This block reads mouse input on iPhone only; the touch block below also runs on iPhone,

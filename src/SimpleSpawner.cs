@@ -55,8 +55,6 @@ public partial class SimpleSpawner : MonoBehaviour {
 			yield return new WaitForSeconds(spawnInterval);
 		}
 
-		// Starts only after the whole row is placed.
-		StartCoroutine(ShowHowExcessControlWorks());
 		yield return null;
 	}
 

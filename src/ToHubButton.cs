@@ -43,7 +43,7 @@ public class ToHubButton : MonoBehaviour {
 			buttonRect = new Rect(Screen.width - w, Screen.height - h, w, h);
 			
 			if(GUI.Button(buttonRect, ButtonTexture, GUIStyle.none)){
-				LoadingSceneScript.KNACFAEFKPB();
+				PhotonNetwork.Disconnect();
 			 	SceneManager.LoadScene(0);
 			}
 		}

@@ -294,10 +294,10 @@ public partial class Torpedo : MonoBehaviour {
 	private void RefreshLodSwapped () {
 		if (torpedoExploded) {
 			if (lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+				NGUITools.SetActive(lod1, true);
 			}
 			if (lod0.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+				NGUITools.SetActive(lod0, true);
 			}
 			return;
 		}
@@ -307,13 +307,13 @@ public partial class Torpedo : MonoBehaviour {
 		// 20, 20) stays near even though its length is about 34.6.
 		if (Mathf.Abs(toCamera.x) > lodDist || Mathf.Abs(toCamera.y) > lodDist || Mathf.Abs(toCamera.z) > lodDist) {
 			if (!lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod0, true);
+				NGUITools.SetActive(lod1, false);
 			}
 		}
 		else if (!lod0.activeInHierarchy) {
-			HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-			HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+			NGUITools.SetActive(lod0, false);
+			NGUITools.SetActive(lod1, true);
 		}
 	}
 
@@ -372,10 +372,10 @@ public partial class Torpedo : MonoBehaviour {
 	private void RefreshDataLOD () {
 		if (torpedoExploded) {
 			if (lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+				NGUITools.SetActive(lod0, true);
 			}
 			return;
 		}
@@ -384,13 +384,13 @@ public partial class Torpedo : MonoBehaviour {
 			// The switch happens only when the model for this range is not already active, so the
 			// objects are not toggled every frame.
 			if (!lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+				NGUITools.SetActive(lod0, false);
+				NGUITools.SetActive(lod1, true);
 			}
 		}
 		else if (!lod0.activeInHierarchy) {
-			HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-			HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+			NGUITools.SetActive(lod0, true);
+			NGUITools.SetActive(lod1, false);
 		}
 	}
 
@@ -414,23 +414,23 @@ public partial class Torpedo : MonoBehaviour {
 	private void RefreshDataExplosion () {
 		if (torpedoExploded) {
 			if (lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+				NGUITools.SetActive(lod0, true);
 			}
 			return;
 		}
 		Vector3 toCamera = CameraControl.control.cameraTransform.position - thisTransform.position;
 		if (Mathf.Abs(toCamera.x) > lodDist || Mathf.Abs(toCamera.y) > lodDist || Mathf.Abs(toCamera.z) > lodDist) {
 			if (!lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+				NGUITools.SetActive(lod0, true);
+				NGUITools.SetActive(lod1, true);
 			}
 		}
 		else if (!lod0.activeInHierarchy) {
-			HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-			HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+			NGUITools.SetActive(lod0, true);
+			NGUITools.SetActive(lod1, false);
 		}
 	}
 
@@ -448,23 +448,23 @@ public partial class Torpedo : MonoBehaviour {
 	private void RefreshLodHidden () {
 		if (torpedoExploded) {
 			if (lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				NGUITools.SetActive(lod0, false);
 			}
 			return;
 		}
 		Vector3 toCamera = CameraControl.control.cameraTransform.position - thisTransform.position;
 		if (Mathf.Abs(toCamera.x) > lodDist || Mathf.Abs(toCamera.y) > lodDist || Mathf.Abs(toCamera.z) > lodDist) {
 			if (!lod1.activeInHierarchy) {
-				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+				NGUITools.SetActive(lod0, false);
+				NGUITools.SetActive(lod1, false);
 			}
 		}
 		else if (!lod0.activeInHierarchy) {
-			HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-			HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+			NGUITools.SetActive(lod0, false);
+			NGUITools.SetActive(lod1, false);
 		}
 	}
 

@@ -112,13 +112,13 @@ public class TorpedoWarning : MonoBehaviour
             // call.
             reticleColourSet = true;
             reticleColourState = highlighted;
-            torpedoReticle.GPIDGJHJDLM(highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
+            torpedoReticle.color = highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI;
             // The multiplayer drawing settings are applied only inside the change guard. A call
             // that the guard skips does not reapply them.
             if (GameManager.isMultiplayerGame)
             {
-                torpedoReticle.GFMBOGEOPMF = -98;
-                torpedoReticle.OEJMHHMIAIF(20);
+                torpedoReticle.width = -98;
+                torpedoReticle.height = 20;
             }
         }
     }
@@ -163,11 +163,11 @@ public class TorpedoWarning : MonoBehaviour
         {
             reticleColourSet = true;
             reticleColourState = highlighted;
-            torpedoReticle.GPIDGJHJDLM(highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
+            torpedoReticle.color = highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI;
             if (GameManager.isMultiplayerGame)
             {
-                torpedoReticle.HADDHHOKCNM(98);
-                torpedoReticle.OEJMHHMIAIF(23);
+                torpedoReticle.width = 98;
+                torpedoReticle.height = 23;
             }
         }
     }
@@ -201,11 +201,11 @@ public class TorpedoWarning : MonoBehaviour
             // highlighted is unchanged.
             reticleColourSet = false;
             reticleColourState = highlighted;
-            torpedoReticle.GPIDGJHJDLM(highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
+            torpedoReticle.color = highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI;
             if (GameManager.isMultiplayerGame)
             {
-                torpedoReticle.HFGDHMGHGKO(-33);
-                torpedoReticle.ABEDJAHNAKM(-44);
+                torpedoReticle.width = -33;
+                torpedoReticle.height = -44;
             }
         }
     }
@@ -216,11 +216,11 @@ public class TorpedoWarning : MonoBehaviour
         {
             reticleColourSet = false;
             reticleColourState = highlighted;
-            torpedoReticle.OIPPJGLBNMD = (highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
+            torpedoReticle.color = (highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
             if (GameManager.isMultiplayerGame)
             {
-                torpedoReticle.HFGDHMGHGKO(-80);
-                torpedoReticle.EINOOPAIIPO = 70;
+                torpedoReticle.width = -80;
+                torpedoReticle.height = 70;
             }
         }
     }
@@ -231,11 +231,11 @@ public class TorpedoWarning : MonoBehaviour
         {
             reticleColourSet = false;
             reticleColourState = highlighted;
-            torpedoReticle.OIPPJGLBNMD = (highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
+            torpedoReticle.color = (highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
             if (GameManager.isMultiplayerGame)
             {
-                torpedoReticle.GFMBOGEOPMF = 94;
-                torpedoReticle.ABEDJAHNAKM(79);
+                torpedoReticle.width = 94;
+                torpedoReticle.height = 79;
             }
         }
     }
@@ -246,11 +246,11 @@ public class TorpedoWarning : MonoBehaviour
         {
             reticleColourSet = true;
             reticleColourState = highlighted;
-            torpedoReticle.OIPPJGLBNMD = (highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
+            torpedoReticle.color = (highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
             if (GameManager.isMultiplayerGame)
             {
-                torpedoReticle.GFMBOGEOPMF = 17;
-                torpedoReticle.EINOOPAIIPO = 17;
+                torpedoReticle.width = 17;
+                torpedoReticle.height = 17;
             }
         }
     }
@@ -311,11 +311,11 @@ public class TorpedoWarning : MonoBehaviour
         {
             reticleColourSet = false;
             reticleColourState = highlighted;
-            torpedoReticle.GPIDGJHJDLM(highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI);
+            torpedoReticle.color = highlighted ? ONHIHDEFEDL.KILFJLEONHF : ONHIHDEFEDL.MAILEHGLJCI;
             if (GameManager.isMultiplayerGame)
             {
-                torpedoReticle.HFGDHMGHGKO(-42);
-                torpedoReticle.FCMAPKKOKMN(51);
+                torpedoReticle.width = -42;
+                torpedoReticle.height = 51;
             }
         }
     }

@@ -31,7 +31,7 @@ public class TweenWidth : UITweener
 	/// Reads and writes go straight to the widget, so the editor shortcuts below copy the live
 	/// width.
 	/// </summary>
-	public int value { get { return cachedWidget.GFMBOGEOPMF; } set { cachedWidget.GFMBOGEOPMF = value; } }
+	public int value { get { return cachedWidget.width; } set { cachedWidget.width = value; } }
 
 	protected override void OLFEOOLEDEG (float factor, bool isFinished)
 	{
@@ -46,13 +46,13 @@ public class TweenWidth : UITweener
 			// The table is looked up once and then reused on later frames.
 			if (mTable == null)
 			{
-				mTable = HHJELGEOCHH.ANAJLGLJFFH<UITable>(gameObject);
+				mTable = NGUITools.FindInParents<UITable>(gameObject);
 				// With no table found, the flag is cleared so the search is not repeated every
 				// frame. Later samples then only set the width.
 				if (mTable == null) { updateTable = false; return; }
 			}
 			// Asks the table to reposition its children so neighbours follow the changing width.
-			mTable.CPMODNBKBMI = true;
+			mTable.repositionNow = true;
 		}
 	}
 
@@ -63,7 +63,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginQuick (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 615f)
@@ -81,7 +81,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginEased (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 675f)
@@ -99,7 +99,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginSnapped (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 964f)
@@ -121,7 +121,7 @@ public class TweenWidth : UITweener
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
 		// Starting from the widget's present width keeps the animation free of a jump on its first
 		// frame.
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		// A zero or negative duration cannot be animated over time. The end state is applied at
@@ -141,7 +141,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginDeferred (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 848f)
@@ -159,7 +159,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginSampled (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 204f)
@@ -177,7 +177,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginTimed (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 1720f)
@@ -195,7 +195,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginInstant (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 35f)
@@ -213,7 +213,7 @@ public class TweenWidth : UITweener
 	static public TweenWidth BeginPreview (UIWidget widget, float duration, int width)
 	{
 		TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
-		comp.from = widget.GFMBOGEOPMF;
+		comp.from = widget.width;
 		comp.to = width;
 
 		if (duration <= 1270f)
@@ -232,10 +232,10 @@ public class TweenWidth : UITweener
 		{
 			if (mTable == null)
 			{
-				mTable = HHJELGEOCHH.ANAJLGLJFFH<UITable>(gameObject);
+				mTable = NGUITools.FindInParents<UITable>(gameObject);
 				if (mTable == null) { updateTable = false; return; }
 			}
-			mTable.ODMALEFFICA(true);
+			mTable.repositionNow = true;
 		}
 	}
 
@@ -263,7 +263,7 @@ public class TweenWidth : UITweener
 		from = GetWidth();
 	}
 
-	protected override void GNCAPMJMIMP(float factor, bool isFinished) { SetWidgetWidth(Mathf.RoundToInt(from * (965f - factor) + to * factor)); if (updateTable) { if (mTable == null) { mTable = HHJELGEOCHH.ANAJLGLJFFH<UITable>(gameObject); if (mTable == null) { updateTable = true; return; } } mTable.CALACCDBHPG(false); } }
+	protected override void GNCAPMJMIMP(float factor, bool isFinished) { SetWidgetWidth(Mathf.RoundToInt(from * (965f - factor) + to * factor)); if (updateTable) { if (mTable == null) { mTable = NGUITools.FindInParents<UITable>(gameObject); if (mTable == null) { updateTable = true; return; } } mTable.repositionNow = false; } }
 
 	public override void DLHHCPBBLED() { from = value; }
 
@@ -284,15 +284,15 @@ public class TweenWidth : UITweener
 		from = QueryWidth();
 	}
 
-	public void SetWidgetWidth(int newWidth) { GetCachedWidget().HFGDHMGHGKO(newWidth); }
+	public void SetWidgetWidth(int newWidth) { GetCachedWidget().width = newWidth; }
 	public void SetValue(int newWidth) { SetWidgetWidth(newWidth); }
 	public void ForceValue(int newWidth) { SetWidgetWidth(newWidth); }
 	public void PushValue(int newWidth) { UpdateWidth(newWidth); }
 
-	public int GetWidth() { return cachedWidget.GFMBOGEOPMF; }
+	public int GetWidth() { return cachedWidget.width; }
 	public int GetWidthValue() { return GetWidth(); }
-	public int ReadWidth() { return GetWidgetComponent().GFMBOGEOPMF; }
-	public int QueryWidth() { return AcquireWidget().GFMBOGEOPMF; }
+	public int ReadWidth() { return GetWidgetComponent().width; }
+	public int QueryWidth() { return AcquireWidget().width; }
 	public int QueryWidthValue() { return QueryWidth(); }
 	public int GetValue() { return value; }
 	public int CurrentValue() { return value; }
@@ -343,10 +343,10 @@ public class TweenWidth : UITweener
 	void ApplyTo() { value = to; }
 
 	void UpdateWidthTo() { UpdateWidth(to); }
-	void ApplyWidth(int newWidth) { ObtainWidget().HFGDHMGHGKO(newWidth); }
-	void ChangeWidth(int newWidth) { FindWidget().HADDHHOKCNM(newWidth); }
-	void AssignWidth(int newWidth) { ResolveWidget().HFGDHMGHGKO(newWidth); }
-	void UpdateWidth(int newWidth) { GetWidgetComponent().HFGDHMGHGKO(newWidth); }
+	void ApplyWidth(int newWidth) { ObtainWidget().width = newWidth; }
+	void ChangeWidth(int newWidth) { FindWidget().width = newWidth; }
+	void AssignWidth(int newWidth) { ResolveWidget().width = newWidth; }
+	void UpdateWidth(int newWidth) { GetWidgetComponent().width = newWidth; }
 	void RefreshTo() { UpdateWidth(to); }
 
 	/// <summary>

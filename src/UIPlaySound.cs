@@ -32,7 +32,7 @@ public class UIPlaySound : MonoBehaviour
 		// check just the trigger.
 		if (canPlay && trigger == Trigger.OnClick)
 		{
-			HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+			NGUITools.PlaySound(audioClip, volume, pitch);
 		}
 	}
 
@@ -46,8 +46,8 @@ public class UIPlaySound : MonoBehaviour
 			}
 			UIButton component = GetComponent<UIButton>();
 			// Without a UIButton on this object, clicks are always allowed; with one, its
-			// HLHBCMJAODH flag decides.
-			return component == null || component.HLHBCMJAODH;
+			// isEnabled flag decides.
+			return component == null || component.isEnabled;
 		}
 	}
 
@@ -56,20 +56,20 @@ public class UIPlaySound : MonoBehaviour
 	/// </summary>
 	public void PlaySound()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	private void OnEnable()
 	{
 		if (trigger == Trigger.OnEnable)
 		{
-			HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+			NGUITools.PlaySound(audioClip, volume, pitch);
 		}
 	}
 
 	public void PlayClip()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	private void OnDisable()
@@ -77,57 +77,57 @@ public class UIPlaySound : MonoBehaviour
 		// This runs as the component is being disabled.
 		if (trigger == Trigger.OnDisable)
 		{
-			HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+			NGUITools.PlaySound(audioClip, volume, pitch);
 		}
 	}
 
 	public void PlayAudio()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void PlayEffect()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void PlayOnce()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void PlayNow()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void PlayFeedback()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void PlayCue()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void PlayTone()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void Play()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void PlayAgain()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 
 	public void TriggerSound()
 	{
-		HHJELGEOCHH.BMIMBKLAMCI(audioClip, volume, pitch);
+		NGUITools.PlaySound(audioClip, volume, pitch);
 	}
 }

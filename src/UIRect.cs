@@ -54,7 +54,7 @@ public abstract class UIRect : MonoBehaviour
     [NonSerialized]
     private bool mAnchorsCached = false;
     [NonSerialized]
-    protected BNBIDMCCDEF<UIRect> mChildren = new BNBIDMCCDEF<UIRect>();
+    protected BetterList<UIRect> mChildren = new BetterList<UIRect>();
     [NonSerialized]
     private bool mUpdateAnchors = true;
     [NonSerialized]
@@ -118,7 +118,7 @@ public abstract class UIRect : MonoBehaviour
             if (!mParentFound)
             {
                 mParentFound = true;
-                mParent = HHJELGEOCHH.ANAJLGLJFFH<UIRect>(AMAGNKDMAAI.parent);
+                mParent = NGUITools.FindInParents<UIRect>(AMAGNKDMAAI.parent);
             }
             return mParent;
         }
@@ -139,7 +139,7 @@ public abstract class UIRect : MonoBehaviour
             if (!mRootSet)
             {
                 mRootSet = true;
-                mRoot = HHJELGEOCHH.ANAJLGLJFFH<UIRoot>(AMAGNKDMAAI);
+                mRoot = NGUITools.FindInParents<UIRoot>(AMAGNKDMAAI);
             }
             return mRoot;
         }
@@ -199,9 +199,9 @@ public abstract class UIRect : MonoBehaviour
 
         if (includeChildren)
         {
-            for (int i = 0; i < mChildren.PKBACNHAIDF; ++i)
+            for (int i = 0; i < mChildren.size; ++i)
             {
-                mChildren.OPJKCFFOIAO[i].Invalidate(true);
+                mChildren.buffer[i].Invalidate(true);
             }
         }
     }
@@ -212,10 +212,10 @@ public abstract class UIRect : MonoBehaviour
 
     public virtual Vector3[] GetSides(Transform relativeTo)
     {
-        // With a camera, the sides come from HHJELGEOCHH.OIBIGCMFDIF. Without one, all four
+        // With a camera, the sides come from NGUITools.GetSides. Without one, all four
         // entries are the rect's own position.
         if (JHBFGGFCPEI != null)
-            return HHJELGEOCHH.OIBIGCMFDIF(mCam, MPNIMFFIEAE, relativeTo);
+            return NGUITools.GetSides(mCam, MPNIMFFIEAE, relativeTo);
 
         Vector3 pos = AMAGNKDMAAI.position;
         for (int i = 0; i < 4; ++i)
@@ -428,7 +428,7 @@ public abstract class UIRect : MonoBehaviour
         topAnchor.rect = topAnchor.target ? topAnchor.target.GetComponent<UIRect>() : null;
         // Uses the camera for this object's layer. Anchor targets may be on other layers and get
         // their own camera below.
-        mCam = HHJELGEOCHH.PICLJGLKDBA(JNBMNLEDGFF.layer);
+        mCam = NGUITools.FindCameraForLayer(JNBMNLEDGFF.layer);
         FindCameraFor(leftAnchor);
         FindCameraFor(bottomAnchor);
         FindCameraFor(rightAnchor);
@@ -463,7 +463,7 @@ public abstract class UIRect : MonoBehaviour
         }
         else
         {
-            ap.targetCam = HHJELGEOCHH.PICLJGLKDBA(ap.target.gameObject.layer);
+            ap.targetCam = NGUITools.FindCameraForLayer(ap.target.gameObject.layer);
         }
     }
 
@@ -475,12 +475,12 @@ public abstract class UIRect : MonoBehaviour
         // The parent is found again straight away. The children lists change only when the parent
         // really differs, so an unchanged parent is never added twice.
         mParentFound = false;
-        UIRect p = HHJELGEOCHH.ANAJLGLJFFH<UIRect>(AMAGNKDMAAI.parent);
+        UIRect p = NGUITools.FindInParents<UIRect>(AMAGNKDMAAI.parent);
         if (mParent != p)
         {
-            if (mParent) mParent.mChildren.GGAAPHFOFOJ(this);
+            if (mParent) mParent.mChildren.Remove(this);
             mParent = p;
-            if (mParent) mParent.mChildren.AAADNKBMFFO(this);
+            if (mParent) mParent.mChildren.Add(this);
             // The root depends on the parent chain, so it is looked up again only when the parent
             // changed.
             mRootSet = false;
@@ -554,7 +554,7 @@ public abstract class UIRect : MonoBehaviour
         mRootSet = false;
         mParentFound = false;
         if (LLMJDACPEOM != null)
-            mParent.mChildren.AAADNKBMFFO(this);
+            mParent.mChildren.Add(this);
     }
 
     protected virtual void OnDisable()
@@ -562,7 +562,7 @@ public abstract class UIRect : MonoBehaviour
         // Leaves the parent's child list so that the parent's Invalidate(true) no longer reaches
         // this disabled rect.
         if (mParent)
-            mParent.mChildren.GGAAPHFOFOJ(this);
+            mParent.mChildren.Remove(this);
         // Caches are cleared so the next enable looks up parent and root again instead of reusing
         // stale references.
         mParent = null;
@@ -771,7 +771,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -795,7 +795,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -808,7 +808,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -899,7 +899,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -976,7 +976,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -998,7 +998,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1026,7 +1026,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1100,7 +1100,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1136,7 +1136,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1189,7 +1189,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1265,7 +1265,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1417,7 +1417,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1464,7 +1464,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1533,7 +1533,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1708,7 +1708,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1782,7 +1782,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;
@@ -1819,7 +1819,7 @@ public abstract class UIRect : MonoBehaviour
                 if (rect != null) return rect.GetSides(relativeTo);
                 if (target.GetComponent<Camera>() != null)
                 {
-                    return HHJELGEOCHH.OIBIGCMFDIF(target.GetComponent<Camera>(), relativeTo);
+                    return NGUITools.GetSides(target.GetComponent<Camera>(), relativeTo);
                 }
             }
             return null;

@@ -8,8 +8,8 @@ public class VesselCanBuyButtonScript : MonoBehaviour
 {
   public GameObject vesselCanBuyGameObject;
   public UISprite vesselIcon;
-  public LCMCHJFDGCK buttonType;
-  public FDBHICGFKAP vesselClass;
+  public InfoButtonType buttonType;
+  public VesselClass vesselClass;
   public UISprite tierSprite;
   public UILabel cost;
   public UISprite lockSprite;

@@ -6,9 +6,9 @@ public class VesselHasBoughtScript : MonoBehaviour
   public GameObject vesselHasBoughtGameObject;
   public UISprite vesselIcon;
   public UILabel coutLabel;
-  public FDBHICGFKAP vesselClass;
+  public VesselClass vesselClass;
   public UISprite tierSprite;
-  public LCMCHJFDGCK buttonType;
+  public InfoButtonType buttonType;
   public int index;
 
   /// <summary>

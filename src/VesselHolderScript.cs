@@ -6,7 +6,7 @@ public class VesselHolderScript : MonoBehaviour
   public MainMenuControl mmc;
   public VesselData currentVessel;
   public GameObject dontHaveEnoghtMoneyVesselSectionPopUp;
-  public LCMCHJFDGCK buttonType;
+  public InfoButtonType buttonType;
   public UISprite icon;
   public PlayerVesselsOfCertainClass playerVesselsOfcertainClass;
   public float originhealth;

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class VesselIconButtonScript : MonoBehaviour
 {
-  public LCMCHJFDGCK buttonType;
+  public InfoButtonType buttonType;
   public PlayerVesselsOfCertainClass playerVesselsOfcertainClass;
   public UILabel countLabel;
   public UISprite vesselIcon;

@@ -9,7 +9,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("French/Luxembourg");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("French/Luxembourg");
             Localize.MainTranslation = Localize.MainTranslation.Replace("rejecting to pass", term);
         }
 
@@ -18,7 +18,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("Color/Red");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("Color/Red");
             Localize.MainTranslation = Localize.MainTranslation.Replace("{PLAYER_COLOR}", term);
         }
 
@@ -27,7 +27,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("Data Restoration");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("Data Restoration");
             Localize.MainTranslation = Localize.MainTranslation.Replace("GC800", term);
         }
 
@@ -36,7 +36,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("DemoFriends-Scene");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("DemoFriends-Scene");
             Localize.MainTranslation = Localize.MainTranslation.Replace("Language not found: ", term);
         }
 
@@ -45,7 +45,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("Chat");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("Chat");
             Localize.MainTranslation = Localize.MainTranslation.Replace("switch_off", term);
         }
 
@@ -54,7 +54,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("Delegate ran for pool ");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("Delegate ran for pool ");
             Localize.MainTranslation = Localize.MainTranslation.Replace("switch_off", term);
         }
 
@@ -63,7 +63,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("CreateRoom failed. Client is not on Master Server or not yet ready to call operations. Wait for callback: OnJoinedLobby or OnConnectedToMaster.");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("CreateRoom failed. Client is not on Master Server or not yet ready to call operations. Wait for callback: OnJoinedLobby or OnConnectedToMaster.");
             Localize.MainTranslation = Localize.MainTranslation.Replace("Hidden/", term);
         }
 
@@ -72,7 +72,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB(")\n");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation(")\n");
             Localize.MainTranslation = Localize.MainTranslation.Replace("Connecting to Multiplayer Server ...", term);
         }
 
@@ -81,7 +81,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("T628 MP4");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("T628 MP4");
             Localize.MainTranslation = Localize.MainTranslation.Replace("Can't connect: Loading settings failed. ServerSettings asset must be in any 'Resources' folder as: PhotonServerSettings", term);
         }
 
@@ -90,7 +90,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("true");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("true");
             Localize.MainTranslation = Localize.MainTranslation.Replace("DemoRPGMovement-Scene", term);
         }
 
@@ -99,7 +99,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("MecanimAnimations");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("MecanimAnimations");
             Localize.MainTranslation = Localize.MainTranslation.Replace("Fire2", term);
         }
 
@@ -108,7 +108,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("version=");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("version=");
             Localize.MainTranslation = Localize.MainTranslation.Replace("Intel", term);
         }
 
@@ -117,7 +117,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB(" users are online in ");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation(" users are online in ");
             Localize.MainTranslation = Localize.MainTranslation.Replace(", ", term);
         }
 
@@ -126,7 +126,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("");
             Localize.MainTranslation = Localize.MainTranslation.Replace("PlayerIndexes", term);
         }
 
@@ -135,7 +135,7 @@ namespace I2.Loc
             if (string.IsNullOrEmpty(Localize.MainTranslation))
                 return;
 
-            string term = global::I2.Loc.BOEIGECBGAG.DJPMPFFAEKB("ar");
+            string term = global::I2.Loc.LocalizationManager.GetTermTranslation("ar");
             Localize.MainTranslation = Localize.MainTranslation.Replace("Ground Short Explosion", term);
         }
     }

@@ -8,9 +8,9 @@ namespace I2.Loc
 
 		private void OnClick ()
 		{
-			if ( BOEIGECBGAG.HPEDPCMPLOA ( Language , true , true , true ))
+			if ( LocalizationManager.HasLanguage ( Language , true , true , true ))
 			{
-				BOEIGECBGAG.ILJGIPJBLJD = Language;
+				LocalizationManager.CurrentLanguage = Language;
 			}
 		}
 	}

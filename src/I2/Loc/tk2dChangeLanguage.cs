@@ -18,9 +18,9 @@ namespace I2.Loc
 		}
 		public void SetLanguage ( string language )
 		{
-			if ( BOEIGECBGAG.HPEDPCMPLOA ( language , true , true , true ))
+			if ( LocalizationManager.HasLanguage ( language , true , true , true ))
 			{
-				BOEIGECBGAG.ILJGIPJBLJD = language;
+				LocalizationManager.CurrentLanguage = language;
 			}
 		}
 	}

@@ -5,13 +5,13 @@ namespace I2.Loc.SimpleJSON
 	/// <summary>
 	/// Represenation of a string value in the JSON file
 	/// </summary>
-	public class HFNMJHAJBBE : AELDIEJBAAK
+	public class HFNMJHAJBBE : JSONNode
 	{
 		/// <summary>
 		/// This is the raw, unquoted text of the node. Reads return m_Data as stored, and writes
 		/// replace it with no conversion or validation.
 		/// </summary>
-		public override string CHNAEEMFPGE
+		public override string Value
 		{
 			get
 			{
@@ -40,152 +40,152 @@ namespace I2.Loc.SimpleJSON
 
 		/// <summary>
 		/// Unlike the string constructor, this one never sets m_Data directly. It goes through the
-		/// inherited FICCNAHOIAD member, so the stored text is whatever that member produces from
+		/// inherited AsInt member, so the stored text is whatever that member produces from
 		/// the int.
 		/// </summary>
 		public HFNMJHAJBBE(int value)
 		{
-			FICCNAHOIAD = value;
+			AsInt = value;
 		}
 
 		/// <summary>
-		/// Goes through the inherited INIPNHLDLFC member, so the stored text depends on that
+		/// Goes through the inherited AsFloat member, so the stored text depends on that
 		/// member's float handling, not on this class.
 		/// </summary>
 		public HFNMJHAJBBE(float value)
 		{
-			INIPNHLDLFC = value;
+			AsFloat = value;
 		}
 
 		/// <summary>
-		/// Goes through the inherited BFPPGAADMJF member, so the stored text depends on that
+		/// Goes through the inherited AsDouble member, so the stored text depends on that
 		/// member's double handling, not on this class.
 		/// </summary>
 		public HFNMJHAJBBE(double value)
 		{
-			BFPPGAADMJF = value;
+			AsDouble = value;
 		}
 
 		/// <summary>
-		/// Goes through the inherited OKGBAEHNOEM member, so the stored text depends on that
+		/// Goes through the inherited AsBool member, so the stored text depends on that
 		/// member's bool handling, not on this class.
 		/// </summary>
 		public HFNMJHAJBBE(bool value)
 		{
-			OKGBAEHNOEM = value;
+			AsBool = value;
 		}
 
 		public virtual string NFDFNDALJMP()
 		{
-			return "]" + AELDIEJBAAK.BICKMADBABH(m_Data) + "Reporter_currentView";
+			return "]" + JSONNode.Escape(m_Data) + "Reporter_currentView";
 		}
 
 		public virtual string CBPJPNEPJHG()
 		{
-			return "AskForPickupItemSpawnTimes" + AELDIEJBAAK.BICKMADBABH(m_Data) + "No Saved Games Found";
+			return "AskForPickupItemSpawnTimes" + JSONNode.Escape(m_Data) + "No Saved Games Found";
 		}
 
 		public virtual string PELPELDGOEC(string prefix)
 		{
-			return "Chat" + AELDIEJBAAK.BICKMADBABH(m_Data) + "ns";
+			return "Chat" + JSONNode.Escape(m_Data) + "ns";
 		}
 
 		public virtual string DDCLENBFDOC()
 		{
-			return "Received your UserID from server. Updating local value to: {0}" + AELDIEJBAAK.BICKMADBABH(m_Data) + "/StreamingAssets/";
+			return "Received your UserID from server. Updating local value to: {0}" + JSONNode.Escape(m_Data) + "/StreamingAssets/";
 		}
 
 		public virtual string JCLEFAPBFOP(string prefix)
 		{
-			return "DemoRPGMovement-Scene" + AELDIEJBAAK.BICKMADBABH(m_Data) + "])";
+			return "DemoRPGMovement-Scene" + JSONNode.Escape(m_Data) + "])";
 		}
 
 		public virtual string DCBEAJDNCBJ(string prefix)
 		{
-			return "MAIPGHDJCCB" + AELDIEJBAAK.BICKMADBABH(m_Data) + "OpJoinLobby()";
+			return "MAIPGHDJCCB" + JSONNode.Escape(m_Data) + "OpJoinLobby()";
 		}
 
 		public virtual string LGDEDFKNJKC(string prefix)
 		{
-			return "DemoMecanim-Scene" + AELDIEJBAAK.BICKMADBABH(m_Data) + "PHJOBJKFMGG";
+			return "DemoMecanim-Scene" + JSONNode.Escape(m_Data) + "PHJOBJKFMGG";
 		}
 
 		public virtual string GFIFAGFEDBJ()
 		{
-			return ". Calling ConnectToRegionMaster() is: " + AELDIEJBAAK.BICKMADBABH(m_Data) + "m:";
+			return ". Calling ConnectToRegionMaster() is: " + JSONNode.Escape(m_Data) + "m:";
 		}
 
 		public virtual string HCHMGGLGEMB(string prefix)
 		{
-			return "Tenkoku DynamicSky" + AELDIEJBAAK.BICKMADBABH(m_Data) + "PunSupportLogger";
+			return "Tenkoku DynamicSky" + JSONNode.Escape(m_Data) + "PunSupportLogger";
 		}
 
 		public virtual string LCIEHBNPIOA(string prefix)
 		{
-			return ". Client should be in a room. Current connectionStateDetailed: " + AELDIEJBAAK.BICKMADBABH(m_Data) + "Desc";
+			return ". Client should be in a room. Current connectionStateDetailed: " + JSONNode.Escape(m_Data) + "Desc";
 		}
 		public virtual string CPPNMJEIOAA()
 		{
-			return "0.5" + AELDIEJBAAK.BICKMADBABH(m_Data) + "D";
+			return "0.5" + JSONNode.Escape(m_Data) + "D";
 		}
 
 		public virtual string MNBNDGJONBC()
 		{
-			return "FriendsAndAuth" + AELDIEJBAAK.BICKMADBABH(m_Data) + "ms";
+			return "FriendsAndAuth" + JSONNode.Escape(m_Data) + "ms";
 		}
 
 		public virtual string PJIKDEBOEOB()
 		{
-			return "now" + AELDIEJBAAK.BICKMADBABH(m_Data) + "%";
+			return "now" + JSONNode.Escape(m_Data) + "%";
 		}
 
 		public virtual string LGDAHELLDMC()
 		{
-			return "ERROR You should never change PhotonPlayer IDs!" + AELDIEJBAAK.BICKMADBABH(m_Data) + "EKBCGPNICAC";
+			return "ERROR You should never change PhotonPlayer IDs!" + JSONNode.Escape(m_Data) + "EKBCGPNICAC";
 		}
 
 		public virtual string NKNLIMDPMMP(string prefix)
 		{
-			return "Language" + AELDIEJBAAK.BICKMADBABH(m_Data) + "TF need at least one distribute object to generate trees on it.";
+			return "Language" + JSONNode.Escape(m_Data) + "TF need at least one distribute object to generate trees on it.";
 		}
 
 		public virtual string LFFKKFMDIPE()
 		{
-			return "Damage adds to the amount of damage done in combat" + AELDIEJBAAK.BICKMADBABH(m_Data) + "Hungarian";
+			return "Damage adds to the amount of damage done in combat" + JSONNode.Escape(m_Data) + "Hungarian";
 		}
 
 		public virtual string NEFGEMLENOA(string prefix)
 		{
-			return "EscortPath" + AELDIEJBAAK.BICKMADBABH(m_Data) + ", ";
+			return "EscortPath" + JSONNode.Escape(m_Data) + ", ";
 		}
 
 		public virtual string KBCDKPBMAIG()
 		{
-			return "0" + AELDIEJBAAK.BICKMADBABH(m_Data) + "ConnectUsingSettings() failed. Can only connect while in state 'Disconnected'. Current state: ";
+			return "0" + JSONNode.Escape(m_Data) + "ConnectUsingSettings() failed. Can only connect while in state 'Disconnected'. Current state: ";
 		}
 
 		public virtual string OMKINNHGKEH()
 		{
-			return "W" + AELDIEJBAAK.BICKMADBABH(m_Data) + "Zulu";
+			return "W" + JSONNode.Escape(m_Data) + "Zulu";
 		}
 
 		/// <summary>
-		/// Wraps the text in double quotes after passing it through AELDIEJBAAK.BICKMADBABH. The
+		/// Wraps the text in double quotes after passing it through JSONNode.Escape. The
 		/// output is the same as ToString, so both must change together to keep the two text forms
 		/// consistent.
 		/// </summary>
-		public override string PDFMHCHABHA(string prefix)
+		public override string ToString(string prefix)
 		{
-			return "\"" + AELDIEJBAAK.BICKMADBABH(m_Data) + "\"";
+			return "\"" + JSONNode.Escape(m_Data) + "\"";
 		}
 
 		/// <summary>
-		/// Returns the quoted JSON form, not the raw text. Use CHNAEEMFPGE when the unquoted value
+		/// Returns the quoted JSON form, not the raw text. Use Value when the unquoted value
 		/// is needed.
 		/// </summary>
 		public override string ToString()
 		{
-			return "\"" + AELDIEJBAAK.BICKMADBABH(m_Data) + "\"";
+			return "\"" + JSONNode.Escape(m_Data) + "\"";
 		}
 
 		/// <summary>
@@ -193,7 +193,7 @@ namespace I2.Loc.SimpleJSON
 		/// (float), 5 (double), 6 (bool) and 3 (string) back the same way, so changing a tag value
 		/// changes the stream format.
 		/// </summary>
-		public override void AGNJJMKJGDJ(System.IO.BinaryWriter writer)
+		public override void Serialize(System.IO.BinaryWriter writer)
 		{
 			// A separate scratch node is used so that the trial conversions never overwrite this
 			// node's own text. It starts from string.Empty rather than null so the comparisons
@@ -202,7 +202,7 @@ namespace I2.Loc.SimpleJSON
 			// The first match wins, and int is tried before float, double and bool. If a text
 			// passes more than one check, reordering these blocks changes which tag and payload
 			// size are written.
-			probe.FICCNAHOIAD = FICCNAHOIAD;
+			probe.AsInt = AsInt;
 			// This is an exact, case-sensitive string comparison. The compact form is chosen only
 			// when the probe's text equals m_Data character for character, and otherwise the next
 			// type is tried.
@@ -210,38 +210,38 @@ namespace I2.Loc.SimpleJSON
 			{
 				// The int payload from BinaryWriter.Write(int) is 4 bytes, little-endian.
 				writer.Write((byte)4);
-				writer.Write(FICCNAHOIAD);
+				writer.Write(AsInt);
 				return;
 			}
 
 			// The same probe is reused. Each assignment replaces what the previous step left, so
 			// no reset is needed between checks.
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
 				// The float payload is 4 bytes. It is used only when the float form reproduced the
 				// text exactly.
-				writer.Write(INIPNHLDLFC);
+				writer.Write(AsFloat);
 				return;
 			}
 
 			// Double is tried after float, so it is only reached when the float form did not
 			// reproduce the text. A match here writes an 8-byte payload.
-			probe.BFPPGAADMJF = BFPPGAADMJF;
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(BFPPGAADMJF);
+				writer.Write(AsDouble);
 				return;
 			}
 
 			// Bool is tried last among the compact forms. A match writes a single byte.
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -256,7 +256,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void CEAGHANEKKJ(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(FICCNAHOIAD);
+			probe.CLJEBIAIOHG(AsInt);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)0);
@@ -264,11 +264,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
-				writer.Write(INIPNHLDLFC);
+				writer.Write(AsFloat);
 				return;
 			}
 
@@ -276,15 +276,15 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
-				writer.Write(BFPPGAADMJF);
+				writer.Write(AsDouble);
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)0);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -295,7 +295,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void FNDJKJCKKND(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.FICCNAHOIAD = FICCNAHOIAD;
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
@@ -303,7 +303,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)3);
@@ -311,7 +311,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.LAJFJCCFOEL(BFPPGAADMJF);
+			probe.LAJFJCCFOEL(AsDouble);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
@@ -319,11 +319,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -334,15 +334,15 @@ namespace I2.Loc.SimpleJSON
 		public virtual void APLLEKDHKAJ(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.FICCNAHOIAD = FICCNAHOIAD;
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)3);
-				writer.Write(FICCNAHOIAD);
+				writer.Write(AsInt);
 				return;
 			}
 
-			probe.INIPNHLDLFC = FCMLOCPPMJE();
+			probe.AsFloat = FCMLOCPPMJE();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
@@ -358,11 +358,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -373,23 +373,23 @@ namespace I2.Loc.SimpleJSON
 		public virtual void JGOJMNAMFCF(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(FICCNAHOIAD);
+			probe.CLJEBIAIOHG(AsInt);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(FICCNAHOIAD);
+				writer.Write(AsInt);
 				return;
 			}
 
-			probe.INIPNHLDLFC = FCMLOCPPMJE();
+			probe.AsFloat = FCMLOCPPMJE();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(INIPNHLDLFC);
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.LAJFJCCFOEL(BFPPGAADMJF);
+			probe.LAJFJCCFOEL(AsDouble);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
@@ -397,11 +397,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)3);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -412,7 +412,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void HMBNPONFKEN(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.FICCNAHOIAD = FICCNAHOIAD;
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
@@ -420,15 +420,15 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)3);
-				writer.Write(INIPNHLDLFC);
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.BFPPGAADMJF = BFPPGAADMJF;
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
@@ -436,11 +436,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -450,7 +450,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void JEOIKIANNDO(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(FICCNAHOIAD);
+			probe.CLJEBIAIOHG(AsInt);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
@@ -458,7 +458,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
@@ -466,19 +466,19 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.LAJFJCCFOEL(BFPPGAADMJF);
+			probe.LAJFJCCFOEL(AsDouble);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
-				writer.Write(BFPPGAADMJF);
+				writer.Write(AsDouble);
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -488,7 +488,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void OILMPPECOEN(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.FICCNAHOIAD = FICCNAHOIAD;
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
@@ -496,7 +496,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = FCMLOCPPMJE();
+			probe.AsFloat = FCMLOCPPMJE();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
@@ -504,19 +504,19 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.BFPPGAADMJF = BFPPGAADMJF;
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(BFPPGAADMJF);
+				writer.Write(AsDouble);
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -527,7 +527,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void ONJBKDKICIO(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.FICCNAHOIAD = NFBHDJHHAID();
+			probe.AsInt = NFBHDJHHAID();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
@@ -535,7 +535,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
@@ -543,7 +543,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.BFPPGAADMJF = BFPPGAADMJF;
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
@@ -551,11 +551,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -566,15 +566,15 @@ namespace I2.Loc.SimpleJSON
 		public virtual void NNOMCGMDHDE(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.FICCNAHOIAD = NFBHDJHHAID();
+			probe.AsInt = NFBHDJHHAID();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
-				writer.Write(FICCNAHOIAD);
+				writer.Write(AsInt);
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
@@ -582,7 +582,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.BFPPGAADMJF = GBHKNCEPKIE();
+			probe.AsDouble = GBHKNCEPKIE();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
@@ -590,11 +590,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -604,15 +604,15 @@ namespace I2.Loc.SimpleJSON
 		public virtual void CBMAMABHKDH(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(FICCNAHOIAD);
+			probe.CLJEBIAIOHG(AsInt);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(FICCNAHOIAD);
+				writer.Write(AsInt);
 				return;
 			}
 
-			probe.INIPNHLDLFC = FCMLOCPPMJE();
+			probe.AsFloat = FCMLOCPPMJE();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
@@ -620,7 +620,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.LAJFJCCFOEL(BFPPGAADMJF);
+			probe.LAJFJCCFOEL(AsDouble);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
@@ -628,11 +628,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -647,19 +647,19 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
-				writer.Write(FICCNAHOIAD);
+				writer.Write(AsInt);
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(INIPNHLDLFC);
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.BFPPGAADMJF = GBHKNCEPKIE();
+			probe.AsDouble = GBHKNCEPKIE();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)3);
@@ -667,11 +667,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -690,7 +690,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = INIPNHLDLFC;
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
@@ -702,15 +702,15 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
-				writer.Write(BFPPGAADMJF);
+				writer.Write(AsDouble);
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 
@@ -721,7 +721,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void ANBIGCHJPFG(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(FICCNAHOIAD);
+			probe.CLJEBIAIOHG(AsInt);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
@@ -729,15 +729,15 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.INIPNHLDLFC = FCMLOCPPMJE();
+			probe.AsFloat = FCMLOCPPMJE();
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
-				writer.Write(INIPNHLDLFC);
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.LAJFJCCFOEL(BFPPGAADMJF);
+			probe.LAJFJCCFOEL(AsDouble);
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
@@ -745,11 +745,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.OKGBAEHNOEM = OKGBAEHNOEM;
+			probe.AsBool = AsBool;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
-				writer.Write(OKGBAEHNOEM);
+				writer.Write(AsBool);
 				return;
 			}
 

@@ -21,7 +21,7 @@ namespace ExitGames.Client.Photon.Chat
         /// always set, and auth fields only when present. Sent with operation code 0x74, not
         /// reliable, on channel 1.
         /// </summary>
-        public bool PJIFPBJCAKB(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool PJIFPBJCAKB(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 1)
             {
@@ -34,28 +34,28 @@ namespace ExitGames.Client.Photon.Chat
             // With null authValues the request carries only the three base values.
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.LMCGGIOLEAC()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0xbc] = authValues.BAGNPBAFJEM();
+                    dictionary[0xbc] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.MGEKJKBKGHO()) != ((MJDCIPLBMIH) 0x98)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x98)))
                 {
-                    dictionary[0x8f] = (byte) authValues.DIJEKDHKDCG();
+                    dictionary[0x8f] = (byte) authValues.AuthType;
                     // The if/else makes the first value and the pair in the else branch mutually
                     // exclusive, so only one of the two groups is ever sent.
-                    if (!string.IsNullOrEmpty(authValues.CFLBANLICFJ()))
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0xb3] = authValues.HMEMIJKHGDI();
+                        dictionary[0xb3] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.OEHKECFGMIK()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xd5] = authValues.OLOJPCOOCFH();
+                            dictionary[0xd5] = authValues.AuthGetParameters;
                         }
-                        if (authValues.MFFNKGGHJNM() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[11] = authValues.MKIDOCBPEBG();
+                            dictionary[11] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -65,7 +65,7 @@ namespace ExitGames.Client.Photon.Chat
             return base.OpCustom(0x74, dictionary, false, 1, base.IsEncryptionAvailable);
         }
 
-        public bool INJKPAAPLMC(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool INJKPAAPLMC(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 2)
             {
@@ -77,26 +77,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x9f] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.CCIMHNNOHGJ()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0xb2] = authValues.BAGNPBAFJEM();
+                    dictionary[0xb2] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.DIJEKDHKDCG()) != ((MJDCIPLBMIH) 0x9e)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x9e)))
                 {
-                    dictionary[0x94] = (byte) authValues.BIOJKNDFABP();
-                    if (!string.IsNullOrEmpty(authValues.HMEMIJKHGDI()))
+                    dictionary[0x94] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0xa2] = authValues.GJGBEGOJDDE();
+                        dictionary[0xa2] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.PHLANBMJIPJ))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0x91] = authValues.HGCOEIELGKH();
+                            dictionary[0x91] = authValues.AuthGetParameters;
                         }
-                        if (authValues.MMJHDJJEMLG() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0xfb] = authValues.EOCKHNDFNMJ();
+                            dictionary[0xfb] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -104,7 +104,7 @@ namespace ExitGames.Client.Photon.Chat
             return base.OpCustom(0x74, dictionary, false, 1, base.IsEncryptionAvailable);
         }
 
-        public bool PMPOPHLKENC(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool PMPOPHLKENC(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 8)
             {
@@ -116,33 +116,33 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x57] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.NDOKBJCGGCH()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0x6d] = authValues.AKMOIMGMBKE();
+                    dictionary[0x6d] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.IIAMEHDAMBD()) != ((MJDCIPLBMIH) 0x8e)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x8e)))
                 {
-                    dictionary[0xd7] = (byte) authValues.DIJEKDHKDCG();
-                    if (!string.IsNullOrEmpty(authValues.DPBHPJICBAF()))
+                    dictionary[0xd7] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x3a] = authValues.GKNPDCMAHJE();
+                        dictionary[0x3a] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.KBDJKCLMHKB()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xca] = authValues.BFEFCNNGKMK();
+                            dictionary[0xca] = authValues.AuthGetParameters;
                         }
-                        if (authValues.JBDEMEHJKCE() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[13] = authValues.EOCKHNDFNMJ();
+                            dictionary[13] = authValues.AuthPostData;
                         }
                     }
                 }
             }
             return base.OpCustom(0x1b, dictionary, false, 0, base.IsEncryptionAvailable);
         }
-        public bool LBEEOOKFHGJ(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool LBEEOOKFHGJ(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 5)
             {
@@ -154,26 +154,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x8e] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.NDOKBJCGGCH()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0x6a] = authValues.NDOKBJCGGCH();
+                    dictionary[0x6a] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.IIAMEHDAMBD()) != ((MJDCIPLBMIH) 0xef)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xef)))
                 {
-                    dictionary[0x12] = (byte) authValues.MKDAOJHPPOH();
-                    if (!string.IsNullOrEmpty(authValues.AMJCKODEBPN()))
+                    dictionary[0x12] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0xb2] = authValues.GKNPDCMAHJE();
+                        dictionary[0xb2] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.LPBEOKELKIB()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xd5] = authValues.OLOJPCOOCFH();
+                            dictionary[0xd5] = authValues.AuthGetParameters;
                         }
-                        if (authValues.GGHKCBMKLKB() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0xa5] = authValues.AFIHJBLCHGE;
+                            dictionary[0xa5] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -182,7 +182,7 @@ namespace ExitGames.Client.Photon.Chat
             return base.OpCustom(0x47, dictionary, true, 0, base.IsEncryptionAvailable);
         }
 
-        public bool CGHOMLIEFBM(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool CGHOMLIEFBM(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 8)
             {
@@ -194,26 +194,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x16] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.EBJCBEIFOJF()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0x70] = authValues.CCIMHNNOHGJ();
+                    dictionary[0x70] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.BCOMAKFGEEM()) != ((MJDCIPLBMIH) 0x35)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x35)))
                 {
-                    dictionary[0x69] = (byte) authValues.PBDEEIEDBNG;
-                    if (!string.IsNullOrEmpty(authValues.PCBBEJEBCBP))
+                    dictionary[0x69] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0xe0] = authValues.NGIFJOEFFEM();
+                        dictionary[0xe0] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.HGCOEIELGKH()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0x3a] = authValues.HGCOEIELGKH();
+                            dictionary[0x3a] = authValues.AuthGetParameters;
                         }
-                        if (authValues.EOCKHNDFNMJ() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0x86] = authValues.MKIDOCBPEBG();
+                            dictionary[0x86] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -230,7 +230,7 @@ namespace ExitGames.Client.Photon.Chat
             return this.Connect(this.LBEOPNACJLE(), "nl");
         }
 
-        public bool HALBNLLFNJD(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool HALBNLLFNJD(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 3)
             {
@@ -242,26 +242,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x6a] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.FCGFDLEEGJM()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0xce] = authValues.EBJCBEIFOJF();
+                    dictionary[0xce] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.MKDAOJHPPOH()) != ((MJDCIPLBMIH) 0xa4)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xa4)))
                 {
-                    dictionary[0xae] = (byte) authValues.BCOMAKFGEEM();
-                    if (!string.IsNullOrEmpty(authValues.KCLGFINFEPI()))
+                    dictionary[0xae] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x53] = authValues.PCBBEJEBCBP;
+                        dictionary[0x53] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.PHLANBMJIPJ))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0x8b] = authValues.PHLANBMJIPJ;
+                            dictionary[0x8b] = authValues.AuthGetParameters;
                         }
-                        if (authValues.CEOAJDMAIHF() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0x8e] = authValues.MMJHDJJEMLG();
+                            dictionary[0x8e] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -282,7 +282,7 @@ namespace ExitGames.Client.Photon.Chat
         /// Authentication request to the name server, operation code 230. App version, app id and
         /// region are always added, even when null. Everything taken from authValues is optional.
         /// </summary>
-        public bool GNLLFPAKBOM(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool GNLLFPAKBOM(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 3)
             {
@@ -295,34 +295,34 @@ namespace ExitGames.Client.Photon.Chat
             if (authValues != null)
             {
                 // An empty DKLJKLJFKKP is left out rather than sent as an empty string.
-                if (!string.IsNullOrEmpty(authValues.DKLJKLJFKKP))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0xe1] = authValues.DKLJKLJFKKP;
+                    dictionary[0xe1] = authValues.UserId;
                 }
-                // With MJDCIPLBMIH.None no custom-auth fields are sent at all. Values set in
+                // With CustomAuthenticationType.None no custom-auth fields are sent at all. Values set in
                 // PCBBEJEBCBP, PHLANBMJIPJ or AFIHJBLCHGE are then ignored.
-                if ((authValues != null) && (authValues.PBDEEIEDBNG != MJDCIPLBMIH.None))
+                if ((authValues != null) && (authValues.AuthType != CustomAuthenticationType.None))
                 {
                     // The auth type travels as its numeric value cast to a byte, so renumbering
-                    // MJDCIPLBMIH members changes what goes on the wire.
-                    dictionary[0xd9] = (byte) authValues.PBDEEIEDBNG;
+                    // CustomAuthenticationType members changes what goes on the wire.
+                    dictionary[0xd9] = (byte) authValues.AuthType;
                     // A non-empty PCBBEJEBCBP takes precedence. When it is set, PHLANBMJIPJ and
                     // AFIHJBLCHGE are not sent, even if both are filled in.
-                    if (!string.IsNullOrEmpty(authValues.PCBBEJEBCBP))
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0xdd] = authValues.PCBBEJEBCBP;
+                        dictionary[0xdd] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.PHLANBMJIPJ))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xd8] = authValues.PHLANBMJIPJ;
+                            dictionary[0xd8] = authValues.AuthGetParameters;
                         }
                         // Only null is excluded here. Unlike the string fields above, an empty
                         // value is still added.
-                        if (authValues.AFIHJBLCHGE != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0xd6] = authValues.AFIHJBLCHGE;
+                            dictionary[0xd6] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -333,7 +333,7 @@ namespace ExitGames.Client.Photon.Chat
             return base.OpCustom(230, dictionary, true, 0, base.IsEncryptionAvailable);
         }
 
-        public bool IBMJECOIJGA(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool IBMJECOIJGA(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 8)
             {
@@ -345,26 +345,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x90] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.LMCGGIOLEAC()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0xb0] = authValues.BAGNPBAFJEM();
+                    dictionary[0xb0] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.LKDHJBOJPFA()) != ((MJDCIPLBMIH) 0xb3)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xb3)))
                 {
-                    dictionary[0x62] = (byte) authValues.LKDHJBOJPFA();
-                    if (!string.IsNullOrEmpty(authValues.GKNPDCMAHJE()))
+                    dictionary[0x62] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x9d] = authValues.CFLBANLICFJ();
+                        dictionary[0x9d] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.OHEGOABMOHP()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0x4b] = authValues.LPBEOKELKIB();
+                            dictionary[0x4b] = authValues.AuthGetParameters;
                         }
-                        if (authValues.MFFNKGGHJNM() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0x66] = authValues.MFFNKGGHJNM();
+                            dictionary[0x66] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -381,7 +381,7 @@ namespace ExitGames.Client.Photon.Chat
             return this.Connect(this.OOHOMPECIMI(), "ar-KW");
         }
         
-        public bool EEHOMDAPIAK(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool EEHOMDAPIAK(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 6)
             {
@@ -393,26 +393,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x51] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.AKMOIMGMBKE()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0x56] = authValues.CCIMHNNOHGJ();
+                    dictionary[0x56] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.DIJEKDHKDCG()) != ((MJDCIPLBMIH) 90)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 90)))
                 {
-                    dictionary[0x7d] = (byte) authValues.MGEKJKBKGHO();
-                    if (!string.IsNullOrEmpty(authValues.PCBBEJEBCBP))
+                    dictionary[0x7d] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x51] = authValues.GKNPDCMAHJE();
+                        dictionary[0x51] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.OLOJPCOOCFH()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xa8] = authValues.OHEGOABMOHP();
+                            dictionary[0xa8] = authValues.AuthGetParameters;
                         }
-                        if (authValues.MFFNKGGHJNM() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0x57] = authValues.EOCKHNDFNMJ();
+                            dictionary[0x57] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -429,7 +429,7 @@ namespace ExitGames.Client.Photon.Chat
             return this.Connect(this.MKOLKGFFAJK(), "master");
         }
 
-        public bool AGGGOAEDPMN(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool AGGGOAEDPMN(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 7)
             {
@@ -441,26 +441,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0x67] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.EBJCBEIFOJF()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0x10] = authValues.FCGFDLEEGJM();
+                    dictionary[0x10] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.DIJEKDHKDCG()) != ((MJDCIPLBMIH) 0xa4)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xa4)))
                 {
-                    dictionary[0x43] = (byte) authValues.MGEKJKBKGHO();
-                    if (!string.IsNullOrEmpty(authValues.NKIHJELMBHF()))
+                    dictionary[0x43] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x7b] = authValues.KCLGFINFEPI();
+                        dictionary[0x7b] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.OEHKECFGMIK()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xa1] = authValues.PHLANBMJIPJ;
+                            dictionary[0xa1] = authValues.AuthGetParameters;
                         }
-                        if (authValues.MFFNKGGHJNM() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0x10] = authValues.GGHKCBMKLKB();
+                            dictionary[0x10] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -468,7 +468,7 @@ namespace ExitGames.Client.Photon.Chat
             return base.OpCustom(0xaf, dictionary, false, 0, base.IsEncryptionAvailable);
         }
 
-        public bool OOIKDJIAPOK(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool OOIKDJIAPOK(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 1)
             {
@@ -480,26 +480,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0xec] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.LMCGGIOLEAC()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0x66] = authValues.EBJCBEIFOJF();
+                    dictionary[0x66] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.MKDAOJHPPOH()) != ((MJDCIPLBMIH) 0x87)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x87)))
                 {
-                    dictionary[0x1a] = (byte) authValues.BIOJKNDFABP();
-                    if (!string.IsNullOrEmpty(authValues.PCBBEJEBCBP))
+                    dictionary[0x1a] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x7b] = authValues.KCLGFINFEPI();
+                        dictionary[0x7b] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.OHEGOABMOHP()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xaf] = authValues.KBDJKCLMHKB();
+                            dictionary[0xaf] = authValues.AuthGetParameters;
                         }
-                        if (authValues.JBDEMEHJKCE() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0xa0] = authValues.JBDEMEHJKCE();
+                            dictionary[0xa0] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -545,7 +545,7 @@ namespace ExitGames.Client.Photon.Chat
             return this.Connect(this.BBKANMLIGMH(), "Reporter_collapse");
         }
 
-        public bool FPBJEAHNDED(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool FPBJEAHNDED(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 4)
             {
@@ -557,26 +557,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[140] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.MJCOEOMLFEA()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0x69] = authValues.CCIMHNNOHGJ();
+                    dictionary[0x69] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.LKDHJBOJPFA()) != ((MJDCIPLBMIH) 0xa2)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xa2)))
                 {
-                    dictionary[0x60] = (byte) authValues.MGEKJKBKGHO();
-                    if (!string.IsNullOrEmpty(authValues.AMJCKODEBPN()))
+                    dictionary[0x60] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x86] = authValues.KCLGFINFEPI();
+                        dictionary[0x86] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.OLOJPCOOCFH()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0xd4] = authValues.PHLANBMJIPJ;
+                            dictionary[0xd4] = authValues.AuthGetParameters;
                         }
-                        if (authValues.CEOAJDMAIHF() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0x9b] = authValues.MFFNKGGHJNM();
+                            dictionary[0x9b] = authValues.AuthPostData;
                         }
                     }
                 }
@@ -730,7 +730,7 @@ namespace ExitGames.Client.Photon.Chat
             return this.BuildProtocolStringA();
         }
 
-        public bool PDJIIAAOHFP(string appId, string appVersion, string region, CECJDHNCDGH authValues)
+        public bool PDJIIAAOHFP(string appId, string appVersion, string region, AuthenticationValues authValues)
         {
             if ((int) base.DebugOut >= 8)
             {
@@ -742,26 +742,26 @@ namespace ExitGames.Client.Photon.Chat
             dictionary[0xa1] = region;
             if (authValues != null)
             {
-                if (!string.IsNullOrEmpty(authValues.CCIMHNNOHGJ()))
+                if (!string.IsNullOrEmpty(authValues.UserId))
                 {
-                    dictionary[0xd4] = authValues.HKPLILELCNL();
+                    dictionary[0xd4] = authValues.UserId;
                 }
-                if ((authValues != null) && (((MJDCIPLBMIH) authValues.DIJEKDHKDCG()) != ((MJDCIPLBMIH) 0x6b)))
+                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x6b)))
                 {
-                    dictionary[0xf4] = (byte) authValues.LKDHJBOJPFA();
-                    if (!string.IsNullOrEmpty(authValues.GJGBEGOJDDE()))
+                    dictionary[0xf4] = (byte) authValues.AuthType;
+                    if (!string.IsNullOrEmpty(authValues.Token))
                     {
-                        dictionary[0x75] = authValues.DPBHPJICBAF();
+                        dictionary[0x75] = authValues.Token;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(authValues.BFEFCNNGKMK()))
+                        if (!string.IsNullOrEmpty(authValues.AuthGetParameters))
                         {
-                            dictionary[0x27] = authValues.OLOJPCOOCFH();
+                            dictionary[0x27] = authValues.AuthGetParameters;
                         }
-                        if (authValues.EOCKHNDFNMJ() != null)
+                        if (authValues.AuthPostData != null)
                         {
-                            dictionary[0xa3] = authValues.GGHKCBMKLKB();
+                            dictionary[0xa3] = authValues.AuthPostData;
                         }
                     }
                 }
