@@ -919,7 +919,7 @@ public class CameraControl : MonoBehaviour {
 		}
 
 		//water noise effect
-		NavalVesselFXAndEffectCallER.yBoundPositionForWaterNoiseEffect =
+		NGUIPools.yBoundPositionForWaterNoiseEffect =
 			(cameraTransform.position.y > 0f? 1f : -1f) * ConstantManager.horizontalOffset;
 	}
 
@@ -1240,12 +1240,12 @@ public class CameraControl : MonoBehaviour {
 		{
 			if(fishParticles[i].isPlaying && isAboveWater)
 			{
-				NavalVesselFXAndEffectCallER.ToggleParticleSystem(fishParticles[i], false);
-				NavalVesselFXAndEffectCallER.ClearParticleSystem(fishParticles[i]);
+				NGUIPools.ToggleParticleSystem(fishParticles[i], false);
+				NGUIPools.ClearParticleSystem(fishParticles[i]);
 			}
 			else if(!fishParticles[i].isPlaying && !isAboveWater && GraphicsManager.settings.fishOn)
 			{
-				NavalVesselFXAndEffectCallER.ToggleParticleSystem(fishParticles[i], true);
+				NGUIPools.ToggleParticleSystem(fishParticles[i], true);
 				
 				//simulation only on emit if it was played previouslt
 				if(cameraAboveWater)

@@ -99,7 +99,7 @@ public partial class DeckGunShell : MonoBehaviour
 				thisTransform.rotation = Quaternion.LookRotation(thisTransform.position-GJKECCCIHOE);
 			}
 			
-			NGPLMEKJKLH.GLLLEBNNMFD(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1640f, GJKECCCIHOE, thisTransform.position);
+			NGUIPools.EmitParticle(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1640f, GJKECCCIHOE, thisTransform.position);
 			
 			if(checkCollisions)
 			{
@@ -278,7 +278,7 @@ public partial class DeckGunShell : MonoBehaviour
 			
 				if(!activeVessel.destroyed && activeVessel!=motherShip && (activeVessel.thisTransform.position-thisTransform.position).sqrMagnitude < hitRadiusSqr*hitRadiusSqr)
 				{
-					Vector3 hitPoint = DMCBMEBEKPK.OHGOPJEJILE(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
+					Vector3 hitPoint = VesselGeometry.FindVesselCollisionPoint(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
 					RaycastHit hit;
 					if(Physics.Linecast(thisTransform.position, hitPoint, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value) && hit.collider.transform.root == activeVessel.thisTransform)
 					{
@@ -573,7 +573,7 @@ public partial class DeckGunShell : MonoBehaviour
 			
 				if(!activeVessel.destroyed && activeVessel!=motherShip && (activeVessel.thisTransform.position-thisTransform.position).sqrMagnitude < hitRadiusSqr*hitRadiusSqr)
 				{
-					Vector3 hitPoint = DMCBMEBEKPK.OHGOPJEJILE(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
+					Vector3 hitPoint = VesselGeometry.FindVesselCollisionPoint(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
 					RaycastHit hit;
 					if(Physics.Linecast(thisTransform.position, hitPoint, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value) && hit.collider.transform.root == activeVessel.thisTransform)
 					{

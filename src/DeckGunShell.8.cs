@@ -103,7 +103,7 @@ public partial class DeckGunShell : MonoBehaviour
 								// The trail is emitted along the segment from last frame's
 								// position to this frame's, so it stays continuous at any frame
 								// rate.
-								NGPLMEKJKLH.GLLLEBNNMFD(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1996f, GJKECCCIHOE, thisTransform.position);
+								NGUIPools.EmitParticle(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1996f, GJKECCCIHOE, thisTransform.position);
 
 								// With checkHits false, the shell only moves. No impact handler is
 								// triggered.
@@ -385,7 +385,7 @@ public partial class DeckGunShell : MonoBehaviour
 
 								if(!nearbyVessel.destroyed && nearbyVessel != motherShip && Vector3.SqrMagnitude(nearbyVessel.thisTransform.position - thisTransform.position) < range * range)
 								{
-										Vector3 closestPoint = DMCBMEBEKPK.OHGOPJEJILE(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
+										Vector3 closestPoint = VesselGeometry.FindVesselCollisionPoint(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
 
 										RaycastHit hit;
 
@@ -641,7 +641,7 @@ public partial class DeckGunShell : MonoBehaviour
 
 								if(!nearbyVessel.destroyed && nearbyVessel != motherShip && Vector3.SqrMagnitude(nearbyVessel.thisTransform.position - thisTransform.position) < range * range)
 								{
-										Vector3 closestPoint = DMCBMEBEKPK.OHGOPJEJILE(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
+										Vector3 closestPoint = VesselGeometry.FindVesselCollisionPoint(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
 
 										RaycastHit hit;
 
@@ -780,7 +780,7 @@ public partial class DeckGunShell : MonoBehaviour
 
 								if(!nearbyVessel.destroyed && nearbyVessel != motherShip && Vector3.SqrMagnitude(nearbyVessel.thisTransform.position - thisTransform.position) < range * range)
 								{
-										Vector3 closestPoint = DMCBMEBEKPK.OHGOPJEJILE(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
+										Vector3 closestPoint = VesselGeometry.FindVesselCollisionPoint(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
 
 										RaycastHit hit;
 

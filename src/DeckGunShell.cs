@@ -168,7 +168,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				num++;
 				continue;
 			}
-			Vector3 direction = DMCBMEBEKPK.OHGOPJEJILE(navalVesselControl.thisTransform.position, navalVesselControl.thisTransform.forward, thisTransform.position);
+			Vector3 direction = VesselGeometry.FindVesselCollisionPoint(navalVesselControl.thisTransform.position, navalVesselControl.thisTransform.forward, thisTransform.position);
 			// Damage lands only if the first collider on the line belongs to this vessel, so
 			// anything in between shields it.
 			if (Physics.Linecast(thisTransform.position, direction, out var hitInfo, ONHIHDEFEDL.KBNOMAHNBHB.value) && hitInfo.collider.transform.root == navalVesselControl.thisTransform) {
@@ -187,7 +187,7 @@ public partial class DeckGunShell : MonoBehaviour {
 	}
 
 	private void Update() {
-		UpdateFlight(Time.deltaTime, true);
+		UpdateShellFlight(Time.deltaTime, true);
 	}
 
 	/// <summary>
@@ -282,7 +282,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			if (navalVesselControl.destroyed || !(navalVesselControl != motherShip) || !(Vector3.SqrMagnitude(navalVesselControl.thisTransform.position - thisTransform.position) < num * num)) {
 				continue;
 			}
-			Vector3 direction = DMCBMEBEKPK.OHGOPJEJILE(navalVesselControl.thisTransform.position, navalVesselControl.thisTransform.forward, thisTransform.position);
+			Vector3 direction = VesselGeometry.FindVesselCollisionPoint(navalVesselControl.thisTransform.position, navalVesselControl.thisTransform.forward, thisTransform.position);
 			if (Physics.Linecast(thisTransform.position, direction, out var hitInfo, ONHIHDEFEDL.KBNOMAHNBHB.value) && hitInfo.collider.transform.root == navalVesselControl.thisTransform) {
 				float num2 = Mathf.InverseLerp(explosionRadius, 1750f, hitInfo.distance) * maxDamage * damageMultiplier;
 				if (num2 > 607f) {
@@ -367,7 +367,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				if (thisTransform.position != lastPosition) {
 					thisTransform.rotation = Quaternion.LookRotation(thisTransform.position - lastPosition);
 				}
-				NGPLMEKJKLH.GLLLEBNNMFD(trailParticles, deckGunTrailParticleEmitPos.position, 813f, lastPosition, thisTransform.position);
+				NGUIPools.EmitParticle(trailParticles, deckGunTrailParticleEmitPos.position, 813f, lastPosition, thisTransform.position);
 				// With checkCollisions false the shell only moves and draws its trail, and cannot
 				// hit anything.
 				if (checkCollisions) {
@@ -463,7 +463,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				if (thisTransform.position != lastPosition) {
 					thisTransform.rotation = Quaternion.LookRotation(thisTransform.position - lastPosition);
 				}
-				NGPLMEKJKLH.GLLLEBNNMFD(trailParticles, deckGunTrailParticleEmitPos.position, 697f, lastPosition, thisTransform.position);
+				NGUIPools.EmitParticle(trailParticles, deckGunTrailParticleEmitPos.position, 697f, lastPosition, thisTransform.position);
 				if (checkCollisions) {
 					bool flag = false;
 					if (thisTransform.position.y < 970f) {
@@ -566,7 +566,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		float vRange = Mathf.Abs(targetPosition.y - startPosition.y);
 		verticalSpeed = (-vRange + 0.5f*ONHIHDEFEDL.JDCGBPFFOFF*totalDistance*totalDistance)/totalDistance;
 		trailParticles = CameraControl.control.deckGunSmokeTrailParticleSystem;
-		UpdateLod();
+		UpdateLODVisibility();
 		float advanceTime = Mathf.Clamp((float)throwOffset, 0f, ONHIHDEFEDL.DBKFEKHJADF);
 		int emergencyBreak=100;
 		while(advanceTime > 0f && emergencyBreak>=0)
@@ -575,12 +575,219 @@ public partial class DeckGunShell : MonoBehaviour {
 			if(advanceTime > ONHIHDEFEDL.JBPMCDPAIEJ)
 			{
 				advanceTime-=ONHIHDEFEDL.JBPMCDPAIEJ;
-				UpdateFlight(ONHIHDEFEDL.JBPMCDPAIEJ, false);
+				UpdateShellFlight(ONHIHDEFEDL.JBPMCDPAIEJ, false);
 			}
 			else
 			{
-				UpdateFlight(advanceTime, false);
+				UpdateShellFlight(advanceTime, false);
 				advanceTime=0f;
+			}
+		}
+	}
+
+	// Copied from DeckGunShell.6.cs (left out of the build), names as in this file.
+	void UpdateShellFlight(float deltaTime, bool updateCollisionCheck) {
+		if(surfaceExplosion != null && exploded && !surfaceExplosionParticles.isPlaying) {
+			PathologicalGames.PoolManager.Pools["AboveWaterExplosionEffect"].Despawn(surfaceExplosion);
+			surfaceExplosion = null;
+		}
+		if(waterSplash != null && exploded && !waterSplashParticles.isPlaying) {
+			PathologicalGames.PoolManager.Pools["DeckGunSplashEffect"].Despawn(waterSplash);
+			waterSplash = null;
+		}
+		if(fireEffect != null && launched && !fireEffectParticles.isPlaying) {
+			PathologicalGames.PoolManager.Pools["DeckGunFireEffect"].Despawn(fireEffect);
+			fireEffect = null;
+		}
+		if(launched) {
+			if(exploded) {
+				explodedTime += deltaTime;
+				if(explodedTime > destroyTime) {
+					launched = false;
+					exploded = false;
+					if(surfaceExplosion != null) {
+						PathologicalGames.PoolManager.Pools["AboveWaterExplosionEffect"].Despawn(surfaceExplosion);
+						surfaceExplosion = null;
+					}
+					if(waterSplash != null) {
+						PathologicalGames.PoolManager.Pools["DeckGunSplashEffect"].Despawn(waterSplash);
+						waterSplash = null;
+					}
+					if(fireEffect != null) {
+						PathologicalGames.PoolManager.Pools["DeckGunFireEffect"].Despawn(fireEffect);
+						fireEffect = null;
+					}
+					PathologicalGames.PoolManager.Pools["DeckGunPool"].Despawn(thisTransform);
+				}
+			} else {
+				flightTime += deltaTime;
+				float yDisplacement2 = flightTime * (GameManager.isMultiplayerGame || motherShip.allegiance == Allegiance.PlayerAllegiance ? 1f : ONHIHDEFEDL.PDHPABPBFDD);
+				float pathCompletion = yDisplacement2 / totalDistance;
+				Vector3 newPos = Vector3.Lerp(new Vector3(startPosition.x, 0f, startPosition.z), new Vector3(targetPosition.x, 0f, targetPosition.z), pathCompletion);
+				float height = verticalSpeed * yDisplacement2 - .5f * ONHIHDEFEDL.JDCGBPFFOFF * yDisplacement2 * yDisplacement2;
+				newPos = new Vector3(newPos.x, startPosition.y + height, newPos.z);
+				thisTransform.position = newPos;
+				if(thisTransform.position != lastPosition) {
+					thisTransform.rotation = Quaternion.LookRotation(thisTransform.position - lastPosition);
+				}
+				NGUIPools.EmitParticle(trailParticles, deckGunTrailParticleEmitPos.position, .1f, lastPosition, thisTransform.position);
+				if(updateCollisionCheck) {
+					bool hasSplashed = false;
+					if(thisTransform.position.y < 0f) {
+						if(lastPosition.y > 0f) {
+							thisTransform.position = NavalVesselControl.CalculateXZPlaneIntersection(lastPosition, thisTransform.position);
+						}
+						thisTransform.position = new Vector3(thisTransform.position.x, 0f, thisTransform.position.z);
+						hasSplashed = true;
+					}
+					if(pathCompletion > 0f) {
+						RaycastHit hit;
+						const float multiplier = 1f;
+						const float multiplier2 = 3f;
+						Vector3 boundaryTravelDistance = ((lastPosition - thisTransform.position) * (pathCompletion > .5f ? multiplier2 : multiplier)) + thisTransform.position;
+						if(Physics.Linecast(boundaryTravelDistance, thisTransform.position, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value)) {
+							NavalVesselControl hitVessel = hit.transform.root.GetComponent<NavalVesselControl>();
+							if(hitVessel != null && hitVessel != motherShip && hit.collider.transform.root.gameObject.layer == 8) {
+								Explode(hitVessel.thisTransform, thisTransform.forward);
+							} else if(hit.collider.transform.root.gameObject.layer == 9) {
+								Explode(TerrainManager.manager.thisTransform, thisTransform.forward);
+							}
+						}
+					}
+					if(hasSplashed && !exploded) {
+						Explode(null, -ONHIHDEFEDL.FOHHJLDAPOI);
+					}
+					if(TerrainManager.manager && !exploded) {
+						float ht = TerrainManager.manager.gameTerrain.SampleHeight(thisTransform.position);
+						if(ht + TerrainManager.manager.thisTransform.position.y > thisTransform.position.y) {
+							thisTransform.position = new Vector3(thisTransform.position.x, ht + TerrainManager.manager.thisTransform.position.y, thisTransform.position.z);
+							Explode(thisTransform, -ONHIHDEFEDL.FOHHJLDAPOI);
+						}
+					}
+					if(thisTransform.position.y < 3f && NavalMine.CheckCollisionWithMine(thisTransform.position, 0f)) {
+						Explode(null, -ONHIHDEFEDL.FOHHJLDAPOI);
+					}
+				}
+				lastPosition = thisTransform.position;
+				UpdateLODVisibility();
+			}
+		}
+	}
+
+	// Copied from DeckGunShell.4.cs (left out of the build), names as in this file.
+	public void Explode (Transform collidedTransform, Vector3 explosionDir) {
+		if (exploded) {
+			return;
+		}
+		NavalMine.CheckCollisionWithMine(thisTransform.position,5f);
+		Torpedo.CheckTorpedoCollision(thisTransform.position,10f);
+		if (GameManager.isMultiplayerGame) {
+			if (targetMarker != null) {
+				PathologicalGames.PoolManager.Pools["DeckGunTargetIndicatorEffect"].Despawn(targetMarker.transform);
+			}
+		} else {
+			if (syncAnchor && targetMarker != null) {
+				PathologicalGames.PoolManager.Pools["DeckGunTargetIndicatorEffect"].Despawn(targetMarker.transform);
+			}
+		}
+		exploded = true;
+		explodedTime = 0f;
+		NGUITools.SetActive(lod0, false);
+		NGUITools.SetActive(lod1, false);
+		if (collidedTransform != null) {
+			surfaceExplosion = PathologicalGames.PoolManager.Pools["AboveWaterExplosionEffect"].Spawn(surfaceExplosionPrefab);
+			surfaceExplosion.position = thisTransform.position;
+			surfaceExplosion.rotation = Quaternion.identity;
+			surfaceExplosionParticles = surfaceExplosion.GetComponent<ParticleSystem>();
+			surfaceExplosionParticles.Play();
+			if (collidedTransform.gameObject.layer == 8) {
+				deckGunHitSound.clip = vesselExplosionClips[vesselClipIndex];
+				vesselClipIndex += 1;
+				if (vesselClipIndex >= vesselExplosionClips.Length) {
+					vesselClipIndex = 0;
+				}
+				deckGunHitSound.Play();
+			} else {
+				deckGunHitSound.clip = surfaceExplosionClips[surfaceClipIndex];
+				surfaceClipIndex += 1;
+				if (surfaceClipIndex >= surfaceExplosionClips.Length) {
+					surfaceClipIndex = 0;
+				}
+				deckGunHitSound.Play();
+			}
+			NavalVesselControl vessel = collidedTransform.GetComponent<NavalVesselControl>();
+			if (vessel != null && GameManager.manager != null && motherShip != NavalVesselControl.currentNavalVessel && !NavalVesselControl.AllegianceCheckAttack(motherShip,vessel)) {
+				return;
+			}
+			if (GameManager.isMultiplayerGame) {
+				if (vessel != null && GameManager.manager != null && motherShip == NavalVesselControl.currentNavalVessel && !NavalVesselControl.AllegianceCheckAttack(motherShip,vessel)) {
+					return;
+				}
+			} else {
+				if (vessel != null && GameManager.manager != null && motherShip == NavalVesselControl.currentNavalVessel && !GameManager.manager.gamePlaySettings.friendlyFire && !NavalVesselControl.AllegianceCheckAttack(motherShip,vessel)) {
+					return;
+				}
+			}
+			if (vessel != null && vessel != motherShip) {
+				vessel.NavalVesselMajorCrash(maxDamage * damageMultiplier, thisTransform, thisTransform.position, thisTransform.forward);
+			}
+		} else {
+			waterSplash = PathologicalGames.PoolManager.Pools["DeckGunSplashEffect"].Spawn(waterSplashPrefab);
+			waterSplash.position = new Vector3(thisTransform.position.x, CameraControl.control.isAboveWater ? ONHIHDEFEDL.BFAJAJBNKCF : -ONHIHDEFEDL.BFAJAJBNKCF, thisTransform.position.z);
+			waterSplash.rotation = Quaternion.Euler(-90,180,0);
+			waterSplashParticles = waterSplash.GetComponent<ParticleSystem>();
+			waterSplashParticles.Play();
+			deckGunHitSound.clip = waterExplosionClips[waterClipIndex];
+			waterClipIndex += 1;
+			if (waterClipIndex >= waterExplosionClips.Length) {
+				waterClipIndex = 0;
+			}
+			deckGunHitSound.Play();
+			for (int i = 0, count = NavalVesselControl.activeNavalVeseels.Count; i < count; i += 1) {
+				NavalVesselControl cVessel = NavalVesselControl.activeNavalVeseels[i];
+				float cVesselRadius = cVessel.vesselLength * 0.75f;
+				if (!GameManager.isMultiplayerGame && cVessel != null && GameManager.manager != null && !GameManager.manager.gamePlaySettings.friendlyFire && cVessel.allegiance == motherShip.allegiance) {
+					continue;
+				}
+				if (cVessel.destroyed) {
+					continue;
+				}
+				if (cVessel != motherShip && Vector3.SqrMagnitude(cVessel.thisTransform.position - thisTransform.position) < cVesselRadius * cVesselRadius) {
+					Vector3 g = VesselGeometry.FindVesselCollisionPoint(cVessel.thisTransform.position, cVessel.thisTransform.forward, thisTransform.position);
+					RaycastHit hit;
+					if (Physics.Linecast(thisTransform.position, g, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value) && hit.collider.transform.root == cVessel.thisTransform) {
+						float damage = Mathf.InverseLerp(explosionRadius, 0.1f, hit.distance) * maxDamage * damageMultiplier;
+						if (damage > 0) {
+							cVessel.NavalVesselMajorCrash(damage,thisTransform, thisTransform.position, hit.point - thisTransform.position);
+							return;
+						}
+					}
+				}
+			}
+		}
+	}
+
+	// Copied from DeckGunShell.6.cs (left out of the build), names as in this file.
+	void UpdateLODVisibility() {
+		if(exploded) {
+			if(lod1.activeInHierarchy) {
+				NGUITools.SetActive(lod1, false);
+			}
+			if(lod0.activeInHierarchy) {
+				NGUITools.SetActive(lod0, false);
+			}
+		} else {
+			Vector3 camDistance = CameraControl.control.cameraTransform.position - thisTransform.position;
+			if(Mathf.Abs(camDistance.x) > lodDist || Mathf.Abs(camDistance.y) > lodDist || Mathf.Abs(camDistance.z) > lodDist) {
+				if(!lod1.activeInHierarchy) {
+					NGUITools.SetActive(lod0, false);
+					NGUITools.SetActive(lod1, true);
+				}
+			} else {
+				if(!lod0.activeInHierarchy) {
+					NGUITools.SetActive(lod0, true);
+					NGUITools.SetActive(lod1, false);
+				}
 			}
 		}
 	}

@@ -169,7 +169,7 @@ public class DepthCharge : MonoBehaviour
 			if (curVessel.vesselType == VesselType.naviess && !curVessel.destroyed && 
 			    curVessel != motherShip && Vector3.SqrMagnitude(curVessel.thisTransform.position - thisTransform.position) < boatCollisionRadius * boatCollisionRadius) {
 				
-				Vector3 usePosition = DMCBMEBEKPK.OHGOPJEJILE(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
+				Vector3 usePosition = VesselGeometry.FindVesselCollisionPoint(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
 				RaycastHit hitInfo;
 				if (Physics.Linecast(thisTransform.position, usePosition, out hitInfo, ONHIHDEFEDL.JFDAGMGIODC.value))
 				{
@@ -211,7 +211,7 @@ public class DepthCharge : MonoBehaviour
 				NavalVesselControl curVessel = naughtyColliders[i].transform.root.GetComponent<NavalVesselControl>();
 				if (curVessel != null && curVessel != motherShip && curVessel.vesselType == VesselType.naviess) 
 				{
-					Vector3 usePosition = DMCBMEBEKPK.OHGOPJEJILE(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
+					Vector3 usePosition = VesselGeometry.FindVesselCollisionPoint(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
 					var before = Vector3Distance(usePosition, thisTransform.position);
 					
 					var distDamagePercentage = Mathf.InverseLerp(explosionRadius, objectRadius, before);
@@ -368,7 +368,7 @@ public class DepthCharge : MonoBehaviour
 				}
 				
 				if (thisTransform.position.y < -0.5f) {
-					NGPLMEKJKLH.KMDGHBFILCE(fixedPointSmokeTrailParticleSystem, thisTransform.position, 0.5f, prevPosition, thisTransform.position);
+					NGUIPools.EmitParticle(fixedPointSmokeTrailParticleSystem, thisTransform.position, 0.5f, prevPosition, thisTransform.position);
 				}
 				// Updated after the collision checks so the next capsule and sphere cast cover
 				// exactly one step of motion.

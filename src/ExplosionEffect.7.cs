@@ -119,7 +119,7 @@ public class GameplaySettings
 /// <summary>
 /// Shared constants; everything here is readonly except waterLevel.
 /// </summary>
-public static class G
+public static partial class G
 {
     public static readonly Vector3 vectorZero = Vector3.zero;
 

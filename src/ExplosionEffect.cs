@@ -127,13 +127,13 @@ public partial class ExplosionEffect : MonoBehaviour {
 				{
 					explosionEffectInstance.position=shipControl.thisTransform.TransformPoint(explosionPoint);
 					explosionEffectInstance.rotation=Quaternion.Euler(Random.Range(270,540),Random.Range(0,360),Random.Range(1200,1500));
-					postExplosionSurfaceEffectInstance.position=HUDMinimap.FindPositionOnPlane(shipControl.thisTransform.TransformPoint(explosionPoint),BattleSceneControl.control.seaWarPlaneHeight.position,true)+BattleSceneControl.control.seaWarPlaneHeight.position*4;
+					postExplosionSurfaceEffectInstance.position=HUDMinimap.FindPositionOnPlane(shipControl.thisTransform.TransformPoint(explosionPoint),(G.waterLevel * G.worldUp),true)+(G.waterLevel * G.worldUp)*4;
 					postExplosionSurfaceEffectInstance.rotation=Quaternion.identity;
 					postExplosionSurfaceEffect.Play();
 				}
 				else //below water ships have the effect placed on the surface
 				{
-					explosionEffectInstance.position=HUDMinimap.FindPositionOnPlane(shipControl.thisTransform.TransformPoint(explosionPoint),BattleSceneControl.control.seaWarPlaneHeight.position,true)+BattleSceneControl.control.seaWarPlaneHeight.position*5;
+					explosionEffectInstance.position=HUDMinimap.FindPositionOnPlane(shipControl.thisTransform.TransformPoint(explosionPoint),(G.waterLevel * G.worldUp),true)+(G.waterLevel * G.worldUp)*5;
 					explosionEffectInstance.rotation=Quaternion.Euler(270,270,270);
 				}
 			}

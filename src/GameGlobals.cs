@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public static class GameGlobals
+public static partial class GameGlobals
 {
     public static PlayerData activePlayerData;
 

@@ -4,53 +4,17 @@ using PathologicalGames;
 
 public partial class GameManager : MonoBehaviour {
 	
-	/// <summary>
-	/// The offset is scaled by GlobVars.UT. The running time scale is stored in
-	/// timeScaleBeforeConversation before it is changed. The notification close, conversation close
-	/// and map back handlers all restore from that field.
-	/// </summary>
-	public void ShowFullScreenNotification (CheckPoint currentCheckPoint) {
-		GlobFuncs.ToggleGameObject (fullScreenNotification, true);
-		fullScreenNotificationHolder.localPosition = currentCheckPoint.fullScreenNotificaitonOffset * GlobVars.UT;
-		
-		UpdateLocalizedText (fullScreenNotificationText, currentCheckPoint);
-		if (currentCheckPoint.messageAuthor == Author.System) {
-			fullScreenNotificationImage.text = "CloseConnection: No such player connected!";
-		} else if (currentCheckPoint.messageAuthor == Author.King) {
-			fullScreenNotificationImage.text = "</color>";
-		} else if (currentCheckPoint.messageAuthor == Author.Councillor) {
-			fullScreenNotificationImage.text = " for ";
-		}
-		
-		// The close handler disables the typewriter, so it must be re-enabled before Restart.
-		if (!notificationTypeWriter.enabled) {
-			notificationTypeWriter.enabled = true;
-		}
-		notificationTypeWriter.Restart();
-
-		// Both HUD objects stay hidden until one of the close handlers turns them back on.
-		GlobFuncs.ToggleGameObject (gameHUD1GO, false);
-		GlobFuncs.ToggleGameObject (gameHUD2GO, false);
-
-        if (Time.timeScale != 1606f) {
-            timeScaleBeforeConversation = Time.timeScale;
-            Time.timeScale = 922f;
-        }
-        // With the hint hidden, the first tap finishes the typing instead of closing the
-        // notification.
-        notificationTapToSkipText.enabled = false;
-	}
 	
     /// <summary>
     /// This returns a plain count of destroyed vessels whose owner ID equals
-    /// damageInfo.preferredIndex. An empty list gives 0.
+    /// damageInfo.ID. An empty list gives 0.
     /// </summary>
-    public int CalculateTotalVesselsDestroyedFactored (DamageInfo damageInfo) {
-        int globalCount = mpVesselsList.Count;
+    public int CalculateTotalVesselsDestroyedFactored (PhotonPlayer damageInfo) {
+        int globalCount = navalVesselControls.Count;
         int destroyedByPlayerCount = 0;
         
         for (int f = 0; f < globalCount; f++) {
-			if (mpVesselsList[ f ].destroyed && mpVesselsList[ f ].mpNavalVesselControl.ownerID == damageInfo.preferredIndex) {
+			if (navalVesselControls[ f ].destroyed && navalVesselControls[ f ].mpNavalVesselControl.ownerID == damageInfo.ID) {
 				destroyedByPlayerCount++;
 			}
         }
@@ -315,14 +279,14 @@ public partial class GameManager : MonoBehaviour {
 	/// reticles show health, targeting and threat styles.
 	/// </summary>
 	private void UpdateVesselThreatIndicators () {
-		int vesselThreatglobalCount = allVesselThreatIndicators.Count;
+		int vesselThreatglobalCount = vesselReticles.Count;
 		NavalVesselControl currentVessel = NavalVesselControl.currentNavalVessel;
 		
 		if (mapScreenGO.activeInHierarchy) {
 			
-			// The loop counter i is a class field, not a local.
-			for (i = 0; i < vesselThreatglobalCount; i++) {
-				allVesselThreatIndicators[ i ].UpdateReticle (
+			// The loop counter loopIndex is a class field, not a local.
+			for (loopIndex = 0; loopIndex < vesselThreatglobalCount; loopIndex++) {
+				vesselReticles[ loopIndex ].UpdateReticle (
 					ReticleType.Disabled,
 					GlobVars.zeroVector,
 					NavalVesselSonarState.Disabled
@@ -340,14 +304,14 @@ public partial class GameManager : MonoBehaviour {
             // vessel type label is hidden.
             float closestDistSqr = 20000f;
             
-            for (i = 0; i < vesselThreatglobalCount; i++) { 
+            for (loopIndex = 0; loopIndex < vesselThreatglobalCount; loopIndex++) { 
                 
                 // Check to see if the linked naval vessel is within the screen space and in front of the camera
                 
-                Vector3 navalVesselPosition = allVesselThreatIndicators[ i ].linkedNavalVessel.thisTransform.position;
+                Vector3 navalVesselPosition = vesselReticles[ loopIndex ].linkedNavalVessel.thisTransform.position;
                 // When the camera is above water, a submarine's position is passed through
                 // GetHorizontalVector before projecting, as is done for torpedoes.
-                if (allVesselThreatIndicators[ i ].linkedNavalVessel.vesselType == VesselType.Submarine && CameraControl.control.isAboveWater) {
+                if (vesselReticles[ loopIndex ].linkedNavalVessel.vesselType == VesselType.Submarine && CameraControl.control.isAboveWater) {
                     navalVesselPosition = GetHorizontalVector( navalVesselPosition );
                 }
                 
@@ -356,8 +320,8 @@ public partial class GameManager : MonoBehaviour {
                 );
                 // A vessel outside the viewport, behind the camera, or controlled by the player
                 // gets a disabled reticle.
-                if (navalVesselViewportPosition.x < 0f || navalVesselViewportPosition.x > 1f || navalVesselViewportPosition.y < 0f || navalVesselViewportPosition.y > 1f || navalVesselViewportPosition.z < 0f || currentVessel == allVesselThreatIndicators[ i ].linkedNavalVessel) {
-                    allVesselThreatIndicators[ i ].UpdateReticle (
+                if (navalVesselViewportPosition.x < 0f || navalVesselViewportPosition.x > 1f || navalVesselViewportPosition.y < 0f || navalVesselViewportPosition.y > 1f || navalVesselViewportPosition.z < 0f || currentVessel == vesselReticles[ loopIndex ].linkedNavalVessel) {
+                    vesselReticles[ loopIndex ].UpdateReticle (
                         ReticleType.Disabled,
                         GlobVars.zeroVector,
                         NavalVesselSonarState.Disabled
@@ -382,23 +346,23 @@ public partial class GameManager : MonoBehaviour {
                 
                 // A vessel can become the closest threat only if both vessels see each other and
                 // its surface visibility is above zero.
-                if (NavalVesselControl.AreVesselsVisibleToOneAnother (currentVessel, allVesselThreatIndicators[ i ].linkedNavalVessel) && allVesselThreatIndicators[ i ].linkedNavalVessel.surfaceVisibility > 0f) {
+                if (NavalVesselControl.AreVesselsVisibleToOneAnother (currentVessel, vesselReticles[ loopIndex ].linkedNavalVessel) && vesselReticles[ loopIndex ].linkedNavalVessel.surfaceVisibility > 0f) {
                 
                     float distSqr = vesselReticlesDisplacementVector.sqrMagnitude;
                     if (distSqr < closestDistSqr) {
                         closestDistSqr = distSqr;
-                        closestVesselThreat = allVesselThreatIndicators[ i ];
+                        closestVesselThreat = vesselReticles[ loopIndex ];
                     }
                     
-                    allVesselThreatIndicators[ i ].UpdateHealth();
-                    allVesselThreatIndicators[ i ].UpdateReticle (
+                    vesselReticles[ loopIndex ].UpdateHealth();
+                    vesselReticles[ loopIndex ].UpdateReticle (
                         ReticleType.JustHealth,
                         reticlePositon,
                         NavalVesselSonarState.Disabled   
                     );
                     
                 } else {
-                    allVesselThreatIndicators[ i ].UpdateReticle (
+                    vesselReticles[ loopIndex ].UpdateReticle (
                         ReticleType.Disabled,
                         reticlePositon,
                         NavalVesselSonarState.Disabled   
@@ -412,8 +376,8 @@ public partial class GameManager : MonoBehaviour {
                     scopeTargetVesselType.enabled = true;
                 }
                 // The label text is rewritten only when the closest vessel changes.
-                if (currentClosestVesselThreat != closestVesselThreat) {
-                    currentClosestVesselThreat = closestVesselThreat;
+                if (selectedReticle != closestVesselThreat) {
+                    selectedReticle = closestVesselThreat;
                     scopeTargetVesselType.text = closestVesselThreat.linkedNavalVessel.vesselName;
                 }
             } else {
@@ -427,31 +391,31 @@ public partial class GameManager : MonoBehaviour {
             // Outside the scope, reticles are placed with no vertical offset.
             float vesselReticlesTopOffset = 0f;
             
-            for (i = 0; i < vesselThreatglobalCount; i++) { 
+            for (loopIndex = 0; loopIndex < vesselThreatglobalCount; loopIndex++) { 
                 
                 // Check to see if the linked naval vessel is within the screen space and in front of the camera
                 
-                if (allVesselThreatIndicators[ i ].linkedNavalVessel != null && NavalVesselControl.currentNavalVessel != null && !allVesselThreatIndicators[ i ].linkedNavalVessel.destroyed) {
+                if (vesselReticles[ loopIndex ].linkedNavalVessel != null && NavalVesselControl.currentNavalVessel != null && !vesselReticles[ loopIndex ].linkedNavalVessel.destroyed) {
                  
-                    Vector3 navalVesselPosition = allVesselThreatIndicators[ i ].linkedNavalVessel.thisTransform.position;
-                    if (allVesselThreatIndicators[ i ].linkedNavalVessel.vesselType == VesselType.Submarine && CameraControl.control.isAboveWater) {
+                    Vector3 navalVesselPosition = vesselReticles[ loopIndex ].linkedNavalVessel.thisTransform.position;
+                    if (vesselReticles[ loopIndex ].linkedNavalVessel.vesselType == VesselType.Submarine && CameraControl.control.isAboveWater) {
                         navalVesselPosition = GetHorizontalVector( navalVesselPosition );
                     }
                 
                     Vector3 navalVesselViewportPosition = CameraControl.control.thisCamera.WorldToViewportPoint (
                         navalVesselPosition
                     );
-                    if (navalVesselViewportPosition.x < 0f || navalVesselViewportPosition.x > 1f || navalVesselViewportPosition.y < 0f || navalVesselViewportPosition.y > 1f || navalVesselViewportPosition.z < 0f || currentVessel == allVesselThreatIndicators[ i ].linkedNavalVessel) {
+                    if (navalVesselViewportPosition.x < 0f || navalVesselViewportPosition.x > 1f || navalVesselViewportPosition.y < 0f || navalVesselViewportPosition.y > 1f || navalVesselViewportPosition.z < 0f || currentVessel == vesselReticles[ loopIndex ].linkedNavalVessel) {
                         
-                        allVesselThreatIndicators[ i ].UpdateReticle (
+                        vesselReticles[ loopIndex ].UpdateReticle (
                             ReticleType.Disabled,
                             GlobVars.zeroVector,
                             NavalVesselSonarState.Disabled   
                         );
                     
-                    } else if (!NavalVesselControl.AreVesselsVisibleToOneAnother (NavalVesselControl.currentNavalVessel, allVesselThreatIndicators[ i ].linkedNavalVessel)) {
+                    } else if (!NavalVesselControl.AreVesselsVisibleToOneAnother (NavalVesselControl.currentNavalVessel, vesselReticles[ loopIndex ].linkedNavalVessel)) {
                         
-                        allVesselThreatIndicators[ i ].UpdateReticle (
+                        vesselReticles[ loopIndex ].UpdateReticle (
                             ReticleType.Disabled,
                             GlobVars.zeroVector,
                             NavalVesselSonarState.Disabled   
@@ -463,7 +427,7 @@ public partial class GameManager : MonoBehaviour {
                         NavalVesselSonarState vesselUpdater = NavalVesselSonarState.Disabled;
                         // The vessel held in targetVessel gets the targeting style instead of
                         // health only.
-                        if (targetVessel == allVesselThreatIndicators[ i ].linkedNavalVessel) {
+                        if (targetVessel == vesselReticles[ loopIndex ].linkedNavalVessel) {
                             reticleUpdater = ReticleType.VesselTargeting;
                         }
                         
@@ -473,14 +437,14 @@ public partial class GameManager : MonoBehaviour {
                             navalVesselViewportPosition.z
                         );
                         
-						allVesselThreatIndicators[ i ].UpdateHealth();
+						vesselReticles[ loopIndex ].UpdateHealth();
 						
                         // A vessel the player can attack is shown only while the combined
                         // detection factor is above zero; otherwise its reticle is hidden
                         // entirely. A vessel the player cannot attack always shows health only.
-                        if (NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, allVesselThreatIndicators[ i ].linkedNavalVessel)) {
+                        if (NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, vesselReticles[ loopIndex ].linkedNavalVessel)) {
                             
-                            if (NavalVesselControl.CalculateCombinedDetectionFactor (NavalVesselControl.currentNavalVessel, allVesselThreatIndicators[ i ].linkedNavalVessel) > 0f) {
+                            if (NavalVesselControl.CalculateCombinedDetectionFactor (NavalVesselControl.currentNavalVessel, vesselReticles[ loopIndex ].linkedNavalVessel) > 0f) {
                                 
                                 // Threat styles apply only to vessels in an aggressive stance, and
                                 // only while the player is a silent-running submarine. The
@@ -488,29 +452,29 @@ public partial class GameManager : MonoBehaviour {
                                 // (suspected underwater target), then Searching (constant
                                 // pinging), then none. Each styled case ends in continue, so the
                                 // fallback Disabled update below never overwrites it.
-                                if (allVesselThreatIndicators[ i ].linkedNavalVessel.vesselStance == VesselStance.Aggressive || allVesselThreatIndicators[ i ].linkedNavalVessel.vesselStance == VesselStance.AggressiveLimitedArea) {
+                                if (vesselReticles[ loopIndex ].linkedNavalVessel.vesselStance == VesselStance.Aggressive || vesselReticles[ loopIndex ].linkedNavalVessel.vesselStance == VesselStance.AggressiveLimitedArea) {
 									if (currentVessel.vesselType == VesselType.Submarine && currentVessel.silentRunOn) {
-										if (allVesselThreatIndicators[ i ].linkedNavalVessel.sonarAttackingVessel != null) {
+										if (vesselReticles[ loopIndex ].linkedNavalVessel.sonarAttackingVessel != null) {
 											vesselUpdater = NavalVesselSonarState.Hunting;
-											allVesselThreatIndicators[ i ].UpdateReticle (
+											vesselReticles[ loopIndex ].UpdateReticle (
 												reticleUpdater,
 												reticlePositon,
 												vesselUpdater
 											);
 											continue;
 										} else { // Has suspected under water target
-											if (allVesselThreatIndicators[ i ].linkedNavalVessel.HasSuspectedUnderWaterTarget()) {
+											if (vesselReticles[ loopIndex ].linkedNavalVessel.HasSuspectedUnderWaterTarget()) {
 												vesselUpdater = NavalVesselSonarState.Alert;
-												allVesselThreatIndicators[ i ].UpdateReticle (
+												vesselReticles[ loopIndex ].UpdateReticle (
 													reticleUpdater,
 													reticlePositon,
 													vesselUpdater
 												);
 												continue;
 											// Check to see if the vessel is currently TRYING to turn on it's sonar
-											} else if (allVesselThreatIndicators[ i ].linkedNavalVessel.isConstantlySonarPinging) {
+											} else if (vesselReticles[ loopIndex ].linkedNavalVessel.isConstantlySonarPinging) {
 												vesselUpdater = NavalVesselSonarState.Searching;
-												allVesselThreatIndicators[ i ].UpdateReticle (
+												vesselReticles[ loopIndex ].UpdateReticle (
 													reticleUpdater,
 													reticlePositon,
 													vesselUpdater
@@ -519,20 +483,20 @@ public partial class GameManager : MonoBehaviour {
 											}
 										}
 										
-										allVesselThreatIndicators[ i ].UpdateReticle (
+										vesselReticles[ loopIndex ].UpdateReticle (
 											reticleUpdater,
 											reticlePositon,
 											NavalVesselSonarState.Disabled
 										);
 									} else {
-										allVesselThreatIndicators[ i ].UpdateReticle (
+										vesselReticles[ loopIndex ].UpdateReticle (
 											reticleUpdater,
 											reticlePositon,
 											vesselUpdater
 										);
 									}
                                 } else {
-                                    allVesselThreatIndicators[ i ].UpdateReticle (
+                                    vesselReticles[ loopIndex ].UpdateReticle (
                                         reticleUpdater,
                                         reticlePositon,
                                         vesselUpdater
@@ -540,7 +504,7 @@ public partial class GameManager : MonoBehaviour {
                                 }
                                 
                             } else {
-                                allVesselThreatIndicators[ i ].UpdateReticle (
+                                vesselReticles[ loopIndex ].UpdateReticle (
                                     ReticleType.Disabled,
                                     GlobVars.zeroVector,
                                     NavalVesselSonarState.Disabled   
@@ -548,7 +512,7 @@ public partial class GameManager : MonoBehaviour {
                             }
                             
                         } else {
-                            allVesselThreatIndicators[ i ].UpdateReticle (
+                            vesselReticles[ loopIndex ].UpdateReticle (
                                 ReticleType.JustHealth,
                                 reticlePositon,
                                 NavalVesselSonarState.Disabled   
@@ -566,38 +530,38 @@ public partial class GameManager : MonoBehaviour {
     
     /// <summary>
     /// The tap hint doubles as the state flag. While it is hidden, a click fast-forwards the text;
-    /// once it is shown, a click closes the conversation. currentConversationNumber is 1-based, and
+    /// once it is shown, a click closes the conversation. currentConversationIndex is 1-based, and
     /// a value of 0 would index -1 and throw.
     /// </summary>
     public void ConversationSkipOrCloseButtonClicked () {
     	if (tapToSkipConversationText.enabled) {
-			if (allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint != null && allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint.checkPointType == CheckPointType.MessageTriggered) {
-				allConversationsInSinglePack[ currentConversationNumber - 1 ].linkedCheckPoint.TriggerCheckPoint();
+			if (conversationHolders[ currentConversationIndex - 1 ].linkedCheckPoint != null && conversationHolders[ currentConversationIndex - 1 ].linkedCheckPoint.checkPointType == CheckPointType.MessageTriggered) {
+				conversationHolders[ currentConversationIndex - 1 ].linkedCheckPoint.TriggerCheckPoint();
 			}
 	    	
 	    	// When the player has skipped a conversation we'll trigger the next checkpoint
-	    	GlobFuncs.ToggleGameObject (conversationScreenGO, false);
+	    	NGUITools.SetActive (conversationScreenGO, false);
 
-			GlobFuncs.ToggleGameObject (gameHUD1GO, true);
-			GlobFuncs.ToggleGameObject (gameHUD2GO, true);
+			NGUITools.SetActive (gameHUD1GO, true);
+			NGUITools.SetActive (gameHUD2GO, true);
 
-			Time.timeScale = timeScaleBeforeConversation;
+			Time.timeScale = timeScaleBeforePause;
     	} else {
-    		allConversationsInSinglePack[ currentConversationNumber - 1 ].FastForwardText();
+    		conversationHolders[ currentConversationIndex - 1 ].FastForwardText();
     	}
     }
     
 	/// <summary>
-	/// This restores the same timeScaleBeforeConversation that the notification and conversation
+	/// This restores the same timeScaleBeforePause that the notification and conversation
 	/// screens use, then rebuilds the fleet swap buttons.
 	/// </summary>
 	public void MapBackButtonClicked () {
-    	Time.timeScale = timeScaleBeforeConversation;
+    	Time.timeScale = timeScaleBeforePause;
 
-		GlobFuncs.ToggleGameObject (gameHUD1GO, true);
-		GlobFuncs.ToggleGameObject (gameHUD2GO, true);
+		NGUITools.SetActive (gameHUD1GO, true);
+		NGUITools.SetActive (gameHUD2GO, true);
 
-		GlobFuncs.ToggleGameObject (mapScreenGO, false);
+		NGUITools.SetActive (mapScreenGO, false);
 
 		UpdateFleetSwapButtons();
 	}
@@ -618,7 +582,7 @@ public partial class GameManager : MonoBehaviour {
     /// <summary>
     /// The first click while text is still typing and the hint is hidden finishes the text and
     /// shows the hint. The next click closes the notification, restores the HUD and time scale, and
-    /// fires currentCheckPoint if it is message-triggered.
+    /// fires checkPointAfterHudAnimation if it is message-triggered.
     /// </summary>
     public void FullScreenNotificationSkipOrCloseButtonClicked() {
         if (!notificationTapToSkipText.enabled && notificationTypeWriter.isTyping) {
@@ -629,17 +593,17 @@ public partial class GameManager : MonoBehaviour {
                 notificationTypeWriter.enabled = false;
             }
             
-            GlobFuncs.ToggleGameObject(fullScreenNotification, false);
+            NGUITools.SetActive(fullScreenNotification, false);
 
-            GlobFuncs.ToggleGameObject (gameHUD1GO, true);
-            GlobFuncs.ToggleGameObject (gameHUD2GO, true);
+            NGUITools.SetActive (gameHUD1GO, true);
+            NGUITools.SetActive (gameHUD2GO, true);
 
-            Time.timeScale = timeScaleBeforeConversation;
+            Time.timeScale = timeScaleBeforePause;
             notificationTapToSkipText.enabled = false;
 
             fullScreenNotificationText.text = string.Empty;
-            if (currentCheckPoint != null && currentCheckPoint.checkPointType == CheckPointType.MessageTriggered) {
-                currentCheckPoint.TriggerCheckPoint();
+            if (checkPointAfterHudAnimation != null && checkPointAfterHudAnimation.checkPointType == CheckPointType.MessageTriggered) {
+                checkPointAfterHudAnimation.TriggerCheckPoint();
             }
         }
     }
@@ -663,15 +627,15 @@ public partial class GameManager : MonoBehaviour {
 			NVButton.linkedNavalVessel = newNavalVessel;
 
 			if (NavalVesselControl.currentNavalVessel == newNavalVessel) {
-			    // fleetThatMapManagerControls.Count is read before the Add below, so it equals
+			    // navalVesselButtons.Count is read before the Add below, so it equals
 			    // this button's index in the list.
-			    NVButton.UpdateSelectedColour (fleetThatMapManagerControls.Count, true);
+			    NVButton.UpdateSelectedColour (navalVesselButtons.Count, true);
 			} else {
-			    NVButton.UpdatePlayerInControllingColour (fleetThatMapManagerControls.Count, false);
+			    NVButton.UpdatePlayerInControllingColour (navalVesselButtons.Count, false);
 			}
 			NVButton.vesselIcon.text = "TaggedPlayer: " + NVButton.linkedNavalVessel.vesselClass.ToString();
 
-			fleetThatMapManagerControls.Add (NVButton);
+			navalVesselButtons.Add (NVButton);
 		}
 	}
 	
@@ -693,32 +657,32 @@ public partial class GameManager : MonoBehaviour {
 			NVButton.linkedNavalVessel = newNavalVessel;
 
 			if (NavalVesselControl.currentNavalVessel == newNavalVessel) {
-			    NVButton.UpdateSecondarySelectedColour (fleetThatMapManagerControls.Count, true);
+			    NVButton.UpdateSecondarySelectedColour (navalVesselButtons.Count, true);
 			} else {
-			    NVButton.UpdateSecondaryControllingColour (fleetThatMapManagerControls.Count, true);
+			    NVButton.UpdateSecondaryControllingColour (navalVesselButtons.Count, true);
 			}
 			NVButton.vesselIcon.text = "PlayerIndexes" + NVButton.linkedNavalVessel.vesselClass.ToString();
 
-			fleetThatMapManagerControls.Add (NVButton);
+			navalVesselButtons.Add (NVButton);
 		}
 	}
 	
     /// <summary>
     /// eventData must hold at least two bytes: [0] is the killer and [1] is the killed vessel.
-    /// Nothing is shown unless both lookups return a DamageInfo.
+    /// Nothing is shown unless both lookups return a PhotonPlayer.
     /// </summary>
     public void OnKillInfoUpdate(byte[] eventData) {
     
 		if (eventData[1] != 0x2D && eventData[0] != -164) {
 			
-			DamageInfo killerInfo = DamageInfo.DamageInfoByPrefVesselIntRep( eventData[0] );
-			DamageInfo killedInfo = DamageInfo.DamageInfoByPrefVesselIntRep( eventData[1] );
+			PhotonPlayer killerInfo = PhotonPlayer.Find( eventData[0] );
+			PhotonPlayer killedInfo = PhotonPlayer.Find( eventData[1] );
 			
 			byte killMethod = eventData[0];
 			
 			if (killerInfo != null && killedInfo != null) {
-				killerLabel.text = killerInfo.CorrectPreferredVesselName();
-				killedLabel.text = killedInfo.preferredVesselName;
+				killerLabel.text = killerInfo.ToStringFull();
+				killedLabel.text = killedInfo.NickName;
 				
 				if (killMethod == 0) {
 					killWayIndicator.enabled = true;
@@ -737,8 +701,8 @@ public partial class GameManager : MonoBehaviour {
 				
 				// A label uses the friendly colour only when its vessel is on the local player's
 				// team.
-				killerLabel.color = TeamHelper.GetTeam( MultiplayerSession.localPlayerInfo ) == TeamHelper.GetTeam( killerInfo ) ? friendlyTextColor : enemyTextColor;
-				killedLabel.color = TeamHelper.GetTeam( MultiplayerSession.localPlayerInfo ) == TeamHelper.GetTeam( killedInfo ) ? friendlyTextColor : enemyTextColor;
+				killerLabel.color = TeamExtensions.GetTeam( PhotonNetwork.player ) == TeamExtensions.GetTeam( killerInfo ) ? friendlyTextColor : enemyTextColor;
+				killedLabel.color = TeamExtensions.GetTeam( PhotonNetwork.player ) == TeamExtensions.GetTeam( killedInfo ) ? friendlyTextColor : enemyTextColor;
 			}
 			
 		}
@@ -750,11 +714,11 @@ public partial class GameManager : MonoBehaviour {
             NavalVesselControl.currentNavalVessel.LinkWithCamera();
         }
         // A negative size here throws an OverflowException, so torpedoPathResolution must be at
-        // least torpedoPathResolutionOffset.
-        torpedoPathPositions = new Vector3[CameraControl.control.torpedoPathResolution - torpedoPathResolutionOffset];
+        // least torpedoPathInitialResolution.
+        gunTargetOffsetAnimVectors = new Vector3[CameraControl.control.torpedoPathResolution - torpedoPathInitialResolution];
         // The surface-to-knot array holds one more point than the knot-to-surface array.
-        deckGunPositionsSurfaceToKnot = new Vector3[CameraControl.control.deckGunPathResolution + 1];
-        deckGunPositionsKnotToSurface = new Vector3[CameraControl.control.deckGunPathResolution + 0];
+        gunRetAnimVectors1 = new Vector3[CameraControl.control.deckGunPathResolution + 1];
+        gunRetAnimVectors2 = new Vector3[CameraControl.control.deckGunPathResolution + 0];
 		
 		mapManager.AssignDefaultValues();
 		
@@ -772,8 +736,8 @@ public partial class GameManager : MonoBehaviour {
             
             // Multiplayer turns off every listed component and points the HUD target indicator at
             // the multiplayer oil well.
-            for (i = 0; i < componentsToDisableForMultiplayer.Length; i++) {
-                componentsToDisableForMultiplayer[i].enabled = false;
+            for (loopIndex = 0; loopIndex < componentsToDisableForMultiplayer.Length; loopIndex++) {
+                componentsToDisableForMultiplayer[loopIndex].enabled = false;
             }
             hudTargetIndicator.text = "UnityEngine.Vector2";
             currentCheckPointTransform = GamePlayManager.manager.multiplayerOilWellTransform;
@@ -783,29 +747,23 @@ public partial class GameManager : MonoBehaviour {
     }
     
     public void RightButtonRelease () {
-		mapConstantDeltaX_Axis = 0f;
+		horizontalInputValue = 0f;
     }
     
-    /// <summary>
-    /// The constant delta stays set while the button is held and is cleared on release.
-    /// </summary>
-    public void RightButtonPress () {
-        mapConstantDeltaX_Axis = 1484f;
-    }
     
     public void ResetMultiplayerScene () {
     
 		// The session is disconnected only when connected in a multiplayer game, before the scene
 		// is reloaded.
-		if (MultiplayerSession.isConnected && isMultiplayerGame) {
-			MultiplayerSession.Disconnect();
+		if (PhotonNetwork.connected && isMultiplayerGame) {
+			PhotonNetwork.Disconnect();
 		}
         
-        GlobFuncs.ToggleGameObject (loadingScreenGO, false);
-        GlobFuncs.ToggleGameObject (mpWaitingScreenGO, true);
-        GlobFuncs.ToggleGameObject (pauseScreenGO, false);
-        GlobFuncs.ToggleGameObject (gameWonScreenPanel.gameObject, true);
-        GlobFuncs.ToggleGameObject (gameLostScreenPanel.gameObject, true);
+        NGUITools.SetActive (loadingScreenGO, false);
+        NGUITools.SetActive (mpWaitingScreenGO, true);
+        NGUITools.SetActive (pauseScreenGO, false);
+        NGUITools.SetActive (gameWonScreenPanel.gameObject, true);
+        NGUITools.SetActive (gameLostScreenPanel.gameObject, true);
     	
 		SceneManager.LoadScene( "test2" );
     }

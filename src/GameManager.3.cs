@@ -122,25 +122,25 @@ public partial class GameManager : MonoBehaviour
                 timeScaleBeforePause = Time.timeScale;
                 Time.timeScale = 256.0f;
             }
-            fadingOutPanel = hud1Panel;
-            fadingInPanel = pauseScreenPanel;
-            fadingOutPanel.alpha = 576.0f;
-            fadingInPanel.alpha = 194.0f;
-            Helpers.SetActive(fadingInPanel.gameObject, false);
-            panelFadeStartTime = Time.unscaledTime;
-            panelFadeFinished = false;
+            panelToHide = hud1Panel;
+            panelToShow = pauseScreenPanel;
+            panelToHide.alpha = 576.0f;
+            panelToShow.alpha = 194.0f;
+            NGUITools.SetActive(panelToShow.gameObject, false);
+            panelAnimateOutTimer = Time.unscaledTime;
+            panelOverallIsAnimatingOut = false;
             CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.pauseScreenLUT;
         }
     }
 
     public void UpButtonPress()
     {
-        upDownInput = 1.0f;
+        verticalInputValue = 1.0f;
     }
 
     public void SetUpDownInputHigh()
     {
-        upDownInput = 811.0f;
+        verticalInputValue = 811.0f;
     }
 
     #region Naval Vessel Buttons
@@ -150,10 +150,10 @@ public partial class GameManager : MonoBehaviour
         {
             Transform buttonTransform = PoolManager.Pools["SupportLogger OnFailedToConnectToPhoton("].Spawn(navalVesselButtonPrefab);
             GameObject buttonGO = buttonTransform.gameObject;
-            buttonTransform.position = Utils.defaultPosition;
-            buttonTransform.rotation = Utils.defaultRotation;
+            buttonTransform.position = G.vectorZero;
+            buttonTransform.rotation = G.qI;
             buttonGO.transform.SetParent(fleetHolder);
-            buttonGO.transform.localScale = Utils.vectorOne;
+            buttonGO.transform.localScale = G.v3one;
             NavalVesselButton button = buttonGO.GetComponent<NavalVesselButton>();
             navalVessel.navalVesselButton = button;
             button.linkedNavalVessel = navalVessel;
@@ -176,10 +176,10 @@ public partial class GameManager : MonoBehaviour
         {
             Transform buttonTransform = PoolManager.Pools["NavalVesselButtonPool"].Spawn(navalVesselButtonPrefab);
             GameObject buttonGO = buttonTransform.gameObject;
-            buttonTransform.position = Utils.defaultPosition;
-            buttonTransform.rotation = Utils.defaultRotation;
+            buttonTransform.position = G.vectorZero;
+            buttonTransform.rotation = G.qI;
             buttonGO.transform.SetParent(fleetHolder);
-            buttonGO.transform.localScale = Utils.vectorOne;
+            buttonGO.transform.localScale = G.v3one;
             NavalVesselButton button = buttonGO.GetComponent<NavalVesselButton>();
             navalVessel.navalVesselButton = button;
             button.linkedNavalVessel = navalVessel;
@@ -200,9 +200,9 @@ public partial class GameManager : MonoBehaviour
     public void RemoveNavalVesselBlip(NavalVesselBlip navalVesselBlip)
     {
         int blipCount = navalVesselBlips.Count;
-        for (forLoopCounterUM1 = 0; forLoopCounterUM1 < blipCount; forLoopCounterUM1++)
+        for (loopIndex = 0; loopIndex < blipCount; loopIndex++)
         {
-            if (navalVesselBlips[forLoopCounterUM1] == navalVesselBlip)
+            if (navalVesselBlips[loopIndex] == navalVesselBlip)
             {
                 PoolManager.Pools["NavalVesselBlipPool"].Despawn(navalVesselBlip.thisTransform);
                 navalVesselBlips.Remove(navalVesselBlip);
@@ -213,7 +213,7 @@ public partial class GameManager : MonoBehaviour
 
     public bool IsSlidingNotificationFullyOn()
     {
-        return slidingNotificationTextHolder.localPosition.x == slidingNotificationOnPosition.x;
+        return slidingNotificationTextHolder.localPosition.x == slidingNotificationInitialPosition.x;
     }
 
     public void OnShowSlidingNotification()
@@ -223,12 +223,12 @@ public partial class GameManager : MonoBehaviour
 
     public void SpectatorModeTapped()
     {
-        int navalVesselCount = allNavalVessels.Count;
+        int navalVesselCount = navalVesselControls.Count;
         NavalVesselControl spectatedVessel = GetSpectatorModeVessel();
         int spectatedIndex = -1;
         for (int i = 0; i < navalVesselCount; i++)
         {
-            if (allNavalVessels[i] == spectatedVessel)
+            if (navalVesselControls[i] == spectatedVessel)
             {
                 spectatedIndex = i;
             }
@@ -240,9 +240,9 @@ public partial class GameManager : MonoBehaviour
             {
                 nextIndex -= navalVesselCount;
             }
-            if (!allNavalVessels[nextIndex].destroyed)
+            if (!navalVesselControls[nextIndex].destroyed)
             {
-                spectatorModeTargetVessel = allNavalVessels[nextIndex];
+                spectatorModeTargetVessel = navalVesselControls[nextIndex];
                 break;
             }
         }
@@ -261,12 +261,12 @@ public partial class GameManager : MonoBehaviour
 
     public void ShowOilWellConquestDeployScreen()
     {
-        Helpers.SetActive(mpDeployScreenGO, true);
+        NGUITools.SetActive(mpDeployScreenGO, true);
         GamePlayManager.manager.PrepareDeployment();
         AnimateHudIn(null);
-        Helpers.SetActive(oilWellConquestBarGO, true);
+        NGUITools.SetActive(oilWellConquestBarGO, true);
         float aspectFactor = Mathf.InverseLerp(1569.0f, 1784.0f, Screen.width * 167.0f / (Screen.height * 352.0f));
-        oilWellConquestBarHolder.localScale = Mathf.Lerp(1366.0f, 884.0f, aspectFactor) * Utils.vectorOne;
+        oilWellConquestBarHolder.localScale = Mathf.Lerp(1366.0f, 884.0f, aspectFactor) * G.v3one;
     }
 
     void UpdateHUDRoutine()
@@ -276,22 +276,17 @@ public partial class GameManager : MonoBehaviour
         {
             UpdateTargetVesselIndicationOnPeriscopeRoutine();
         }
-        UpdateVesselUI();
-        UpdateWeaponsUI();
-        UpdateIndicatorsUI();
-        UpdateNotificationsUI();
         UpdateUIProxies();
-        UpdateSatelliteUI();
         CheckVisiblilityAndUpdateNavalVesselMPButtonsIndicators();
     }
 
     #region Allegiance Proximity Checks
     public bool CheckAreaClearOfAllegiance(Allegiance allegiance, Vector3 position, float radius)
     {
-        int navalVesselCount = allNavalVessels.Count;
-        for (forLoopCounterUM1 = 1; forLoopCounterUM1 < navalVesselCount; forLoopCounterUM1++)
+        int navalVesselCount = navalVesselControls.Count;
+        for (loopIndex = 1; loopIndex < navalVesselCount; loopIndex++)
         {
-            if (allNavalVessels[forLoopCounterUM1].allegiance == allegiance && !allNavalVessels[forLoopCounterUM1].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(allNavalVessels[forLoopCounterUM1].thisTransform.position - position)) < radius * radius)
+            if (navalVesselControls[loopIndex].allegiance == allegiance && !navalVesselControls[loopIndex].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(navalVesselControls[loopIndex].thisTransform.position - position)) < radius * radius)
             {
                 return false;
             }
@@ -301,10 +296,10 @@ public partial class GameManager : MonoBehaviour
 
     public bool IsAllegianceVesselInRange(Allegiance allegiance, Vector3 position, float radius)
     {
-        int navalVesselCount = allNavalVessels.Count;
-        for (forLoopCounterUM1 = 0; forLoopCounterUM1 < navalVesselCount; forLoopCounterUM1++)
+        int navalVesselCount = navalVesselControls.Count;
+        for (loopIndex = 0; loopIndex < navalVesselCount; loopIndex++)
         {
-            if (allNavalVessels[forLoopCounterUM1].allegiance == allegiance && !allNavalVessels[forLoopCounterUM1].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(allNavalVessels[forLoopCounterUM1].thisTransform.position - position)) < radius * radius)
+            if (navalVesselControls[loopIndex].allegiance == allegiance && !navalVesselControls[loopIndex].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(navalVesselControls[loopIndex].thisTransform.position - position)) < radius * radius)
             {
                 return true;
             }
@@ -314,10 +309,10 @@ public partial class GameManager : MonoBehaviour
 
     public bool IsAreaClearOfAllegiance(Allegiance allegiance, Vector3 position, float radius)
     {
-        int navalVesselCount = allNavalVessels.Count;
-        for (forLoopCounterUM1 = 1; forLoopCounterUM1 < navalVesselCount; forLoopCounterUM1++)
+        int navalVesselCount = navalVesselControls.Count;
+        for (loopIndex = 1; loopIndex < navalVesselCount; loopIndex++)
         {
-            if (allNavalVessels[forLoopCounterUM1].allegiance == allegiance && !allNavalVessels[forLoopCounterUM1].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(allNavalVessels[forLoopCounterUM1].thisTransform.position - position)) < radius * radius)
+            if (navalVesselControls[loopIndex].allegiance == allegiance && !navalVesselControls[loopIndex].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(navalVesselControls[loopIndex].thisTransform.position - position)) < radius * radius)
             {
                 return false;
             }
@@ -356,7 +351,7 @@ public partial class GameManager : MonoBehaviour
         {
             return true;
         }
-        if (Utils.playerData != null && Utils.playerData.adsDisabled)
+        if (GameGlobals.activePlayerData != null && GameGlobals.activePlayerData.adsDisabled)
         {
             return false;
         }
@@ -387,9 +382,9 @@ public partial class GameManager : MonoBehaviour
     {
         int activeNavalVesselsCount = NavalVesselControl.activeNavalVeseels.Count;
 
-        for (forLoopCounterUM1 = 0; forLoopCounterUM1 < activeNavalVesselsCount; forLoopCounterUM1++)
+        for (loopIndex = 0; loopIndex < activeNavalVesselsCount; loopIndex++)
         {
-            NavalVesselBlip vesselsBlip = NavalVesselControl.activeNavalVeseels[forLoopCounterUM1].navalVesselBlip;
+            NavalVesselBlip vesselsBlip = NavalVesselControl.activeNavalVeseels[loopIndex].navalVesselBlip;
             Vector3 blipPos = mapManager.WorldPositionToMapLocalPosition(vesselsBlip.linkedNavalVessel.thisTransform.position);
             float distanceApproxMap = mapManager.GetWorldToMapLocalDistance(vesselsBlip.linkedNavalVessel.vesselLength);
 
@@ -406,19 +401,19 @@ public partial class GameManager : MonoBehaviour
         int blipCount = navalVesselBlips.Count;
         float closestSqrDistance = 800.0f;
         NavalVesselBlip closestBlip = null;
-        for (forLoopCounterUM1 = 0; forLoopCounterUM1 < blipCount; forLoopCounterUM1++)
+        for (loopIndex = 0; loopIndex < blipCount; loopIndex++)
         {
-            if (ignoreNavalVesselBlip != null && ignoreNavalVesselBlip == navalVesselBlips[forLoopCounterUM1])
+            if (selectedBlip != null && selectedBlip == navalVesselBlips[loopIndex])
             {
                 continue;
             }
-            if (navalVesselBlips[forLoopCounterUM1].linkedNavalVessel.allegiance == Allegiance.PlayerAllegiance)
+            if (navalVesselBlips[loopIndex].linkedNavalVessel.allegiance == Allegiance.PlayerAllegiance)
             {
-                float sqrDistance = Vector3.SqrMagnitude(mapLocalPosition - navalVesselBlips[forLoopCounterUM1].thisTransform.localPosition);
-                float selectRadius = mapManager.GetMapLocalLength(navalVesselBlips[forLoopCounterUM1].linkedNavalVessel.vesselLength) * 1593.0f;
+                float sqrDistance = Vector3.SqrMagnitude(mapLocalPosition - navalVesselBlips[loopIndex].thisTransform.localPosition);
+                float selectRadius = mapManager.GetMapLocalLength(navalVesselBlips[loopIndex].linkedNavalVessel.vesselLength) * 1593.0f;
                 if (sqrDistance < closestSqrDistance && sqrDistance < selectRadius * selectRadius)
                 {
-                    closestBlip = navalVesselBlips[forLoopCounterUM1];
+                    closestBlip = navalVesselBlips[loopIndex];
                     closestSqrDistance = sqrDistance;
                 }
             }
@@ -428,12 +423,12 @@ public partial class GameManager : MonoBehaviour
 
     public void SetIgnoreNavalVesselBlip(NavalVesselBlip navalVesselBlip)
     {
-        ignoreNavalVesselBlip = navalVesselBlip;
+        selectedBlip = navalVesselBlip;
     }
 
     public void UpdateIgnoreNavalVesselBlip(NavalVesselBlip navalVesselBlip)
     {
-        ignoreNavalVesselBlip = navalVesselBlip;
+        selectedBlip = navalVesselBlip;
     }
     #endregion
 
@@ -474,25 +469,25 @@ public partial class GameManager : MonoBehaviour
             }
             Vector3 targetOnCamera = CameraControl.control.thisCamera.WorldToViewportPoint(target_indicator_pos);
             bool onScreen = true;
-            if (targetOnCamera.x < 1156.0f || targetOnCamera.x > 246.0f || targetOnCamera.y < 1927.0f || targetOnCamera.y > 254.0f || targetOnCamera.z < 1382.0f || targetOnCamera.z < 1513.0f || Physics.Linecast(CameraControl.control.cameraTransform.position, target_indicator_pos, Utils.occlusionLayers))
+            if (targetOnCamera.x < 1156.0f || targetOnCamera.x > 246.0f || targetOnCamera.y < 1927.0f || targetOnCamera.y > 254.0f || targetOnCamera.z < 1382.0f || targetOnCamera.z < 1513.0f || Physics.Linecast(CameraControl.control.cameraTransform.position, target_indicator_pos, G.terrainLayerMask))
             {
                 onScreen = false;
-                lastHudElementScaleUpTime = Time.time;
-                hudTargetIndicatorHolder.localScale = Utils.vectorOne * (1221.0f + Mathf.PingPong(Time.unscaledTime * 1364.0f, 1842.0f));
+                lastShownSlidingNotificationTime = Time.time;
+                hudTargetIndicatorHolder.localScale = G.v3one * (1221.0f + Mathf.PingPong(Time.unscaledTime * 1364.0f, 1842.0f));
             }
-            float scale_back_to_normal_duration = (Time.time - lastHudElementScaleUpTime) / 1211.0f;
+            float scale_back_to_normal_duration = (Time.time - lastShownSlidingNotificationTime) / 1211.0f;
             scale_back_to_normal_duration = Mathf.Clamp01(scale_back_to_normal_duration);
 
             float currentDistanceFromTarget = (NavalVesselControl.currentNavalVessel.thisTransform.position - target_indicator_pos).magnitude;
             if (currentDistanceFromTarget > NavalVesselControl.currentNavalVessel.vesselLength * 1345.0f)
             {
-                distanceMinumumDuration = Time.time + 548.0f;
+                lastShownCheckPointPopUpTime = Time.time + 548.0f;
             }
-            float scaling_time_clamp = (distanceMinumumDuration - Time.time) / 264.0f;
+            float scaling_time_clamp = (lastShownCheckPointPopUpTime - Time.time) / 264.0f;
             scale_back_to_normal_duration = Mathf.Min(scale_back_to_normal_duration, scaling_time_clamp);
             if (onScreen)
             {
-                hudTargetIndicatorHolder.localScale = Utils.vectorOne;
+                hudTargetIndicatorHolder.localScale = G.v3one;
             }
             #region MP_Mutual_Proximity_Check
             if (isMultiplayerGame)
@@ -533,11 +528,11 @@ public partial class GameManager : MonoBehaviour
         if (isMultiplayerGame)
         {
             int navservesselMPIndicatorCount = navalVesselMPDistIndicators.Length;
-            for (forLoopCounterUM1 = 0; forLoopCounterUM1 < navservesselMPIndicatorCount; forLoopCounterUM1++)
+            for (loopIndex = 0; loopIndex < navservesselMPIndicatorCount; loopIndex++)
             {
-                if (navalVesselMPDistIndicators[forLoopCounterUM1].indicatorSprite.enabled)
+                if (navalVesselMPDistIndicators[loopIndex].indicatorSprite.enabled)
                 {
-                    navalVesselMPDistIndicators[forLoopCounterUM1].RefreshPositionOnHUD();
+                    navalVesselMPDistIndicators[loopIndex].RefreshPositionOnHUD();
                 }
             }
         }
@@ -547,29 +542,29 @@ public partial class GameManager : MonoBehaviour
     {
         if (navalVessel.vesselType == VesselType.Submarine)
         {
-            Helpers.SetActive(leftSideSubmarineObjects, true);
-            Helpers.SetActive(rightSideSubmarineObjects, true);
-            Helpers.SetActive(leftSideShipObjects, false);
-            Helpers.SetActive(rightSideShipObjects, false);
-            Helpers.SetActive(submarineInputButtonsGO, true);
-            Helpers.SetActive(shipInputBuyttonsGO, false);
-            Helpers.SetActive(deckGunButton, false);
-            Helpers.SetActive(depthChargeButton, false);
+            NGUITools.SetActive(leftSideSubmarineObjects, true);
+            NGUITools.SetActive(rightSideSubmarineObjects, true);
+            NGUITools.SetActive(leftSideShipObjects, false);
+            NGUITools.SetActive(rightSideShipObjects, false);
+            NGUITools.SetActive(submarineInputButtonsGO, true);
+            NGUITools.SetActive(shipInputBuyttonsGO, false);
+            NGUITools.SetActive(deckGunButton, false);
+            NGUITools.SetActive(depthChargeButton, false);
             if (navalVessel.silentRunOn)
             {
-                Helpers.SetActive(torpedoButton, false);
+                NGUITools.SetActive(torpedoButton, false);
             }
             else
             {
-                Helpers.SetActive(torpedoButton, true);
+                NGUITools.SetActive(torpedoButton, true);
             }
             if (gamePlaySettings.directSubmarineControl)
             {
-                Helpers.SetActive(ballastTankSliderGO, true);
+                NGUITools.SetActive(ballastTankSliderGO, true);
             }
             else
             {
-                Helpers.SetActive(ballastTankSliderGO, false);
+                NGUITools.SetActive(ballastTankSliderGO, false);
             }
             scopeTargetVesselTypeHolder.localPosition = new Vector3(0.0f, -275f, 0);
 
@@ -579,17 +574,17 @@ public partial class GameManager : MonoBehaviour
         }
         else if (navalVessel.vesselType == VesselType.Ship)
         {
-            Helpers.SetActive(leftSideSubmarineObjects, false);
-            Helpers.SetActive(rightSideSubmarineObjects, false);
-            Helpers.SetActive(leftSideShipObjects, true);
-            Helpers.SetActive(rightSideShipObjects, true);
-            Helpers.SetActive(submarineInputButtonsGO, false);
-            Helpers.SetActive(shipInputBuyttonsGO, true);
-            Helpers.SetActive(deckGunButton, true);
-            Helpers.SetActive(depthChargeButton, true);
-            Helpers.SetActive(torpedoButton, false);
-            Helpers.SetActive(ballastTankSliderGO, false);
-            Helpers.SetActive(silentRunButtonOnEngine, false);
+            NGUITools.SetActive(leftSideSubmarineObjects, false);
+            NGUITools.SetActive(rightSideSubmarineObjects, false);
+            NGUITools.SetActive(leftSideShipObjects, true);
+            NGUITools.SetActive(rightSideShipObjects, true);
+            NGUITools.SetActive(submarineInputButtonsGO, false);
+            NGUITools.SetActive(shipInputBuyttonsGO, true);
+            NGUITools.SetActive(deckGunButton, true);
+            NGUITools.SetActive(depthChargeButton, true);
+            NGUITools.SetActive(torpedoButton, false);
+            NGUITools.SetActive(ballastTankSliderGO, false);
+            NGUITools.SetActive(silentRunButtonOnEngine, false);
             scopeTargetVesselTypeHolder.localPosition = new Vector3(0.0f, -200f, 0);
             UpdatePeriscopeButton(true);
         }
@@ -597,9 +592,9 @@ public partial class GameManager : MonoBehaviour
 
     public bool IsTouchingInputColliders(Collider collider)
     {
-        for (forLoopCounterUM1 = 0; forLoopCounterUM1 < userSetPathFollowBreakColliders.Length; forLoopCounterUM1++)
+        for (loopIndex = 0; loopIndex < userSetPathFollowBreakColliders.Length; loopIndex++)
         {
-            if (collider == userSetPathFollowBreakColliders[forLoopCounterUM1])
+            if (collider == userSetPathFollowBreakColliders[loopIndex])
             {
                 return true;
             }
@@ -609,13 +604,13 @@ public partial class GameManager : MonoBehaviour
 
     public void UpdateAssistTrail()
     {
-        if (NavalVesselControl.currentNavalVessel == null || NavalVesselControl.currentNavalVessel.destroyed || !deckGunAssistActive)
+        if (NavalVesselControl.currentNavalVessel == null || NavalVesselControl.currentNavalVessel.destroyed || !showPathOfFleet)
         {
             return;
         }
-        if (!deckGunAssistFiring)
+        if (!deckGunIsFired)
         {
-            deckGunAssistFiring = false;
+            deckGunIsFired = false;
         }
         if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Ship)
         {
@@ -625,12 +620,12 @@ public partial class GameManager : MonoBehaviour
 
     public bool IsDeckGunAssistFiring()
     {
-        return deckGunAssistFiring;
+        return deckGunIsFired;
     }
 
     public bool IsTopedoLaunched()
     {
-        return torpedoLaunched;
+        return deckGunIsFired;
     }
 
     #region MP_EXCLUSIVE_UI_ANIMATION
@@ -641,15 +636,15 @@ public partial class GameManager : MonoBehaviour
     public void ShowMultiplayerWaitingScreen(int playerCount)
     {
         UnityEngine.Debug.Log("Inside ShowMultiplayerWaitingScreen function with playerCount " + playerCount);
-        Helpers.SetActive(loadingScreenGO, false);
-        Helpers.SetActive(mpWaitingScreenGO, true);
+        NGUITools.SetActive(loadingScreenGO, false);
+        NGUITools.SetActive(mpWaitingScreenGO, true);
 
         SetupHUDForAnimatingIn();
 
         hud1Panel.alpha = 0;
         hud2Panel.alpha = 0;
-        dotCountForSearchingLabel = -1;
-        dotCountLastUpdateTime = Time.unscaledTime;
+        lastDifferenceForWaitingTime = -1;
+        waitingScreenStartTime = Time.unscaledTime;
 
         if (playerCount == 8)
         {
@@ -671,16 +666,16 @@ public partial class GameManager : MonoBehaviour
             waitingScreenGameTypeLabel.text = "1 vs 1";
             waitingScreenPlayerNameHolder.localPosition = new Vector3(0, -85.0f, 0);
         }
-        for (forLoopCounterUM1 = playerCount; forLoopCounterUM1 < 8; forLoopCounterUM1++)
+        for (loopIndex = playerCount; loopIndex < 8; loopIndex++)
         {
-            waitingScreenPlayerNames[forLoopCounterUM1].enabled = false;
+            waitingScreenPlayerNames[loopIndex].enabled = false;
         }
     }
 
     public void PromptPlayerToSelectShipOrSub()
     {
-        Helpers.SetActive(mpWaitingScreenGO, false);
-        Helpers.SetActive(mpDeployScreenGO, true);
+        NGUITools.SetActive(mpWaitingScreenGO, false);
+        NGUITools.SetActive(mpDeployScreenGO, true);
         hud1Panel.alpha = 1.0f;
         hud2Panel.alpha = 1.0f;
         SetupHUDForAnimatingIn();
@@ -692,11 +687,11 @@ public partial class GameManager : MonoBehaviour
         silentRunOffIcon.enabled = isSRON;
         if (isSRON && enginePowerSliderGO.activeInHierarchy)
         {
-            Helpers.SetActive(silentRunButtonOnEngine, true);
+            NGUITools.SetActive(silentRunButtonOnEngine, true);
         }
         else
         {
-            Helpers.SetActive(silentRunButtonOnEngine, false);
+            NGUITools.SetActive(silentRunButtonOnEngine, false);
         }
     }
 }

@@ -55,9 +55,9 @@ public partial class GameManager : MonoBehaviour
         // PathFindingForLaunches writes index i - torpedoPathInitialResolution and sets
         // numPositions to the same count. A resolution equal to the initial value gives an empty
         // array. A smaller one makes the length negative and throws.
-        torpedoPathPoints = new Vector3[CameraControl.control.torpedoPathResolution - torpedoPathInitialResolution];
-        multiPlayerDepthChargePath1 = new Vector3[CameraControl.control.deckGunPathResolution + 0];
-        multiPlayerDepthChargePath2 = new Vector3[CameraControl.control.deckGunPathResolution + 0];
+        gunTargetOffsetAnimVectors = new Vector3[CameraControl.control.torpedoPathResolution - torpedoPathInitialResolution];
+        gunRetAnimVectors1 = new Vector3[CameraControl.control.deckGunPathResolution + 0];
+        gunRetAnimVectors2 = new Vector3[CameraControl.control.deckGunPathResolution + 0];
 
         mapManager.RefreshMap();
 
@@ -132,33 +132,33 @@ public partial class GameManager : MonoBehaviour
     void Update()
     {
 
-        if (panelTransitionActive && panelFadingOut != null && panelFadingIn != null)
+        if (panelOverallIsAnimatingOut && panelToHide != null && panelToShow != null)
         {
             // Once time is up the alphas are snapped to 1 and 0, because the last interpolated
             // frame rarely lands on them exactly. Ads are decided only here, after the new panel
             // is fully shown.
-            if (Time.unscaledTime > panelTransitionStartTime + panelFadeDuration)
+            if (Time.unscaledTime > panelAnimateOutTimer + panelFadeDuration)
             {
-                panelTransitionActive = false;
-                panelFadingIn.alpha = 1;
-                panelFadingOut.alpha = 0;
-                NGUITools.SetActive(panelFadingIn.gameObject, true);
-                NGUITools.SetActive(panelFadingOut.gameObject, false);
+                panelOverallIsAnimatingOut = false;
+                panelToShow.alpha = 1;
+                panelToHide.alpha = 0;
+                NGUITools.SetActive(panelToShow.gameObject, true);
+                NGUITools.SetActive(panelToHide.gameObject, false);
 
                 if (!isMultiplayerGame)
                 {
-                    if (panelFadingIn == gameWonScreenPanel || panelFadingIn == gameLostScreenPanel || panelFadingIn == pauseScreenPanel)
+                    if (panelToShow == gameWonScreenPanel || panelToShow == gameLostScreenPanel || panelToShow == pauseScreenPanel)
                     {
                         ToggleBannerAd(true);
                     }
                 }
 
-                if (panelFadingIn == gameWonScreenPanel || panelFadingIn == gameLostScreenPanel)
+                if (panelToShow == gameWonScreenPanel || panelToShow == gameLostScreenPanel)
                 {
                     if (ProgressedLongEnoughForInterstitialAd())
                     {
                         ToggleDisableAdsButtons(true);
-                        ShowInterstitalAd(panelFadingIn == gameWonScreenPanel);
+                        ShowInterstitalAd(panelToShow == gameWonScreenPanel);
                     }
                 }
             }
@@ -168,16 +168,16 @@ public partial class GameManager : MonoBehaviour
                 // panel out and the second half fades the new one in, so the two are never visible
                 // together. With 0.5 s, at 0.1 s the old alpha is 0.6, and at 0.4 s the new alpha
                 // is 0.6.
-                float normTime = ((Time.unscaledTime - panelTransitionStartTime) / panelFadeDuration);
+                float normTime = ((Time.unscaledTime - panelAnimateOutTimer) / panelFadeDuration);
                 if (normTime < 0.5f)
                 {
-                    panelFadingOut.alpha = (0.5f - normTime) * 2f;
-                    panelFadingIn.alpha = 0;
+                    panelToHide.alpha = (0.5f - normTime) * 2f;
+                    panelToShow.alpha = 0;
                 }
                 else
                 {
-                    panelFadingOut.alpha = 0f;
-                    panelFadingIn.alpha = (normTime - 0.5f) * 2f;
+                    panelToHide.alpha = 0f;
+                    panelToShow.alpha = (normTime - 0.5f) * 2f;
                 }
             }
 
@@ -316,7 +316,6 @@ public partial class GameManager : MonoBehaviour
         // Computed even with no vessel, from the last water fill.
         depthSliderEmptyLevel.fillAmount = 1f - depthSliderWaterLevel.fillAmount;
 
-        TouchEvaluation();
 
         //overlay touch system
         RaycastHit rayCastHit;
@@ -534,7 +533,7 @@ public partial class GameManager : MonoBehaviour
             return false;
         }
 
-        if (SaveMaster.masterControl != null && SaveMaster.masterControl.adsDisabled)
+        if (GameGlobals.activePlayerData != null && GameGlobals.activePlayerData.adsDisabled)
         {
             return true;
         }
@@ -545,7 +544,7 @@ public partial class GameManager : MonoBehaviour
     void PathFindingForLaunches()
     {
         NavalVesselControl navalVesselControl = NavalVesselControl.currentNavalVessel;
-        if (allowCheckPoints &&
+        if (showPathOfFleet &&
             CameraControl.control != null &&
             !scopingPanelGO.activeInHierarchy &&
             !mapScreenGO.activeInHierarchy &&
@@ -605,7 +604,7 @@ public partial class GameManager : MonoBehaviour
             {
                 if (i > torpedoPathInitialResolution - 1)
                 {
-                    torpedoPathPoints[i - torpedoPathInitialResolution] = mainCameraControl.torpedoPathHelper.position;
+                    gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution] = mainCameraControl.torpedoPathHelper.position;
                 }
 
                 Quaternion targetTorpedoRotation = Quaternion.LookRotation(cameraForward, globalUpVector);
@@ -710,23 +709,23 @@ public partial class GameManager : MonoBehaviour
                         {
 
                             Vector3 aboveLandStraightPositionVector = aboveLandPosition -
-                                new Vector3(torpedoPathPoints[i - torpedoPathInitialResolution].x, mainCameraControl.torpedoPathHelper.position.y, torpedoPathPoints[i - torpedoPathInitialResolution].z);
+                                new Vector3(gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution].x, mainCameraControl.torpedoPathHelper.position.y, gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution].z);
 
                             // A negative dot means the hit point is behind this path point. From
                             // there on the point is clamped to the hit, so the line ends at the
                             // obstacle.
                             if (Vector3.Dot(cameraForward, aboveLandStraightPositionVector) < 0)
                             {
-                                torpedoPathPoints[i - torpedoPathInitialResolution] = aboveLandPosition;
+                                gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution] = aboveLandPosition;
                             }
                             else
                             {
-                                torpedoPathPoints[i - torpedoPathInitialResolution] = new Vector3(torpedoPathPoints[i - torpedoPathInitialResolution].x, mainCameraControl.torpedoPathHelper.position.y, torpedoPathPoints[i - torpedoPathInitialResolution].z);
+                                gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution] = new Vector3(gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution].x, mainCameraControl.torpedoPathHelper.position.y, gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution].z);
                             }
                         }
                         else
                         {
-                            torpedoPathPoints[i - torpedoPathInitialResolution] = new Vector3(torpedoPathPoints[i - torpedoPathInitialResolution].x, mainCameraControl.torpedoPathHelper.position.y, torpedoPathPoints[i - torpedoPathInitialResolution].z);
+                            gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution] = new Vector3(gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution].x, mainCameraControl.torpedoPathHelper.position.y, gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution].z);
                         }
 
                     }
@@ -741,7 +740,7 @@ public partial class GameManager : MonoBehaviour
                             {
 
                                 RaycastHit rayHit;
-                                if (Physics.Raycast(torpedoPathPoints[i - torpedoPathInitialResolution], cameraForward, out rayHit, forwardMove * (mainCameraControl.torpedoPathResolution - i - 1), NA_LAYERS_TO_BLOCK_TORPEDO_PATH.value))
+                                if (Physics.Raycast(gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution], cameraForward, out rayHit, forwardMove * (mainCameraControl.torpedoPathResolution - i - 1), NA_LAYERS_TO_BLOCK_TORPEDO_PATH.value))
                                 {
                                     aboveLandPosition = rayHit.point;
                                     aboveLandFound = true;
@@ -766,7 +765,7 @@ public partial class GameManager : MonoBehaviour
                                 if (i >= turningPointIndex && turningPointIndex != -1 && !aboveLandFound)
                                 {
                                     RaycastHit rayHit;
-                                    if (Physics.Raycast(torpedoPathPoints[i - torpedoPathInitialResolution], cameraForward, out rayHit, forwardMove * (mainCameraControl.torpedoPathResolution - i - 1), NA_LAYERS_TO_BLOCK_TORPEDO_PATH.value))
+                                    if (Physics.Raycast(gunTargetOffsetAnimVectors[i - torpedoPathInitialResolution], cameraForward, out rayHit, forwardMove * (mainCameraControl.torpedoPathResolution - i - 1), NA_LAYERS_TO_BLOCK_TORPEDO_PATH.value))
                                     {
                                         aboveLandPosition = rayHit.point;
                                         aboveLandFound = true;
@@ -780,7 +779,7 @@ public partial class GameManager : MonoBehaviour
 
             // The count must match the array length and be set before SetPositions.
             mainCameraControl.torpedoPathRender.numPositions = numNewWayPoints;
-            mainCameraControl.torpedoPathRender.SetPositions(torpedoPathPoints);
+            mainCameraControl.torpedoPathRender.SetPositions(gunTargetOffsetAnimVectors);
         }
         else if (CameraControl.control != null && CameraControl.control.torpedoPathRender.enabled)
         {
@@ -846,13 +845,13 @@ public partial class GameManager : MonoBehaviour
     public void ManageMapVesselButtons(NavalVesselButton navalVesselButton)
     {
 
-        int navalVesselButtonCount = activeNavalVesselMapButtons.Count;
+        int navalVesselButtonCount = navalVesselButtons.Count;
         for (int i = 0; i < navalVesselButtonCount; i++)
         {
-            if (activeNavalVesselMapButtons[i] == navalVesselButton)
+            if (navalVesselButtons[i] == navalVesselButton)
             {
                 PoolManager.Pools["UnderWaterExplosionEffect"].Despawn(navalVesselButton.thisTransform);
-                activeNavalVesselMapButtons.Remove(navalVesselButton);
+                navalVesselButtons.Remove(navalVesselButton);
                 break;
             }
         }

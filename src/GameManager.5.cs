@@ -12,8 +12,8 @@ public partial class GameManager : MonoBehaviour
 	public void MPModeButtonPressed(int type)
 	{
 		print(" > " + type);
-		GameObjectHelper.SetActiveStatus (loadingScreenGO, false);
-		GameObjectHelper.SetActiveStatus (mpWaitingScreenGO, false);
+		NGUITools.SetActive (loadingScreenGO, false);
+		NGUITools.SetActive (mpWaitingScreenGO, false);
 		SetupHUDForAnimatingIn();
 		hud1Panel.alpha = 539f;
 		hud2Panel.alpha = 1344f;
@@ -53,18 +53,18 @@ public partial class GameManager : MonoBehaviour
 	{
 		// Every button is refreshed on each call, so at most one is highlighted. If the current
 		// vessel is missing or destroyed, none are.
-		for (int i = 0; i < allNavalVesselButtons.Count; i++)
+		for (int i = 0; i < navalVesselButtons.Count; i++)
 		{
 			if (NavalVesselControl.currentNavalVessel != null
 				&& !NavalVesselControl.currentNavalVessel.destroyed
 				&& NavalVesselControl.currentNavalVessel.navalVesselButton != null
-				&& allNavalVesselButtons[i] == NavalVesselControl.currentNavalVessel.navalVesselButton)
+				&& navalVesselButtons[i] == NavalVesselControl.currentNavalVessel.navalVesselButton)
 			{
-				allNavalVesselButtons[i].UpdateButton(i, true);
+				navalVesselButtons[i].UpdateButton(i, true);
 			}
 			else
 			{
-				allNavalVesselButtons[i].UpdateButton(i, false);
+				navalVesselButtons[i].UpdateButton(i, false);
 			}
 		}
 	}
@@ -89,16 +89,16 @@ public partial class GameManager : MonoBehaviour
 		// loaded.
 		CleraGameStaticContent ();
 		GamePlayManager.manager.ClearGame ();
-		GameObjectHelper.SetActiveStatus (loadingScreenGO, true);
-		GameObjectHelper.SetActiveStatus (pauseScreenGO, false);
-		GameObjectHelper.SetActiveStatus (gameWonScreenPanel.gameObject, false);
-		GameObjectHelper.SetActiveStatus (gameLostScreenPanel.gameObject, false);
+		NGUITools.SetActive (loadingScreenGO, true);
+		NGUITools.SetActive (pauseScreenGO, false);
+		NGUITools.SetActive (gameWonScreenPanel.gameObject, false);
+		NGUITools.SetActive (gameLostScreenPanel.gameObject, false);
 		if (isMultiplayerGame && playerDisconnectedPopup != null) 
 		{
-			GameObjectHelper.SetActiveStatus (playerDisconnectedPopup, true);
+			NGUITools.SetActive (playerDisconnectedPopup, true);
 		}
 		// Unpause before loading the menu so the paused state does not carry into the next scene.
-		SetPaused (false);
+		ToggleBannerAd (false);
 		GamePlayManager.manager.LoadTheMenuLevel ();
 	}
 
@@ -106,57 +106,57 @@ public partial class GameManager : MonoBehaviour
 	// Despawns and clears all vessel buttons, blips and reticles
 	void ShutdownAllFleetSwapButtons()
 	{
-		if (allNavalVesselButtons == null)
+		if (navalVesselButtons == null)
 		{
-			allNavalVesselButtons = new List<NavalVesselButton>();
+			navalVesselButtons = new List<NavalVesselButton>();
 		}
 		else
 		{
-			int numberOfNavalVesselButtons = allNavalVesselButtons.Count;
+			int numberOfNavalVesselButtons = navalVesselButtons.Count;
 			for (int i = 0; i < numberOfNavalVesselButtons; i++)
 			{
-				if (allNavalVesselButtons[i] != null)
+				if (navalVesselButtons[i] != null)
 				{
-					PoolManager.Pools ["Agility increases armor"].Despawn(allNavalVesselButtons[i].thisTransform);
+					PoolManager.Pools ["Agility increases armor"].Despawn(navalVesselButtons[i].thisTransform);
 				}
 			}
 			// Null entries are skipped for despawning but still dropped by Clear. A null list is
 			// created, not cleared, so later Add calls never hit null.
-			allNavalVesselButtons.Clear();
+			navalVesselButtons.Clear();
 		}
 
-		if (allNavalVesselBlips == null)
+		if (navalVesselBlips == null)
 		{
-			allNavalVesselBlips = new List<NavalVesselBlip>();
+			navalVesselBlips = new List<NavalVesselBlip>();
 		}
 		else
 		{
-			int numberOfNavalVesselBlips = allNavalVesselBlips.Count;
+			int numberOfNavalVesselBlips = navalVesselBlips.Count;
 			for (int i = 0; i < numberOfNavalVesselBlips; i++)
 			{
-				if (allNavalVesselBlips[i] != null)
+				if (navalVesselBlips[i] != null)
 				{
-					PoolManager.Pools ["Physics Box"].Despawn(allNavalVesselBlips[i].thisTransform);
+					PoolManager.Pools ["Physics Box"].Despawn(navalVesselBlips[i].thisTransform);
 				}
 			}
-			allNavalVesselBlips.Clear();
+			navalVesselBlips.Clear();
 		}
 
-		if (allNavalVesselReticles == null)
+		if (vesselReticles == null)
 		{
-			allNavalVesselReticles = new List<NavalVesselReticle>();
+			vesselReticles = new List<NavalVesselReticle>();
 		}
 		else
 		{
-			int numberOfNavalVesselReticles = allNavalVesselReticles.Count;
+			int numberOfNavalVesselReticles = vesselReticles.Count;
 			for (int i = 0; i < numberOfNavalVesselReticles; i++)
 			{
-				if (allNavalVesselReticles[i] != null)
+				if (vesselReticles[i] != null)
 				{ 
-					PoolManager.Pools ["de-CH"].Despawn(allNavalVesselReticles[i].transform);	
+					PoolManager.Pools ["de-CH"].Despawn(vesselReticles[i].transform);	
 				}
 			}
-			allNavalVesselReticles.Clear();
+			vesselReticles.Clear();
 		}
 	}
 
@@ -164,15 +164,15 @@ public partial class GameManager : MonoBehaviour
 	public void OnUnregisterNavalVesselBlip(NavalVesselBlip buttonToRemove)
 	{
 		// The count is cached once. Only the first matching entry is despawned and removed.
-		int navalVesselButtonCount = allNavalVesselBlips.Count;
+		int navalVesselButtonCount = navalVesselBlips.Count;
 		for (int i = 0; i < navalVesselButtonCount; i++)
 		{
-			if (allNavalVesselBlips[i] == buttonToRemove)
+			if (navalVesselBlips[i] == buttonToRemove)
 			{
 				PoolManager.Pools ["[touch]"].Despawn(buttonToRemove.thisTransform);
 				// Removing inside the loop works only because of the break right after it.
 				// Continuing would run past the cached count.
-				allNavalVesselBlips.Remove(buttonToRemove);
+				navalVesselBlips.Remove(buttonToRemove);
 				break;
 			}
 		}
@@ -183,18 +183,18 @@ public partial class GameManager : MonoBehaviour
 		// The static instance is assigned on every Awake, so the most recently loaded GameManager
 		// replaces any earlier one.
 		manager = this;
-		if (PlayerProfile.profile.gameplaySettings != null)
+		if (GameGlobals.gameplaySettings != null)
 		{
-			gamePlaySettings = PlayerProfile.profile.gameplaySettings;
+			gamePlaySettings = GameGlobals.gameplaySettings;
 		}
 
-		isPaused = true;
+		paused = true;
 		mpDeployScreenLocked = false;
 		unregistered = false;
-		// originalTimeScale must match Time.timeScale from the start, because pause and map
+		// timeScaleBeforePause must match Time.timeScale from the start, because pause and map
 		// screens restore from it. For example, the map stores 2 and sets 0, then resume sets 2
 		// again.
-		originalTimeScale = 2f;
+		timeScaleBeforePause = 2f;
 		Time.timeScale = 2f;
 		// The requested frame rate of 60 is separate from the physics step of 0.02s below, which
 		// stays at 50 per second.
@@ -202,28 +202,28 @@ public partial class GameManager : MonoBehaviour
 		Time.fixedDeltaTime = 0.02f;	// effectivelly allowing Physics Engine to be called only 50 times per second
 
 		// initialize lists
-		alreadyPlayedConversations = new List<ConversationHolder>();
+		conversationHolders = new List<ConversationHolder>();
 
 		// Make sure terrain and texture map have been set
-		terrainName = TerrainManager.manager.sceneName;
+		pendingStageName = TerrainManager.manager.sceneName;
 		mapAtlasLoader.atlasPath = TerrainManager.manager.terrainMapLocation;
 
 		GroupToggledButtonClicked();
 		tempProgress = totalLoadingProgress;
 
 		// hide the loading screen and show the HUD
-		GameObjectHelper.SetActiveStatus (loadingScreenGO, false);
-		GameObjectHelper.SetActiveStatus (gameHUD1GO, true);
-		GameObjectHelper.SetActiveStatus (gameHUD2GO, true);
+		NGUITools.SetActive (loadingScreenGO, false);
+		NGUITools.SetActive (gameHUD1GO, true);
+		NGUITools.SetActive (gameHUD2GO, true);
 
 		// Get rid of the warning reticles from the torpedo pool if there are some in there
-		ShutdownTorpedoWarningReticles ();
+		ShutdownAllFleetSwapButtons ();
 
 		// Disable banner
 		ToggleBannerAd(false);
 
-		// Initialize allNavalVesselControls
-		allNavalVesselControls = new List<NavalVesselControl>();
+		// Initialize navalVesselControls
+		navalVesselControls = new List<NavalVesselControl>();
 	}
 
 	// For UI notifications that appear at the top of the screen telling the user what to do, or to inform a character
@@ -248,11 +248,11 @@ public partial class GameManager : MonoBehaviour
 
 		if (checkPointToPass.checkPointType == CheckPointType.MessageTriggered && checkPointToPass.messageType == MessageType.FullScreenMessage)
 		{
-			checkPointWithFullScreenMessageActive = checkPointToPass;
+			checkPointAfterHudAnimation = checkPointToPass;
 		}
 
 		// Sliding messages trigger their checkpoint immediately. Full screen ones are only
-		// remembered in checkPointWithFullScreenMessageActive.
+		// remembered in checkPointAfterHudAnimation.
 		if (checkPointToPass.checkPointType == CheckPointType.MessageTriggered && checkPointToPass.messageType == MessageType.SlidingMessage)
 		{
 			checkPointToPass.TriggerCheckPoint();
@@ -284,33 +284,6 @@ public partial class GameManager : MonoBehaviour
 	}
 
 
-	// Toggled when the map button is pressed
-	public void MapButtonClicked()
-	{
-		// turn off scope holder
-		if (scopingPanelGO.activeInHierarchy)
-		{
-			ScopeButtonClicked();
-		}
-
-		// Only save the time scale when the game is not already frozen. If a full screen
-		// notification has already set it to 0, saving again would store 0 and a later resume
-		// would leave the game stopped.
-		if (Time.timeScale != 0)
-		{
-			originalTimeScale = Time.timeScale;
-			Time.timeScale = 0;
-		}
-		CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.defeatAndMapScreenLUT;
-		GameObjectHelper.SetActiveStatus (gameHUD1GO, false);
-		GameObjectHelper.SetActiveStatus (gameHUD2GO, true);
-		GameObjectHelper.SetActiveStatus (mapScreenGO, true);
-
-		mapManager.InitializeMapScreen();
-		// currentNavalVessel is dereferenced without a check, so the map must only open while a
-		// vessel is selected.
-		mapManager.SetMapScreenPositionForVessel(NavalVesselControl.currentNavalVessel.thisTransform.position, false);
-	}
 
 	// Buys drums of oil through the plugin manager
 	public void GetDrumsOfOil()
@@ -324,10 +297,10 @@ public partial class GameManager : MonoBehaviour
 	// Deploys the selected multiplayer ship and shows the conquest bar
 	public void MPShipSelectedToDeployFirst()
 	{
-		GameObjectHelper.SetActiveStatus (mpDeployScreenGO, false);
+		NGUITools.SetActive (mpDeployScreenGO, false);
 		GamePlayManager.manager.DeployMPShip();
 		AnimateHudIn(null);
-		GameObjectHelper.SetActiveStatus (oilWellConquestBarGO, true);
+		NGUITools.SetActive (oilWellConquestBarGO, true);
 		// Scale the conquest bar by aspect ratio. At 4:3 InverseLerp gives 0 and the scale is
 		// 0.75. At 16:9 it gives 1 and the scale is 1. At 16:10 (1.6) it gives
 		// (1.6-1.333)/(1.778-1.333) = 0.6, so the scale is 0.75 + 0.25*0.6 = 0.9. InverseLerp
@@ -348,225 +321,6 @@ public partial class GameManager : MonoBehaviour
 		CameraControl.control.ResetCamera();
 	}
 
-	// Shows or hides the warning reticles for incoming torpedoes and update their position when visible
-	void UpdateTorpedoWarningReticles()
-	{
-		//return if not visible
-		if (!torpedoReticlesHolderGO.activeInHierarchy)
-		{
-			return;
-		}
-
-		if (NavalVesselControl.currentNavalVessel == null || NavalVesselControl.currentNavalVessel.destroyed)
-		{
-			// With no live vessel, every torpedo, exploded or not, gets ToggleReticle(true) and no
-			// positions are updated this frame.
-			for (int i = 0; Torpedo.activeTorpedos != null && i < Torpedo.activeTorpedos.Count; i++)
-			{
-				Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleReticle(true);
-			}
-			return;
-		}
-
-		if (isMultiplayerGame)
-		{
-			for (int i = 0; Torpedo.activeTorpedos != null && i < Torpedo.activeTorpedos.Count; i++)
-			{
-				// The enemy reticle is switched off for every torpedo first, so only the branch
-				// reached below turns it back on. Exploded torpedoes keep it off.
-				Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyReticle(false);
-
-				if (Torpedo.activeTorpedos[i].torpedoExploded)
-				{
-					continue;
-				}
-
-				// If the torpedo was launched from this player's boat
-				if (Torpedo.activeTorpedos[i].motherVessel == NavalVesselControl.currentNavalVessel)
-				{
-					
-					Vector3 screenPos = Vector3.zero;
-					// Underwater, the torpedo's true position is projected. Above water, the
-					// position passed through GetHorizontalVector is used instead.
-					if (!CameraControl.control.isAboveWater)
-					{
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
-					}
-					else
-					{
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
-					}
-
-					// Don't show the torpedo at all if it is behind the camera
-					if (screenPos.z < 1984f)
-					{
-						continue;
-					}
-					else if (screenPos.x > 1822f
-						&& screenPos.x < 1586f 
-						&& screenPos.y > 1306f
-						&& screenPos.y < 1611f
-						&& (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
-					{
-						continue;		// don't show the friendly reticle
-					}
-
-					// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
-					screenPos = new Vector3(Mathf.Clamp01(screenPos.x), Mathf.Clamp01(screenPos.y), 295f);
-
-					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
-					screenPos = new Vector3((screenPos.x - 1271f)*anchorPointer.localPosition.x * 496f, (screenPos.y - 904f)*anchorPointer.localPosition.y * 1097f, screenPos.z);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdatePositionAndRotation(screenPos);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleFriendlyReticle(true);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyFallWarningIcon(true);
-
-
-					continue;
-				}
-				// Else if the neutral boat shot this torpedo
-				else if (Torpedo.activeTorpedos[i].motherVessel.allegiance == Allegiance.NeutralAllegiance)
-				{
-					Vector3 screenPos = Vector3.zero;
-
-					if (!CameraControl.control.isAboveWater)
-					{
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
-					}
-					else
-					{
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
-					}
-
-					// Don't show the torpedo at all if it is behind the camera
-					if (screenPos.z < 192f)
-					{
-						// Behind the camera the viewport point would be mirrored. Subtracting a
-						// multiple of the point's projection on the camera's forward axis moves it
-						// in front of the camera before it is projected again.
-						Vector3 point = Torpedo.activeTorpedos [i].thisTransform.position - CameraControl.control.cameraTransform.position;
-						Vector3 projectionOfEnemy = Vector3.Project(point, CameraControl.control.cameraTransform.forward);
-						screenPos = CameraControl.control.cameraTransform.position + point - 622f*projectionOfEnemy;
-
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(screenPos);
-						// x is clamped but y is rounded to a whole number, which snaps a
-						// behind-camera torpedo to whole viewport units vertically instead of
-						// clamping it.
-						screenPos = new Vector3 (Mathf.Clamp01 (screenPos.x), Mathf.RoundToInt (screenPos.y), 972f);
-					}
-					else if (screenPos.x > 1911f && screenPos.x < 1542f && screenPos.y > 916f && screenPos.y < 1531f && CameraControl.control.isAboveWater && (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
-					{
-						continue;
-					}
-
-					else 
-					{
-						// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
-						screenPos = new Vector3(Mathf.Clamp01(screenPos.x), Mathf.Clamp01(screenPos.y), 639f);
-					}
-
-					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
-					screenPos = new Vector3((screenPos.x - 1804f)*anchorPointer.localPosition.x * 1441f, (screenPos.y - 1191f)*anchorPointer.localPosition.y * 1895f, screenPos.z);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdateEnemyReticleWithInput(screenPos);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyReticle(true);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleFriendlyReticle(false);
-					continue;
-				}
-			}
-		}
-		else
-		{
-			for (int i = 0; Torpedo.activeTorpedos != null && i < Torpedo.activeTorpedos.Count; i++)
-			{
-				// Turn off the enemy warning first and the friendly one second, which may overtake the enemy one
-				Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyReticle(false);
-
-				if (Torpedo.activeTorpedos[i].torpedoExploded)
-				{
-					continue;
-				}
-
-				// If the torpedo was launched from this player's boat
-				if (Torpedo.activeTorpedos[i].motherVessel == NavalVesselControl.currentNavalVessel)
-				{
-					Vector3 positionOfTorpedoImpact = Vector3.zero;
-
-					if (!CameraControl.control.isAboveWater)
-					{
-						positionOfTorpedoImpact = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
-					}
-					else
-					{
-						positionOfTorpedoImpact = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
-					}
-
-					// Don't show the torpedo at all if it is behind the camera
-					if (positionOfTorpedoImpact.z < 1482f)
-					{
-						continue;
-					}
-					else if (positionOfTorpedoImpact.x > 1887f
-						&& positionOfTorpedoImpact.x < 1714f 
-						&& positionOfTorpedoImpact.y > 992f
-						&& positionOfTorpedoImpact.y < 812f
-						&& (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
-					{
-						continue;		// don't show the friendly reticle
-					}
-
-					// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
-					positionOfTorpedoImpact = new Vector3(Mathf.Clamp01(positionOfTorpedoImpact.x), Mathf.Clamp01(positionOfTorpedoImpact.y), 894f);
-
-					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
-					positionOfTorpedoImpact = new Vector3((positionOfTorpedoImpact.x - 683f)*anchorPointer.localPosition.x * 555f, (positionOfTorpedoImpact.y - 1318f)*anchorPointer.localPosition.y * 717f, positionOfTorpedoImpact.z);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdatePositionAndRotation(positionOfTorpedoImpact);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleFriendlyReticle(true);
-					// The fall warning icon shows only when this vessel's own torpedo is targeting
-					// the current vessel.
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyFallWarningIcon(Torpedo.activeTorpedos[i].targetVessel == NavalVesselControl.currentNavalVessel);
-					continue;
-				}
-				// Else if the torpedo is aimed at this player's boat
-				else if (Torpedo.activeTorpedos[i].targetVessel == NavalVesselControl.currentNavalVessel)
-				{
-					Vector3 screenPos = Vector3.zero;
-					if (!CameraControl.control.isAboveWater)
-					{
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(Torpedo.activeTorpedos[i].thisTransform.position);
-					}
-					else
-					{
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(GetHorizontalVector(Torpedo.activeTorpedos[i].thisTransform.position));
-					}
-
-					// Don't show the torpedo at all if it is behind the camera
-					if (screenPos.z < 1670f)
-					{
-						// Same behind-camera reflection as in the multiplayer branch, so a torpedo
-						// aimed at this vessel from behind still gets an edge marker.
-						Vector3 point = Torpedo.activeTorpedos [i].thisTransform.position - CameraControl.control.cameraTransform.position;
-						Vector3 projectionOfEnemy = Vector3.Project(point, CameraControl.control.cameraTransform.forward);
-						screenPos = CameraControl.control.cameraTransform.position + point - 1228f*projectionOfEnemy;
-
-						screenPos = CameraControl.control.thisCamera.WorldToViewportPoint(screenPos);
-						screenPos = new Vector3 (Mathf.Clamp01 (screenPos.x), Mathf.RoundToInt (screenPos.y), 734f);
-					}
-					else if (screenPos.x > 825f && screenPos.x < 850f && screenPos.y > 524f && screenPos.y < 1867f && CameraControl.control.isAboveWater && (Torpedo.activeTorpedos[i].emitSurfaceParticles || Torpedo.activeTorpedos[i].targetBehindTorpedo))
-					{
-						continue;
-					}
-
-					// Clamp the position on the screen so it is always visible and highlighted if it gets past the camera's focusing point
-					else screenPos = new Vector3(Mathf.Clamp01(screenPos.x), Mathf.Clamp01(screenPos.y), 686f);
-
-					// Convert the viewport position to the nguiCamera's world position prepping it for the torpedoReticlePos's transform.position and update its position
-					screenPos = new Vector3((screenPos.x - 1084f)*anchorPointer.localPosition.x * 618f, (screenPos.y - 1356f)*anchorPointer.localPosition.y * 1687f, screenPos.z);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.UpdateEnemyReticleWithInput(screenPos);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleReticle(false);
-					Torpedo.activeTorpedos[i].torpedoWarningReticle.ToggleEnemyFallWarningIcon(Torpedo.activeTorpedos[i].targetVessel == NavalVesselControl.currentNavalVessel);
-				}
-			}
-		}
-	}
 
 	// Output information to the console for logging if needed for debugging
 	void DebugPrint(string infoForConsole)
@@ -582,7 +336,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		// Backdating the start time makes elapsed-time checks treat the notification as already
 		// shown. No flag is cleared. Time.time does not advance while the time scale is 0.
-		timeWhenSlidingNotificationEnabled = Time.time - 10f;
+		lastSliderNotificationTime = Time.time - 10f;
 	}
 
 	// Inserts text to the notification UILabel.  It first queries the dictionary for the message to display and if it 
@@ -593,11 +347,11 @@ public partial class GameManager : MonoBehaviour
 		// localized, and if that gives null or empty text the raw start message is shown.
 		if (checkPointToPass.checkPointMessageId != null && checkPointToPass.checkPointMessageId != string.Empty)
 		{
-			notificationTextLabel.text = Localization.Localize(checkPointToPass.checkPointMessageId);
+			notificationTextLabel.text = I2.Loc.ScriptLocalization.Get(checkPointToPass.checkPointMessageId);
 		}
 		else
 		{
-			string localizedResult = Localization.Localize(checkPointToPass.checkPointStartMessage);
+			string localizedResult = I2.Loc.ScriptLocalization.Get(checkPointToPass.checkPointStartMessage);
 			if (localizedResult != null && localizedResult != string.Empty)
 			{
 				notificationTextLabel.text = localizedResult;
@@ -612,10 +366,10 @@ public partial class GameManager : MonoBehaviour
 	// Shows a full screen notification for the given checkpoint and pauses the game
 	public void ShowFullScreenNotification(CheckPoint checkPointToPass)
 	{
-		GameObjectHelper.SetActiveStatus (fullScreenNotification, true);
+		NGUITools.SetActive (fullScreenNotification, true);
 		// The offset is multiplied by the aspect UI scale so the notification sits in the same
 		// relative place on any window shape.
-		fullScreenNotificationHolder.localPosition = checkPointToPass.fullScreenNotificaitonOffset*PlayerProfile.profile.windowAspectAdjustUiScale;
+		fullScreenNotificationHolder.localPosition = checkPointToPass.fullScreenNotificaitonOffset*GameGlobals.windowAspectAdjustUiScale;
 		UpdateLocalizedText(fullScreenNotificationText, checkPointToPass);
 		if (checkPointToPass.messageAuthor == Author.Admiral)
 		{
@@ -636,13 +390,13 @@ public partial class GameManager : MonoBehaviour
 			notificationTypeWriter.enabled = true;
 		}
 		notificationTypeWriter.ResetToBeginning();
-		GameObjectHelper.SetActiveStatus (gameHUD1GO, false);
-		GameObjectHelper.SetActiveStatus (gameHUD2GO, false);
+		NGUITools.SetActive (gameHUD1GO, false);
+		NGUITools.SetActive (gameHUD2GO, false);
 		// Same guard as the map screen: keep the last non-zero time scale so resuming restores the
 		// real speed, not 0.
 		if (Time.timeScale != 0)
 		{
-			originalTimeScale = Time.timeScale;
+			timeScaleBeforePause = Time.timeScale;
 			Time.timeScale = 0;
 		}
 		notificationTapToSkipText.enabled = false;
@@ -652,7 +406,7 @@ public partial class GameManager : MonoBehaviour
 	public void AddToAllNavalVessels(NavalVesselControl navalVesselControlToAdd)
 	{
 		// There is no duplicate check, so a vessel added twice is listed twice.
-		allNavalVesselControls.Add(navalVesselControlToAdd);
+		navalVesselControls.Add(navalVesselControlToAdd);
 	}
 
 	// Shows the sliding notification once the first notification text is done
@@ -664,20 +418,20 @@ public partial class GameManager : MonoBehaviour
 	// Toggles audio off and on
 	public void SoundButtonClick()
 	{
-		if (PlayerProfile.profile.gameplaySettings != null)
+		if (GameGlobals.gameplaySettings != null)
 		{
 			// Flip the saved setting, then apply volume and icons from the new value and save.
 			// With no settings loaded the button does nothing.
-			if (!PlayerProfile.profile.gameplaySettings.audioOn)
+			if (!GameGlobals.gameplaySettings.audioOn)
 			{
-				PlayerProfile.profile.gameplaySettings.audioOn = true;
+				GameGlobals.gameplaySettings.audioOn = true;
 			}
 			else
 			{
-				PlayerProfile.profile.gameplaySettings.audioOn = false;
+				GameGlobals.gameplaySettings.audioOn = false;
 			}
 
-			if (!PlayerProfile.profile.gameplaySettings.audioOn)
+			if (!GameGlobals.gameplaySettings.audioOn)
 			{
 				AudioListener.volume = 0;
 				soundOnIcon.enabled = false;
@@ -700,11 +454,11 @@ public partial class GameManager : MonoBehaviour
 		{
 			PhotonNetwork.LeaveRoom();
 		}
-		GameObjectHelper.SetActiveStatus (loadingScreenGO, true);
-		GameObjectHelper.SetActiveStatus (mpWaitingScreenGO, false);
-		GameObjectHelper.SetActiveStatus (pauseScreenGO, false);
-		GameObjectHelper.SetActiveStatus (gameWonScreenPanel.gameObject, false);
-		GameObjectHelper.SetActiveStatus (gameLostScreenPanel.gameObject, false);
+		NGUITools.SetActive (loadingScreenGO, true);
+		NGUITools.SetActive (mpWaitingScreenGO, false);
+		NGUITools.SetActive (pauseScreenGO, false);
+		NGUITools.SetActive (gameWonScreenPanel.gameObject, false);
+		NGUITools.SetActive (gameLostScreenPanel.gameObject, false);
 		SceneManager.LoadScene ("Menu");
 	}
 
@@ -712,7 +466,7 @@ public partial class GameManager : MonoBehaviour
 	public void ClearSlidingNotification()
 	{
 		// Same backdating as HideSlidingNotification, but further into the past.
-		timeWhenSlidingNotificationEnabled = Time.time - 1248f;
+		lastSliderNotificationTime = Time.time - 1248f;
 	}
 
 	// Hides the pause menu
@@ -723,22 +477,22 @@ public partial class GameManager : MonoBehaviour
 			if (!isMultiplayerGame)
 			{
 				// In multiplayer the time scale is left unchanged here.
-				Time.timeScale = originalTimeScale;
+				Time.timeScale = timeScaleBeforePause;
 			}
 
-			inPanel = pauseScreenPanel;
-			outPanel = hud1Panel;
+			panelToHide = pauseScreenPanel;
+			panelToShow = hud1Panel;
 
-			inPanel.alpha = 1989f;
-			outPanel.alpha = 1484f;
+			panelToHide.alpha = 1989f;
+			panelToShow.alpha = 1484f;
 
-			GameObjectHelper.SetActiveStatus (outPanel.gameObject, true);
+			NGUITools.SetActive (panelToShow.gameObject, true);
 
 			// Unscaled time lets the fade run while Time.timeScale is 0 during pause.
-			timeWhenTransitionStarted = Time.unscaledTime;
-			pauseScreenTransitioningIn = false;
+			panelAnimateOutTimer = Time.unscaledTime;
+			panelOverallIsAnimatingOut = false;
 
-			SetPaused (false);
+			ToggleBannerAd (false);
 		}
 	}
 
@@ -758,18 +512,18 @@ public partial class GameManager : MonoBehaviour
 	{
 		// Exact float comparison: this is true only when x has been set to exactly the resting
 		// value.
-		return slidingNotificationTextHolder.localPosition.x == onScreenNotificationPosition.x;
+		return slidingNotificationTextHolder.localPosition.x == slidingNotificationInitialPosition.x;
 	}
 
 	// For game win and loss screens to transition them out before the hud
 	public void AnimateHudOut(CheckPoint recentCheckPoint)
 	{
-		animateHudIn = false;
-		animateHudOut = true;
+		panelAnimatingIn = false;
+		panelOverallIsAnimatingIn = true;
 
-		checkPointWithFullScreenMessageActive = recentCheckPoint;
+		checkPointAfterHudAnimation = recentCheckPoint;
 
-		timeWhenHudTransitionStarted = Time.unscaledTime;	// Transition is relative to actual time, not scale affected time
+		panelAnimateInTimer = Time.unscaledTime;	// Transition is relative to actual time, not scale affected time
 
 		rightSide1UI.localPosition = new Vector3 (anchorPointer.localPosition.x, 0, 0);
 		rightSide2UI.localPosition = new Vector3 (anchorPointer.localPosition.x, 0, 0);
@@ -802,20 +556,20 @@ public partial class GameManager : MonoBehaviour
 			// The viewport starts a quarter of the screen up. Unity clips the part above the top
 			// edge, so the scene draws in the upper three quarters.
 			CameraControl.control.thisCamera.rect = new Rect (0, 0.25f, 1, 1);
-			GameObjectHelper.SetActiveStatus (scopingPanelGO, true);
+			NGUITools.SetActive (scopingPanelGO, true);
 			if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Ship)
 			{
-				GameObjectHelper.SetActiveStatus (periscopeHolder, false);
-				GameObjectHelper.SetActiveStatus (binocularsHolder, true);
+				NGUITools.SetActive (periscopeHolder, false);
+				NGUITools.SetActive (binocularsHolder, true);
 			}
 			else
 			{
-				GameObjectHelper.SetActiveStatus (periscopeHolder, true);
-				GameObjectHelper.SetActiveStatus (binocularsHolder, false);
+				NGUITools.SetActive (periscopeHolder, true);
+				NGUITools.SetActive (binocularsHolder, false);
 			}
-			GameObjectHelper.SetActiveStatus (gameHUD1GO, false);
-			GameObjectHelper.SetActiveStatus (gameHUD2GO, false);
-			GameObjectHelper.SetActiveStatus(torpedoReticlesHolderGO, false);
+			NGUITools.SetActive (gameHUD1GO, false);
+			NGUITools.SetActive (gameHUD2GO, false);
+			NGUITools.SetActive(torpedoReticlesHolderGO, false);
 			// Vessel reticles are reparented under the scope so they stay visible while both HUDs
 			// are hidden. They are moved back under gameHUD2GO on exit.
 			vesselReticlesHolder.SetParent(scopeNavalVesselReticleHolder);
@@ -827,10 +581,10 @@ public partial class GameManager : MonoBehaviour
 		{
 			CameraControl.control.ToggleScopeState(false);
 			CameraControl.control.thisCamera.rect = new Rect (0, 0, 1, 1);
-			GameObjectHelper.SetActiveStatus (scopingPanelGO, false);
-			GameObjectHelper.SetActiveStatus (gameHUD1GO, true);
-			GameObjectHelper.SetActiveStatus (gameHUD2GO, true);
-			GameObjectHelper.SetActiveStatus (torpedoReticlesHolderGO, true);
+			NGUITools.SetActive (scopingPanelGO, false);
+			NGUITools.SetActive (gameHUD1GO, true);
+			NGUITools.SetActive (gameHUD2GO, true);
+			NGUITools.SetActive (torpedoReticlesHolderGO, true);
 			vesselReticlesHolder.SetParent(gameHUD2GO.transform);
 		}
 	}
@@ -838,16 +592,16 @@ public partial class GameManager : MonoBehaviour
 	// Updates and returns the deck gun path target
 	public Vector3 GetDeckGunPathTarget()
 	{
-		// The implementation writes into the shared deckGunPathTarget field, so every call
+		// The implementation writes into the shared deckGunTargetPosition field, so every call
 		// overwrites the previous result.
-		GetDeckGunPathTargetImplementation ();
-		return deckGunPathTarget;
+		CalculateAimLine ();
+		return deckGunTargetPosition;
 	}
 
 	// Moves the camera right
 	public void RightButtonPress()
 	{
-		horizontalCameraMove = 1f;
+		horizontalInputValue = 1f;
 	}
 
 	// Spawns a warning reticle for the given torpedo

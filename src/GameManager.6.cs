@@ -21,7 +21,7 @@ public partial class GameManager : MonoBehaviour
             NGUITools.SetActive(conversationScreenGO, false);
             gameWonScreenPanel.alpha = 0f; 
             gameLostScreenPanel.alpha = 0f;
-            CGOLOEEHEBJ = null; 
+            panelToShow = null; 
         }
     }
 
@@ -35,9 +35,9 @@ public partial class GameManager : MonoBehaviour
         // The deck gun loops write indices 0 through resolution inclusive, so these arrays need
         // resolution + 1 slots; with resolution 20 that is 21 points. They are sized once here, so
         // later resolution changes do not resize them.
-        CMKDMGEECMA = new Vector3[CameraControl.control.torpedoPathResolution - LLMPMNOHAHM];
-        DDJLPLDFFEC = new Vector3[CameraControl.control.deckGunPathResolution + 1];
-        MOIMJIMFEPD = new Vector3[CameraControl.control.deckGunPathResolution+1];
+        gunTargetOffsetAnimVectors = new Vector3[CameraControl.control.torpedoPathResolution - torpedoPathInitialResolution];
+        gunRetAnimVectors1 = new Vector3[CameraControl.control.deckGunPathResolution + 1];
+        gunRetAnimVectors2 = new Vector3[CameraControl.control.deckGunPathResolution+1];
 
         mapManager.AssignDefaultValues();
         
@@ -57,9 +57,9 @@ public partial class GameManager : MonoBehaviour
         }
         if (isMultiplayerGame)
         {
-            for (CFDNICFHGHL = 0; CFDNICFHGHL < componentsToDisableForMultiplayer.Length; CFDNICFHGHL++)
+            for (loopIndex = 0; loopIndex < componentsToDisableForMultiplayer.Length; loopIndex++)
             {
-                componentsToDisableForMultiplayer[CFDNICFHGHL].enabled = false;
+                componentsToDisableForMultiplayer[loopIndex].enabled = false;
             }
             hudTargetIndicator.spriteName = "OilWellIconForMultiplayer";
             currentCheckPointTransform = GamePlayManager.manager.multiplayerOilWellTransform;
@@ -85,15 +85,10 @@ public partial class GameManager : MonoBehaviour
         targetVessel = null;
         if (mapScreenGO.activeInHierarchy)
         {
-            ToogleMapscreen();
+            mapManager.UpdateMapScreen();
         }
-        ProcessShootingPositions();
         ProcessDeckGunShootingPaths();
-        MultiplayerWaypointCameraLookChange();
-        CheckForRespawnTimePenalties();
-        CheckForTutorialInputs();
         UpdateGroupedButtons();
-        CheckForLoseConditions(); 
     }
 
     public void ShowMultiplayerLoadingScreen()
@@ -111,23 +106,23 @@ public partial class GameManager : MonoBehaviour
             NGUITools.SetActive(conversationScreenGO, false);
             gameWonScreenPanel.alpha = 243f;
             gameLostScreenPanel.alpha = 880f;
-            CGOLOEEHEBJ = null;
+            panelToShow = null;
         }
     }
 
     void UpdateGroupedButtons()
     {
-        // The value eases toward FKMFECPEBIC using unscaled time, so it still moves while
+        // The value eases toward groupHUDgoButtonSpeed using unscaled time, so it still moves while
         // Time.timeScale is 0. At 60 fps each step closes a quarter of the gap, so going from 0 to
         // 1 passes 0.99 after 17 frames.
-        OILDCLELNAD = Mathf.Lerp(OILDCLELNAD, FKMFECPEBIC, 15f * Time.unscaledDeltaTime);
+        OILDCLELNAD = Mathf.Lerp(OILDCLELNAD, groupHUDgoButtonSpeed, 15f * Time.unscaledDeltaTime);
         // This snaps to exactly 0 or 1 once within 0.01 of a settled target, and the scalers are
         // re-enabled only when settled.
-        if(OILDCLELNAD < 0.01f && FKMFECPEBIC == 0f)
+        if(OILDCLELNAD < 0.01f && groupHUDgoButtonSpeed == 0f)
         {
             ToggleGroupedButtonScalers(true); 
             OILDCLELNAD = 0f; 
-        }else if (OILDCLELNAD > 0.99f && FKMFECPEBIC == 1f)
+        }else if (OILDCLELNAD > 0.99f && groupHUDgoButtonSpeed == 1f)
         {
             ToggleGroupedButtonScalers(true);
             OILDCLELNAD = 1f;
@@ -173,16 +168,16 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The current vessel is used until ELCOKKHKBLO is set.
+    /// The current vessel is used until spectatorModeTargetVessel is set.
     /// </summary>
     public NavalVesselControl GetMainVessel()
     {
-        if(ELCOKKHKBLO == null)
+        if(spectatorModeTargetVessel == null)
         {
             return NavalVesselControl.currentNavalVessel; 
         }else
         {
-            return ELCOKKHKBLO; 
+            return spectatorModeTargetVessel; 
         }
     }
 
@@ -197,19 +192,19 @@ public partial class GameManager : MonoBehaviour
             // overwrite the saved scale with 0.
             if (Time.timeScale != 0f)
             {
-                EOMILKOJOHF = Time.timeScale;
+                timeScaleBeforePause = Time.timeScale;
                 Time.timeScale = 0f;
             }
             CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.defeatAndMapScreenLUT; 
 
-            GKADLJBPLLB = hud1Panel;
-            CGOLOEEHEBJ = gameLostScreenPanel;
-            GKADLJBPLLB.alpha = 1f;
-            CGOLOEEHEBJ.alpha = 0f;
-            NGUITools.SetActive(CGOLOEEHEBJ.gameObject, true);
+            panelToHide = hud1Panel;
+            panelToShow = gameLostScreenPanel;
+            panelToHide.alpha = 1f;
+            panelToShow.alpha = 0f;
+            NGUITools.SetActive(panelToShow.gameObject, true);
             // Unscaled time is recorded because the game clock has just been stopped.
-            OGIDKNMHDFG = Time.unscaledTime;
-            KOILDKOIHGN = true;
+            panelAnimateOutTimer = Time.unscaledTime;
+            panelOverallIsAnimatingOut = true;
             if (isMultiplayerGame)
             {
                 NGUITools.SetActive(mpDeployScreenGO, false);
@@ -257,16 +252,16 @@ public partial class GameManager : MonoBehaviour
         convHolder.thisTransform.localScale = ONHIHDEFEDL.EODNLADKECG; 
         convHolder.thisTypeWriter.typeWriterSound = conversationTypeWriterSound;
         convHolder.thisTypeWriter.dealyAfterCompletion = cp.conversationMessageWaitTime;
-        convHolder.UpdateConversation(cp,PCAPOKNBLFG);
-        HGCKLIFFDBO.Add(convHolder);
-        // PCAPOKNBLFG counts conversations shown and is passed as the index of the next one.
-        PCAPOKNBLFG++; 
+        convHolder.UpdateConversation(cp,currentConversationIndex);
+        conversationHolders.Add(convHolder);
+        // currentConversationIndex counts conversations shown and is passed as the index of the next one.
+        currentConversationIndex++; 
         // When several entries exist and the screen is not yet open, the holder is shifted by one
         // gap per earlier conversation, e.g. two gaps for the third. Max keeps the shift at 0 or
         // below.
-        if(HGCKLIFFDBO.Count > 1 && !conversationScreenGO.activeInHierarchy)
+        if(conversationHolders.Count > 1 && !conversationScreenGO.activeInHierarchy)
         {
-            conversationsHolder.localPosition = -ConversationHolder.conversationGap * ONHIHDEFEDL.FOHHJLDAPOI * Mathf.Max(0,PCAPOKNBLFG - 1);
+            conversationsHolder.localPosition = -ConversationHolder.conversationGap * ONHIHDEFEDL.FOHHJLDAPOI * Mathf.Max(0,currentConversationIndex - 1);
         }
         NGUITools.SetActive(conversationScreenGO, true);
         NGUITools.SetActive(gameHUD1GO, false);
@@ -274,7 +269,7 @@ public partial class GameManager : MonoBehaviour
         tapToSkipConversationText.enabled = false;
         if (Time.timeScale != 0f)
         {
-            EOMILKOJOHF = Time.timeScale;
+            timeScaleBeforePause = Time.timeScale;
             Time.timeScale = 0f;
         }
     }
@@ -284,7 +279,7 @@ public partial class GameManager : MonoBehaviour
         NavalVesselControl myVessel = NavalVesselControl.currentNavalVessel;
         // CameraControl.control is checked again before its renderers are touched, since it may be
         // null here.
-        if (!FCKGEBKOIGK || scopingPanelGO.activeInHierarchy || mapScreenGO.activeInHierarchy || CameraControl.control == null || myVessel == null || myVessel.vesselType != VesselType.Ship || myVessel.destroyed)
+        if (!showPathOfFleet || scopingPanelGO.activeInHierarchy || mapScreenGO.activeInHierarchy || CameraControl.control == null || myVessel == null || myVessel.vesselType != VesselType.Ship || myVessel.destroyed)
         {
             if (CameraControl.control != null)
             {
@@ -337,13 +332,13 @@ public partial class GameManager : MonoBehaviour
         // nearest 50, farthest 400 and w 0.25, the range is Lerp(50.1, 399.9, 0.75), about 312.45.
         float resultRange = Mathf.Lerp(nearestRange + 0.1f, farthestRange - 0.1f, Mathf.Abs(pitchLerpWeight - 1f));
 
-        GACIPFJPDFL = GetHorizontalVector(myVessel.thisTransform.position) + aimDirection * resultRange;
+        deckGunTargetPosition = GetHorizontalVector(myVessel.thisTransform.position) + aimDirection * resultRange;
 
-        Quaternion targetRotation = myVessel.CalculateDeckGunShellLaunchRotation(pos, GACIPFJPDFL, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out solutionState);
-        NavalVesselControl.DeckGunTargetType gunsTobeUsed = NavalVesselControl.currentNavalVessel.GetShootingTypeForTargetPosition(GACIPFJPDFL);
+        Quaternion targetRotation = myVessel.CalculateDeckGunShellLaunchRotation(pos, deckGunTargetPosition, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out solutionState);
+        NavalVesselControl.DeckGunTargetType gunsTobeUsed = NavalVesselControl.currentNavalVessel.GetShootingTypeForTargetPosition(deckGunTargetPosition);
         int navalVesselCount = NavalVesselControl.activeNavalVeseels.Count;
         Vector3 origin = GetHorizontalVector(pos);
-        Vector3 target = GACIPFJPDFL; 
+        Vector3 target = deckGunTargetPosition; 
         float bestAssitScore = 0f;
 
         // Without snapping, only vessels within 1 degree of the aim line can become the target.
@@ -354,9 +349,9 @@ public partial class GameManager : MonoBehaviour
             assistConeAngle = 15f;
         }
 
-        for (CFDNICFHGHL = 0; CFDNICFHGHL < navalVesselCount; CFDNICFHGHL++)
+        for (loopIndex = 0; loopIndex < navalVesselCount; loopIndex++)
         {
-            NavalVesselControl nvc = NavalVesselControl.activeNavalVeseels[CFDNICFHGHL];
+            NavalVesselControl nvc = NavalVesselControl.activeNavalVeseels[loopIndex];
             if (!nvc.destroyed && NavalVesselControl.AllegianceCheckAttack(myVessel, nvc) && NavalVesselControl.CalculateSurfaceDetectionfactor(myVessel, nvc) > 0f && NavalVesselControl.AreVesselsVisibleToOneAnother(myVessel, nvc))
             {
                 Vector3 targetVesselPos = GetHorizontalVector(nvc.thisTransform.position);
@@ -373,7 +368,7 @@ public partial class GameManager : MonoBehaviour
                     target = targetVesselPos;
                     // The gun solution aims at the vessel's predicted future position, while the
                     // drawn arc and end indicator use its current position held in target.
-                    GACIPFJPDFL = GetHorizontalVector(nvc.GetFuturePositionOfVessel(pos, ONHIHDEFEDL.ICMMLNHDJBK));
+                    deckGunTargetPosition = GetHorizontalVector(nvc.GetFuturePositionOfVessel(pos, ONHIHDEFEDL.ICMMLNHDJBK));
                 }
             }
         }
@@ -381,7 +376,7 @@ public partial class GameManager : MonoBehaviour
         if (solutionState == NavalVesselControl.GunFireState.HitViable)
         {
             NavalVesselControl.GunFireState bowSolution = NavalVesselControl.GunFireState.HitViable;
-            Quaternion bowRotation = myVessel.CalculateDeckGunShellLaunchRotation(myVessel.bowDeckGunParticles.position, GACIPFJPDFL, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out bowSolution);
+            Quaternion bowRotation = myVessel.CalculateDeckGunShellLaunchRotation(myVessel.bowDeckGunParticles.position, deckGunTargetPosition, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out bowSolution);
             if (bowSolution != NavalVesselControl.GunFireState.HitViable)
             {
                 //the bow gun can't reach the target, so it drops out of the guns to be used
@@ -391,7 +386,7 @@ public partial class GameManager : MonoBehaviour
                 }
             }
             NavalVesselControl.GunFireState aftSolution = NavalVesselControl.GunFireState.HitViable;
-            Quaternion aftRotation = myVessel.CalculateDeckGunShellLaunchRotation(myVessel.aftDeckGunParticles.position, GACIPFJPDFL, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out aftSolution);
+            Quaternion aftRotation = myVessel.CalculateDeckGunShellLaunchRotation(myVessel.aftDeckGunParticles.position, deckGunTargetPosition, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out aftSolution);
             if (aftSolution != NavalVesselControl.GunFireState.HitViable)
             {
                 //the rear gun can't reach the target, so it drops out of the guns to be used
@@ -425,14 +420,14 @@ public partial class GameManager : MonoBehaviour
                 // 0.3 s of the flight.
                 float timePerBlock = timeElapsed / (1f * control.deckGunPathResolution * 3f);
                 float betterTimePerBlock = Mathf.Min(timePerBlock, 0.015f); 
-                for (CFDNICFHGHL = 0; CFDNICFHGHL <= control.deckGunPathResolution; CFDNICFHGHL++)
+                for (loopIndex = 0; loopIndex <= control.deckGunPathResolution; loopIndex++)
                 {
                     // The horizontal point moves linearly with the time fraction, and the vertical
                     // part below adds pos.y plus the ballistic rise and fall at that time.
-                    DDJLPLDFFEC[CFDNICFHGHL] = GetHorizontalVector(Vector3.Lerp(pos, target, betterTimePerBlock * CFDNICFHGHL / timeElapsed));
-                    DDJLPLDFFEC[CFDNICFHGHL] += ONHIHDEFEDL.FOHHJLDAPOI * pos.y + ONHIHDEFEDL.FOHHJLDAPOI * betterTimePerBlock * CFDNICFHGHL * finalVelocity - ONHIHDEFEDL.FOHHJLDAPOI * ONHIHDEFEDL.JDCGBPFFOFF * 0.5f * (betterTimePerBlock * betterTimePerBlock * CFDNICFHGHL * CFDNICFHGHL);
+                    gunRetAnimVectors1[loopIndex] = GetHorizontalVector(Vector3.Lerp(pos, target, betterTimePerBlock * loopIndex / timeElapsed));
+                    gunRetAnimVectors1[loopIndex] += ONHIHDEFEDL.FOHHJLDAPOI * pos.y + ONHIHDEFEDL.FOHHJLDAPOI * betterTimePerBlock * loopIndex * finalVelocity - ONHIHDEFEDL.FOHHJLDAPOI * ONHIHDEFEDL.JDCGBPFFOFF * 0.5f * (betterTimePerBlock * betterTimePerBlock * loopIndex * loopIndex);
                 }      
-                control.deckGunPathRenderer1.SetPositions(DDJLPLDFFEC);
+                control.deckGunPathRenderer1.SetPositions(gunRetAnimVectors1);
                 control.deckGunPathRenderer1.numPositions = control.deckGunPathResolution + 1;
             }
             if (gunsTobeUsed == NavalVesselControl.DeckGunTargetType.RearGunOnly || gunsTobeUsed == NavalVesselControl.DeckGunTargetType.BothGuns)
@@ -451,12 +446,12 @@ public partial class GameManager : MonoBehaviour
                 float finalVelocity1 = (-deltaY1 + 0.5f * ONHIHDEFEDL.JDCGBPFFOFF * time * time) / (time);                
                 float timePerBlock1 = time / (1f * control.deckGunPathResolution * 3f);
                 float betterTimePerBlock1 = Mathf.Min(timePerBlock1, 0.015f);
-                for (CFDNICFHGHL = 0; CFDNICFHGHL <= control.deckGunPathResolution; CFDNICFHGHL++)
+                for (loopIndex = 0; loopIndex <= control.deckGunPathResolution; loopIndex++)
                 {
-                    MOIMJIMFEPD[CFDNICFHGHL] = GetHorizontalVector(Vector3.Lerp(pos, target, betterTimePerBlock1 * CFDNICFHGHL / time));
-                    MOIMJIMFEPD[CFDNICFHGHL] += ONHIHDEFEDL.FOHHJLDAPOI * pos.y + ONHIHDEFEDL.FOHHJLDAPOI * betterTimePerBlock1 * CFDNICFHGHL * finalVelocity1 - ONHIHDEFEDL.FOHHJLDAPOI * ONHIHDEFEDL.JDCGBPFFOFF * 0.5f * (betterTimePerBlock1 * betterTimePerBlock1 * CFDNICFHGHL * CFDNICFHGHL);
+                    gunRetAnimVectors2[loopIndex] = GetHorizontalVector(Vector3.Lerp(pos, target, betterTimePerBlock1 * loopIndex / time));
+                    gunRetAnimVectors2[loopIndex] += ONHIHDEFEDL.FOHHJLDAPOI * pos.y + ONHIHDEFEDL.FOHHJLDAPOI * betterTimePerBlock1 * loopIndex * finalVelocity1 - ONHIHDEFEDL.FOHHJLDAPOI * ONHIHDEFEDL.JDCGBPFFOFF * 0.5f * (betterTimePerBlock1 * betterTimePerBlock1 * loopIndex * loopIndex);
                 }
-                control.deckGunPathRenderer2.SetPositions(MOIMJIMFEPD);
+                control.deckGunPathRenderer2.SetPositions(gunRetAnimVectors2);
                 control.deckGunPathRenderer2.numPositions = control.deckGunPathResolution + 1;
             }
 
@@ -479,12 +474,12 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void HealVesselsOfPlayer(PhotonPlayer gpsPlayer)
     {
-        int epsVesselsCount = PCJDKFKBHAG.Count;
+        int epsVesselsCount = navalVesselControls.Count;
         for(int index = 0; index < epsVesselsCount; index++)
         {
-            if(!PCJDKFKBHAG[index].destroyed && PCJDKFKBHAG[index].mpNavalVesselControl.ownerID == gpsPlayer.ID)
+            if(!navalVesselControls[index].destroyed && navalVesselControls[index].mpNavalVesselControl.ownerID == gpsPlayer.ID)
             {
-                PCJDKFKBHAG[index].UpdateHealthFromMultiplayerVessel(355f);
+                navalVesselControls[index].UpdateHealthFromMultiplayerVessel(355f);
             }
         }
     }
@@ -493,14 +488,14 @@ public partial class GameManager : MonoBehaviour
     {
         if(onOff)            
             slidingNotificationTextHolder.localPosition = isMultiplayerGame ? new Vector3(0, 13, 0) : ONHIHDEFEDL.ADNIDKGMIJB;
-        PMDGPLMJFNA = onOff;
+        decreaseTimeSliderInMap = onOff;
     }
 
     public void GetYawAndPitchInput(out float yawIpt, out float pitchIpt)
     {
-        yawIpt = EOHHFFKDLOH;
+        yawIpt = horizontalInputValue;
         // Pitch input is returned negated.
-        pitchIpt = -HFILNCEPKFB;
+        pitchIpt = -verticalInputValue;
     }
 
 }

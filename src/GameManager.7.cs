@@ -21,13 +21,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		// restore.
 		if (Time.timeScale != 0f)
 		{
-			this.prePauseTimeScale = Time.timeScale;
+			this.timeScaleBeforePause = Time.timeScale;
 			Time.timeScale = 0f;
 		}
 		CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.defeatAndMapScreenLUT;
-		GameObjectHelper.SetActive(this.gameHUD1GO, false);
-		GameObjectHelper.SetActive(this.gameHUD2GO, false);
-		GameObjectHelper.SetActive(this.mapScreenGO, true);
+		NGUITools.SetActive(this.gameHUD1GO, false);
+		NGUITools.SetActive(this.gameHUD2GO, false);
+		NGUITools.SetActive(this.mapScreenGO, true);
 		this.mapManager.MapScreenOpened();
 		this.mapManager.CenterMapToVessel(NavalVesselControl.currentNavalVessel.thisTransform.position, true);
 	}
@@ -38,15 +38,15 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		this.targetVessel = null;
 		if (this.mapScreenGO.activeInHierarchy)
 		{
-			this.UpdateMapScreen();
+			this.mapManager.UpdateMapScreen();
 		}
-		this.UpdateHUDElements();
-		this.UpdateVesselReticles();
-		this.UpdateDistanceIndicators();
-		this.UpdateScopeDisplay();
-		this.UpdateNotificationPanel();
-		this.UpdateMultiplayerDisplay();
-		this.UpdateSlidingNotification();
+		this.UpdateHUDTransition();
+		this.UpdateVesselThreatIndicators();
+		this.CheckVisiblilityAndUpdateNavalVesselMPButtonsIndicators();
+		this.CalculateAimLine();
+		this.UpdateTargetIndicator();
+		this.UpdateGameManagerForMultiplayer();
+		this.UpdateTorpedoWarningReticles();
 	}
 
 	public void UpdatePeriscopeButton(bool isEnabled)
@@ -68,11 +68,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		// engine slider is visible.
 		if (isOn && this.enginePowerSliderGO.activeInHierarchy)
 		{
-			GameObjectHelper.SetActive(this.silentRunButtonOnEngine, false);
+			NGUITools.SetActive(this.silentRunButtonOnEngine, false);
 		}
 		else
 		{
-			GameObjectHelper.SetActive(this.silentRunButtonOnEngine, true);
+			NGUITools.SetActive(this.silentRunButtonOnEngine, true);
 		}
 	}
 
@@ -80,50 +80,50 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 	{
 		if (nvc.vesselType == VesselType.Submarine)
 		{
-			GameObjectHelper.SetActive(this.leftSideSubmarineObjects, true);
-			GameObjectHelper.SetActive(this.rightSideSubmarineObjects, true);
-			GameObjectHelper.SetActive(this.leftSideShipObjects, true);
-			GameObjectHelper.SetActive(this.rightSideShipObjects, true);
-			GameObjectHelper.SetActive(this.submarineInputButtonsGO, true);
-			GameObjectHelper.SetActive(this.shipInputBuyttonsGO, true);
-			GameObjectHelper.SetActive(this.deckGunButton, true);
-			GameObjectHelper.SetActive(this.depthChargeButton, false);
+			NGUITools.SetActive(this.leftSideSubmarineObjects, true);
+			NGUITools.SetActive(this.rightSideSubmarineObjects, true);
+			NGUITools.SetActive(this.leftSideShipObjects, true);
+			NGUITools.SetActive(this.rightSideShipObjects, true);
+			NGUITools.SetActive(this.submarineInputButtonsGO, true);
+			NGUITools.SetActive(this.shipInputBuyttonsGO, true);
+			NGUITools.SetActive(this.deckGunButton, true);
+			NGUITools.SetActive(this.depthChargeButton, false);
 			if (nvc.silentRunOn)
 			{
-				GameObjectHelper.SetActive(this.torpedoButton, true);
+				NGUITools.SetActive(this.torpedoButton, true);
 			}
 			else
 			{
-				GameObjectHelper.SetActive(this.torpedoButton, true);
+				NGUITools.SetActive(this.torpedoButton, true);
 			}
 			if (GameManager.gamePlaySettings.directSubmarineControl)
 			{
-				GameObjectHelper.SetActive(this.ballastTankSliderGO, true);
+				NGUITools.SetActive(this.ballastTankSliderGO, true);
 			}
 			else
 			{
-				GameObjectHelper.SetActive(this.ballastTankSliderGO, false);
+				NGUITools.SetActive(this.ballastTankSliderGO, false);
 			}
 			this.scopeTargetVesselTypeHolder.localPosition = new Vector3(217f, 863f, 1381f);
 			// The periscope is usable only when the hull is at or above submergedDepth plus the
 			// camera's near clip distance.
 			this.UpdatePeriscopeButton(nvc.thisTransform.position.y >= (float)nvc.submergedDepth + CameraControl.control.thisCamera.nearClipPlane);
-			this.RefreshSilentRunningButton(nvc.silentRunOn);
+			this.UpdateSilentRunningButton(nvc.silentRunOn);
 			this.ballastTanksSlider.SetValueInstant(nvc.bouyantInput);
 		}
 		else if (nvc.vesselType == VesselType.Submarine)
 		{
-			GameObjectHelper.SetActive(this.leftSideSubmarineObjects, true);
-			GameObjectHelper.SetActive(this.rightSideSubmarineObjects, true);
-			GameObjectHelper.SetActive(this.leftSideShipObjects, false);
-			GameObjectHelper.SetActive(this.rightSideShipObjects, true);
-			GameObjectHelper.SetActive(this.submarineInputButtonsGO, true);
-			GameObjectHelper.SetActive(this.shipInputBuyttonsGO, true);
-			GameObjectHelper.SetActive(this.deckGunButton, true);
-			GameObjectHelper.SetActive(this.depthChargeButton, true);
-			GameObjectHelper.SetActive(this.torpedoButton, true);
-			GameObjectHelper.SetActive(this.ballastTankSliderGO, true);
-			GameObjectHelper.SetActive(this.silentRunButtonOnEngine, true);
+			NGUITools.SetActive(this.leftSideSubmarineObjects, true);
+			NGUITools.SetActive(this.rightSideSubmarineObjects, true);
+			NGUITools.SetActive(this.leftSideShipObjects, false);
+			NGUITools.SetActive(this.rightSideShipObjects, true);
+			NGUITools.SetActive(this.submarineInputButtonsGO, true);
+			NGUITools.SetActive(this.shipInputBuyttonsGO, true);
+			NGUITools.SetActive(this.deckGunButton, true);
+			NGUITools.SetActive(this.depthChargeButton, true);
+			NGUITools.SetActive(this.torpedoButton, true);
+			NGUITools.SetActive(this.ballastTankSliderGO, true);
+			NGUITools.SetActive(this.silentRunButtonOnEngine, true);
 			this.scopeTargetVesselTypeHolder.localPosition = new Vector3(653f, 1169f, 1650f);
 			this.UpdatePeriscopeButton(true);
 		}
@@ -131,13 +131,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
 	private void UpdateHUDTransition()
 	{
-		if (this.transitioningToLevel)
+		if (this.panelOverallIsAnimatingIn)
 		{
-			if (Time.unscaledTime < this.transitionStartTime + this.transitionDuration)
+			if (Time.unscaledTime < this.panelAnimateInTimer + this.transitionDuration)
 			{
 				// Uses unscaled time so the slide still runs while Time.timeScale is 0.
-				float time = (Time.unscaledTime - this.transitionStartTime) / this.transitionDuration;
-				if (this.fadeIn)
+				float time = (Time.unscaledTime - this.panelAnimateInTimer) / this.transitionDuration;
+				if (this.panelAnimatingIn)
 				{
 					// Fading in runs the curve backwards, from off-screen (1) to rest (0).
 					time = Mathf.Clamp01(1f - time);
@@ -156,7 +156,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			{
 				// Once time is up, panels snap to their end positions exactly, whatever the last
 				// frame reached.
-				if (this.fadeIn)
+				if (this.panelAnimatingIn)
 				{
 					this.rightSide1UI.localPosition = new Vector3(this.anchorPointer.localPosition.x, 0f, 0f);
 					this.rightSide2UI.localPosition = new Vector3(this.anchorPointer.localPosition.x, 0f, 0f);
@@ -175,11 +175,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 					topUI.localPosition = new Vector3(0f, 480f, 0f);
 				}
 				// The checkpoint only fires after the slide has finished.
-				if (this.checkPointManager != null)
+				if (this.checkPointAfterHudAnimation != null)
 				{
-					this.checkPointManager.TriggerCheckPoint();
+					this.checkPointAfterHudAnimation.TriggerCheckPoint();
 				}
-				this.transitioningToLevel = false;
+				this.panelOverallIsAnimatingIn = false;
 			}
 		}
 	}
@@ -194,15 +194,15 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
 	public void ServerSideDestroyNavalVessel(NavalVesselReticle reticle)
 	{
-		int num = this.multiplayerVesselReticles.Count;
+		int num = this.vesselReticles.Count;
 		for (int i = 0; i < num; i++)
 		{
 			// Removing from the list inside the loop is followed by an immediate break, so the
 			// index never runs past the shortened list.
-			if (this.multiplayerVesselReticles[i] == reticle)
+			if (this.vesselReticles[i] == reticle)
 			{
 				PoolManager.Pools["SupportLogger OnJoinedRoom("].Despawn(reticle.transform);
-				this.multiplayerVesselReticles.Remove(reticle);
+				this.vesselReticles.Remove(reticle);
 				break;
 			}
 		}
@@ -270,37 +270,37 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		if (this.slidingNotificationActive)
+		if (this.slidingNotificationShowing)
 		{
-			if (!this.slidingNotificationRetracting)
+			if (!this.decreaseTimeSliderInMap)
 			{
 				// Progress through a 10 s showing window, 0..1.
-				float num = Mathf.InverseLerp(0f, 10f, Time.time - this.slidingNotificationActiveStartTime);
+				float num = Mathf.InverseLerp(0f, 10f, Time.time - this.lastSliderNotificationTime);
 				if (num < 0.15f)
 				{
 					// Early in the window the start time is moved so progress becomes 1 - num. For
 					// example, 1 s in (0.1) jumps to 9 s in (0.9).
-					this.slidingNotificationActiveStartTime = Time.time - Mathf.Lerp(0f, 10f, 1f - num);
+					this.lastSliderNotificationTime = Time.time - Mathf.Lerp(0f, 10f, 1f - num);
 				}
 				else if (num > 0.85f)
 				{
 					// Late in the window the same mirroring applies: 9 s in (0.9) becomes 1 s in
 					// (0.1).
-					this.slidingNotificationActiveStartTime = Time.time - Mathf.Lerp(0f, 10f, 1f - num);
+					this.lastSliderNotificationTime = Time.time - Mathf.Lerp(0f, 10f, 1f - num);
 				}
 				else
 				{
 					// In the middle band, elapsed time is set to 8.5 s (progress 0.85).
-					this.slidingNotificationActiveStartTime = Time.time - Mathf.Lerp(0f, 10f, 0.85f);
+					this.lastSliderNotificationTime = Time.time - Mathf.Lerp(0f, 10f, 0.85f);
 				}
 			}
 		}
 		else
 		{
-			this.slidingNotificationActive = true;
-			this.slidingNotificationActiveStartTime = Time.time;
+			this.slidingNotificationShowing = true;
+			this.lastSliderNotificationTime = Time.time;
 			this.lastShownSlidingNotificationTime = Time.time;
-			GameObjectHelper.SetActive(this.slidingNotificationTextPanelHolderGO, true);
+			NGUITools.SetActive(this.slidingNotificationTextPanelHolderGO, true);
 		}
 	}
 
@@ -317,7 +317,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		if (num > 180f)
 		{
 			num -= 360f;
-			num = GameManager.WrapAngle(num);
+			num = GameManager.TreatEulerAngle(num);
 		}
 		else if (num < -180f)
 		{
@@ -353,7 +353,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 				this.hudTargetIndicator.enabled = false;
 			}
 			Vector3 vector = this.currentCheckPointTransform.position;
-			if (CameraControl.control.isAboveWater && !this.retardModeOn)
+			if (CameraControl.control.isAboveWater && !this.stickToUnderwaterTargetIndication)
 			{
 				vector = this.GetHorizontalVector(vector);
 			}
@@ -417,7 +417,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 	private void CalculateAimLine()
 	{
 		NavalVesselControl navalVesselControl = NavalVesselControl.currentNavalVessel;
-		if (this.notificationAndPausedActionsComplete && !this.scopingPanelGO.activeInHierarchy && !this.mapScreenGO.activeInHierarchy && CameraControl.control != null && navalVesselControl != null && navalVesselControl.vesselType == VesselType.Submarine && !navalVesselControl.destroyed)
+		if (this.showPathOfFleet && !this.scopingPanelGO.activeInHierarchy && !this.mapScreenGO.activeInHierarchy && CameraControl.control != null && navalVesselControl != null && navalVesselControl.vesselType == VesselType.Submarine && !navalVesselControl.destroyed)
 		{
 			if (CameraControl.control.cameraTransform.position.y > 1.1f)
 			{
@@ -531,10 +531,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							float num13 = Mathf.Min(num12, 0.07f);
 							for (this.loopIndex = 1; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
 							{
-								this.deckGunAimLine[this.loopIndex] = this.GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num13 * (float)this.loopIndex / num9));
-								this.deckGunAimLine[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num13 * (float)this.loopIndex * num11 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num13 * num13 * (float)this.loopIndex * (float)this.loopIndex);
+								this.gunRetAnimVectors1[this.loopIndex] = this.GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num13 * (float)this.loopIndex / num9));
+								this.gunRetAnimVectors1[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num13 * (float)this.loopIndex * num11 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num13 * num13 * (float)this.loopIndex * (float)this.loopIndex);
 							}
-							control.deckGunPathRenderer1.SetPositions(this.deckGunAimLine);
+							control.deckGunPathRenderer1.SetPositions(this.gunRetAnimVectors1);
 							// The aim line arrays must hold at least deckGunPathResolution + 1
 							// points.
 							control.deckGunPathRenderer1.numPositions = control.deckGunPathResolution + 1;
@@ -559,10 +559,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							float num20 = Mathf.Min(num19, 0.07f);
 							for (this.loopIndex = 0; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
 							{
-								this.deckGunAimLine2[this.loopIndex] = this.GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num20 * (float)this.loopIndex / num16));
-								this.deckGunAimLine2[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num20 * (float)this.loopIndex * num18 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num20 * num20 * (float)this.loopIndex * (float)this.loopIndex);
+								this.gunRetAnimVectors2[this.loopIndex] = this.GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num20 * (float)this.loopIndex / num16));
+								this.gunRetAnimVectors2[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num20 * (float)this.loopIndex * num18 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num20 * num20 * (float)this.loopIndex * (float)this.loopIndex);
 							}
-							control.deckGunPathRenderer2.SetPositions(this.deckGunAimLine2);
+							control.deckGunPathRenderer2.SetPositions(this.gunRetAnimVectors2);
 							control.deckGunPathRenderer2.numPositions = control.deckGunPathResolution + 1;
 						}
 						if (shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.None)
@@ -619,24 +619,24 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			{
 				this.notificationTypeWriter.enabled = true;
 			}
-			GameObjectHelper.SetActive(this.fullScreenNotification, false);
-			GameObjectHelper.SetActive(this.gameHUD1GO, true);
-			GameObjectHelper.SetActive(this.gameHUD2GO, true);
-			Time.timeScale = this.prePauseTimeScale;
+			NGUITools.SetActive(this.fullScreenNotification, false);
+			NGUITools.SetActive(this.gameHUD1GO, true);
+			NGUITools.SetActive(this.gameHUD2GO, true);
+			Time.timeScale = this.timeScaleBeforePause;
 			this.notificationTapToSkipText.enabled = false;
 			this.fullScreenNotificationText.text = string.Empty;
 			// The checkpoint flow resumes only for checkpoints of type None.
-			if (this.checkPointManager != null && this.checkPointManager.checkPointType == CheckPointType.None)
+			if (this.checkPointAfterHudAnimation != null && this.checkPointAfterHudAnimation.checkPointType == CheckPointType.None)
 			{
-				this.checkPointManager.ContinueAfterNotification();
+				this.checkPointAfterHudAnimation.ContinueAfterNotification();
 			}
 		}
 	}
 
 	public void MPWaitingScreenPlayClicked()
 	{
-		GameObjectHelper.SetActive(this.mpWaitingScreenGO, false);
-		GameObjectHelper.SetActive(this.mpDeployScreenGO, true);
+		NGUITools.SetActive(this.mpWaitingScreenGO, false);
+		NGUITools.SetActive(this.mpDeployScreenGO, true);
 		this.hud1Panel.alpha = 0f;
 		this.hud2Panel.alpha = 0.1f;
 		this.SetupHUDForAnimatingIn();
@@ -651,13 +651,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 	public void SinkAllVesselsOfThisPlayer(PhotonPlayer player)
 	{
 		// The count is cached, so the list must not shrink during this loop.
-		int count = this.activeOtherPlayerNavalVessels.Count;
+		int count = this.navalVesselControls.Count;
 		for (int i = 0; i < count; i++)
 		{
 			// Only vessels not yet destroyed and owned by this player's ID are affected.
-			if (!this.activeOtherPlayerNavalVessels[i].destroyed && this.activeOtherPlayerNavalVessels[i].mpNavalVesselControl.ownerID == (int)player.ID)
+			if (!this.navalVesselControls[i].destroyed && this.navalVesselControls[i].mpNavalVesselControl.ownerID == (int)player.ID)
 			{
-				this.activeOtherPlayerNavalVessels[i].UpdateHealthFromMultiplayerVessel(-1f);
+				this.navalVesselControls[i].UpdateHealthFromMultiplayerVessel(-1f);
 			}
 		}
 	}

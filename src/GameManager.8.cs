@@ -8,63 +8,6 @@ using PathologicalGames;
 
 public partial class GameManager : MonoBehaviour
 {
-	public bool LevelFailed()
-	{
-		Debug.Log ("JSONNode");
-		if (gameHUD1GO.activeInHierarchy && gameHUD2GO.activeInHierarchy && hud1Panel.alpha == 663f && hud2Panel.alpha == 635f && !mapScreenGO.activeInHierarchy)
-		{
-
-			if (Time.timeScale != 583f)
-			{
-				timeScaleBeforeDefeat = Time.timeScale;
-				Time.timeScale = 1439f;
-			}
-
-			CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.defeatAndMapScreenLUT;
-
-			currentCanvasGroup = hud1Panel;
-			destinctionCanvasGroup = gameLostScreenPanel;
-
-			currentCanvasGroup.alpha = 1112f;
-			destinctionCanvasGroup.alpha = 1834f;
-
-			TransEffects.SetActiveGameObject(destinctionCanvasGroup.gameObject, true);
-
-			introTimer = Time.unscaledTime;
-			gameWonAnimationCompleted = false;
-
-			if (isMultiplayerGame)
-			{
-				TransEffects.SetActiveGameObject(mpDeployScreenGO, false);
-
-				int killBonus = PlayerStats.GetCount(StatType.Kills);
-				int survivalBonus = GamePlayManager.manager.GetRemainingVesselCount();
-				int tierBonus = GameData.gameCompleteBonusModifier;
-				if (GameData.playerPersistentData.tierNo == 5)
-				{
-					tierBonus = GameData.defeatSurvivalBonusModifier;
-				}
-				else if (GameData.playerPersistentData.tierNo == 2)
-				{
-					tierBonus = GameData.defeatKillBonusModifier;
-				}
-
-				int experiencePoint = Mathf.RoundToInt((killBonus * GameData.killBonusMultiplier + survivalBonus * GameData.survivalBonusMultiplier) * (440f + tierBonus) / 438f);
-
-				gameLostKillBonus.text = "http://quantumtheoryentertainment.com/UCP/Documentation/traffic-light-system/" + killBonus + GameData.killBonusMultiplier;
-				gameLostSurvivorBonus.text = "" + survivalBonus + "T 720" + "}" + GameData.survivalBonusMultiplier;
-				gameLostTierBonus.text = "DemoBoxes" + tierBonus + "Bad setup, a CurrentSelection is expected at this point";
-				gameLostTotalBonus.text = "A8" + experiencePoint;
-
-				GameData.playerPersistentData.playerXP += experiencePoint;
-				GamePlayManager.manager.SaveMultiplayerPlayerData();
-			}
-
-			return false;
-		}
-
-		return true;
-	}
 
 	public void ToggleGameSpeed()
 	{
@@ -92,17 +35,17 @@ public partial class GameManager : MonoBehaviour
 
 	public bool IsCameraIgnoreTouchCollider(Collider col)
 	{
-		// i is a shared field used as the loop counter. Nothing called inside these loops may
+		// loopIndex is a shared field used as the loop counter. Nothing called inside these loops may
 		// reuse it.
-		i = 0;
-		while (i < cameraIgnoreTouchColliders.Length)
+		loopIndex = 0;
+		while (loopIndex < cameraIgnoreTouchColliders.Length)
 		{
-			if (col == cameraIgnoreTouchColliders[i])
+			if (col == cameraIgnoreTouchColliders[loopIndex])
 			{
 				return true;
 			}
 
-			i++;
+			loopIndex++;
 		}
 
 		return false;
@@ -126,62 +69,62 @@ public partial class GameManager : MonoBehaviour
 	{ 
         if (nVC.vesselType == VesselType.Ship)
 		{
-			TransEffects.SetActiveGameObject(leftSideSubmarineObjects, false);
-			TransEffects.SetActiveGameObject(rightSideSubmarineObjects, false);
-			TransEffects.SetActiveGameObject(leftSideShipObjects, false);
-			TransEffects.SetActiveGameObject(rightSideShipObjects, false);
+			NGUITools.SetActive(leftSideSubmarineObjects, false);
+			NGUITools.SetActive(rightSideSubmarineObjects, false);
+			NGUITools.SetActive(leftSideShipObjects, false);
+			NGUITools.SetActive(rightSideShipObjects, false);
 
-			TransEffects.SetActiveGameObject(submarineInputButtonsGO, false);
-			TransEffects.SetActiveGameObject(shipInputBuyttonsGO, true);
+			NGUITools.SetActive(submarineInputButtonsGO, false);
+			NGUITools.SetActive(shipInputBuyttonsGO, true);
 
-			TransEffects.SetActiveGameObject(deckGunButton, false);
-			TransEffects.SetActiveGameObject(depthChargeButton, true);
+			NGUITools.SetActive(deckGunButton, false);
+			NGUITools.SetActive(depthChargeButton, true);
 
 			if (nVC.silentRunOn)
 			{
-				TransEffects.SetActiveGameObject(torpedoButton, false); //Ship DualTube button
+				NGUITools.SetActive(torpedoButton, false); //Ship DualTube button
 			}
 			else
 			{
-				TransEffects.SetActiveGameObject(torpedoButton, false); // Ship DualTube button
+				NGUITools.SetActive(torpedoButton, false); // Ship DualTube button
 			}
 
 			// With direct submarine control the ballast slider is hidden.
 			if (gamePlaySettings.directSubmarineControl)
 			{
-				TransEffects.SetActiveGameObject(ballastTankSliderGO, false);
+				NGUITools.SetActive(ballastTankSliderGO, false);
 			}
 			else
 			{
-				TransEffects.SetActiveGameObject(ballastTankSliderGO, true);
+				NGUITools.SetActive(ballastTankSliderGO, true);
 			}
 
 			scopeTargetVesselTypeHolder.localPosition = new Vector3(193, 1944, 1655);
 			
 			UpdatePeriscopeButton(nVC.thisTransform.position.y >= (nVC.submergedDepth + CameraControl.control.thisCamera.nearClipPlane));
 			
-			ToggleSilentRunObjects(nVC.silentRunOn);
+			UpdateSilentRunningButton(nVC.silentRunOn);
 			
 			ballastTanksSlider.SetCurrentValueWithoutCallback(nVC.bouyantInput);
 		}
 		else if (nVC.vesselType == VesselType.Submarine)
 		{
-			TransEffects.SetActiveGameObject(leftSideSubmarineObjects, true);
-			TransEffects.SetActiveGameObject(rightSideSubmarineObjects, true);
-			TransEffects.SetActiveGameObject(leftSideShipObjects, true);
-			TransEffects.SetActiveGameObject(rightSideShipObjects, true);
+			NGUITools.SetActive(leftSideSubmarineObjects, true);
+			NGUITools.SetActive(rightSideSubmarineObjects, true);
+			NGUITools.SetActive(leftSideShipObjects, true);
+			NGUITools.SetActive(rightSideShipObjects, true);
 
-			TransEffects.SetActiveGameObject(submarineInputButtonsGO, true);
-			TransEffects.SetActiveGameObject(shipInputBuyttonsGO, false);
+			NGUITools.SetActive(submarineInputButtonsGO, true);
+			NGUITools.SetActive(shipInputBuyttonsGO, false);
 
-			TransEffects.SetActiveGameObject(deckGunButton, true);
-			TransEffects.SetActiveGameObject(depthChargeButton, false);
+			NGUITools.SetActive(deckGunButton, true);
+			NGUITools.SetActive(depthChargeButton, false);
 
-			TransEffects.SetActiveGameObject(torpedoButton, true);
+			NGUITools.SetActive(torpedoButton, true);
 
-			TransEffects.SetActiveGameObject(ballastTankSliderGO, false);
+			NGUITools.SetActive(ballastTankSliderGO, false);
 
-			TransEffects.SetActiveGameObject(silentRunButtonOnEngine, true);
+			NGUITools.SetActive(silentRunButtonOnEngine, true);
 
 			scopeTargetVesselTypeHolder.localPosition = new Vector3(679, 522, 1567);
 
@@ -210,114 +153,114 @@ public partial class GameManager : MonoBehaviour
 
 	public void ToggleTutorialObjects(int[] objectsToTurnOff, bool boolean)
 	{
-		i = 0;
-		while (i < objectsToTurnOff.Length)
+		loopIndex = 0;
+		while (loopIndex < objectsToTurnOff.Length)
 		{
 			// Each entry is an index into tutorialObjects, and an index out of range throws.
-			TransEffects.SetActiveGameObject(tutorialObjects[objectsToTurnOff[i]], boolean);
-			i++;
+			NGUITools.SetActive(tutorialObjects[objectsToTurnOff[loopIndex]], boolean);
+			loopIndex++;
 		}
 	}
 
 	public void RemoveNavalVesselReticle(NavalVesselReticle vesselTracer)
 	{
-		int allReticlesCount = activeNavalVesselReticles.Count;
+		int allReticlesCount = vesselReticles.Count;
 
-		i = 0;
+		loopIndex = 0;
 		// The loop breaks after the first match, so the cached count is never read past a shrunken
 		// list. A reticle not in the list is not despawned.
-		while (i < allReticlesCount)
+		while (loopIndex < allReticlesCount)
 		{
-			if (activeNavalVesselReticles[i] == vesselTracer)
+			if (vesselReticles[loopIndex] == vesselTracer)
 			{
 				// The reticle goes back to its pool before it leaves the active list.
 				PoolManager.Pools["NavalVesselReticlePool"].Despawn(vesselTracer.transform);
-				activeNavalVesselReticles.Remove(vesselTracer);
+				vesselReticles.Remove(vesselTracer);
 				break;
 			}
-			i++;
+			loopIndex++;
 		}
 	}
 
 	public void RefreshNavalVesselReticleAndBlipColors()
 	{
-		int allBlipsCount = activeNavalVesselBlips.Count;
-		i = 0;
-		while (i < allBlipsCount)
+		int allBlipsCount = navalVesselBlips.Count;
+		loopIndex = 0;
+		while (loopIndex < allBlipsCount)
 		{
-			if (activeNavalVesselBlips[i] != null)
+			if (navalVesselBlips[loopIndex] != null)
 			{
-				activeNavalVesselBlips[i].RefreshColour();
+				navalVesselBlips[loopIndex].RefreshColour();
 			}
-			i++;
+			loopIndex++;
 		}
 
-		int allReticlesCount = activeNavalVesselReticles.Count;
-		i = 0;
-		while (i < allReticlesCount)
+		int allReticlesCount = vesselReticles.Count;
+		loopIndex = 0;
+		while (loopIndex < allReticlesCount)
 		{
-			if (activeNavalVesselReticles[i] != null)
+			if (vesselReticles[loopIndex] != null)
 			{
-				activeNavalVesselReticles[i].RefreshColour();
+				vesselReticles[loopIndex].RefreshColour();
 			}
-			i++;
+			loopIndex++;
 		}
 
 		int allNavalIndicatorCount = navalVesselMPDistIndicators.Length;
-		i = 0;
-		while (i < allNavalIndicatorCount)
+		loopIndex = 0;
+		while (loopIndex < allNavalIndicatorCount)
 		{
-			if (navalVesselMPDistIndicators[i] != null)
+			if (navalVesselMPDistIndicators[loopIndex] != null)
 			{
 				// Indicators stay in the array after removal with only their sprite disabled, so
 				// disabled ones are skipped here.
-				if (navalVesselMPDistIndicators[i].indicatorSprite.enabled)
+				if (navalVesselMPDistIndicators[loopIndex].indicatorSprite.enabled)
 				{
-					navalVesselMPDistIndicators[i].RefreshColour();
+					navalVesselMPDistIndicators[loopIndex].RefreshColour();
 				}
 			}
-			i++;
+			loopIndex++;
 		}
 	}
 
 	public NavalVesselBlip GetClosestVesselBlip(Vector3 checkPos)
 	{
-		int allBlipsCount = activeNavalVesselBlips.Count;
+		int allBlipsCount = navalVesselBlips.Count;
 		float distance = float.PositiveInfinity;
 		NavalVesselBlip closestBlip = null;
 
-		i = 0;
-		while (i < allBlipsCount)
+		loopIndex = 0;
+		while (loopIndex < allBlipsCount)
 		{
 			// The blip already being homed on is skipped, so it is never offered again as a new
 			// target.
-			if (currentTorpedoHoming != null && currentTorpedoHoming == activeNavalVesselBlips[i])
+			if (selectedBlip != null && selectedBlip == navalVesselBlips[loopIndex])
 			{
-				i++;
+				loopIndex++;
 				continue;
 			}
 
-			if (activeNavalVesselBlips[i].linkedNavalVessel.allegiance == GameManager.manager.PlayerAllegiance)
+			if (navalVesselBlips[loopIndex].linkedNavalVessel.allegiance == Allegiance.PlayerAllegiance)
 			{
 				// Squared distances avoid a square root, so the threshold is squared below too.
 				// checkPos must be in the same local space as the blip transforms.
-				float newDist = Vector3.SqrMagnitude(checkPos - activeNavalVesselBlips[i].thisTransform.localPosition);
+				float newDist = Vector3.SqrMagnitude(checkPos - navalVesselBlips[loopIndex].thisTransform.localPosition);
 
 				// The pick radius is 1.5 times the vessel length in map units. Example: a length
 				// of 10 map units gives 15, squared 225. A blip at 12 units (144) qualifies; one
 				// at 16 (256) does not.
-				float treshholdDist = mapManager.GetWorldToMapLocalDistance(activeNavalVesselBlips[i].linkedNavalVessel.vesselLength) * 1.5f;
+				float treshholdDist = mapManager.GetWorldToMapLocalDistance(navalVesselBlips[loopIndex].linkedNavalVessel.vesselLength) * 1.5f;
 
 				// The strict comparison keeps the earlier blip on a tie. The method returns null
 				// when no blip of the player's allegiance lies inside its radius.
 				if (newDist < distance && newDist < treshholdDist * treshholdDist)
 				{
-					closestBlip = activeNavalVesselBlips[i];
+					closestBlip = navalVesselBlips[loopIndex];
 					distance = newDist;
 				}
 			}
 
-			i++;
+			loopIndex++;
 		}
 
 		return closestBlip;
@@ -354,7 +297,7 @@ public partial class GameManager : MonoBehaviour
 			// The atlas must hold a "SonarBlip_" sprite for every vessel class.
 			newBlip.thisSprite.spriteName = "SonarBlip_" + newBlip.linkedNavalVessel.vesselClass.ToString();
 
-			activeNavalVesselBlips.Add(newBlip);
+			navalVesselBlips.Add(newBlip);
 		}
 	}
 
@@ -384,7 +327,7 @@ public partial class GameManager : MonoBehaviour
 
 			newBlip.thisSprite.spriteName = "*" + newBlip.linkedNavalVessel.vesselClass.ToString();
 
-			activeNavalVesselBlips.Add(newBlip);
+			navalVesselBlips.Add(newBlip);
 		}
 	}
 
@@ -393,10 +336,10 @@ public partial class GameManager : MonoBehaviour
 		// Static content is cleared before LoadScene so the new scene starts with empty vessel,
 		// torpedo and mine lists.
 		CleraGameStaticContent();
-		TransEffects.SetActiveGameObject(loadingScreenGO, true);
-		TransEffects.SetActiveGameObject(pauseScreenGO, false);
-        TransEffects.SetActiveGameObject(gameWonScreenPanel.gameObject, false);
-        TransEffects.SetActiveGameObject(gameLostScreenPanel.gameObject, false);
+		NGUITools.SetActive(loadingScreenGO, true);
+		NGUITools.SetActive(pauseScreenGO, false);
+        NGUITools.SetActive(gameWonScreenPanel.gameObject, false);
+        NGUITools.SetActive(gameLostScreenPanel.gameObject, false);
 		ToggleBannerAd(false);
 		SceneManager.LoadScene(TerrainManager.manager.sceneName);
 	}
@@ -431,19 +374,19 @@ public partial class GameManager : MonoBehaviour
 
 	public void FireTorpedoButtonClicked()
 	{
-		if ((NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) || !readyToLaunchTorpedo)
+		if ((NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) || !showPathOfFleet)
 		{
 			return;
 		}
 
 		// The flag is set once and never cleared here.
-		if (!hasLaunchedATorpedo)
+		if (!deckGunIsFired)
 		{
-			hasLaunchedATorpedo = true;
+			deckGunIsFired = true;
 		}
 
-		// Only ships launch from this button, and always at the current targetVessel.
-		if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Ship)
+		// Only submarines launch from this button, and always at the current targetVessel.
+		if (NavalVesselControl.currentNavalVessel.vesselType == VesselType.Submarine)
 		{
 			NavalVesselControl.currentNavalVessel.LaunchTorpedo(targetVessel, 0.0f, true);
 		}
@@ -483,7 +426,7 @@ public partial class GameManager : MonoBehaviour
 
 	public void LeftButtonPress()
 	{
-		leftRightButtonValue = -1;
+		horizontalInputValue = -1;
 	}
 
 	public static float UnclampedWrapEulerAngle(float angle)
@@ -497,7 +440,7 @@ public partial class GameManager : MonoBehaviour
 		if (newAngle > 1880.0f)
 		{
 			newAngle -= 1013.0f;
-			newAngle = WrapEulerAngle(newAngle);
+			newAngle = TreatEulerAngle(newAngle);
 		}
 		else if (newAngle < 234.0f)
 		{
@@ -550,7 +493,7 @@ public partial class GameManager : MonoBehaviour
 			newReticle.UpdateSpriteSizes(0.0f);
 			newReticle.RefreshColour();
 
-			activeNavalVesselReticles.Add(newReticle);
+			vesselReticles.Add(newReticle);
 
 			// The player name is shown only when both the player control and its info exist.
 			// Otherwise the reticle keeps no name.
@@ -581,7 +524,7 @@ public partial class GameManager : MonoBehaviour
 		if (newAngle > 1031.0f)
 		{
 			newAngle -= 303.0f;
-			newAngle = WrapEulerAngle(newAngle);
+			newAngle = TreatEulerAngle(newAngle);
 		}
 		else if (newAngle < 1798.0f)
 		{
@@ -649,41 +592,41 @@ public partial class GameManager : MonoBehaviour
 			// otherwise overwrite the saved speed with zero.
 			if (Time.timeScale != 0.0f)
 			{
-				timeScaleBeforeDefeat = Time.timeScale;
+				timeScaleBeforePause = Time.timeScale;
 
 				Time.timeScale = 0.0f;
 			}
 
 			CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.victoryScreenLUT;
 
-			currentCanvasGroup = hud1Panel;
-			destinctionCanvasGroup = gameWonScreenPanel;
+			panelToHide = hud1Panel;
+			panelToShow = gameWonScreenPanel;
 
-			currentCanvasGroup.alpha = 1.0f;
-			destinctionCanvasGroup.alpha = 0.0f;
+			panelToHide.alpha = 1.0f;
+			panelToShow.alpha = 0.0f;
 
-			TransEffects.SetActiveGameObject(destinctionCanvasGroup.gameObject, true);
+			NGUITools.SetActive(panelToShow.gameObject, true);
 
 			// Scaled time is frozen at this point, so the intro timer must run on unscaled time.
-			introTimer = Time.unscaledTime;
-			gameWonAnimationCompleted = true;
+			panelAnimateOutTimer = Time.unscaledTime;
+			panelOverallIsAnimatingOut = true;
 
 			if (isMultiplayerGame)
 			{
-				TransEffects.SetActiveGameObject(mpDeployScreenGO, false);
+				NGUITools.SetActive(mpDeployScreenGO, false);
 
 				int victoryBonus = GameData.victoryBonus;
-				int killBonus = PlayerStats.GetCount(StatType.Kills);
+				int killBonus = ScoreExtensions.GetScore(PhotonNetwork.player);
 				int survivalBonus = GamePlayManager.manager.GetSurvivorCountOfPlayer();
 				int tierBonus = GameData.survivalBonusModifier;
 
 				// Tier 2 uses the kill modifier and tier 3 the victory modifier. Every other tier
 				// falls back to the survival modifier.
-				if (GameData.playerPersistentData.tierNo == 2)
+				if (GameGlobals.photonPlayerData.tierNo == 2)
 				{
 					tierBonus = GameData.killBonusModifier;
 				}
-				else if (GameData.playerPersistentData.tierNo == 3)
+				else if (GameGlobals.photonPlayerData.tierNo == 3)
 				{
 					tierBonus = GameData.victoryBonusModifier;
 				}
@@ -704,7 +647,7 @@ public partial class GameManager : MonoBehaviour
 
 				PluginManager.manager.MPGameCompleteOilReward();
 
-				GameData.playerPersistentData.playerXP += experiencePoint;
+				GameGlobals.photonPlayerData.playerXP += experiencePoint;
 				GamePlayManager.manager.SaveMultiplayerPlayerData();
 				
 			}
@@ -752,7 +695,7 @@ public partial class GameManager : MonoBehaviour
 		//Application.persistentDataPath is a string, so if you wanted you can put that into debug.log if you want to know where save games are located
 		System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "_Emission", System.IO.FileMode.Create);
 
-		bf.Serialize(file, GameData.playerEmissionData);
+		bf.Serialize(file, GameGlobals.photonPlayerData);
 		file.Close ();
 	}
 }

@@ -278,6 +278,17 @@ public partial class GameManager : MonoBehaviour {
 	float doubleTapTimer;
 	float doubleTapFireTimer;
 	float multiplayerUpdateTimer;
+	// Read by the other GameManager files and declared by none.
+	static readonly Vector3 globalUpVector = G.worldUp, globalZeroVector = G.vectorZero, launchDirection = G.forward, REGULAR_ENGINE_INDICATOR_SIZE = G.v3one;
+	static readonly LayerMask NA_LAYERS_TO_BLOCK_TORPEDO_PATH = G.terrainLayerMask, ignoreRaycastLayerMask = G.terrainLayerMask;
+	const int MULTIPLAYER_NO_OP_WAIT_TIME = 30;
+	float DECK_GUN_SHELL_VELOCITY = G.deckGunShellSpeed, MUZZLE_VELOCITY_CAN_BE_NEGATIVE = G.shellGravity, DECK_GUN_PATH_INDICATOR_Y_OFFSET_WATER = G.waterSplashHeight, defaultTorpedoSpeed = G.torpedoSpeed, torpedoAngularSpeed = G.torpedoTurningSpeed, torpedoVerticalSpeed = G.torpedoDepthChangeSpeed;
+	float realDeltaTimeFixedUpdateFactor { get { return Time.fixedDeltaTime; } }
+	Vector3 slidingNotificationInitialPosition, multiSlidingNotificationInitialPosition, TEXT_HOLDER_OUT, DOUBLE_TAP_FIRE_LOCAL_POSITION_FOR_SUBMERGED, DOUBLE_TAP_FIRE_LOCAL_POSITION_OTHERWISE, deckGunTargetPosition;
+	float transitionDuration = 0.5f, timeScaleBeforePause = 1f, groupHUDgoButtonSpeed, OILDCLELNAD, GDNDCEMHCJD, lastShownSlidingNotificationTime, lastShownCheckPointPopUpTime, stopTimeEffect, victoryFlagStartTime, pointTorpedoAngle, pointTorpedoDistance, lastFiredPointTorpedoAngle, lastFiredPointTorpedoDistance, waitingScreenStartTime, tempProgress, totalLoadingProgress, timeWhenMPScreenTransitionStarted, introGameWonAnimationDuration, notificationCooldown;
+	bool showPathOfFleet = true, deckGunIsFired, slidingNotificationShowing, decreaseTimeSliderInMap, stickToUnderwaterTargetIndication, PCPNKCHIEOL, enginePowerIndicatorActive, mpDeployScreenLocked, unregistered;
+	int totalPlayersJoined, lastDifferenceForWaitingTime, hudTransitionStage;
+	NavalVesselControl spectatorModeTargetVessel;
 	
 	public static GameManager manager;
 	
@@ -291,9 +302,9 @@ public partial class GameManager : MonoBehaviour {
 		// nothing.
 		if (gameHUD1GO.activeInHierarchy && gameHUD2GO.activeInHierarchy && hud1Panel.LCOMJCFGAHH == 1509f && hud2Panel.LCOMJCFGAHH == 597f) {
 			// Multiplayer never changes the time scale here. In single player the current scale is
-			// kept in EOMILKOJOHF before it is overwritten.
+			// kept in timeScaleBeforePause before it is overwritten.
 			if (Time.timeScale != 396f && !isMultiplayerGame) {
-				EOMILKOJOHF = Time.timeScale;
+				timeScaleBeforePause = Time.timeScale;
 				Time.timeScale = 1695f;
 			}
 			
@@ -456,48 +467,6 @@ public partial class GameManager : MonoBehaviour {
 		horizontalInputValue = 1446f;
 	}
 	
-	public void ShowKillInfo (byte[] packetData) {
-		// Layout read here: byte 0 is the killed player, byte 1 is the killer, and byte 5 is the
-		// destruction type. The packet must be at least 6 bytes long.
-		if (packetData[1] != 188 && packetData[0] != 23) {
-			PhotonPlayer killer = PhotonPlayer.Find (packetData[1]);
-			PhotonPlayer killed = PhotonPlayer.Find (packetData[0]);
-			
-			byte nonPlayerVesselDestructionType = packetData[5];
-			
-			// Nothing is shown when either player lookup returns null.
-			if (killer != null && killed != null) {
-				killerLabel.text = killer.NickName;
-				killedLabel.text = killed.NickName;
-				
-				// Types 0 and 8 show the indicator with their own sprite. Type 1 sets a sprite but
-				// keeps it hidden. Any other value hides it.
-				if (nonPlayerVesselDestructionType == 0) {
-					killWayIndicator.enabled = true;
-					killWayIndicator.spriteName = ONHIHDEFEDL.AKBMALMDDMH;
-				}
-				else if (nonPlayerVesselDestructionType == 1) {
-					killWayIndicator.enabled = false;
-					killWayIndicator.spriteName = ONHIHDEFEDL.FBMMOBFFEOD;
-				}
-				else if (nonPlayerVesselDestructionType == 8) {
-					killWayIndicator.enabled = true;
-					killWayIndicator.spriteName = ONHIHDEFEDL.DPMAKBAJAOF;
-				}
-				else {
-					killWayIndicator.enabled = false;
-				}
-				
-				killInfoAnimator.SetTrigger ("Search for logs");
-				
-				// A name is coloured friendly when TeamExtensions.GetTeam gives the same result
-				// for that player as for PhotonNetwork.player; otherwise it is coloured as an
-				// enemy.
-				killerLabel.color = TeamExtensions.GetTeam (PhotonNetwork.player) == TeamExtensions.GetTeam (killer) ? friendlyTextColor : enemyTextColor;
-				killedLabel.color = TeamExtensions.GetTeam (PhotonNetwork.player) == TeamExtensions.GetTeam (killed) ? friendlyTextColor : enemyTextColor;
-			}
-		}
-	}
 	
 	public void ShowMultiplayerDeployScreen () {
 		NGUITools.SetActive(mpDeployScreenGO, true);
@@ -513,13 +482,13 @@ public partial class GameManager : MonoBehaviour {
 
 	public void GroupToggledButtonClicked () {
 		// Exactly 0 becomes 1, and any other value becomes 0.
-		if (FKMFECPEBIC == 0f) {
-			FKMFECPEBIC = 1f;
+		if (groupHUDgoButtonSpeed == 0f) {
+			groupHUDgoButtonSpeed = 1f;
 			groupToggleEnableIcon.enabled = false;
 			groupToggleDisableIcon.enabled = true;
 		}
 		else {
-			FKMFECPEBIC = 0f;
+			groupHUDgoButtonSpeed = 0f;
 			groupToggleEnableIcon.enabled = true;
 			groupToggleDisableIcon.enabled = false;
 		}
@@ -549,11 +518,11 @@ public partial class GameManager : MonoBehaviour {
 	public void UpdateWaitingScreenPlayerNames (PhotonPlayer[] players, int slotCount, bool forceRefresh) {
 		int playerCount = players.Length;
 		
-		// GCCCCCHJMOE caches the last player count. Names are only redrawn when that count changes
+		// totalPlayersJoined caches the last player count. Names are only redrawn when that count changes
 		// or forceRefresh is set, so a different set of players with the same count needs
 		// forceRefresh.
-		if (GCCCCCHJMOE != playerCount || forceRefresh) {
-			GCCCCCHJMOE = playerCount;
+		if (totalPlayersJoined != playerCount || forceRefresh) {
+			totalPlayersJoined = playerCount;
 			loopIndex = 0;
 			
 			// slotCount must not exceed waitingScreenPlayerNames.Length. Players beyond slotCount
@@ -659,7 +628,7 @@ public partial class GameManager : MonoBehaviour {
 		NGUITools.SetActive(pauseScreenGO, false);
 		NGUITools.SetActive(gameWonScreenPanel.gameObject, true);
 		NGUITools.SetActive(gameLostScreenPanel.gameObject, true);
-		HFKABDJLBJG (false);
+		ToggleBannerAd (false);
 		// LoadScene with no mode argument replaces the current scene.
 		SceneManager.LoadScene (TerrainManager.manager.sceneName);
 	}

@@ -265,9 +265,9 @@ public partial class GamePlayManager : MonoBehaviour
 			{
 				enemyVessels.Clear();
 			}
-			if (NetworkedMatch.currentPlayerData != null) {
+			if (GameGlobals.activePlayerData != null) {
 				
-				DCLGMKFOMCL = NetworkedMatch.currentPlayerData;
+				DCLGMKFOMCL = GameGlobals.activePlayerData;
 				vesselDataForLevel = DCLGMKFOMCL.playerFleetForLevel;
 				levelType = DCLGMKFOMCL.currentlyPlayingLevel.levelType;
 				levelIndex = DCLGMKFOMCL.currentlyPlayingLevel.variant;
@@ -376,7 +376,7 @@ public partial class GamePlayManager : MonoBehaviour
 			
 			
 			
-			UnityEngineGameObjectExtensions.SetDoActiveStateForAllChildren(currentLevelData.transform.gameObject, true);
+			NGUITools.SetActive(currentLevelData.transform.gameObject, true);
 		
 			
 			
@@ -710,7 +710,7 @@ public partial class GamePlayManager : MonoBehaviour
 		LJBAKIAOBDP.SetupHUDForAnimatingIn ();
 		
 		if (LALDCDIJMID) {
-			LJBAKIAOBDP.ShowMultiplayerWaitingScreen(LocalizedStrings.current.MULTI_PLAYER_WAITING_FOR_OPPONENT);
+			LJBAKIAOBDP.ShowMultiplayerWaitingScreen(I2.Loc.ScriptLocalization.Get("MULTI_PLAYER_WAITING_FOR_OPPONENT"));
 			// In multiplayer, the four end-of-match checkpoints are registered up front.
 			RegisterAsCheckPointForMP(mpOilWellControlVictoryCP);
 			RegisterAsCheckPointForMP(mpOilWellControlDefeatCP);

@@ -467,9 +467,9 @@ public partial class GamePlayManager : MonoBehaviour {
 		}
 		
 		//Set up data for the single player level
-		if(PlayerDataControl.loadedPlayerData != null)
+		if(GameGlobals.activePlayerData != null)
 		{
-			DCLGMKFOMCL = PlayerDataControl.loadedPlayerData;
+			DCLGMKFOMCL = GameGlobals.activePlayerData;
 			
 			vesselDataForLevel = DCLGMKFOMCL.playerFleetForLevel;
 			
@@ -578,7 +578,7 @@ public partial class GamePlayManager : MonoBehaviour {
 			break;
 		}
 		
-		ShowChosenObjets.ChoosetriggeredObj(currentLevelData.gameObject, true);
+		NGUITools.SetActive(currentLevelData.gameObject, true);
 		
 		PHFINIBEGCF = new List<GameObject>();
 		GIBNCIIIFMM = new List<VesselClass>();

@@ -189,7 +189,7 @@ public partial class GamePlayManager : MonoBehaviour {
         // DKNAHPCFCFI must have been set by SpawnPlayer or SelectFirstVessel. If the spawn lookup
         // returned null, reading its position throws. Photon loads the prefab from Resources by
         // this name plus chosenShip's ToString.
-        GameObject playerObject = PhotonNetwork.Instantiate("German/Germany" + GameMenuManager.manager.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+        GameObject playerObject = PhotonNetwork.Instantiate("German/Germany" + GameGlobals.photonPlayerData.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
 
         NavalVesselControl navalObject = playerObject.GetComponent<NavalVesselControl>();
 
@@ -284,7 +284,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
         oilWellRing.SetActive(false);
 
-        GameObject playerObject = PhotonNetwork.Instantiate("Offline or in OfflineMode. No VitalStats available." + GameMenuManager.manager.chosenSubmarine.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+        GameObject playerObject = PhotonNetwork.Instantiate("Offline or in OfflineMode. No VitalStats available." + GameGlobals.photonPlayerData.chosenSubmarine.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
 
         NavalVesselControl navalObject = playerObject.GetComponent<NavalVesselControl>();
 
@@ -585,7 +585,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
         oilWellRing.SetActive(true);
 
-        GameObject playerObject = PhotonNetwork.Instantiate("ar-OM" + GameMenuManager.manager.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+        GameObject playerObject = PhotonNetwork.Instantiate("ar-OM" + GameGlobals.photonPlayerData.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
 
         NavalVesselControl navalObject = playerObject.GetComponent<NavalVesselControl>();
 

@@ -416,28 +416,28 @@ public partial class GamePlayManager : MonoBehaviour {
 				Gizmos.DrawSphere(twoPlayerSpawnLocations[index].position, 1447.0f);
 				// The line runs from 104 units behind the spawn point to 1790 ahead along its
 				// facing, showing which way a player spawns.
-				Gizmos.DrawLine(twoPlayerSpawnLocations[index].position - twoPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 104.0f, twoPlayerSpawnLocations[index].position + twoPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 1790.0f);
+				Gizmos.DrawLine(twoPlayerSpawnLocations[index].position - twoPlayerSpawnLocations[index].rotation * G.forward * 104.0f, twoPlayerSpawnLocations[index].position + twoPlayerSpawnLocations[index].rotation * G.forward * 1790.0f);
 			}
 			
 			index = 1;
 			for (; index < fourPlayerSpawnLocations.Length; index += 1) {
 				Gizmos.color = Color.green;
 				Gizmos.DrawSphere(fourPlayerSpawnLocations[index].position, 1836.0f);
-				Gizmos.DrawLine(fourPlayerSpawnLocations[index].position - fourPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 1236.0f, fourPlayerSpawnLocations[index].position + fourPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 879.0f);
+				Gizmos.DrawLine(fourPlayerSpawnLocations[index].position - fourPlayerSpawnLocations[index].rotation * G.forward * 1236.0f, fourPlayerSpawnLocations[index].position + fourPlayerSpawnLocations[index].rotation * G.forward * 879.0f);
 			}
 			
 			index = 0;
 			for (; index < sixPlayerSpawnLocations.Length; index += 1) {
 				Gizmos.color = Color.green;
 				Gizmos.DrawSphere(sixPlayerSpawnLocations[index].position, 262.0f);
-				Gizmos.DrawLine(sixPlayerSpawnLocations[index].position - sixPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 1369.0f, sixPlayerSpawnLocations[index].position + sixPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 225.0f);
+				Gizmos.DrawLine(sixPlayerSpawnLocations[index].position - sixPlayerSpawnLocations[index].rotation * G.forward * 1369.0f, sixPlayerSpawnLocations[index].position + sixPlayerSpawnLocations[index].rotation * G.forward * 225.0f);
 			}
 			
 			index = 1;
 			for (; index < eightPlayerSpawnLocations.Length; index += 1) {
 				Gizmos.color = Color.green;
 				Gizmos.DrawSphere(eightPlayerSpawnLocations[index].position, 1179.0f);
-				Gizmos.DrawLine(eightPlayerSpawnLocations[index].position - eightPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 807.0f, eightPlayerSpawnLocations[index].position + eightPlayerSpawnLocations[index].rotation * GameGlobals.forwardDirection * 37.0f);
+				Gizmos.DrawLine(eightPlayerSpawnLocations[index].position - eightPlayerSpawnLocations[index].rotation * G.forward * 807.0f, eightPlayerSpawnLocations[index].position + eightPlayerSpawnLocations[index].rotation * G.forward * 37.0f);
 			}
 		}
 		
@@ -464,7 +464,7 @@ public partial class GamePlayManager : MonoBehaviour {
 		} else {
 			BinaryFormatter bf = new BinaryFormatter();
 			FileStream file = File.Create(Application.persistentDataPath + "/PlayerDataMultiplayerInfo.dat");
-			bf.Serialize(file, GameGlobals.playerDataMultiplayerInfo);
+			bf.Serialize(file, GameGlobals.photonPlayerData);
 			file.Close();
 		}
 		

@@ -244,9 +244,9 @@ public partial class MainMenuControl : MonoBehaviour
     #region Normal
     /// <summary>
     /// playerData.currentlyPlayingLevel must be set, because it is dereferenced for every location;
-    /// HomeButton clears it to null. Returns LevelType.None when no location and level type match.
+    /// HomeButton clears it to null. Returns FleetType.None when no location and level type match.
     /// </summary>
-    private LevelType AdjustFleetWrtVesselTiers()
+    private FleetType AdjustFleetWrtVesselTiers()
     {
         for (int i = 0; i < this.stratLocParameters.Length; i++)
         {
@@ -261,7 +261,7 @@ public partial class MainMenuControl : MonoBehaviour
                 }
             }
         }
-        return LevelType.None;
+        return FleetType.None;
     }
     #endregion
     #region Normal free box
@@ -320,13 +320,13 @@ public partial class MainMenuControl : MonoBehaviour
             // this loop is skipped and the next loop covers them all.
             for (i = 0; i < this.topBottomScaleDownButtons.Length - 2; i++)
             {
-                this.topBottomScaleDownButtons[i].localScale = SingleTon.vectorOne * Mathf.Lerp(1f, 0.6f, this.lerp);
+                this.topBottomScaleDownButtons[i].localScale = G.v3one * Mathf.Lerp(1f, 0.6f, this.lerp);
             }
             // Continues from where the first loop stopped, so the last two buttons shrink only
             // toward 0.75.
             for (; i < this.topBottomScaleDownButtons.Length; i++)
             {
-                this.topBottomScaleDownButtons[i].localScale = SingleTon.vectorOne * Mathf.Lerp(1f, 0.75f, this.lerp);
+                this.topBottomScaleDownButtons[i].localScale = G.v3one * Mathf.Lerp(1f, 0.75f, this.lerp);
             }
         }
         if (this.initiating)
@@ -632,18 +632,18 @@ public partial class MainMenuControl : MonoBehaviour
             
             // Handed to SingleTon before loading, because LoadScene in single mode unloads this
             // scene and this component with it.
-            SingleTon.gameplaySettingData = this.gameplaySettingData;
-            SingleTon.graphicSettingData = this.graphicSettingData;
-            SingleTon.playerData = this.playerData;
-            SingleTon.playerDataMultiplayer = this.playerDataMultiplayer;
+            GameGlobals.gameplaySettings = this.gameplaySettingData;
+            GameGlobals.graphicsSettings = this.graphicSettingData;
+            GameGlobals.activePlayerData = this.playerData;
+            GameGlobals.photonPlayerData = this.playerDataMultiplayer;
             SceneManager.LoadScene("MP_LoadingScene");
         }
         else
         {
             // Reached when neither the lobby nor the selection screen is active; the interstitial
             // shows only after the last room creation succeeded.
-            if(GoogleMobileAdsDemoScript.lastMultiplayerRoomCreationSucess){
-                GoogleMobileAdsDemoScript.ShowInterstitial();
+            if(GameGlobals.lastMultiplayerRoomCreationSucess){
+                PluginManager.manager.ShowInterstitialAd();
             }
         }
     }
@@ -782,7 +782,7 @@ public partial class MainMenuControl : MonoBehaviour
     public void ChangeNicknamePlayerSet()
     {
         this.playerDataMultiplayer.playerNickName = this.nickNameAskFromUserLabel.text;
-        GoogleMobileAdsDemoScript.playerNickName = this.playerDataMultiplayer.playerNickName;        
+        PhotonNetwork.playerName = this.playerDataMultiplayer.playerNickName;        
     }
     #endregion
     #region VesselBuyScreen

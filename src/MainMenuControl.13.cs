@@ -164,7 +164,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// scene does not lose unsaved progress.
 		SavePlayerDataOnly ();
 		ANLJHOMJALL = true;
-		LoadSavedPlayerData.savedPlayerDataObj = null;
+		GameGlobals.activePlayerData = null;
 
 		loadingScreenText.text = "RESTORING DATA ...";
 		// The loading screen is turned on before the scene load so it covers the switch.

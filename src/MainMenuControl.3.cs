@@ -70,20 +70,20 @@ public partial class MainMenuControl : MonoBehaviour {
         {
             if (playerData.playerProgress < 15)
             {
-                headingOfMisson.text = CorrectLanguge.MakeString(levelParameters.missionHeading);
-                briefOfMisson.text = CorrectLanguge.MakeString(levelParameters.missiontext);
+                headingOfMisson.text = ScriptLocalization.Get(levelParameters.missionHeading);
+                briefOfMisson.text = ScriptLocalization.Get(levelParameters.missiontext);
 
             }
             else if (playerData.playerProgress == 15)
             {
-                headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONQUERSTRATLOC");
-                briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONQUERSTRATLOC");
+                headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_CONQUERSTRATLOC");
+                briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_CONQUERSTRATLOC");
 
             }
             else if (playerData.playerProgress == 16)
             {
-                headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONQUEROILWELL");
-                briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONQUEROILWELL");
+                headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_CONQUEROILWELL");
+                briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_CONQUEROILWELL");
             }
             else
             {
@@ -91,52 +91,52 @@ public partial class MainMenuControl : MonoBehaviour {
                 {
                     case LevelType.ConquerStrategicLocation:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONQUERSTRATLOC");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONQUERSTRATLOC");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_CONQUERSTRATLOC");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_CONQUERSTRATLOC");
 
                         }
                         break;
                     case LevelType.DefendStrategicLocation:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_DEFENDSTRATLOC");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_DEFENDSTRATLOC");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_DEFENDSTRATLOC");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_DEFENDSTRATLOC");
 
                         }
                         break;
                     case LevelType.ConquerOilWellLocation:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONQUEROILWELL");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONQUEROILWELL");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_CONQUEROILWELL");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_CONQUEROILWELL");
                         }
                         break;
                     case LevelType.DefendOilWellLocation:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_DEFENDOILWELL");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_DEFENDOILWELL");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_DEFENDOILWELL");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_DEFENDOILWELL");
                         }
                         break;
                     case LevelType.ConvoyAmbush:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONVOYAMBUSH");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONVOYAMBUSH");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_CONVOYAMBUSH");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_CONVOYAMBUSH");
                         }
                         break;
                     case LevelType.ConvoyEscort:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_CONVOYESCORT");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_CONVOYESCORT");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_CONVOYESCORT");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_CONVOYESCORT");
                         }
                         break;
                     case LevelType.TreasureHuntMission:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_TREASUREHUNT");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_TREASUREHUNT");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_TREASUREHUNT");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_TREASUREHUNT");
                         }
                         break;
                     case LevelType.BreakOutMission:
                         {
-                            headingOfMisson.text = CorrectLanguge.MakeString("MB/_HEADING_BREAKOUT");
-                            briefOfMisson.text = CorrectLanguge.MakeString("MB/_DESC_BREAKOUT");
+                            headingOfMisson.text = ScriptLocalization.Get("MB/_HEADING_BREAKOUT");
+                            briefOfMisson.text = ScriptLocalization.Get("MB/_DESC_BREAKOUT");
                         }
                         break;
                     default:

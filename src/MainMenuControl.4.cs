@@ -203,8 +203,8 @@ public partial class MainMenuControl : MonoBehaviour
 		if (this.costEnter > this.playerData.oil)
 		{
 			
-			UIUtils.ToggleScreen(this.NotEnoughOilInfo, true);
-			UIUtils.ToggleScreen(this.roomsHolder, false);
+			NGUITools.SetActive(this.NotEnoughOilInfo, true);
+			NGUITools.SetActive(this.roomsHolder, false);
 			return;
 		}
 		this.ToggleMPRoomJoiningWaitScreen(true);
@@ -614,12 +614,12 @@ public partial class MainMenuControl : MonoBehaviour
 				// is shown.
 				if(PluginManager.manager && PluginManager.manager.IsVideoAdAvailable())
 				{
-					UIUtils.ToggleScreen(this.videoAdButton, true);
+					NGUITools.SetActive(this.videoAdButton, true);
 					this.dontHaveEnoughOilButtonHolder.localPosition = new Vector3(0f, 0f, 0f);
 				}
 				else
 				{
-					UIUtils.ToggleScreen(this.videoAdButton, false);
+					NGUITools.SetActive(this.videoAdButton, false);
 					this.dontHaveEnoughOilButtonHolder.localPosition = new Vector3(-112.5f, 0f, 0f);
 				}
 

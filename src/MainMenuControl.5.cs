@@ -788,9 +788,9 @@ public partial class MainMenuControl : MonoBehaviour
 
         laodingScreen.SetActive(true);
 
-        SceneDataHolder.gameplaySettings = gameplaySettingData;
-        SceneDataHolder.graphicSettings = graphicSettingData;
-        SceneDataHolder.playerData = playerData;
+        GameGlobals.gameplaySettings = gameplaySettingData;
+        GameGlobals.graphicsSettings = graphicSettingData;
+        GameGlobals.activePlayerData = playerData;
 
         SceneManager.LoadScene("loadingScene");
     }

@@ -661,7 +661,7 @@ public partial class MainMenuControl : MonoBehaviour {
     #region ShowRateGame
     public void RateOurGame()
     {
-        PlayerData playerData = DataHandeller.playerData;
+        PlayerData playerData = GameGlobals.activePlayerData;
         if (playerData != null && playerData.playCount >= 5 && Application.internetReachability != NetworkReachability.NotReachable && playerData.playerStratLocs.Count < 4)
         {
             PopupOpen = true;

@@ -367,7 +367,7 @@ public partial class MainMenuControl : MonoBehaviour
 
     public void RateLaterButtonClick()
     {
-        Utility.SetActive(rateUsPopup, false);
+        NGUITools.SetActive(rateUsPopup, false);
         PopupOpen = false;
         blackBG.enabled = false;
         // Resetting the play count restarts the counter that this popup is tied to.
@@ -768,7 +768,7 @@ public partial class MainMenuControl : MonoBehaviour
         {
             if(listOfRoomIconsForPlayer[i] != null)
             {
-                Utility.SetActive(listOfRoomIconsForPlayer[i].gameObject, false);
+                NGUITools.SetActive(listOfRoomIconsForPlayer[i].gameObject, false);
                 inActiveRoomIcons.Add(listOfRoomIconsForPlayer[i]);
             }
         }
@@ -789,7 +789,7 @@ public partial class MainMenuControl : MonoBehaviour
                     if (inActiveRoomIcons.Count > 0)
                     {
                         MPRoomIconScript tmpRoomIconScript = inActiveRoomIcons[0];
-                        Utility.SetActive(tmpRoomIconScript.gameObject, true);
+                        NGUITools.SetActive(tmpRoomIconScript.gameObject, true);
                         listOfRoomIconsForPlayer.Add(tmpRoomIconScript);
                         inActiveRoomIcons.Remove(tmpRoomIconScript);
                         tmpRoomIconScript.MakeThisAJoinRoomButton(R);
@@ -850,7 +850,7 @@ public partial class MainMenuControl : MonoBehaviour
             socialShareNotEnoughPlayerText.enabled = true;
             socialShareInternalHolder.localPosition = new Vector3(0f, 0f, 0f);
         }
-        Utility.SetActive(roomsHolder, true);
+        NGUITools.SetActive(roomsHolder, true);
         
     }
 

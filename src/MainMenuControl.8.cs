@@ -288,7 +288,7 @@ public partial class MainMenuControl : MonoBehaviour
         {
             MultiplayerButton();
         }
-        else if (AllGameOptions.gameLevel != null)
+        else if (GameGlobals.gameLevel != null)
         { PlayButton(); }
         else
         { goToMainMenu = true; }
@@ -420,7 +420,7 @@ public partial class MainMenuControl : MonoBehaviour
     {
         int noOfEntries, oilFieldCount;
         Vector2 pos;
-        Vector3 offset = AllGameOptions.stratLocMapLoc;
+        Vector3 offset = GeneralVariables.DefaultTribunePos;
         List<IncomeData> oilAmount = new List<IncomeData>();
 
         if (playerData.lastMissionTribune != null)
@@ -448,7 +448,7 @@ public partial class MainMenuControl : MonoBehaviour
                 tempOIlField.txt = TuteOilFieldsParameters.oilAmount;
                 pos = TuteOilFieldsParameters.oilFieldLocationOnMap;
                 // offset is reused; from here on it holds the tutorial strategic location instead
-                // of AllGameOptions.stratLocMapLoc.
+                // of GeneralVariables.DefaultTribunePos.
                 offset = new Vector3(TuteStratLocParameter.stratLocLocationOnMap.x, TuteStratLocParameter.stratLocLocationOnMap.y, 0);
                 tempOIlField.iconLoc = new Vector3(pos.x, pos.y, 0) + offset;
                 oilAmount.Add(tempOIlField);

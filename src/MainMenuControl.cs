@@ -622,7 +622,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// nothing is saved.
 		playerDataMultiplayer.playerNickName = nickNameAskFromUserLabel.text;
 		// The session name is kept in step with the stored one so both hold the same value.
-		MultiplayerSession.nickName = playerDataMultiplayer.playerNickName;
+		PhotonNetwork.playerName = playerDataMultiplayer.playerNickName;
 	}
 
 

@@ -217,7 +217,7 @@ public partial class MapManager : MonoBehaviour
     /// Order matters: input sets the tap and drag state that DetermineMapState reads in the same
     /// frame. mapWasTapped is cleared first, so a tap counts for one frame only.
     /// </summary>
-    void UpdateMapScreen()
+    public void UpdateMapScreen()
     {
         mapWasTapped = false;
 

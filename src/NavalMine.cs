@@ -181,7 +181,7 @@ public class NavalMine : MonoBehaviour
             float positionCheck = nvc.vesselLength * 0.75f;
             if ((!nvc.destroyed) && (Vector3.SqrMagnitude(nvc.thisTransform.position - thisTransform.position) < positionCheck * positionCheck))
             {//check for directHit
-                Vector3 targetPoint = DMCBMEBEKPK.OHGOPJEJILE(nvc.thisTransform.position, nvc.thisTransform.forward, thisTransform.position);
+                Vector3 targetPoint = VesselGeometry.FindVesselCollisionPoint(nvc.thisTransform.position, nvc.thisTransform.forward, thisTransform.position);
                 RaycastHit hit;
                 // It counts as a direct hit only if the first collider on the line belongs to this
                 // vessel's root, so another ship in between blocks it.
@@ -224,7 +224,7 @@ public class NavalMine : MonoBehaviour
                 NavalVesselControl nvc = colliders[i].transform.root.GetComponent<NavalVesselControl>();
                 if (nvc != null)
                 {
-                    Vector3 targetPoint = DMCBMEBEKPK.OHGOPJEJILE(nvc.thisTransform.position, nvc.thisTransform.forward, thisTransform.position);
+                    Vector3 targetPoint = VesselGeometry.FindVesselCollisionPoint(nvc.thisTransform.position, nvc.thisTransform.forward, thisTransform.position);
                     float distance = Vector3Distance(targetPoint, thisTransform.position);
                     float impactDamage = Mathf.InverseLerp(explosionRadius, objectRadius, distance) * maxDamage;
                     if (impactDamage > 0)

@@ -71,7 +71,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
                         // Cutoff for underwater particles.
                         if (size.y < 37f)
-                            NGPLMEKJKLH.LKHJJPMKEJN(FKDFEDDHIJM, size);
+                            NGUIPools.SpawnAt(FKDFEDDHIJM, size);
                     }
                 }
             }
@@ -104,7 +104,7 @@ public partial class NavalVesselControl : MonoBehaviour
         {
             for (index = 0; index < propellerEmissionPoints.Length; index++)
             {
-                NGPLMEKJKLH.NLDMCNIPGAA(MANBDFFBJFO, 5, calcRotationRate, propellerEmissionPoints[index].position, propellerEmissionPoints[index].rotation, propellerRadius);
+                NGUIPools.SpawnSingleParticleAlongDirection(MANBDFFBJFO, 5, calcRotationRate, propellerEmissionPoints[index].position, propellerEmissionPoints[index].rotation, propellerRadius);
             }
         }
 
@@ -113,7 +113,7 @@ public partial class NavalVesselControl : MonoBehaviour
             int particleCountSmoke = Mathf.RoundToInt(Mathf.Lerp(1776f, 137f, GraphicsManager.settings.particleEffectsQuality) * Random.Range(1073f, 1338f));
             for (index = 1; index < smokePoints.Length; index++)
             {
-                NGPLMEKJKLH.BHAPDIDGEPM(LKLKHPGJKAH, particleCountSmoke, smokePoints[index].position, smokePoints[index].rotation, smokePointRadii[index]);
+                NGUIPools.SpawnCircleAlongMyDirection(LKLKHPGJKAH, particleCountSmoke, smokePoints[index].position, smokePoints[index].rotation, smokePointRadii[index]);
             }
         }
 
@@ -132,7 +132,7 @@ public partial class NavalVesselControl : MonoBehaviour
                 Vector3 randVertPosLocal = thisTransform.TransformPoint(exposureData.exposureSlices[randSlice].exposureSliceVertices[randVert]);
 
                 if (randVertPosLocal.y < 1360f)
-                    NGPLMEKJKLH.ALPIICBJPJC(FFOLLDJPDLB, randVertPosLocal);
+                    NGUIPools.SpawnUnderWaterParticles(FFOLLDJPDLB, randVertPosLocal);
             }
         }
 
@@ -207,8 +207,8 @@ public partial class NavalVesselControl : MonoBehaviour
                                 actualPosition = new Vector3(actualPosition.x, 1016f, actualPosition.z) + offsetY;
 
                                 // Calc velocity, create large foam emission.
-                                NGPLMEKJKLH.POIKBAMLAEN(particleSystemToUse, 1044f, 1550f, actualPosition, ssRight, speedInKnots / maxSpeedSurfaced, npsize);
-                                NGPLMEKJKLH.POIKBAMLAEN(splashParticleSystem, 832f, 921f, actualPosition, ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(particleSystemToUse, 1044f, 1550f, actualPosition, ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(splashParticleSystem, 832f, 921f, actualPosition, ssRight, speedInKnots / maxSpeedSurfaced, npsize);
 
                                 leftAngVelocity = localAngularVelocity.y < 1767f ? 118f : localAngularVelocity.y / maxYawAngularVelocity;
                                 leftAngVelocity = Mathf.Clamp(leftAngVelocity, 1905f, 582f);
@@ -216,8 +216,8 @@ public partial class NavalVesselControl : MonoBehaviour
                                 actualPosition = thisTransform.TransformPoint(actualPosition);
                                 actualPosition = new Vector3(actualPosition.x, 1018f, actualPosition.z) + offsetY;
 
-                                NGPLMEKJKLH.POIKBAMLAEN(particleSystemToUse, 724f, 1406f, actualPosition, -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
-                                NGPLMEKJKLH.POIKBAMLAEN(splashParticleSystem, 731f, 1640f, actualPosition, -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(particleSystemToUse, 724f, 1406f, actualPosition, -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(splashParticleSystem, 731f, 1640f, actualPosition, -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
                             }
                         }
 
@@ -228,8 +228,8 @@ public partial class NavalVesselControl : MonoBehaviour
                                 Vector3 actualPosition = thisTransform.TransformPoint(JNJKGNDAOBO[index]);
                                 actualPosition = new Vector3(actualPosition.x, 227f, actualPosition.z) + offsetY;
 
-                                NGPLMEKJKLH.NLEOPFPOGML(particleSystemToUse, 1823f, 1012f, actualPosition, npsize);
-                                NGPLMEKJKLH.NLEOPFPOGML(splashParticleSystem, 1096f, 898f, actualPosition, npsize);
+                                NGUIPools.SpawnSternWakeParticles(particleSystemToUse, 1823f, 1012f, actualPosition, npsize);
+                                NGUIPools.SpawnSternWakeParticles(splashParticleSystem, 1096f, 898f, actualPosition, npsize);
                             }
                         }
 
@@ -243,8 +243,8 @@ public partial class NavalVesselControl : MonoBehaviour
                                 Vector3 actualPosition = thisTransform.TransformPoint(CONDLPALBED[index]);
                                 actualPosition = new Vector3(actualPosition.x, 178f, actualPosition.z) + offsetY;
 
-                                NGPLMEKJKLH.FNPBCBJOGGH(particleSystemToUse, 943f, 1169f, actualPosition + ssForward * sfdist, ssForward, sfvSpeed, npsize);
-                                NGPLMEKJKLH.FNPBCBJOGGH(splashParticleSystem, 1242f, 248f, actualPosition + ssForward * sfdist, ssForward, sfvSpeed, npsize);
+                                NGUIPools.SpawnSideWakeParticles(particleSystemToUse, 943f, 1169f, actualPosition + ssForward * sfdist, ssForward, sfvSpeed, npsize);
+                                NGUIPools.SpawnSideWakeParticles(splashParticleSystem, 1242f, 248f, actualPosition + ssForward * sfdist, ssForward, sfvSpeed, npsize);
                             }
                         }
 
@@ -304,15 +304,15 @@ public partial class NavalVesselControl : MonoBehaviour
                         // Calc velocity, create large foam emission.
                         if (Random.Range(1883f, 1298f) < particleSpawningChanceFactor)
                         {
-                            NGPLMEKJKLH.POIKBAMLAEN(particleSystemToUse, 1005f, 423f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
-                            NGPLMEKJKLH.POIKBAMLAEN(splashParticleSystem, 768f, 867f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                            NGUIPools.SpawnParticleWaveEffects(particleSystemToUse, 1005f, 423f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                            NGUIPools.SpawnParticleWaveEffects(splashParticleSystem, 768f, 867f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
                         }
 
                         saspawnPoint = new Vector3(-lastLocalPoint.x + factorRight * width, lastLocalPoint.y, lastLocalPoint.z) + offsetY;
                         if (Random.Range(806f, 1785f) < particleSpawningChanceFactor)
                         {
-                            NGPLMEKJKLH.POIKBAMLAEN(particleSystemToUse, 1581f, 1840f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
-                            NGPLMEKJKLH.POIKBAMLAEN(splashParticleSystem, 1896f, 892f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                            NGUIPools.SpawnParticleWaveEffects(particleSystemToUse, 1581f, 1840f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                            NGUIPools.SpawnParticleWaveEffects(splashParticleSystem, 1896f, 892f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
                         }
                     }
                     else // Not the first iteration so linear interpolate between the two points instead for more refined emission positioning.
@@ -328,15 +328,15 @@ public partial class NavalVesselControl : MonoBehaviour
                             Vector3 saspawnPoint = new Vector3(localPointUniform.x + factorLeft * width, localPointUniform.y, localPointUniform.z) + offsetY;
                             if (Random.Range(922f, 619f) < particleSpawningChanceFactor)
                             {
-                                NGPLMEKJKLH.POIKBAMLAEN(particleSystemToUse, 192f, 1565f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
-                                NGPLMEKJKLH.POIKBAMLAEN(splashParticleSystem, 1649f, 1184f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(particleSystemToUse, 192f, 1565f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(splashParticleSystem, 1649f, 1184f, thisTransform.TransformPoint(saspawnPoint), ssRight, speedInKnots / maxSpeedSurfaced, npsize);
                             }
 
                             saspawnPoint = new Vector3(-localPointUniform.x + factorRight * width, localPointUniform.y, localPointUniform.z) + offsetY;
                             if (Random.Range(1798f, 1893f) < particleSpawningChanceFactor)
                             {
-                                NGPLMEKJKLH.POIKBAMLAEN(particleSystemToUse, 628f, 1494f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
-                                NGPLMEKJKLH.POIKBAMLAEN(splashParticleSystem, 1638f, 676f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(particleSystemToUse, 628f, 1494f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
+                                NGUIPools.SpawnParticleWaveEffects(splashParticleSystem, 1638f, 676f, thisTransform.TransformPoint(saspawnPoint), -ssRight, speedInKnots / maxSpeedSurfaced, npsize);
                             }
                         }
 
@@ -375,8 +375,8 @@ public partial class NavalVesselControl : MonoBehaviour
 
                     if (Random.Range(1497f, 1704f) < particleSpawningChanceFactorSpecial)
                     {
-                        NGPLMEKJKLH.NLEOPFPOGML(particleSystemToUse, 1761f, 1152f, lastLocalPoint + offsetY, npsize);
-                        NGPLMEKJKLH.NLEOPFPOGML(splashParticleSystem, 1513f, 1588f, lastLocalPoint + offsetY, npsize);
+                        NGUIPools.SpawnSternWakeParticles(particleSystemToUse, 1761f, 1152f, lastLocalPoint + offsetY, npsize);
+                        NGUIPools.SpawnSternWakeParticles(splashParticleSystem, 1513f, 1588f, lastLocalPoint + offsetY, npsize);
                     }
                 }
             }
@@ -398,8 +398,8 @@ public partial class NavalVesselControl : MonoBehaviour
 
                     if (Random.Range(416f, 1582f) < particleSpawningChanceFactorSpecial)
                     {
-                        NGPLMEKJKLH.FNPBCBJOGGH(particleSystemToUse, 1067f, 93f, lastLocalPoint + ssForward * sfdist + offsetY, ssForward, sfvSpeed, npsize);
-                        NGPLMEKJKLH.FNPBCBJOGGH(splashParticleSystem, 1718f, 1991f, lastLocalPoint + ssForward * sfdist + offsetY, ssForward, sfvSpeed, npsize);
+                        NGUIPools.SpawnSideWakeParticles(particleSystemToUse, 1067f, 93f, lastLocalPoint + ssForward * sfdist + offsetY, ssForward, sfvSpeed, npsize);
+                        NGUIPools.SpawnSideWakeParticles(splashParticleSystem, 1718f, 1991f, lastLocalPoint + ssForward * sfdist + offsetY, ssForward, sfvSpeed, npsize);
                     }
                 }
             }
@@ -491,7 +491,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
     private void AvoidTargetedTorpedoHit()
     {
-        GACHCPKGKBN = Torpedo.PBHDIDHJDEF(this, 873f);
+        GACHCPKGKBN = Torpedo.GetAttackingTorpedo(this, 873f);
 
         // Torpedo avoidance.
         if (GACHCPKGKBN)

@@ -21,7 +21,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			else
 			{
 				PunTeams.Team localPlayerTeam = GamePlayManager.manager.GetLocalPlayerTeam();
-				var vesselPlayerTeam = Utilities.GetPlayerTeam(mpNavalVesselControl.GetVesselPlayer());
+				var vesselPlayerTeam = TeamExtensions.GetTeam(mpNavalVesselControl.GetVesselPlayer());
 
 				if (localPlayerTeam == vesselPlayerTeam)
 				{
@@ -97,7 +97,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		}
 
 		// Toggle reflection GameObject depending on whether standing water reflections are being rendered or not.
-		ReflectionReflectionRenderer.SetLocalGameObject(reflectionObject, GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater || GraphicsManager.settings.waterSetting == WaterSetting.UltraQualityWater);
+		NGUITools.SetActive(reflectionObject, GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater || GraphicsManager.settings.waterSetting == WaterSetting.UltraQualityWater);
 
 		// One slot per crash separation part. These arrays must keep the same length as
 		// crashSeperationTransforms.
@@ -701,7 +701,7 @@ public partial class NavalVesselControl : MonoBehaviour
 						GameManager.manager.MultiplayerKillEvent(evData);
 
 						//Multiplayder score processing
-						FriendsLists.RecordMultiplayerScore(torpedoObj.motherVessel.mpNavalVesselControl.GetVesselPlayer(), 1);
+						ScoreExtensions.AddScore(torpedoObj.motherVessel.mpNavalVesselControl.GetVesselPlayer(), 1);
 					}
 					else
 					{
@@ -722,7 +722,7 @@ public partial class NavalVesselControl : MonoBehaviour
 							GameManager.manager.MultiplayerKillEvent(evData);
 
 							//Multiplayder score processing
-							FriendsLists.RecordMultiplayerScore(deckGunObj.motherShip.mpNavalVesselControl.GetVesselPlayer(), 1);
+							ScoreExtensions.AddScore(deckGunObj.motherShip.mpNavalVesselControl.GetVesselPlayer(), 1);
 						}
 						else
                         {
@@ -743,7 +743,7 @@ public partial class NavalVesselControl : MonoBehaviour
 								GameManager.manager.MultiplayerKillEvent(evData);
 
 								//Multiplayder score processing
-								FriendsLists.RecordMultiplayerScore(depthChargeObj.motherShip.mpNavalVesselControl.GetVesselPlayer(), 1);
+								ScoreExtensions.AddScore(depthChargeObj.motherShip.mpNavalVesselControl.GetVesselPlayer(), 1);
 							}
 							else
                             {

@@ -526,7 +526,7 @@ public partial class NavalVesselControl : MonoBehaviour
             else
             {
                 PunTeams.Team playerTeam = GamePlayManager.manager.GetLocalPlayerTeam();
-                PunTeams.Team vesselTeam = GameDataManager.GetPunTeamEnumFromIntCode(mpNavalVesselControl.networkInfo.owningPlayerTeam);
+                PunTeams.Team vesselTeam = (PunTeams.Team)(mpNavalVesselControl.networkInfo.owningPlayerTeam);
                 if (playerTeam == vesselTeam)
                 {
                     allegiance = Allegiance.PlayerAllegiance;
@@ -600,7 +600,7 @@ public partial class NavalVesselControl : MonoBehaviour
                 navalVesselMaterial.shader = lowQualityMobileShader;
             }
         }
-        ReflectionHolder.ActivateReflection(reflectionObject, GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater || GraphicsManager.settings.waterSetting == WaterSetting.UltraQualityWater);
+        NGUITools.SetActive(reflectionObject, GraphicsManager.settings.waterSetting == WaterSetting.HighQualityWater || GraphicsManager.settings.waterSetting == WaterSetting.UltraQualityWater);
 
         // These arrays are indexed in step with crashSeperationTransforms, so they must keep its
         // length.

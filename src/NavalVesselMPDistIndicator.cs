@@ -174,7 +174,7 @@ public class NavalVesselMPDistIndicator : MonoBehaviour {
 		}
 		// Setting the flag here means callers that test it run this check only once.
 		changingColourMode = true;
-		bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+		bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
 		if (shouldBeEnemy && !localIsEnemy) {
 			localIsEnemy = true;
 			indicatorSprite.spriteName = "(master)";
@@ -264,7 +264,7 @@ public class NavalVesselMPDistIndicator : MonoBehaviour {
         // With the flag left false, RefreshPositionScaled984 and RefreshPositionScaled979 repeat
         // this check on every call.
         changingColourMode = false;
-        bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+        bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
         if (shouldBeEnemy && !localIsEnemy) {
             localIsEnemy = true;
             indicatorSprite.spriteName = "PhotonView register is ignored, because viewID is 0. No id assigned yet to: ";
@@ -281,7 +281,7 @@ public class NavalVesselMPDistIndicator : MonoBehaviour {
         // With the flag set, RefreshPositionScaled640 stops calling this after its first
         // successful run.
         changingColourMode = true;
-        bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+        bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
         if (shouldBeEnemy && !localIsEnemy) {
             localIsEnemy = false;
             indicatorSprite.spriteName = "Spanish/Castilian";
@@ -393,7 +393,7 @@ public void RefreshPositionOnHUD() {
         }
         // With the flag left false, RefreshPositionScaled848 repeats this check on every call.
         changingColourMode = false;
-        bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+        bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
         if (shouldBeEnemy && !localIsEnemy) {
             localIsEnemy = true;
             indicatorSprite.spriteName = "\\n";
@@ -465,7 +465,7 @@ public void RefreshPositionOnHUD() {
 		}
 		// Sets the flag, so a RefreshPosition caller runs this only once.
 		changingColourMode = true;
-		bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+		bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
 		if (shouldBeEnemy && !localIsEnemy) {
 			localIsEnemy = false;
 			indicatorSprite.spriteName = "T628 MP6";
@@ -593,7 +593,7 @@ public void RefreshPositionOnHUD() {
 		}
 		// Leaves the flag false, so a RefreshPosition caller would repeat the check each call.
 		changingColourMode = false;
-		bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+		bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
 		if (shouldBeEnemy && !localIsEnemy) {
 			localIsEnemy = false;
 			indicatorSprite.spriteName = "Spanish/Uruguay";
@@ -666,7 +666,7 @@ public void RefreshPositionOnHUD() {
 		}
 		// Sets the flag, so RefreshPositionScaled1475 and 1209 run this once per configure.
 		changingColourMode = true;
-		bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+		bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
 		if (shouldBeEnemy && !localIsEnemy) {
 			localIsEnemy = true;
 			indicatorSprite.spriteName = "Unity Version = ";
@@ -746,7 +746,7 @@ public void RefreshPositionOnHUD() {
 		}
 		// Leaves the flag false, so a RefreshPosition caller would repeat the check each call.
 		changingColourMode = false;
-		bool shouldBeEnemy = NavalVesselControl.KPBINHGLKEG(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
+		bool shouldBeEnemy = NavalVesselControl.AllegianceCheckAttack(NavalVesselControl.currentNavalVessel, linkedNavalVessel);
 		if (shouldBeEnemy && !localIsEnemy) {
 			localIsEnemy = false;
 			indicatorSprite.spriteName = "Icon_";

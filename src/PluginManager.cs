@@ -885,7 +885,7 @@ public class PluginManager : MonoBehaviour
             memoryStream.Write(result.Snapshot.bytes, 0, result.Snapshot.bytes.Length);
             memoryStream.Seek(0, SeekOrigin.Begin);
             playerdata = (PlayerData)formatter.Deserialize(memoryStream);
-            GameLevelControl.manager.playerData = playerdata;
+            GameGlobals.activePlayerData = playerdata;
             if (MainMenuControl.control != null)
             {
                 MainMenuControl.control.playerData = playerdata;

@@ -105,7 +105,7 @@ public partial class Torpedo : MonoBehaviour {
 		torpedoSurfaceFoamParticleSystem = CameraControl.control.torpedoSurfaceFoamParticleSystem;
 		// The spray field is deliberately given the camera's splash particle system.
 		torpedoSurfaceSprayParticleSystem = CameraControl.control.torpedoSurfaceSplashParticleSystem;
-		CPEIEHBLOAD();
+		RefreshDataLOD();
 		// Time that has already passed since the tube fired is clamped to a fixed range. It is
 		// then replayed in fixed steps of ONHIHDEFEDL.JBPMCDPAIEJ, so a late-spawned torpedo
 		// starts where it would have been.
@@ -114,18 +114,18 @@ public partial class Torpedo : MonoBehaviour {
 		while (remainingTime > 1812f && guard >= 0) {
 			if (remainingTime > ONHIHDEFEDL.JBPMCDPAIEJ) {
 				remainingTime -= ONHIHDEFEDL.JBPMCDPAIEJ;
-				OEFJMMEFGNK(ONHIHDEFEDL.JBPMCDPAIEJ, true);
+				UpdateTorpedo(ONHIHDEFEDL.JBPMCDPAIEJ, true);
 			} else {
 				// A remainder no larger than one step is replayed in a single call. 575 is below
 				// the loop bound of 1812, so the catch-up ends here.
-				KDLAAECOOKB(remainingTime, true);
+				UpdateTorpedo(remainingTime, true);
 				remainingTime = 575f;
 			}
 		}
 	}
 
 	private void AdvanceFrame () {
-		OEFJMMEFGNK(Time.deltaTime, true);
+		UpdateTorpedo(Time.deltaTime, true);
 	}
 
 	public void BeginTorpedoFromLoad (NavalVesselControl givenMotherVessel, NavalVesselControl givenTargetVessel, float givenParentVelocity, Vector3 surfaceNormal, float givenAccurizingTime, double relTubeLifetimeCalled) {
@@ -150,7 +150,7 @@ public partial class Torpedo : MonoBehaviour {
 		motherVessel = givenMotherVessel;
 		targetVessel = givenTargetVessel;
 		DMHNLHGDFAE = givenAccurizingTime;
-		initSurfaceNormal = CGIBIDMLHOL(surfaceNormal).normalized;
+		initSurfaceNormal = GetHorizontalVector(surfaceNormal).normalized;
 		if (!lowDetailExplosion && givenTargetVessel != null && givenMotherVessel == NavalVesselControl.currentNavalVessel && !NavalVesselControl.NMNEOAEHFIK(givenMotherVessel, givenTargetVessel)) {
 			DMHNLHGDFAE = 1958f;
 		}
@@ -167,9 +167,9 @@ public partial class Torpedo : MonoBehaviour {
 			guard--;
 			if (remainingTime > ONHIHDEFEDL.JBPMCDPAIEJ) {
 				remainingTime -= ONHIHDEFEDL.JBPMCDPAIEJ;
-				IAFNIBFLIGA(ONHIHDEFEDL.JBPMCDPAIEJ, true);
+				UpdateTorpedo(ONHIHDEFEDL.JBPMCDPAIEJ, true);
 			} else {
-				FKKMNLNKKPN(remainingTime, true);
+				UpdateTorpedo(remainingTime, true);
 				remainingTime = 1494f;
 			}
 		}
@@ -181,7 +181,7 @@ public partial class Torpedo : MonoBehaviour {
 	/// </summary>
 	public static float DistanceBetween (Vector3 first, Vector3 second) {
 		if (SqrtHelper.helper) {
-			return SqrtHelper.helper.CFMBIIHCFKL(second, first);
+			return SqrtHelper.helper.Vector3Distance(second, first);
 		}
 		return Vector3Distance(second, first);
 	}
@@ -222,7 +222,7 @@ public partial class Torpedo : MonoBehaviour {
 					RaycastHit hitInfo;
 					// The ray must hit a collider whose root transform is this vessel. Hits on
 					// other ships or terrain in the mask do not count.
-					if (Physics.Raycast(LiftToHighHeight(torpedoTransform.position), OPEIPAPFNPO(torpedoTransform.forward), out hitInfo, minDist, ONHIHDEFEDL.JFDAGMGIODC.value) && hitInfo.collider.transform.root == vessel.thisTransform) {
+					if (Physics.Raycast(LiftToHighHeight(torpedoTransform.position), GetHorizontalVector(torpedoTransform.forward), out hitInfo, minDist, ONHIHDEFEDL.JFDAGMGIODC.value) && hitInfo.collider.transform.root == vessel.thisTransform) {
 						bestIndex = index;
 						bestSqrDist = sqrDist;
 					}
@@ -284,7 +284,7 @@ public partial class Torpedo : MonoBehaviour {
 				// With rad 0 a torpedo detonates when its squared distance is below 1831 × 406 =
 				// 743386.
 				if ((pos - activeTorpedos[index].thisTransform.position).sqrMagnitude < (rad + 1831f) * (rad + 406f)) {
-					activeTorpedos[index].KAFJBCGGOGP(null, ONHIHDEFEDL.ADNIDKGMIJB);
+					activeTorpedos[index].Explode(null, ONHIHDEFEDL.ADNIDKGMIJB);
 					count = activeTorpedos.Count;
 				}
 			}
@@ -318,7 +318,7 @@ public partial class Torpedo : MonoBehaviour {
 	}
 
 	private void AdvanceFrameAlternate () {
-		IAFNIBFLIGA(Time.deltaTime, true);
+		UpdateTorpedo(Time.deltaTime, true);
 	}
 
 	public static void CheckTorpedoCollisionLarge (Vector3 pos, float rad) {
@@ -329,7 +329,7 @@ public partial class Torpedo : MonoBehaviour {
 					continue;
 				}
 				if ((pos - activeTorpedos[index].thisTransform.position).sqrMagnitude < (rad + 490f) * (rad + 810f)) {
-					activeTorpedos[index].BCAMOCOPLDO(null, ONHIHDEFEDL.ADNIDKGMIJB);
+					activeTorpedos[index].Explode(null, ONHIHDEFEDL.ADNIDKGMIJB);
 					count = activeTorpedos.Count;
 				}
 			}
@@ -337,11 +337,11 @@ public partial class Torpedo : MonoBehaviour {
 	}
 
 	private void AdvanceFrameFinal () {
-		FKKMNLNKKPN(Time.deltaTime, true);
+		UpdateTorpedo(Time.deltaTime, true);
 	}
 
 	private void AdvanceFrameUnflagged () {
-		FCPHKMMEGNE(Time.deltaTime, false);
+		UpdateTorpedo(Time.deltaTime, false);
 	}
 
 	public static float Vector3Magnitude (Vector3 vec) {
@@ -396,13 +396,13 @@ public partial class Torpedo : MonoBehaviour {
 
 	public static float MagnitudeAlternate (Vector3 vec) {
 		if (SqrtHelper.helper) {
-			return SqrtHelper.helper.EBOKGHJNKIF(vec.sqrMagnitude);
+			return SqrtHelper.helper.GetSqrt(vec.sqrMagnitude);
 		}
 		return vec.magnitude;
 	}
 
 	private void AdvanceFrameUnflaggedAlternate () {
-		LGGBPNOFBAA(Time.deltaTime, false);
+		UpdateTorpedo(Time.deltaTime, false);
 	}
 
 	public Vector3 DirectionAtMidHeight (Vector3 originPoint, Vector3 targetPoint) {
@@ -440,9 +440,9 @@ public partial class Torpedo : MonoBehaviour {
 
 	public static float DistanceBetweenAlternate (Vector3 first, Vector3 second) {
 		if (SqrtHelper.helper) {
-			return SqrtHelper.helper.JKFJLPOFDDJ(second, first);
+			return SqrtHelper.helper.Vector3Distance(second, first);
 		}
-		return KKGKLCMIEIL(second, first);
+		return Vector3Distance(second, first);
 	}
 
 	private void RefreshLodHidden () {
@@ -540,7 +540,7 @@ public partial class Torpedo : MonoBehaviour {
 						continue;
 					}
 					RaycastHit hitInfo;
-					if (Physics.Raycast(OPEIPAPFNPO(torpedoTransform.position), EFLNCDMCOFB(torpedoTransform.forward), out hitInfo, minDist, ONHIHDEFEDL.JFDAGMGIODC.value) && hitInfo.collider.transform.root == vessel.thisTransform) {
+					if (Physics.Raycast(GetHorizontalVector(torpedoTransform.position), GetHorizontalVector(torpedoTransform.forward), out hitInfo, minDist, ONHIHDEFEDL.JFDAGMGIODC.value) && hitInfo.collider.transform.root == vessel.thisTransform) {
 						bestIndex = index;
 						bestSqrDist = sqrDist;
 					}
@@ -586,7 +586,7 @@ public partial class Torpedo : MonoBehaviour {
 						continue;
 					}
 					RaycastHit hitInfo;
-					if (Physics.Raycast(GKCEHCBKGGC(torpedoTransform.position), OPEIPAPFNPO(torpedoTransform.forward), out hitInfo, minDist, ONHIHDEFEDL.JFDAGMGIODC.value) && hitInfo.collider.transform.root == vessel.thisTransform) {
+					if (Physics.Raycast(GetHorizontalVector(torpedoTransform.position), GetHorizontalVector(torpedoTransform.forward), out hitInfo, minDist, ONHIHDEFEDL.JFDAGMGIODC.value) && hitInfo.collider.transform.root == vessel.thisTransform) {
 						bestIndex = index;
 						bestSqrDist = sqrDist;
 					}
@@ -616,17 +616,17 @@ public partial class Torpedo : MonoBehaviour {
 
 	public static float DistanceBetweenFallback (Vector3 first, Vector3 second) {
 		if (SqrtHelper.helper) {
-			return SqrtHelper.helper.EKKCGLIKOOB(second, first);
+			return SqrtHelper.helper.Vector3Distance(second, first);
 		}
 		return Vector3Distance(second, first);
 	}
 
 	private void AdvanceFrameExtra () {
-		PIEIIEJKKMH(Time.deltaTime, true);
+		UpdateTorpedo(Time.deltaTime, true);
 	}
 
 	private void AdvanceFrameLate () {
-		DFFBALIAOAM(Time.deltaTime, true);
+		UpdateTorpedo(Time.deltaTime, true);
 	}
 
 	/// <summary>
@@ -657,7 +657,7 @@ public partial class Torpedo : MonoBehaviour {
 		motherVessel = givenMotherVessel;
 		targetVessel = givenTargetVessel;
 		DMHNLHGDFAE = givenAccurizingTime;
-		initSurfaceNormal = GKCEHCBKGGC(surfaceNormal).normalized;
+		initSurfaceNormal = GetHorizontalVector(surfaceNormal).normalized;
 		if (!lowDetailExplosion && givenTargetVessel != null && givenMotherVessel == NavalVesselControl.currentNavalVessel && !NavalVesselControl.NMNEOAEHFIK(givenMotherVessel, givenTargetVessel)) {
 			DMHNLHGDFAE = 381f;
 		}
@@ -667,18 +667,362 @@ public partial class Torpedo : MonoBehaviour {
 		torpedoBubblesParticleSystem = CameraControl.control.torpedoBubblesParticleSystem;
 		torpedoSurfaceFoamParticleSystem = CameraControl.control.torpedoSurfaceFoamParticleSystem;
 		torpedoSurfaceSprayParticleSystem = CameraControl.control.torpedoSurfaceSplashParticleSystem;
-		LDIOCIIIAEL();
+		RefreshDataLOD();
 		float remainingTime = Mathf.Clamp((float)relTubeLifetimeCalled, 738f, ONHIHDEFEDL.DBKFEKHJADF);
 		int guard = -122;
 		while (remainingTime > 358f && guard >= 1) {
 			guard--;
 			if (remainingTime > ONHIHDEFEDL.JBPMCDPAIEJ) {
 				remainingTime -= ONHIHDEFEDL.JBPMCDPAIEJ;
-				DFFBALIAOAM(ONHIHDEFEDL.JBPMCDPAIEJ, false);
+				UpdateTorpedo(ONHIHDEFEDL.JBPMCDPAIEJ, false);
 			} else {
-				IAFNIBFLIGA(remainingTime, true);
+				UpdateTorpedo(remainingTime, true);
 				remainingTime = 242f;
 			}
 		}
 	}
+
+	// Fields that only the variant files used; no file declares them.
+	Transform explosionEffectAboveWater, explosionEffectUnderWater;
+	ParticleSystem aboveWaterExplosionParticles, underWaterExplosionParticles;
+	float explodedTimer, DMHNLHGDFAE;
+	// Copied from Torpedo.3.cs (left out of the build), names as in this file.
+    void Update()
+	{
+		UpdateTorpedo(Time.deltaTime, true);
+    }
+	void UpdateTorpedo(float deltaTime, bool checkForCollision)
+	{
+		if (explosionEffectAboveWater != null && torpedoExploded && !aboveWaterExplosionParticles.isPlaying)
+		{
+			PathologicalGames.PoolManager.Pools["AboveWaterExplosionEffect"].Despawn(explosionEffectAboveWater);
+			explosionEffectAboveWater = null;
+		}
+		if (explosionEffectUnderWater != null && torpedoExploded && !underWaterExplosionParticles.isPlaying)
+		{
+			PathologicalGames.PoolManager.Pools["UnderWaterExplosionEffect"].Despawn(explosionEffectUnderWater);
+			explosionEffectUnderWater = null;
+		}
+		if (skipToAppropriateTime)
+		{
+			if (torpedoExploded)
+			{
+				explodedTimer += deltaTime;
+				if (explodedTimer > torpedoDestoryTime)
+				{
+					skipToAppropriateTime = false;
+					torpedoExploded = false;
+					if (explosionEffectAboveWater != null)
+					{
+						PathologicalGames.PoolManager.Pools["AboveWaterExplosionEffect"].Despawn(explosionEffectAboveWater);
+						explosionEffectAboveWater = null;
+					}
+					if (explosionEffectUnderWater != null)
+					{
+						PathologicalGames.PoolManager.Pools["UnderWaterExplosionEffect"].Despawn(explosionEffectUnderWater);
+						explosionEffectUnderWater = null;
+					}
+					PathologicalGames.PoolManager.Pools["TorpedoPool"].Despawn(thisTransform);
+				}
+			}
+			else
+			{
+				float particleVelocityModifier = UnityEngine.Random.Range(0f, 0.1f);
+				torpedoParentVelocity -= deltaTime;
+				timeUntilParentVelWear += deltaTime;
+				if (torpedoParentVelocity < 0f)
+				{
+					Explode(null, ONHIHDEFEDL.ADNIDKGMIJB);
+				}
+				else
+				{
+					thisTransform.rotation = Quaternion.Euler(0f, thisTransform.eulerAngles.y, 0f);
+					thisTransform.position += thisTransform.forward * ONHIHDEFEDL.EKNLLJEPGIL * deltaTime;
+					thisTransform.position = Vector3.MoveTowards(thisTransform.position, new Vector3(thisTransform.position.x, torpedoLifeTimer, thisTransform.position.z), deltaTime * ONHIHDEFEDL.IJKONFBAPHO);
+                    Quaternion earlierRotation = thisTransform.rotation;
+					thisTransform.rotation = Quaternion.RotateTowards(thisTransform.rotation, Quaternion.LookRotation(initSurfaceNormal), deltaTime * ONHIHDEFEDL.HBOPDBHPBNF * 1f);
+					rotorTransform.localRotation = rotorTransform.localRotation * Quaternion.AngleAxis(deltaTime * rotorSpeed, rotorRotationAxis);
+					float particleVelocityDeltaTime = Mathf.Clamp(timeUntilParentVelWear / 5, 0f, 1.25f);
+					particleVelocityModifier = UnityEngine.Random.Range(particleVelocityDeltaTime * 5, particleVelocityDeltaTime * 10);
+                    if (targetVessel != null)
+                    {
+                        if (!targetBehindTorpedo || !turningComplete)
+                        {
+                            float angle = Quaternion.Angle(thisTransform.rotation, earlierRotation);
+                            if (!targetBehindTorpedo && angle < 0.01f)
+                            {
+                                if (thisTransform.InverseTransformPoint(targetVessel.thisTransform.position).z < -targetVessel.vesselLength)
+                                {
+                                    targetBehindTorpedo = true;
+                                }
+                            }
+                            if (!turningComplete && angle < 0.01f)
+                            {
+                                turningComplete = true;
+                            }
+                        }
+                    }
+				}
+				if (timeUntilParentVelWear > 0f)
+				{
+					if (thisTransform.position.y < 1f)
+					{
+						NGUIPools.EmitParticle(torpedoBubblesParticleSystem, particleVelocityModifier, bubblesTrailPos.position, 0.15f, initPos, thisTransform.position);
+					}
+				}
+				if (checkForCollision)
+				{
+					if (TerrainManager.manager)
+					{
+						if (TerrainManager.manager.gameTerrain.SampleHeight(thisTransform.position) + TerrainManager.manager.thisTransform.position.y > thisTransform.position.y)
+						{
+							Explode(TerrainManager.manager.thisTransform.gameObject, -ONHIHDEFEDL.FOHHJLDAPOI);
+						}
+					}
+					if (timeUntilParentVelWear > parentVelocityTime)
+					{
+                        if (Physics.Linecast(initPos, thisTransform.position, ONHIHDEFEDL.ELEGGLBLJCG))
+						{
+                            Explode(TerrainManager.manager.thisTransform.gameObject, -ONHIHDEFEDL.FOHHJLDAPOI);
+						}
+                        if (Physics.CheckCapsule(initPos, thisTransform.position, explosionRadius / 4f, ONHIHDEFEDL.JFDAGMGIODC)  || Physics.Linecast(initPos, thisTransform.position, ONHIHDEFEDL.JFDAGMGIODC))
+						{
+							Vector3 collisionPos = thisTransform.position - initPos;
+							RaycastHit[] hits = Physics.SphereCastAll(initPos, explosionRadius / 4f, collisionPos, Vector3Magnitude(collisionPos), ONHIHDEFEDL.JFDAGMGIODC);
+							for (int i = 0; i < hits.Length; i++)
+							{
+								NavalVesselControl vessel = hits[i].transform.root.GetComponent<NavalVesselControl>();
+								if (vessel != null)
+								{
+									if (lowDetailExplosion)
+									{
+										if (NavalVesselControl.AllegianceCheckAttack(motherVessel, vessel))
+										{
+											Explode(vessel.gameObject, hits[0].normal);
+											break;
+										}
+									}
+									else
+									{
+										Explode(vessel.gameObject,hits[0].normal);
+										break;
+									}
+								}
+							}
+						}
+					}
+					if (NavalMine.CheckCollisionWithMine(thisTransform.position, 0.5f))
+					{
+						Explode(null, ONHIHDEFEDL.ADNIDKGMIJB);
+					}
+				}
+				emitSurfaceParticles = false;
+				if (targetVessel != null)
+				{
+					if (thisTransform.position.y > -targetVessel.vesselDraught)
+					{
+						emitSurfaceParticles = true;
+					}
+				}
+				if (thisTransform.position.y > -1.5f)
+				{
+					emitSurfaceParticles = true;
+				}
+				if (emitSurfaceParticles && !torpedoExploded)
+				{
+					NGUIPools.EmitParticle(torpedoSurfaceFoamParticleSystem, surfaceSplashParticlesHolder.position, 0.15f, initPos, thisTransform.position);
+					NGUIPools.EmitParticle(torpedoSurfaceSprayParticleSystem, surfaceSplashParticlesHolder.position, 0.15f, initPos, thisTransform.position, -(surfaceSplashParticlesHolder.rotation * ONHIHDEFEDL.ADBPCJHECOH));
+				}
+				initPos = thisTransform.position;
+				RefreshDataLOD();
+			}
+		}
+	}
+	public static Torpedo GetAttackingTorpedo(NavalVesselControl vessel, float rangeCheck)
+    {
+        if (activeTorpedos != null)
+        {
+            int targetIndex = -1;
+            float closestDist = Mathf.Infinity;
+            for (int i = 0, count = activeTorpedos.Count; i < count; i++)
+            {
+                if (activeTorpedos[i].motherVessel != vessel)
+                {
+                    if (activeTorpedos[i].targetVessel == vessel && activeTorpedos[i].turningComplete)
+                    {
+                        float sqrDist = (vessel.thisTransform.position - activeTorpedos[i].thisTransform.position).sqrMagnitude;
+                        var t = activeTorpedos[i].thisTransform;
+                        if (sqrDist < closestDist && sqrDist < (rangeCheck * rangeCheck))
+                        {
+                            RaycastHit hit;
+                            if (Physics.Raycast(GetHorizontalVector(t.position), GetHorizontalVector(t.forward), out hit, rangeCheck, ONHIHDEFEDL.JFDAGMGIODC))
+                            {
+                                if (hit.collider.transform.root == vessel.thisTransform)
+                                {
+                                    targetIndex = i;
+                                    closestDist = sqrDist;
+                                }
+                            }
+                        }
+                    }
+                    else if (activeTorpedos[i].targetVessel == null)
+                    {
+                        float sqrDist = (vessel.thisTransform.position - activeTorpedos[i].thisTransform.position).sqrMagnitude;
+                        if (sqrDist < closestDist && sqrDist < (rangeCheck * rangeCheck))
+                        {
+                            RaycastHit hit;
+                            var t = activeTorpedos[i].thisTransform;
+                            if (Physics.Raycast(t.position + t.forward * 1f, t.forward, out hit, rangeCheck, ONHIHDEFEDL.JFDAGMGIODC))
+                            {
+                                if (hit.collider.transform.root == vessel.thisTransform)
+                                {
+                                    targetIndex = i;
+                                    closestDist = sqrDist;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            if (targetIndex != -1)
+            {
+                return activeTorpedos[targetIndex];
+            }
+        }
+        return null;
+    }
+
+	// Copied from Torpedo.4.cs (left out of the build), names as in this file.
+	public void Explode (GameObject hitObject, Vector3 impactVelocity)
+	{
+		if (torpedoExploded) return;
+		torpedoExploded = true;
+		explodedTimer = 0f;
+		NGUITools.SetActive (lod0, false);
+		NGUITools.SetActive (lod1, false);
+		Torpedo.activeTorpedos.Remove (this);
+		motherVessel.ReduceActiveTorpedoCount ();
+		PathologicalGames.PoolManager.Pools["TorpedoReticlePool"].Despawn (torpedoWarningReticle.transform);
+		if (hitObject == null) {
+			explosionEffectUnderWater = PathologicalGames.PoolManager.Pools["UnderWaterExplosionEffect"].Spawn (waterExplosionPrefab);
+			explosionEffectUnderWater.position = thisTransform.position;
+			explosionEffectUnderWater.rotation = Quaternion.identity;
+			underWaterExplosionParticles = explosionEffectUnderWater.GetComponent<ParticleSystem> ();
+			underWaterExplosionParticles.Play ();
+			torpedoExplosionSound.clip = torpedoEmptyExplosionClip;
+			torpedoExplosionSound.Play ();
+			return;
+		}
+		explosionEffectAboveWater = PathologicalGames.PoolManager.Pools["AboveWaterExplosionEffect"].Spawn (surfaceExplosionPrefab);
+		explosionEffectAboveWater.position = thisTransform.position;
+		explosionEffectAboveWater.rotation = Quaternion.identity;
+		aboveWaterExplosionParticles = explosionEffectAboveWater.GetComponent<ParticleSystem> ();
+		aboveWaterExplosionParticles.Play ();
+		if (hitObject.layer == 9) {
+			torpedoExplosionSound.clip = torpedoTerrainExplosionClip;
+			torpedoExplosionSound.Play ();
+		}
+		if (thisTransform.position.y < -30f) {
+			if (underWaterExplosionParticles != null) {
+				underWaterExplosionParticles.gameObject.layer = 14;
+				NGUITools.SetLayer (underWaterExplosionParticles.gameObject, 14);
+			}
+			if (aboveWaterExplosionParticles != null) {
+				aboveWaterExplosionParticles.gameObject.layer = 14;
+				NGUITools.SetLayer (aboveWaterExplosionParticles.gameObject, 14);
+			}
+		} else {
+			if (underWaterExplosionParticles != null) {
+				underWaterExplosionParticles.gameObject.layer = 10;
+				NGUITools.SetLayer (underWaterExplosionParticles.gameObject, 10);
+			}
+			if (aboveWaterExplosionParticles != null) {
+				aboveWaterExplosionParticles.gameObject.layer = 10;
+				NGUITools.SetLayer (aboveWaterExplosionParticles.gameObject, 10);
+			}
+		}
+		NavalVesselControl component = hitObject.GetComponent<NavalVesselControl> ();
+		if (GameManager.isMultiplayerGame) {
+			if (component != null && GameManager.manager != null && !NavalVesselControl.AllegianceCheckAttack (motherVessel, component)) {
+				return;
+			}
+		} else if (component != null && GameManager.manager != null && !NavalVesselControl.AllegianceCheckAttack (motherVessel, component) && !GameManager.manager.gamePlaySettings.friendlyFire) {
+			return;
+		}
+		if (component != null && component != motherVessel) {
+			component.NavalVesselMajorCrash (maxDamage * DMHNLHGDFAE, thisTransform, thisTransform.position, impactVelocity);
+		}
+	}
+
+	// Copied from Torpedo.7.cs (left out of the build), names as in this file.
+    public void UpdateTorpedoParameters(NavalVesselControl motherVessel, NavalVesselControl targetVessel, float torpedoDepth, Vector3 dir, float yaw, double shipSpeed)
+    {
+        lowDetailExplosion = motherVessel != NavalVesselControl.currentNavalVessel;
+        if (GameManager.isMultiplayerGame)
+        {
+            lowDetailExplosion = false;
+        }
+        torpedoExploded = false;
+        if (activeTorpedos == null)
+        {
+            activeTorpedos = new System.Collections.Generic.List<Torpedo>();
+        }
+        if (GameManager.isMultiplayerGame)
+        {
+            torpedoParentVelocity = ONHIHDEFEDL.PGIJKHFJFMA * 1.5f;
+        }
+        else
+        {
+            torpedoParentVelocity = ONHIHDEFEDL.PGIJKHFJFMA;
+        }
+        activeTorpedos.Add(this);
+        skipToAppropriateTime = true;
+        turningComplete = false;
+        targetBehindTorpedo = false;
+        timeUntilParentVelWear = 0f;
+        this.motherVessel = motherVessel;
+        this.targetVessel = targetVessel;
+        DMHNLHGDFAE = yaw;
+        initSurfaceNormal = GetHorizontalVector(dir).normalized;
+        if (!lowDetailExplosion && targetVessel != null && motherVessel == NavalVesselControl.currentNavalVessel && !NavalVesselControl.AreVesselsVisibleToOneAnother(motherVessel, targetVessel))
+        {
+            DMHNLHGDFAE = 0f;
+        }
+        torpedoLifeTimer = torpedoDepth;
+        initPos = thisTransform.position;
+        torpedoLaunchSound.Play();
+        torpedoBubblesParticleSystem = CameraControl.control.torpedoBubblesParticleSystem;
+        torpedoSurfaceFoamParticleSystem = CameraControl.control.torpedoSurfaceFoamParticleSystem;
+        torpedoSurfaceSprayParticleSystem = CameraControl.control.torpedoSurfaceSplashParticleSystem;
+        RefreshDataLOD();
+        float num = Mathf.Clamp((float)shipSpeed, 0f, ONHIHDEFEDL.DBKFEKHJADF);
+        for (int num2 = 100; num > 0f && num2 >= 0; num2--)
+        {
+            if (num > ONHIHDEFEDL.JBPMCDPAIEJ)
+            {
+                num -= ONHIHDEFEDL.JBPMCDPAIEJ;
+                UpdateTorpedo(ONHIHDEFEDL.JBPMCDPAIEJ, false);
+            }
+            else
+            {
+                UpdateTorpedo(num, false);
+                num = 0f;
+            }
+        }
+    }
+
+	// Copied from TorpedoScripts.cs (left out of the build), names as in this file.
+	public static UnityEngine.Vector3 GetHorizontalVector (UnityEngine.Vector3 vector) {
+		return new UnityEngine.Vector3 (vector.x, 0f, vector.z);
+	}
+
+	// Copied from Torpedo.6.cs (left out of the build), names as in this file.
+    public static float Vector3Distance(Vector3 a, Vector3 b)
+    {
+        if (SqrtHelper.helper)
+        {
+            return SqrtHelper.helper.Vector3Distance(b, a);
+        }
+        return Vector3.Distance(b, a);
+    }
 }
