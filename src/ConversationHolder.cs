@@ -177,15 +177,15 @@ public class ConversationHolder : MonoBehaviour
 
     /// <summary>
     /// Same three-stage order as FastForwardText. It completes typing through Finish2 and checks
-    /// the next checkpoint with IsNextCheckPointAConversation2.
+    /// the next checkpoint with IsNextCheckPointAConversation.
     /// </summary>
     public void FastForwardText3()
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish2();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation2())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = false;
         }
@@ -251,7 +251,7 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish2();
+            this.thisTypeWriter.Finish();
         }
         else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
@@ -330,9 +330,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish3();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation2())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = true;
         }
@@ -405,9 +405,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish2();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation3())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = true;
         }
@@ -467,9 +467,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish3();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation3())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = false;
         }
@@ -483,9 +483,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish4();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation2())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = true;
         }
@@ -499,9 +499,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish2();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation2())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = false;
         }
@@ -533,9 +533,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish4();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation3())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = false;
         }
@@ -549,9 +549,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish4();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation2())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = false;
         }
@@ -588,9 +588,9 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish2();
+            this.thisTypeWriter.Finish();
         }
-        else if (GamePlayManager.manager.IsNextCheckPointAConversation3())
+        else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
             this.linkedCheckPoint.isTriggered = false;
         }
@@ -620,7 +620,7 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish3();
+            this.thisTypeWriter.Finish();
         }
         else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {
@@ -648,7 +648,7 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.Finish4();
+            this.thisTypeWriter.Finish();
         }
         else if (GamePlayManager.manager.IsNextCheckPointAConversation())
         {

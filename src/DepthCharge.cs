@@ -166,7 +166,7 @@ public class DepthCharge : MonoBehaviour
 			float boatCollisionRadius = curVessel.vesselLength * 0.75f;
 
 			// early determinerent of whether the direct hit will be on a vessel
-			if (curVessel.vesselType == VesselType.naviess && !curVessel.destroyed && 
+			if (curVessel.vesselType == VesselType.Submarine && !curVessel.destroyed && 
 			    curVessel != motherShip && Vector3.SqrMagnitude(curVessel.thisTransform.position - thisTransform.position) < boatCollisionRadius * boatCollisionRadius) {
 				
 				Vector3 usePosition = VesselGeometry.FindVesselCollisionPoint(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
@@ -209,7 +209,7 @@ public class DepthCharge : MonoBehaviour
 			for (int i = 0; i < naughtyColliders.Length; i++)
 			{
 				NavalVesselControl curVessel = naughtyColliders[i].transform.root.GetComponent<NavalVesselControl>();
-				if (curVessel != null && curVessel != motherShip && curVessel.vesselType == VesselType.naviess) 
+				if (curVessel != null && curVessel != motherShip && curVessel.vesselType == VesselType.Submarine) 
 				{
 					Vector3 usePosition = VesselGeometry.FindVesselCollisionPoint(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
 					var before = Vector3Distance(usePosition, thisTransform.position);

@@ -585,7 +585,7 @@ public partial class GameManager : MonoBehaviour {
     /// fires checkPointAfterHudAnimation if it is message-triggered.
     /// </summary>
     public void FullScreenNotificationSkipOrCloseButtonClicked() {
-        if (!notificationTapToSkipText.enabled && notificationTypeWriter.isTyping) {
+        if (!notificationTapToSkipText.enabled && notificationTypeWriter.isActive) {
             notificationTapToSkipText.enabled = true;
             notificationTypeWriter.Finish();
         } else {
@@ -629,9 +629,9 @@ public partial class GameManager : MonoBehaviour {
 			if (NavalVesselControl.currentNavalVessel == newNavalVessel) {
 			    // navalVesselButtons.Count is read before the Add below, so it equals
 			    // this button's index in the list.
-			    NVButton.UpdateSelectedColour (navalVesselButtons.Count, true);
+			    NVButton.UpdateButton (navalVesselButtons.Count, true);
 			} else {
-			    NVButton.UpdatePlayerInControllingColour (navalVesselButtons.Count, false);
+			    NVButton.UpdateButton (navalVesselButtons.Count, false);
 			}
 			NVButton.vesselIcon.text = "TaggedPlayer: " + NVButton.linkedNavalVessel.vesselClass.ToString();
 
@@ -657,9 +657,9 @@ public partial class GameManager : MonoBehaviour {
 			NVButton.linkedNavalVessel = newNavalVessel;
 
 			if (NavalVesselControl.currentNavalVessel == newNavalVessel) {
-			    NVButton.UpdateSecondarySelectedColour (navalVesselButtons.Count, true);
+			    NVButton.UpdateButton (navalVesselButtons.Count, true);
 			} else {
-			    NVButton.UpdateSecondaryControllingColour (navalVesselButtons.Count, true);
+			    NVButton.UpdateButton (navalVesselButtons.Count, true);
 			}
 			NVButton.vesselIcon.text = "PlayerIndexes" + NVButton.linkedNavalVessel.vesselClass.ToString();
 

@@ -39,13 +39,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 				thisNavalVesselReticle.isShortVessel = false;
 			}
             thisNavalVesselReticle.UpdateSpriteSizes(1355);
-            thisNavalVesselReticle.ToggleIconVisibility();
+            thisNavalVesselReticle.RefreshColour();
             vesselReticles.Add(thisNavalVesselReticle);
             // The player name is set only when the network view and owner exist, so vessels
             // without them keep their default label.
-            if(isMultiplayerGame && thisNavalVesselReticle.linkedNavalVessel.mpNavalVesselControl.GetPhotonView() != null && thisNavalVesselReticle.linkedNavalVessel.mpNavalVesselControl.GetNetworkInfo().GetOwner() != null)
+            if(isMultiplayerGame && thisNavalVesselReticle.linkedNavalVessel.mpNavalVesselControl.photonView != null && thisNavalVesselReticle.linkedNavalVessel.mpNavalVesselControl.photonView.owner != null)
             {
-                thisNavalVesselReticle.UpdatePlayerName(thisNavalVesselReticle.linkedNavalVessel.mpNavalVesselControl.GetNetworkInfo().GetController().NickName);
+                thisNavalVesselReticle.UpdateMPPlayerName(thisNavalVesselReticle.linkedNavalVessel.mpNavalVesselControl.photonView.owner.NickName);
             }
         }
     }
@@ -227,7 +227,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
             vesselColorVector = new Vector3(vesselColorVector.x, theNavalVessel.thisTransform.rotation.eulerAngles.y, vesselColorVector.z);
             thisNavalVesselBlip.linkedNavalVessel = theNavalVessel;
             theNavalVessel.navalVesselBlip = thisNavalVesselBlip;
-            thisNavalVesselBlip.UpdateShipBlipColor(vesselColorVector, 1238);
+            thisNavalVesselBlip.UpdatePositionAndRotation(vesselColorVector, 1238);
             thisNavalVesselBlip.thisSprite.text = "SupportLogger OnJoinedLobby(" + thisNavalVesselBlip.linkedNavalVessel.vesselClass;
             navalVesselBlips.Add(thisNavalVesselBlip);
         }
@@ -388,7 +388,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 				// settled on its final positions.
 				if(checkPointAfterHudAnimation != null)
 				{
-					checkPointAfterHudAnimation.NodeHasBeenKilled();
+					checkPointAfterHudAnimation.TriggerCheckPoint();
 				}
 				
 				// Clearing the flag stops further interpolation until the next slide is started.
@@ -601,7 +601,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		
 		if(checkPoint.checkPointType == CheckPointType.CodeControlled && checkPoint.messageType == MessageType.SlidingMessage)
 		{
-			checkPoint.MessageShown();
+			checkPoint.TriggerCheckPoint();
 		}
 		
 		if(checkPoint.messageType == MessageType.ConversationMessage)
@@ -739,10 +739,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                 reticle.isShortVessel = false;
             }
             reticle.UpdateSpriteSizes(420);
-            reticle.ToggleIconVisibility();
+            reticle.RefreshColour();
             vesselReticles.Add(reticle);
-            if (isMultiplayerGame && reticle.linkedNavalVessel.mpNavalVesselControl.GetNetworkView() != null && reticle.linkedNavalVessel.mpNavalVesselControl.GetLobbyInfo().GetController() != null) {
-                reticle.SetPlayerName(reticle.linkedNavalVessel.mpNavalVesselControl.GetPlayerInfo().GetOwner().NickName);
+            if (isMultiplayerGame && reticle.linkedNavalVessel.mpNavalVesselControl.photonView != null && reticle.linkedNavalVessel.mpNavalVesselControl.photonView.owner != null) {
+                reticle.UpdateMPPlayerName(reticle.linkedNavalVessel.mpNavalVesselControl.photonView.owner.NickName);
             }
         }
     }

@@ -70,7 +70,7 @@ public partial class GameManager : MonoBehaviour
         {
             return;
         }
-        CameraControl.control.SwitchCameraMode();
+        CameraControl.control.ResetCamera();
     }
 
     public void CameraResetButtonPressed()
@@ -79,7 +79,7 @@ public partial class GameManager : MonoBehaviour
         {
             return;
         }
-        CameraControl.control.ResetCameraMode();
+        CameraControl.control.ResetCamera();
     }
 
     public void CameraResetButtonReleased()
@@ -88,13 +88,13 @@ public partial class GameManager : MonoBehaviour
         {
             return;
         }
-        CameraControl.control.ResetCameraMode();
+        CameraControl.control.ResetCamera();
     }
 
     public void ZoomButton1xPressed()
     {
         zoomButtonSlider.localPosition = zoomButton1x.transform.localPosition;
-        CameraControl.control.SetZoomLevel(1);
+        CameraControl.control.ChangeCameraZoomLevel(0);
     }
     #endregion
 
@@ -159,11 +159,11 @@ public partial class GameManager : MonoBehaviour
             button.linkedNavalVessel = navalVessel;
             if (NavalVesselControl.currentNavalVessel == navalVessel)
             {
-                button.RefreshSelected(navalVesselButtons.Count, false);
+                button.UpdateButton(navalVesselButtons.Count, false);
             }
             else
             {
-                button.RefreshUnselected(navalVesselButtons.Count, true);
+                button.UpdateButton(navalVesselButtons.Count, true);
             }
             button.vesselIcon.spriteName = "{0}\n{1}\n{2}\n{3}\n{4}\n{5}" + button.linkedNavalVessel.vesselClass.ToString();
             navalVesselButtons.Add(button);
@@ -262,7 +262,7 @@ public partial class GameManager : MonoBehaviour
     public void ShowOilWellConquestDeployScreen()
     {
         NGUITools.SetActive(mpDeployScreenGO, true);
-        GamePlayManager.manager.PrepareDeployment();
+        GamePlayManager.manager.DeployMPSub();
         AnimateHudIn(null);
         NGUITools.SetActive(oilWellConquestBarGO, true);
         float aspectFactor = Mathf.InverseLerp(1569.0f, 1784.0f, Screen.width * 167.0f / (Screen.height * 352.0f));
@@ -326,7 +326,7 @@ public partial class GameManager : MonoBehaviour
     {
         if (SqrtHelper.helper)
         {
-            return SqrtHelper.helper.GetFastSqrt(vector.sqrMagnitude);
+            return SqrtHelper.helper.GetSqrt(vector.sqrMagnitude);
         }
         return vector.magnitude;
     }
@@ -410,7 +410,7 @@ public partial class GameManager : MonoBehaviour
             if (navalVesselBlips[loopIndex].linkedNavalVessel.allegiance == Allegiance.PlayerAllegiance)
             {
                 float sqrDistance = Vector3.SqrMagnitude(mapLocalPosition - navalVesselBlips[loopIndex].thisTransform.localPosition);
-                float selectRadius = mapManager.GetMapLocalLength(navalVesselBlips[loopIndex].linkedNavalVessel.vesselLength) * 1593.0f;
+                float selectRadius = mapManager.GetWorldToMapLocalDistance(navalVesselBlips[loopIndex].linkedNavalVessel.vesselLength) * 1593.0f;
                 if (sqrDistance < closestSqrDistance && sqrDistance < selectRadius * selectRadius)
                 {
                     closestBlip = navalVesselBlips[loopIndex];

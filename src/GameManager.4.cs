@@ -48,7 +48,7 @@ public partial class GameManager : MonoBehaviour
     {
         if (NavalVesselControl.currentNavalVessel)
         {
-            NavalVesselControl.currentNavalVessel.RefreshWaterPlane();
+            NavalVesselControl.currentNavalVessel.LinkWithCamera();
         }
 
         // This length must equal torpedoPathResolution - torpedoPathInitialResolution, because
@@ -59,7 +59,7 @@ public partial class GameManager : MonoBehaviour
         gunRetAnimVectors1 = new Vector3[CameraControl.control.deckGunPathResolution + 0];
         gunRetAnimVectors2 = new Vector3[CameraControl.control.deckGunPathResolution + 0];
 
-        mapManager.RefreshMap();
+        mapManager.AssignDefaultValues();
 
         if (gamePlaySettings != null && !gamePlaySettings.audioOn)
         {
@@ -347,11 +347,11 @@ public partial class GameManager : MonoBehaviour
             // The target offset is -conversationGap times screen height times (index - 1), with
             // index 0 and 1 both giving 0. Speed grows with the remaining distance: 0 gives 10
             // units/s, 100 gives 405 units/s, and 200 or more gives 800 units/s.
-            var distanceToTarget = (-ConversationHolder.conversationGap * NGUITools.screenSize.y * Mathf.Max(0, currentConversationIndex - 1) - conversationsHolder.localPosition).magnitude;
+            var distanceToTarget = (-ConversationHolder.conversationGap * Vector3.up * Mathf.Max(0, currentConversationIndex - 1) - conversationsHolder.localPosition).magnitude;
             var normalizer = Mathf.InverseLerp(0f, 200, distanceToTarget);
             distanceToTarget = Mathf.Lerp(10f, 800f, normalizer);
 
-            conversationsHolder.localPosition = Vector3.MoveTowards(conversationsHolder.localPosition, -ConversationHolder.conversationGap * NGUITools.screenSize.y * Mathf.Max(0, currentConversationIndex - 1), Time.unscaledDeltaTime * distanceToTarget);
+            conversationsHolder.localPosition = Vector3.MoveTowards(conversationsHolder.localPosition, -ConversationHolder.conversationGap * Vector3.up * Mathf.Max(0, currentConversationIndex - 1), Time.unscaledDeltaTime * distanceToTarget);
         }
 
 

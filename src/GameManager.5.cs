@@ -88,7 +88,6 @@ public partial class GameManager : MonoBehaviour
 		// Static fields survive scene loads, so they are cleared here before the menu level is
 		// loaded.
 		CleraGameStaticContent ();
-		GamePlayManager.manager.ClearGame ();
 		NGUITools.SetActive (loadingScreenGO, true);
 		NGUITools.SetActive (pauseScreenGO, false);
 		NGUITools.SetActive (gameWonScreenPanel.gameObject, false);
@@ -99,7 +98,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Unpause before loading the menu so the paused state does not carry into the next scene.
 		ToggleBannerAd (false);
-		GamePlayManager.manager.LoadTheMenuLevel ();
+		SceneManager.LoadScene ("Menu");
 	}
 
 
@@ -594,7 +593,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		// The implementation writes into the shared deckGunTargetPosition field, so every call
 		// overwrites the previous result.
-		CalculateAimLine ();
+		ProcessDeckGunShootingPaths ();
 		return deckGunTargetPosition;
 	}
 

@@ -43,7 +43,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		this.UpdateHUDTransition();
 		this.UpdateVesselThreatIndicators();
 		this.CheckVisiblilityAndUpdateNavalVesselMPButtonsIndicators();
-		this.CalculateAimLine();
+		this.ProcessDeckGunShootingPaths();
 		this.UpdateTargetIndicator();
 		this.UpdateGameManagerForMultiplayer();
 		this.UpdateTorpedoWarningReticles();
@@ -96,7 +96,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			{
 				NGUITools.SetActive(this.torpedoButton, true);
 			}
-			if (GameManager.gamePlaySettings.directSubmarineControl)
+			if (gamePlaySettings.directSubmarineControl)
 			{
 				NGUITools.SetActive(this.ballastTankSliderGO, true);
 			}
@@ -338,7 +338,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		if (this.isMultiplayerGame && this.killInfoHolderPanel != null && this.killInfoHolderPanel.enabled && this.killInfoHolderPanel.alpha > 0.2f)
+		if (isMultiplayerGame && this.killInfoHolderPanel != null && this.killInfoHolderPanel.enabled && this.killInfoHolderPanel.alpha > 0.2f)
 		{
 			if (this.hudTargetIndicator.enabled)
 			{
@@ -355,7 +355,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			Vector3 vector = this.currentCheckPointTransform.position;
 			if (CameraControl.control.isAboveWater && !this.stickToUnderwaterTargetIndication)
 			{
-				vector = this.GetHorizontalVector(vector);
+				vector = GetHorizontalVector(vector);
 			}
 			Vector3 vector2 = CameraControl.control.thisCamera.WorldToViewportPoint(vector);
 			bool flag = true;
@@ -384,7 +384,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			{
 				this.hudTargetIndicatorHolder.localScale = Vector3.one;
 			}
-			if (this.isMultiplayerGame && ((flag && magnitude < 15f) || magnitude < 20f))
+			if (isMultiplayerGame && ((flag && magnitude < 15f) || magnitude < 20f))
 			{
 				this.hudTargetIndicator.enabled = true;
 				return;
@@ -430,7 +430,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 					{
 						control.deckGunPathEndIndicatorRenderer.enabled = false;
 					}
-					Vector3 horizontalVector = this.GetHorizontalVector(CameraControl.control.cameraTransform.forward);
+					Vector3 horizontalVector = GetHorizontalVector(CameraControl.control.cameraTransform.forward);
 					// The bow gun is the origin when the camera looks within 90° of the bow;
 					// otherwise the aft gun is.
 					if (Vector3.Angle(navalVesselControl.thisTransform.forward, horizontalVector) <= 90f)
@@ -450,19 +450,19 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 					float num2 = 0f;
 					NavalVesselControl.GunFireState gunFireState = NavalVesselControl.GunFireState.TargetTooFar;
 					navalVesselControl.CalculateDeckGunMinMaxRanges(Mathf.Abs(vector.y), this.DECK_GUN_SHELL_VELOCITY, this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE, out num, out num2);
-					float t = Mathf.InverseLerp(navalVesselControl.originalMaxHeightOffset, navalVesselControl.maxHeightOffset, control.cameraTransform.position.y - navalVesselControl.thisTransform.position.y);
+					float t = Mathf.InverseLerp(17.5f, navalVesselControl.maxHeightOffset, control.cameraTransform.position.y - navalVesselControl.thisTransform.position.y);
 					// Aim distance depends on camera height. With min 100, horPos 0 and max 1000,
 					// t = 0.5 aims at 100, and t = 0 or 1 aims halfway to max-200, which is 450.
-					float d = Mathf.Lerp(num + navalVesselControl.horPos, num2 - 200f, Mathf.Abs(t - 0.5f));
-					this.deckGunTargetPosition = this.GetHorizontalVector(navalVesselControl.thisTransform.position) + forward * d;
+					float d = Mathf.Lerp(num + 0.1f, num2 - 200f, Mathf.Abs(t - 0.5f));
+					this.deckGunTargetPosition = GetHorizontalVector(navalVesselControl.thisTransform.position) + forward * d;
 					Quaternion quaternion = navalVesselControl.CalculateDeckGunShellLaunchRotation(vector, this.deckGunTargetPosition, this.DECK_GUN_SHELL_VELOCITY, this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE, out gunFireState);
 					NavalVesselControl.DeckGunTargetType shootingTypeForTargetPosition = NavalVesselControl.currentNavalVessel.GetShootingTypeForTargetPosition(this.deckGunTargetPosition);
 					int count = NavalVesselControl.activeNavalVeseels.Count;
-					Vector3 horizontalVector2 = this.GetHorizontalVector(vector);
+					Vector3 horizontalVector2 = GetHorizontalVector(vector);
 					Vector3 putCameraHere = this.deckGunTargetPosition;
 					float num3 = 50f;
 					float num4 = 90f;
-					if (GameManager.gamePlaySettings.deckGunTargetSnapping)
+					if (gamePlaySettings.deckGunTargetSnapping)
 					{
 						num4 = 15f;
 					}
@@ -470,7 +470,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 					{
 						if (!NavalVesselControl.activeNavalVeseels[this.loopIndex].destroyed && NavalVesselControl.AllegianceCheckAttack(navalVesselControl, NavalVesselControl.activeNavalVeseels[this.loopIndex]) && NavalVesselControl.CalculateSurfaceDetectionfactor(navalVesselControl, NavalVesselControl.activeNavalVeseels[this.loopIndex]) > 15f && NavalVesselControl.AreVesselsVisibleToOneAnother(navalVesselControl, NavalVesselControl.activeNavalVeseels[this.loopIndex]))
 						{
-							Vector3 horizontalVector3 = this.GetHorizontalVector(NavalVesselControl.activeNavalVeseels[this.loopIndex].thisTransform.position);
+							Vector3 horizontalVector3 = GetHorizontalVector(NavalVesselControl.activeNavalVeseels[this.loopIndex].thisTransform.position);
 							float num5 = Vector3.Magnitude(horizontalVector3 - horizontalVector2);
 							float max = Vector3.Angle(forward, (horizontalVector3 - horizontalVector2) / num5);
 							// Score runs from 0 at num4 degrees off the aim line up to 1 at 10°.
@@ -483,7 +483,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 								putCameraHere = horizontalVector3;
 								// Aim at where the target will be when a shell at
 								// DECK_GUN_SHELL_VELOCITY arrives, not where it is now.
-								this.deckGunTargetPosition = this.GetHorizontalVector(NavalVesselControl.activeNavalVeseels[this.loopIndex].GetFuturePositionOfVessel(vector, this.DECK_GUN_SHELL_VELOCITY));
+								this.deckGunTargetPosition = GetHorizontalVector(NavalVesselControl.activeNavalVeseels[this.loopIndex].GetFuturePositionOfVessel(vector, this.DECK_GUN_SHELL_VELOCITY));
 							}
 						}
 					}
@@ -531,7 +531,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							float num13 = Mathf.Min(num12, 0.07f);
 							for (this.loopIndex = 1; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
 							{
-								this.gunRetAnimVectors1[this.loopIndex] = this.GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num13 * (float)this.loopIndex / num9));
+								this.gunRetAnimVectors1[this.loopIndex] = GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num13 * (float)this.loopIndex / num9));
 								this.gunRetAnimVectors1[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num13 * (float)this.loopIndex * num11 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num13 * num13 * (float)this.loopIndex * (float)this.loopIndex);
 							}
 							control.deckGunPathRenderer1.SetPositions(this.gunRetAnimVectors1);
@@ -559,7 +559,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							float num20 = Mathf.Min(num19, 0.07f);
 							for (this.loopIndex = 0; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
 							{
-								this.gunRetAnimVectors2[this.loopIndex] = this.GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num20 * (float)this.loopIndex / num16));
+								this.gunRetAnimVectors2[this.loopIndex] = GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num20 * (float)this.loopIndex / num16));
 								this.gunRetAnimVectors2[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num20 * (float)this.loopIndex * num18 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num20 * num20 * (float)this.loopIndex * (float)this.loopIndex);
 							}
 							control.deckGunPathRenderer2.SetPositions(this.gunRetAnimVectors2);
@@ -608,7 +608,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 	{
 		// The first tap while text is still typing completes it. A later tap closes the
 		// notification and restores the time scale saved when pausing.
-		if (!this.notificationTapToSkipText.enabled && this.notificationTypeWriter.IsWriting())
+		if (!this.notificationTapToSkipText.enabled && this.notificationTypeWriter.isActive)
 		{
 			this.notificationTapToSkipText.enabled = true;
 			this.notificationTypeWriter.Finish();
@@ -628,7 +628,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			// The checkpoint flow resumes only for checkpoints of type None.
 			if (this.checkPointAfterHudAnimation != null && this.checkPointAfterHudAnimation.checkPointType == CheckPointType.None)
 			{
-				this.checkPointAfterHudAnimation.ContinueAfterNotification();
+				this.checkPointAfterHudAnimation.TriggerCheckPoint();
 			}
 		}
 	}

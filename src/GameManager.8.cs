@@ -105,7 +105,7 @@ public partial class GameManager : MonoBehaviour
 			
 			UpdateSilentRunningButton(nVC.silentRunOn);
 			
-			ballastTanksSlider.SetCurrentValueWithoutCallback(nVC.bouyantInput);
+			ballastTanksSlider.SetValueInstant(nVC.bouyantInput);
 		}
 		else if (nVC.vesselType == VesselType.Submarine)
 		{
@@ -143,7 +143,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		if (SqrtHelper.helper)
 		{
-			return SqrtHelper.helper.GetMagnitude_NoSqrt(posB, posA);
+			return SqrtHelper.helper.Vector3Distance(posB, posA);
 		}
 		else
 		{
@@ -323,7 +323,7 @@ public partial class GameManager : MonoBehaviour
 			newBlip.linkedNavalVessel = linkedNavalVessel;
 			linkedNavalVessel.navalVesselBlip = newBlip;
 
-			newBlip.UpdatePosition(linkedVesselPosition, 1832f);
+			newBlip.UpdatePositionAndRotation(linkedVesselPosition, 1832f);
 
 			newBlip.thisSprite.spriteName = "*" + newBlip.linkedNavalVessel.vesselClass.ToString();
 
@@ -416,7 +416,7 @@ public partial class GameManager : MonoBehaviour
 		// FastSqrt is used when the helper exists. Otherwise the exact magnitude is returned.
 		if (SqrtHelper.helper)
 		{
-			return SqrtHelper.helper.FastSqrt(vector.sqrMagnitude);
+			return SqrtHelper.helper.GetSqrt(vector.sqrMagnitude);
 		}
 		else
 		{
@@ -499,10 +499,10 @@ public partial class GameManager : MonoBehaviour
 			// Otherwise the reticle keeps no name.
 			if (isMultiplayerGame)
 			{
-				if (newReticle.linkedNavalVessel.mpNavalVesselControl.mpPlayerControl != null && 
-					newReticle.linkedNavalVessel.mpNavalVesselControl.mpPlayerControl.playerInfo != null)
+				if (newReticle.linkedNavalVessel.mpNavalVesselControl.photonView != null && 
+					newReticle.linkedNavalVessel.mpNavalVesselControl.photonView.owner != null)
 				{
-					newReticle.UpdateMPPlayerName(newReticle.linkedNavalVessel.mpNavalVesselControl.mpPlayerControl.playerInfo.playerName);
+					newReticle.UpdateMPPlayerName(newReticle.linkedNavalVessel.mpNavalVesselControl.photonView.owner.NickName);
 				}
 			}
 		}

@@ -444,7 +444,7 @@ public partial class GameManager : MonoBehaviour {
 		Transform obj = PathologicalGames.PoolManager.Pools["Urdu"].Spawn (torpedoWarningPrefab);
 
 		TorpedoWarning torpWarnScript = obj.GetComponent<TorpedoWarning> ();
-		torpWarnScript.EKNHGHKNCLF (true);
+		torpWarnScript.SetReticleEnabled (true);
 
 		torpWarnScript.linkedTorpedo = torpedo;
 

@@ -11,7 +11,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// count as not yet started.
 	/// </summary>
 	public bool IsWaitingForMultiplayerGameToBegin(){
-		return FDKMOJGEMPI == GamePlayState.None || FDKMOJGEMPI == GamePlayState.WaitingForMorePlayers || FDKMOJGEMPI == GamePlayState.PlayerLeft;
+		return multiplayerState == GamePlayState.None || multiplayerState == GamePlayState.WaitingForMorePlayers || multiplayerState == GamePlayState.PlayerLeft;
 	}
 
 	#region NAVAL VESSEL DEFINED METHODS
@@ -42,27 +42,27 @@ public partial class GamePlayManager : MonoBehaviour
 				enemyVessels[0].health = currentLevelData.convoyHealth;
 			}
 			
-			for (CFDNICFHGHL = 1; CFDNICFHGHL < divCount; CFDNICFHGHL++) {
-				enemyVessels [CFDNICFHGHL].SetForEscorting (enemyVessels [0]);
+			for (loopIndex = 1; loopIndex < divCount; loopIndex++) {
+				enemyVessels [loopIndex].SetForEscorting (enemyVessels [0]);
 			}
 			break;
 
 		case LevelType.ConvoyEscort:
 			// In an escort mission, the last player vessel is the convoy, and all the others
 			// escort it. The level must have a child named "EscortPath" holding a PatrolPath.
-			BMALEJNMMBO = playerVessels [playerVessels.Count - 1];
-			BMALEJNMMBO.allegiance = Allegiance.PlayerProtectionAllegiance;
-			BMALEJNMMBO.vesselStance = VesselStance.IgnoreAll;
-			BMALEJNMMBO.maxSpeedSurfaced = 15f;
-			BMALEJNMMBO.patrolPath = currentLevelData.gameObject.transform.FindChild ("EscortPath").GetComponent<PatrolPath> ();
+			escortedVessel = playerVessels [playerVessels.Count - 1];
+			escortedVessel.allegiance = Allegiance.PlayerProtectionAllegiance;
+			escortedVessel.vesselStance = VesselStance.IgnoreAll;
+			escortedVessel.maxSpeedSurfaced = 15f;
+			escortedVessel.patrolPath = currentLevelData.gameObject.transform.FindChild ("EscortPath").GetComponent<PatrolPath> ();
 
 			if(currentLevelData.convoyHealth != 0f){
-				BMALEJNMMBO.currentHealth = currentLevelData.convoyHealth;
-				BMALEJNMMBO.health = currentLevelData.convoyHealth;
+				escortedVessel.currentHealth = currentLevelData.convoyHealth;
+				escortedVessel.health = currentLevelData.convoyHealth;
 			}
 
-			for (CFDNICFHGHL = 0; CFDNICFHGHL < nelCount - 1; CFDNICFHGHL++) {
-				playerVessels [CFDNICFHGHL].SetForEscorting (BMALEJNMMBO);
+			for (loopIndex = 0; loopIndex < nelCount - 1; loopIndex++) {
+				playerVessels [loopIndex].SetForEscorting (escortedVessel);
 			}
 			break;
 		case LevelType.TreasureHuntMission:
@@ -95,8 +95,8 @@ public partial class GamePlayManager : MonoBehaviour
 
 				// Same convoy-ambush setup as LevelType.ConvoyAmbush, without the convoy health
 				// override.
-				for (CFDNICFHGHL = 1; CFDNICFHGHL < divCount; CFDNICFHGHL++) {
-					enemyVessels [CFDNICFHGHL].SetForEscorting (enemyVessels [0]);
+				for (loopIndex = 1; loopIndex < divCount; loopIndex++) {
+					enemyVessels [loopIndex].SetForEscorting (enemyVessels [0]);
 				}
 
 			} else if (levelIndex == 12) {
@@ -108,8 +108,8 @@ public partial class GamePlayManager : MonoBehaviour
 				convoyNavalVessel.vesselStance = VesselStance.IgnoreAll;
 				convoyNavalVessel.patrolPath = currentLevelData.gameObject.transform.FindChild ("EscortPath").GetComponent<PatrolPath> ();
 				
-				for (CFDNICFHGHL = 0; CFDNICFHGHL < nelCount - 1; CFDNICFHGHL++) {
-					playerVessels [CFDNICFHGHL].SetForEscorting (convoyNavalVessel);
+				for (loopIndex = 0; loopIndex < nelCount - 1; loopIndex++) {
+					playerVessels [loopIndex].SetForEscorting (convoyNavalVessel);
 				}
 			}
 			break;
@@ -119,109 +119,109 @@ public partial class GamePlayManager : MonoBehaviour
 		// The fleet-sunk checks run only once the match has begun. They return early, so the oil
 		// well logic is skipped on the frame a result is declared. Outside GameBegan, only the oil
 		// well logic runs.
-		if (FDKMOJGEMPI == GamePlayState.GameBegan) {
-			bool playerLost = GDAECMBJILB.IsThisTeamFullyLost(KMBBIGAEDDH);
-			bool oppLost = GDAECMBJILB.IsThisTeamFullyLost(OFGICLLALBH);
+		if (multiplayerState == GamePlayState.GameBegan) {
+			bool playerLost = multiplayerManager.IsThisTeamFullyLost(localTeam);
+			bool oppLost = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
 			// Being the only player left in the room also counts as victory.
-			if (oppLost || GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom ()) {
-				Debug.Log("Declared victory opponentLostflag" + oppLost + "   only player flag" + GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom());
+			if (oppLost || multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom ()) {
+				Debug.Log("Declared victory opponentLostflag" + oppLost + "   only player flag" + multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom());
 				DeclareVictoryByFleetSunk ();
 				BroadcastVictoryByFleetSunk ();
 				return;
-			} else if (playerLost && NOJHAHDEPCO && CPEPCMPAMPF && NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) {
+			} else if (playerLost && subDeployed && shipDeployed && NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) {
 				Debug.Log("Declared playerSideFullyLost ");
 				DeclareDefeatByFleetSunk ();
 				BroadcastDefeatByFleetSunk ();
 				return;
 			}
 		}
-		bool playerCanGetControlOfTheOilWell = LJBAKIAOBDP.MPVesselsOfAllegiancePresentAroundPoint (Allegiance.PlayerAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool enemyCanGetControlOfTheOilWell = LJBAKIAOBDP.MPVesselsOfAllegiancePresentAroundPoint (Allegiance.EnemyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool playerCanGetControlOfTheOilWell = gameManager.MPVesselsOfAllegiancePresentAroundPoint (Allegiance.PlayerAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool enemyCanGetControlOfTheOilWell = gameManager.MPVesselsOfAllegiancePresentAroundPoint (Allegiance.EnemyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 		// The well's control value lives in [-1, 1]: positive means the player side is gaining it
 		// and negative means the enemy side is. The direction is reset to 0 here, so a frame in
 		// which nobody moves the value reports no growth.
-		JHOIODNIKGD = 0;
+		oilWellControlDirection = 0;
 		// When the player side is alone at the well and the enemy still holds it (value below
 		// zero), control moves at the battle rate. Once it is at or above zero, it moves at the
 		// uncontested capture rate.
 		if (playerCanGetControlOfTheOilWell && !enemyCanGetControlOfTheOilWell) {
-			if(KGPOOKMNKEG < 0){
-				KGPOOKMNKEG += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+			if(oilWellControlValue < 0){
+				oilWellControlValue += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
 			} else{
-				KGPOOKMNKEG += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
+				oilWellControlValue += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
 			}
-			JHOIODNIKGD = 1;
+			oilWellControlDirection = 1;
 		} else if(!playerCanGetControlOfTheOilWell && enemyCanGetControlOfTheOilWell){
-			if(KGPOOKMNKEG > 0){
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+			if(oilWellControlValue > 0){
+				oilWellControlValue -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
 			} else{
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
+				oilWellControlValue -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
 			}
-			JHOIODNIKGD = -1;
+			oilWellControlDirection = -1;
 		} else if(!playerCanGetControlOfTheOilWell && !enemyCanGetControlOfTheOilWell){
-			if(KGPOOKMNKEG > 0){
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+			if(oilWellControlValue > 0){
+				oilWellControlValue -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
 				// The clamp keeps decay from crossing zero. For example, 0.02 minus a step of 0.05
 				// stops at 0 rather than -0.03, so an empty well never flips sides.
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 0f, 1f);
-				JHOIODNIKGD = -1;
-			} else if(KGPOOKMNKEG < 0){
-				KGPOOKMNKEG += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, -1f, 0f);
-				JHOIODNIKGD = 1;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 0f, 1f);
+				oilWellControlDirection = -1;
+			} else if(oilWellControlValue < 0){
+				oilWellControlValue += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, -1f, 0f);
+				oilWellControlDirection = 1;
 			}
 
 		}
 		
 		// This final clamp is what lets the exact 1 and -1 tests below succeed. Without it,
 		// capture would overshoot past 1 and victory would never fire.
-		KGPOOKMNKEG = Mathf.Clamp (KGPOOKMNKEG, -1f, 1f);
+		oilWellControlValue = Mathf.Clamp (oilWellControlValue, -1f, 1f);
 		
 		// Broadcasts the control value at most once every 0.25 s of game time, not every frame, as
 		// event code 2.
-		if (Time.time > CFLOGGIFLAP + 0.25f) {
-			CFLOGGIFLAP = Time.time;
-			GDAECMBJILB.BroadcastEvent ((byte)2, KGPOOKMNKEG);
+		if (Time.time > lastOilWellBroadcastTime + 0.25f) {
+			lastOilWellBroadcastTime = Time.time;
+			multiplayerManager.BroadcastEvent ((byte)2, oilWellControlValue);
 		}
 		
-		// Notifications compare this frame's presence with last frame's, stored in KFJNAJPCEII and
-		// DDKHCDCICMC. "Taken" fires when the player becomes the sole side at the well or the
+		// Notifications compare this frame's presence with last frame's, stored in playerFleetWasInsideOilWell and
+		// enemyFleetWasInsideOilWell. "Taken" fires when the player becomes the sole side at the well or the
 		// enemy has just left it. It does not fire again each frame.
 		if (playerCanGetControlOfTheOilWell && !enemyCanGetControlOfTheOilWell) {
-			if ((!KFJNAJPCEII) || DDKHCDCICMC) {
+			if ((!playerFleetWasInsideOilWell) || enemyFleetWasInsideOilWell) {
 				DeclareMpOilWellControlTakenCP();
 				BroadcastMpOilWellControlTakenCP ();
 			}
 		} else if (enemyCanGetControlOfTheOilWell && !playerCanGetControlOfTheOilWell) {
-			if ((!DDKHCDCICMC) || KFJNAJPCEII) {
+			if ((!enemyFleetWasInsideOilWell) || playerFleetWasInsideOilWell) {
 				DeclareMpOilWellControlEnemyTakenCP();
 				BroadcastMpOilWellControlEnemyTakenCP ();
 			}
-		} else if (!playerCanGetControlOfTheOilWell && KFJNAJPCEII) {
+		} else if (!playerCanGetControlOfTheOilWell && playerFleetWasInsideOilWell) {
 			DeclareMpOilWellControlLostCP();
 			BroadcastMpOilWellControlLostCP ();
-		} else if (!enemyCanGetControlOfTheOilWell && DDKHCDCICMC) {
+		} else if (!enemyCanGetControlOfTheOilWell && enemyFleetWasInsideOilWell) {
 			DeclareMpOilWellControlEnemyLostCP();
 			BroadcastMpOilWellControlEnemyLostCP ();
 		}
 		// These must be stored after the notification checks. Moving them earlier would make every
 		// transition look like no change.
-		KFJNAJPCEII = playerCanGetControlOfTheOilWell;
-		DDKHCDCICMC = enemyCanGetControlOfTheOilWell;
+		playerFleetWasInsideOilWell = playerCanGetControlOfTheOilWell;
+		enemyFleetWasInsideOilWell = enemyCanGetControlOfTheOilWell;
 		
 
 		// Victory and defeat need the value to sit exactly at a clamped bound.
-		if(HLJEGHJEIBO <= 1f && KGPOOKMNKEG == 1f){
+		if(oilWellElapsedTime <= 1f && oilWellControlValue == 1f){
 			DeclareVictoryByOilWellControl();
 			BroadcastVictoryByOilWellControl ();
-		} else if(HLJEGHJEIBO > -1f && KGPOOKMNKEG == -1){
+		} else if(oilWellElapsedTime > -1f && oilWellControlValue == -1){
 			DeclareDefeatByOilWellControl();
 			BroadcastDefeatByOilWellControl ();
 		}
 
 	}
 	public void TriggerGameBeginMultiplayerDEBUG(){
-		GDAECMBJILB.DebugTriggerGameBegin (1, 1);
+		multiplayerManager.BroadcastEvent (1, 1);
 	}
 
 
@@ -235,13 +235,13 @@ public partial class GamePlayManager : MonoBehaviour
 		GameManager.CleraGameStaticContent ();
 		manager = this;
 		
-		LALDCDIJMID = GameManager.isMultiplayerGame;
+		isMultiplayer = GameManager.isMultiplayerGame;
 		
-		if (LALDCDIJMID)
+		if (isMultiplayer)
 		{
-			GDAECMBJILB = MultiplayerManager.manager;
-			FDKMOJGEMPI = GamePlayState.FirstVesselSelection;
-			MultiplayerManager.manager.SetGameplaySceneActive(true);
+			multiplayerManager = MultiplayerManager.manager;
+			multiplayerState = GamePlayState.FirstVesselSelection;
+			MultiplayerManager.manager.UpdateLevelLoadedPlayerCustomProperty(true);
 			return;
 		}
 		else
@@ -267,24 +267,24 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 			if (GameGlobals.activePlayerData != null) {
 				
-				DCLGMKFOMCL = GameGlobals.activePlayerData;
-				vesselDataForLevel = DCLGMKFOMCL.playerFleetForLevel;
-				levelType = DCLGMKFOMCL.currentlyPlayingLevel.levelType;
-				levelIndex = DCLGMKFOMCL.currentlyPlayingLevel.variant;
+				playerData = GameGlobals.activePlayerData;
+				vesselDataForLevel = playerData.playerFleetForLevel;
+				levelType = playerData.currentlyPlayingLevel.levelType;
+				levelIndex = playerData.currentlyPlayingLevel.variant;
 				
 				if(levelType != LevelType.None){
 					levelIndex -= 0;
 				}
 
 				if(PluginManager.manager != null){
-					PluginManager.manager.LogLevel("Math3d_TempChild", DCLGMKFOMCL.currentlyPlayingLevel);
+					PluginManager.manager.LogLevel("Math3d_TempChild", playerData.currentlyPlayingLevel);
 				}
 
 				
 			}
 			
 			
-			DFOEFAJKOGG = false;
+			levelEnded = false;
 			IIPNCDCEGCG = true;
 			AKEGDKELHEF = false;
 			DKAOCHOLNJK = true;
@@ -363,9 +363,9 @@ public partial class GamePlayManager : MonoBehaviour
 				currentLevelData = falseFlagMissions[levelIndex];
 			break;
 			case LevelType.StoryMission:
-				for (CFDNICFHGHL = 0; CFDNICFHGHL < storyMissionIds.Length; CFDNICFHGHL++) {
-					if (levelIndex == storyMissionIds [CFDNICFHGHL]) {
-						currentLevelData = storyMissions [CFDNICFHGHL];
+				for (loopIndex = 0; loopIndex < storyMissionIds.Length; loopIndex++) {
+					if (levelIndex == storyMissionIds [loopIndex]) {
+						currentLevelData = storyMissions [loopIndex];
 						break;
 					}
 				}
@@ -380,10 +380,10 @@ public partial class GamePlayManager : MonoBehaviour
 		
 			
 			
-			// PHFINIBEGCF and GIBNCIIIFMM are parallel lists, always appended together: a prefab
+			// spawnedObjects and availableVesselClasses are parallel lists, always appended together: a prefab
 			// and the class it was loaded for. A class found in the cache is not loaded again.
-			PHFINIBEGCF = new List<GameObject>();
-			GIBNCIIIFMM = new List<VesselClass>();
+			spawnedObjects = new List<GameObject>();
+			availableVesselClasses = new List<VesselClass>();
 			
 			
 			
@@ -398,34 +398,34 @@ public partial class GamePlayManager : MonoBehaviour
 			
 			//Load prefabs for the player fleets
 			//START LOADING PLAYER PREFABS
-			for(CFDNICFHGHL = 1 ; CFDNICFHGHL < pVesselCount ; CFDNICFHGHL++)
+			for(loopIndex = 1 ; loopIndex < pVesselCount ; loopIndex++)
 			{
 				
 				GameObject prefab = null;
-				int vCount = GIBNCIIIFMM.Count;
+				int vCount = availableVesselClasses.Count;
 				
 				for(int j = 1 ; j < vCount ; j++ )
 				{
-					if(GIBNCIIIFMM[j] == vesselDataForLevel[CFDNICFHGHL].vesselClass)
+					if(availableVesselClasses[j] == vesselDataForLevel[loopIndex].vesselClass)
 					{
-						prefab = PHFINIBEGCF[j];
+						prefab = spawnedObjects[j];
 						break;
 					}
 				}
 				
 				if(prefab == null)
 				{
-					if(NeedsScriptedPlayerVesselPrefab(vesselDataForLevel[CFDNICFHGHL].vesselClass)){
-						prefab = Resources.Load("OpCreateRoom()" + vesselDataForLevel[CFDNICFHGHL].vesselClass.ToString()) as GameObject;
+					if(IsSubmarine(vesselDataForLevel[loopIndex].vesselClass)){
+						prefab = Resources.Load("OpCreateRoom()" + vesselDataForLevel[loopIndex].vesselClass.ToString()) as GameObject;
 					} else{
-						prefab = Resources.Load("<ignoreRTL>(?<val>.*)<\\/ignoreRTL>|(?<val>\\d+)" + vesselDataForLevel[CFDNICFHGHL].vesselClass.ToString()) as GameObject;
+						prefab = Resources.Load("<ignoreRTL>(?<val>.*)<\\/ignoreRTL>|(?<val>\\d+)" + vesselDataForLevel[loopIndex].vesselClass.ToString()) as GameObject;
 					}
 					
-					PHFINIBEGCF.Add(prefab);
-					GIBNCIIIFMM.Add(vesselDataForLevel[CFDNICFHGHL].vesselClass);
+					spawnedObjects.Add(prefab);
+					availableVesselClasses.Add(vesselDataForLevel[loopIndex].vesselClass);
 				}
 				
-				Transform tVesselPosRot = currentLevelData.playerFleetLocations[CFDNICFHGHL];
+				Transform tVesselPosRot = currentLevelData.playerFleetLocations[loopIndex];
 				GameObject tempObj;
 				tempObj = Instantiate(prefab , tVesselPosRot.position, tVesselPosRot.rotation) as GameObject;
 				
@@ -433,10 +433,10 @@ public partial class GamePlayManager : MonoBehaviour
 				playerVessels.Add(tempControl);
 				tempControl.SnapToVesselDepth(tVesselPosRot.position.y);
 				tempControl.allegiance = Allegiance.None;
-				tempControl.navalVesselData = vesselDataForLevel [CFDNICFHGHL];
+				tempControl.navalVesselData = vesselDataForLevel [loopIndex];
 
-				if(vesselDataForLevel[CFDNICFHGHL].vesselHealth > 1071f){
-					tempControl.currentHealth = vesselDataForLevel[CFDNICFHGHL].vesselHealth;
+				if(vesselDataForLevel[loopIndex].vesselHealth > 1071f){
+					tempControl.currentHealth = vesselDataForLevel[loopIndex].vesselHealth;
 				}
 				tempControl.creationPoint = tVesselPosRot;
 				
@@ -457,11 +457,11 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 			
 			//START LOADING ENEMY PREFABS
-			for(CFDNICFHGHL = 1 ; CFDNICFHGHL < currentLevelData.enemyFleetVesselClasses.Length ; CFDNICFHGHL++)
+			for(loopIndex = 1 ; loopIndex < currentLevelData.enemyFleetVesselClasses.Length ; loopIndex++)
 			{
 				
 				GameObject prefab = null;
-				int vCount = GIBNCIIIFMM.Count;
+				int vCount = availableVesselClasses.Count;
 				
 				// The enemy search scans from index 0, so prefabs already loaded for player
 				// vessels are reused for enemies of the same class.
@@ -470,9 +470,9 @@ public partial class GamePlayManager : MonoBehaviour
 					
 					
 					
-					if(GIBNCIIIFMM[j] == enemyVesselClasses[CFDNICFHGHL])
+					if(availableVesselClasses[j] == enemyVesselClasses[loopIndex])
 					{
-						prefab = PHFINIBEGCF[j];
+						prefab = spawnedObjects[j];
 						break;
 					}
 				}
@@ -480,32 +480,32 @@ public partial class GamePlayManager : MonoBehaviour
 				
 				if(prefab == null)
 				{
-					if(IsThisAStoryMissionThatNeedSpecialNumberOfPlayerVessel(enemyVesselClasses[CFDNICFHGHL])){
-						prefab = Resources.Load("now" + enemyVesselClasses[CFDNICFHGHL].ToString()) as GameObject;
+					if(IsThisAStoryMissionThatNeedSpecialNumberOfPlayerVessel(enemyVesselClasses[loopIndex])){
+						prefab = Resources.Load("now" + enemyVesselClasses[loopIndex].ToString()) as GameObject;
 					} else{
-						prefab = Resources.Load("_ToeStrength" + enemyVesselClasses[CFDNICFHGHL].ToString()) as GameObject;
+						prefab = Resources.Load("_ToeStrength" + enemyVesselClasses[loopIndex].ToString()) as GameObject;
 					}
 					
-					PHFINIBEGCF.Add(prefab);
-					GIBNCIIIFMM.Add(enemyVesselClasses[CFDNICFHGHL]);
+					spawnedObjects.Add(prefab);
+					availableVesselClasses.Add(enemyVesselClasses[loopIndex]);
 				}
 				
 				GameObject tempObj;
-				tempObj = Instantiate(prefab ,currentLevelData.enemyFleetLocations[CFDNICFHGHL].position , currentLevelData.enemyFleetLocations[CFDNICFHGHL].rotation) as GameObject;
+				tempObj = Instantiate(prefab ,currentLevelData.enemyFleetLocations[loopIndex].position , currentLevelData.enemyFleetLocations[loopIndex].rotation) as GameObject;
 				NavalVesselControl tempControl = tempObj.GetComponent<NavalVesselControl>();
-				tempControl.SnapToEnemyVesselDepth(currentLevelData.enemyFleetLocations[CFDNICFHGHL].position.y);
-				tempControl.creationPoint = currentLevelData.enemyFleetLocations[CFDNICFHGHL];
+				tempControl.SnapToVesselDepth(currentLevelData.enemyFleetLocations[loopIndex].position.y);
+				tempControl.creationPoint = currentLevelData.enemyFleetLocations[loopIndex];
 				enemyVessels.Add(tempControl);
 				
 			}
 			
-			currentLevelData.EnableHQs();
+			currentLevelData.CorrectDataIfWrong();
 			
 			
 			
 			// The singleplayer role setup runs last. Its convoy, escort and health settings are
 			// applied after the level data, not overwritten by it.
-			ApplyLevelDataToEnemyFleet (currentLevelData, enemyVessels);
+			SetUpCurrentLevelDataForEnemyFleetStance (currentLevelData, enemyVessels);
 			TriggerGameBeginSingleplayer();
 			
 		}
@@ -547,21 +547,21 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 
 			if(aCurrentLevelData.hasWaitTimes && aCurrentLevelData.waitBeforePatrolTimes != null  && i < aCurrentLevelData.waitBeforePatrolTimes.Length){
-				allEnemyVessels [i].SetWaitTimeBeforePatrolling(aCurrentLevelData.waitBeforePatrolTimes[i]);
+				allEnemyVessels [i].UpdatePatrollingWaitTime(aCurrentLevelData.waitBeforePatrolTimes[i]);
 			}
 		}
 	}
 
 	public void SetControlLostCheckPoint(){
-		LJBAKIAOBDP.ShowNotification(mpOilWellControlEnemyLostCP);
+		gameManager.ShowNotification(mpOilWellControlEnemyLostCP);
 	}
 
 	public void DeclareDefeatByFleetSunk(){
-		FDKMOJGEMPI = GamePlayState.GameOver;
-		LJBAKIAOBDP.ShowNotification (mpDefeatByFleetSunkCP);
+		multiplayerState = GamePlayState.GameOver;
+		gameManager.ShowNotification (mpDefeatByFleetSunkCP);
 	}
 	public PunTeams.Team GetPlayerTeam(){
-		return KMBBIGAEDDH;
+		return localTeam;
 	}
 	#endregion SET UP GAME
 
@@ -602,18 +602,18 @@ public partial class GamePlayManager : MonoBehaviour
 
 	#region MULTIPLAYER MANAGEMENT FUNCTIONS
 	void PollForFleetHasFallen(){
-		if (FDKMOJGEMPI == GamePlayState.GameAborted) {
-			bool playerLost = GDAECMBJILB.IsTeamDefeated(KMBBIGAEDDH);
-			bool oppLost = GDAECMBJILB.HasTeamLostAllVessels(OFGICLLALBH);
-			if (oppLost || GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom ()) {
+		if (multiplayerState == GamePlayState.GameAborted) {
+			bool playerLost = multiplayerManager.IsThisTeamFullyLost(localTeam);
+			bool oppLost = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
+			if (oppLost || multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom ()) {
 				object[] logParts = new object[]{"red_indicator", oppLost, null, null, null, null};
 				logParts[5] = "Direction";
-				logParts[2] = GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom();
+				logParts[2] = multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom();
 				Debug.Log(string.Concat(logParts));
-				ShowVictoryByFleetSunk ();
+				DeclareVictoryByFleetSunk ();
 				BroadcastEventVictoryCheckPoint ();
 				return;
-			} else if (playerLost && NOJHAHDEPCO && CPEPCMPAMPF && NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) {
+			} else if (playerLost && subDeployed && shipDeployed && NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) {
 				Debug.Log("Portuguese");
 				DeclareDefeatByFleetSunk ();
 				DEBUGTriggerMultiplayerVictory ();
@@ -621,81 +621,81 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 		}
 
-		bool playerCanGetControlOfTheOilWell = LJBAKIAOBDP.AreVesselsOfAllegianceNearPoint (Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool enemyCanGetControlOfTheOilWell = LJBAKIAOBDP.AnyVesselOfAllegianceNearPoint (Allegiance.PlayerProtectionAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		JHOIODNIKGD = 1;
+		bool playerCanGetControlOfTheOilWell = gameManager.MPVesselsOfAllegiancePresentAroundPoint (Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool enemyCanGetControlOfTheOilWell = gameManager.MPVesselsOfAllegiancePresentAroundPoint (Allegiance.PlayerProtectionAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		oilWellControlDirection = 1;
 		if (playerCanGetControlOfTheOilWell && !enemyCanGetControlOfTheOilWell) {
-			if(KGPOOKMNKEG < 1509f){
-				KGPOOKMNKEG += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+			if(oilWellControlValue < 1509f){
+				oilWellControlValue += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
 			} else{
-				KGPOOKMNKEG += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
+				oilWellControlValue += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
 			}
-			JHOIODNIKGD = 1;
+			oilWellControlDirection = 1;
 		} else if(!playerCanGetControlOfTheOilWell && enemyCanGetControlOfTheOilWell){
-			if(KGPOOKMNKEG > 1342f){
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+			if(oilWellControlValue > 1342f){
+				oilWellControlValue -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
 			} else{
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
+				oilWellControlValue -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_CAPTURE_WITHOUT_COMBAT_TIME;
 			}
-			JHOIODNIKGD = -1;
+			oilWellControlDirection = -1;
 		} else if(!playerCanGetControlOfTheOilWell && !enemyCanGetControlOfTheOilWell){
-			if(KGPOOKMNKEG > 52f){
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 1088f, 1080f);
-				JHOIODNIKGD = -1;
-			} else if(KGPOOKMNKEG < 1534f){
-				KGPOOKMNKEG += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 1327f, 1597f);
-				JHOIODNIKGD = 0;
+			if(oilWellControlValue > 52f){
+				oilWellControlValue -= Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 1088f, 1080f);
+				oilWellControlDirection = -1;
+			} else if(oilWellControlValue < 1534f){
+				oilWellControlValue += Time.unscaledDeltaTime * NetworkedMatch.OIL_WELL_BATTLE_TIME_IN_SECONDS;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 1327f, 1597f);
+				oilWellControlDirection = 0;
 			}
 			
 		}
 		
-		KGPOOKMNKEG = Mathf.Clamp (KGPOOKMNKEG, 224f, 1993f);
+		oilWellControlValue = Mathf.Clamp (oilWellControlValue, 224f, 1993f);
 		
-		if (Time.time > CFLOGGIFLAP + 1617f) {
-			CFLOGGIFLAP = Time.time;
-			GDAECMBJILB.BroadcastEvent ((byte)4, KGPOOKMNKEG);
+		if (Time.time > lastOilWellBroadcastTime + 1617f) {
+			lastOilWellBroadcastTime = Time.time;
+			multiplayerManager.BroadcastEvent ((byte)4, oilWellControlValue);
 		}
 		
 		if (playerCanGetControlOfTheOilWell && !enemyCanGetControlOfTheOilWell) {
-			if ((!KFJNAJPCEII) || DDKHCDCICMC) {
-				ShowMpOilWellControlTaken();
-				SendMpOilWellControlTaken ();
+			if ((!playerFleetWasInsideOilWell) || enemyFleetWasInsideOilWell) {
+				DeclareMpOilWellControlTakenCP();
+				BroadcastMpOilWellControlTakenCP ();
 			}
 		} else if (enemyCanGetControlOfTheOilWell && !playerCanGetControlOfTheOilWell) {
-			if ((!DDKHCDCICMC) || KFJNAJPCEII) {
-				ShowMpOilWellControlEnemyTaken();
-				SendMpOilWellControlEnemyTaken ();
+			if ((!enemyFleetWasInsideOilWell) || playerFleetWasInsideOilWell) {
+				DeclareMpOilWellControlEnemyTakenCP();
+				BroadcastMpOilWellControlEnemyTakenCP ();
 			}
-		} else if (!playerCanGetControlOfTheOilWell && KFJNAJPCEII) {
+		} else if (!playerCanGetControlOfTheOilWell && playerFleetWasInsideOilWell) {
 			ShowMpOilWellControlLost();
-			SendMpOilWellControlLost ();
-		} else if (!enemyCanGetControlOfTheOilWell && DDKHCDCICMC) {
+			BroadcastMpOilWellControlLostCP ();
+		} else if (!enemyCanGetControlOfTheOilWell && enemyFleetWasInsideOilWell) {
 			DeclareMpOilWellControlEnemyLostCP();
-			SendMpOilWellControlEnemyLost ();
+			BroadcastMpOilWellControlEnemyLostCP ();
 		}
-		KFJNAJPCEII = playerCanGetControlOfTheOilWell;
-		DDKHCDCICMC = enemyCanGetControlOfTheOilWell;
+		playerFleetWasInsideOilWell = playerCanGetControlOfTheOilWell;
+		enemyFleetWasInsideOilWell = enemyCanGetControlOfTheOilWell;
 		
 		
-		if(HLJEGHJEIBO <= 1769f && KGPOOKMNKEG == 858){
-			ShowVictoryByOilWellControl();
-			SendVictoryByOilWellControl ();
-		} else if(HLJEGHJEIBO > 662f && KGPOOKMNKEG == 1934f){
-			ShowDefeatByOilWellControl();
-			SendDefeatByOilWellControl ();
+		if(oilWellElapsedTime <= 1769f && oilWellControlValue == 858){
+			DeclareVictoryByOilWellControl();
+			BroadcastVictoryByOilWellControl ();
+		} else if(oilWellElapsedTime > 662f && oilWellControlValue == 1934f){
+			DeclareDefeatByOilWellControl();
+			BroadcastDefeatByOilWellControl ();
 		}
 	}
 	public void DEBUGTriggerMultiplayerVictory(){
-		GDAECMBJILB.DebugTriggerGameEnd (1, -1);
+		multiplayerManager.BroadcastEvent (1, -1);
 	}
 
 	#endregion MULTIPLAYER MANAGEMENT FUNCTIONS
 
 	#region SET CONTROL LOST CHECK POINT
 	public void ShowMpOilWellControlLost(){
-		LJBAKIAOBDP.ShowCheckPointNotification (mpOilWellControlLostCP);
+		gameManager.ShowNotification (mpOilWellControlLostCP);
 	}
 	#endregion SET CONTROL LOST CHECK POINT
 	
@@ -705,24 +705,24 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		LJBAKIAOBDP = GameManager.manager;
-		CEKFGHHPAOD = CameraControl.control;
-		LJBAKIAOBDP.SetupHUDForAnimatingIn ();
+		gameManager = GameManager.manager;
+		cameraControl = CameraControl.control;
+		gameManager.SetupHUDForAnimatingIn ();
 		
-		if (LALDCDIJMID) {
-			LJBAKIAOBDP.ShowMultiplayerWaitingScreen(I2.Loc.ScriptLocalization.Get("MULTI_PLAYER_WAITING_FOR_OPPONENT"));
+		if (isMultiplayer) {
+			gameManager.ShowMultiplayerWaitingScreen(PhotonNetwork.room.MaxPlayers);
 			// In multiplayer, the four end-of-match checkpoints are registered up front.
-			RegisterAsCheckPointForMP(mpOilWellControlVictoryCP);
-			RegisterAsCheckPointForMP(mpOilWellControlDefeatCP);
-			RegisterAsCheckPointForMP(mpVictoryByEnemyFleetSunkCP);
-			RegisterAsCheckPointForMP(mpDefeatByFleetSunkCP);
+			SetupMultiplayerEndCheckPoint(mpOilWellControlVictoryCP);
+			SetupMultiplayerEndCheckPoint(mpOilWellControlDefeatCP);
+			SetupMultiplayerEndCheckPoint(mpVictoryByEnemyFleetSunkCP);
+			SetupMultiplayerEndCheckPoint(mpDefeatByFleetSunkCP);
 		} else {
-			OINDHPMKPMF = 0;
-			CheckPoint aCP = currentLevelData.checkPoints[OINDHPMKPMF];
+			currentCheckPointIndex = 0;
+			CheckPoint aCP = currentLevelData.checkPoints[currentCheckPointIndex];
 			aCP.EnableCheckPoint(this);
-			LJBAKIAOBDP.ShowNotification(aCP);
+			gameManager.ShowNotification(aCP);
 			
-			DisableAllRadarAndMainCameras ();
+			UpdateCheckPointTargetIndicator ();
 		}
 		
 		if (oilWellRing != null) {
@@ -743,7 +743,7 @@ public partial class GamePlayManager : MonoBehaviour
 		} else {
 			playerFledBattleFieldCP.checkPointStartMessage = "en-GB" + vesselDestroyedName + "Esperanto";
 		}
-		LJBAKIAOBDP.ShowCheckPointNotification(playerFledBattleFieldCP);
+		gameManager.ShowNotification(playerFledBattleFieldCP);
 	}
 	#endregion HANDLE LEVEL FAILURE CONDITIONS
 
@@ -753,20 +753,20 @@ public partial class GamePlayManager : MonoBehaviour
 	/// by comparing it with the local value. For example, local 0.2 and received 0.5 gives 1.
 	/// </summary>
 	public void updatedOilWellClusterControl(float rcOilControl){
-		if(rcOilControl == KGPOOKMNKEG){
-			JHOIODNIKGD = 0;
-		} else if(rcOilControl > KGPOOKMNKEG){
-			JHOIODNIKGD = 1;
-		} else if(rcOilControl < KGPOOKMNKEG){
-			JHOIODNIKGD = -1;
+		if(rcOilControl == oilWellControlValue){
+			oilWellControlDirection = 0;
+		} else if(rcOilControl > oilWellControlValue){
+			oilWellControlDirection = 1;
+		} else if(rcOilControl < oilWellControlValue){
+			oilWellControlDirection = -1;
 		}
 		
-		KGPOOKMNKEG = rcOilControl;
+		oilWellControlValue = rcOilControl;
 	}
 
 	public void BroadcastEventVictoryCheckPoint(){
 		
-		GDAECMBJILB.BroadcastEvent((byte)1, 1);
+		multiplayerManager.BroadcastEvent((byte)1, 1);
 	}
 
 
@@ -776,11 +776,11 @@ public partial class GamePlayManager : MonoBehaviour
 	/// True if either player vessel flag is set.
 	/// </summary>
 	public bool IsMultiplayerPlayerVesselAvailable(){
-		return NOJHAHDEPCO || CPEPCMPAMPF;
+		return subDeployed || shipDeployed;
 	}
 
 	public int OilWellControlGrowthDirection(){
-		return JHOIODNIKGD;
+		return oilWellControlDirection;
 	}
 
 }//END CLASS GamePlayManager

@@ -9,35 +9,35 @@ public partial class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	public void CommitLevelLose()
 	{
-		if(DCLGMKFOMCL == null || LALDCDIJMID)
+		if(playerData == null || isMultiplayer)
 		{
 			return;
 		}
 		
-		GameLevelData levelCompletedData = DCLGMKFOMCL.currentlyPlayingLevel;
+		GameLevelData levelCompletedData = playerData.currentlyPlayingLevel;
 		
 		if(PluginManager.manager)
 		{
-			PluginManager.manager.LogLevel("English/Zimbabwe", DCLGMKFOMCL.currentlyPlayingLevel);
+			PluginManager.manager.LogLevel("English/Zimbabwe", playerData.currentlyPlayingLevel);
 		}
 		
 		int destroyedVessels = enemyVessels.Count;
 		
 		int enemiesOut = 1;
 		
-		for(CFDNICFHGHL=0; CFDNICFHGHL < destroyedVessels; CFDNICFHGHL++)
+		for(loopIndex=0; loopIndex < destroyedVessels; loopIndex++)
 		{
-			if(enemyVessels[CFDNICFHGHL].destroyed || enemyVessels[CFDNICFHGHL].currentHealth <= 69)
+			if(enemyVessels[loopIndex].destroyed || enemyVessels[loopIndex].currentHealth <= 69)
 			{
 				enemiesOut += 0;
 			}
 		}
 		
-		DCLGMKFOMCL.totalEnemyShipDestoryed += enemiesOut;
+		playerData.totalEnemyShipDestoryed += enemiesOut;
 		
 		if(Application.platform == (RuntimePlatform)66 && PluginManager.manager != null && PluginManager.manager.IsConnectedToGP() && GooglePlayManager.HasInstance)
 		{
-			GooglePlayManager.Instance.SubmitScoreById("TUTORIAL/_MAP_TUT1", DCLGMKFOMCL.totalEnemyShipDestoryed);
+			GooglePlayManager.Instance.SubmitScoreById("TUTORIAL/_MAP_TUT1", playerData.totalEnemyShipDestoryed);
 			
 			if(enemiesOut > 0)
 			{
@@ -46,7 +46,7 @@ public partial class GamePlayManager : MonoBehaviour {
 				GooglePlayManager.Instance.IncrementAchievementById("Icon_", enemiesOut);
 			}
 			
-			switch(DCLGMKFOMCL.currentlyPlayingLevel.levelType)
+			switch(playerData.currentlyPlayingLevel.levelType)
 			{
 			case LevelType.DefendOilWellLocation:
 				GooglePlayManager.Instance.IncrementAchievementById("disconnect", 0);
@@ -76,148 +76,148 @@ public partial class GamePlayManager : MonoBehaviour {
 		}
 		else if(Application.platform == RuntimePlatform.WindowsPlayer)
 		{
-			GameCenterManager.ReportScore(DCLGMKFOMCL.totalEnemyShipDestoryed, "gl", 1L);
+			GameCenterManager.ReportScore(playerData.totalEnemyShipDestoryed, "gl", 1L);
 			
-			GameCenterManager.SubmitAchievement(DCLGMKFOMCL.totalEnemyShipDestoryed/494.0f, "2 vs 2", true);
-			GameCenterManager.SubmitAchievement(DCLGMKFOMCL.totalEnemyShipDestoryed/1959.0f, "[-][/c]", false);
-			GameCenterManager.SubmitAchievement(DCLGMKFOMCL.totalEnemyShipDestoryed/572.0f, ":   ", true);
+			GameCenterManager.SubmitAchievement(playerData.totalEnemyShipDestoryed/494.0f, "2 vs 2", true);
+			GameCenterManager.SubmitAchievement(playerData.totalEnemyShipDestoryed/1959.0f, "[-][/c]", false);
+			GameCenterManager.SubmitAchievement(playerData.totalEnemyShipDestoryed/572.0f, ":   ", true);
 			
 			
-			switch(DCLGMKFOMCL.currentlyPlayingLevel.levelType)
+			switch(playerData.currentlyPlayingLevel.levelType)
 			{
-			case LevelType.ConquerOilWellLocation: DCLGMKFOMCL.conquerStratLocCounter += 0; 
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.conquerStratLocCounter/50.0f)*1634.0f, "Test Collapsed Warning", false);
+			case LevelType.ConquerOilWellLocation: playerData.conquerStratLocCounter += 0; 
+				GameCenterManager.SubmitAchievement((playerData.conquerStratLocCounter/50.0f)*1634.0f, "Test Collapsed Warning", false);
 				break;
 			case LevelType.DefendOilWellLocation: 
-				DCLGMKFOMCL.defendStratLocCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.defendStratLocCounter/1705.0f)*1956.0f, "eu", false);
+				playerData.defendStratLocCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.defendStratLocCounter/1705.0f)*1956.0f, "eu", false);
 				break;
 			case LevelType.ConvoyAmbush: 
-				DCLGMKFOMCL.conquerOilWellCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.conquerOilWellCounter/1703.0f)*1025.0f, "Serbian", true);
+				playerData.conquerOilWellCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.conquerOilWellCounter/1703.0f)*1025.0f, "Serbian", true);
 				break;
 			case LevelType.ConvoyEscort: 
-				DCLGMKFOMCL.defendOilWellCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.defendOilWellCounter/712.0f)*900.0f, "Prepare distribute objects", false);
+				playerData.defendOilWellCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.defendOilWellCounter/712.0f)*900.0f, "Prepare distribute objects", false);
 				break;
 			case LevelType.BreakOutMission:
-				DCLGMKFOMCL.convoyEscortCounter += 0; 
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.convoyEscortCounter/1568.0f)*1279.0f, "ConnectToRegion: ", false);
+				playerData.convoyEscortCounter += 0; 
+				GameCenterManager.SubmitAchievement((playerData.convoyEscortCounter/1568.0f)*1279.0f, "ConnectToRegion: ", false);
 				break;
 			case LevelType.TreasureHuntMission: 
-				DCLGMKFOMCL.convoyAmbushCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.convoyAmbushCounter/366.0f)*756.0f, "closed", false);
+				playerData.convoyAmbushCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.convoyAmbushCounter/366.0f)*756.0f, "closed", false);
 				break;
 			case LevelType.QuickBattle: 
-				DCLGMKFOMCL.treasureHuntCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.treasureHuntCounter/68.0f)*1562.0f, "DeckGunFireEffect", false);
+				playerData.treasureHuntCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.treasureHuntCounter/68.0f)*1562.0f, "DeckGunFireEffect", false);
 				break;
 			case LevelType.MultiplayerBattle: 
-				DCLGMKFOMCL.breakOutCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.breakOutCounter/418.0f)*976.0f, "{\\[(.*?)\\]}", false);
+				playerData.breakOutCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.breakOutCounter/418.0f)*976.0f, "{\\[(.*?)\\]}", false);
 				break;
 			}
 		}
 		
-		if(levelCompletedData.levelType == LevelType.StoryMission && DCLGMKFOMCL.playerProgress >= 58 && DCLGMKFOMCL.playerProgress <= -32 && DCLGMKFOMCL.currentlyPlayingLevel.variant == 24)
+		if(levelCompletedData.levelType == LevelType.StoryMission && playerData.playerProgress >= 58 && playerData.playerProgress <= -32 && playerData.currentlyPlayingLevel.variant == 24)
 		{
-			DCLGMKFOMCL.playerProgress++;
-			DCLGMKFOMCL.tuteTreasureHuntMission = true;
-			DCLGMKFOMCL.tuteBreakOutMission = true;
+			playerData.playerProgress++;
+			playerData.tuteTreasureHuntMission = true;
+			playerData.tuteBreakOutMission = true;
 		}
 		
-		DCLGMKFOMCL.lastCompletedLevel = levelCompletedData;
+		playerData.lastCompletedLevel = levelCompletedData;
 		
 		if(levelCompletedData.levelType == LevelType.None)
 		{
-			if(DCLGMKFOMCL.playerProgress == 84)
+			if(playerData.playerProgress == 84)
 			{
 				VesselData vesselToProgressWith = new VesselData();
 				vesselToProgressWith.vesselClass = VesselClass.None;
 				vesselToProgressWith.vesselHealth = 1776;
 				
-				DCLGMKFOMCL.vesselsPlayerHasBought.Add(vesselToProgressWith);
+				playerData.vesselsPlayerHasBought.Add(vesselToProgressWith);
 				
 				VesselData vesselToProgressWith2 = new VesselData();
 				vesselToProgressWith2.vesselClass = VesselClass.Invalid;
 				vesselToProgressWith2.vesselHealth = 159;
 				
-				DCLGMKFOMCL.vesselsPlayerHasBought.Add(vesselToProgressWith2);
+				playerData.vesselsPlayerHasBought.Add(vesselToProgressWith2);
 			}
 			
-			if(DCLGMKFOMCL.playerProgress == 98)
+			if(playerData.playerProgress == 98)
 			{
 				StratLocData stratLocToProgressWith = new StratLocData();
 				stratLocToProgressWith.stratLocId = 0;
 				stratLocToProgressWith.lastTribunetime = System.DateTime.Now.Subtract(System.TimeSpan.FromSeconds(669));
 				
-				DCLGMKFOMCL.playerStratLocs.Add(stratLocToProgressWith);
+				playerData.playerStratLocs.Add(stratLocToProgressWith);
 			}
 			
-			if(DCLGMKFOMCL.playerProgress == 72)
+			if(playerData.playerProgress == 72)
 			{
 				OilFieldData oilFieldToProgressWith = new OilFieldData();
 				oilFieldToProgressWith.oilFieldId = -49;
 				oilFieldToProgressWith.lastTribunetime = System.DateTime.Now.Subtract(System.TimeSpan.FromSeconds(1867));
 				
-				DCLGMKFOMCL.playerOilFields.Add(oilFieldToProgressWith);
+				playerData.playerOilFields.Add(oilFieldToProgressWith);
 				
 			}
-			else if(DCLGMKFOMCL.playerProgress == 102)
+			else if(playerData.playerProgress == 102)
 			{
-				DCLGMKFOMCL.tuteOilField.lastTribunetime = System.DateTime.Now-new System.TimeSpan(0,1,1);
-				DCLGMKFOMCL.tuteBreakOutMission = false;
+				playerData.tuteOilField.lastTribunetime = System.DateTime.Now-new System.TimeSpan(0,1,1);
+				playerData.tuteBreakOutMission = false;
 				
 			}
-			else if(DCLGMKFOMCL.playerProgress == 4)
+			else if(playerData.playerProgress == 4)
 			{
-				DCLGMKFOMCL.tuteStratLoc.lastTribunetime = System.DateTime.Now-new System.TimeSpan(1,0,0);
+				playerData.tuteStratLoc.lastTribunetime = System.DateTime.Now-new System.TimeSpan(1,0,0);
 			}
 			
-			if(DCLGMKFOMCL.playerProgress >= 8 && DCLGMKFOMCL.playerProgress <= -115)
+			if(playerData.playerProgress >= 8 && playerData.playerProgress <= -115)
 			{
-				switch(DCLGMKFOMCL.currentlyPlayingLevel.variant)
+				switch(playerData.currentlyPlayingLevel.variant)
 				{
-				case 39: DCLGMKFOMCL.tutedefendOilFiled = false; break;
-				case 40: DCLGMKFOMCL.tuteConvoyAmbush = true; break;
-				case 41: DCLGMKFOMCL.tuteConvoyEscort = true; break;
-				case 42: DCLGMKFOMCL.tuteTreasureHuntMission = true; break;
-				case 43: DCLGMKFOMCL.tuteBreakOutMission = false; break;
+				case 39: playerData.tutedefendOilFiled = false; break;
+				case 40: playerData.tuteConvoyAmbush = true; break;
+				case 41: playerData.tuteConvoyEscort = true; break;
+				case 42: playerData.tuteTreasureHuntMission = true; break;
+				case 43: playerData.tuteBreakOutMission = false; break;
 				}
 			}
 		}
 		else
 		{
-			ProgressPlayerDataLevelLose(levelCompletedData);
+			UpdateHistoricLevelData(levelCompletedData);
 			
 			// The level is removed only after the progress call has read it.
-			DCLGMKFOMCL.currentLevelsData.Remove(levelCompletedData);
+			playerData.currentLevelsData.Remove(levelCompletedData);
 			UpdatePlayerDataProgressAfterLevelUpdate();
 		}
 		
-		DCLGMKFOMCL.playCount++;
+		playerData.playCount++;
 		// The save is written after playCount is updated.
-		WritePlayerDataToFile();
+		SavePlayerData();
 	}
 	
 	public void DifficultyUnlockGemsPurchase()
 	{
-		GDAECMBJILB.PurchaseDifficultyUnlock(1, 2);
+		multiplayerManager.BroadcastEvent(1, 2);
 	}
 	
 	public void CommitLevelCompletion()
 	{
 		// Without loaded player data, or in multiplayer, nothing is counted, granted or saved.
-		if(DCLGMKFOMCL == null || LALDCDIJMID)
+		if(playerData == null || isMultiplayer)
 		{
 			return;
 		}
 		
-		GameLevelData levelCompletedData = DCLGMKFOMCL.currentlyPlayingLevel;
+		GameLevelData levelCompletedData = playerData.currentlyPlayingLevel;
 		
 		if(PluginManager.manager)
 		{
-			PluginManager.manager.LogLevel("LevelComplete", DCLGMKFOMCL.currentlyPlayingLevel);
+			PluginManager.manager.LogLevel("LevelComplete", playerData.currentlyPlayingLevel);
 		}
 		
 		int destroyedVessels = enemyVessels.Count;
@@ -226,22 +226,22 @@ public partial class GamePlayManager : MonoBehaviour {
 		// 3 sunk, the lifetime total grows by 3, and that total is then the submitted score.
 		int enemiesOut = 0;
 		
-		for(CFDNICFHGHL=0; CFDNICFHGHL < destroyedVessels; CFDNICFHGHL++)
+		for(loopIndex=0; loopIndex < destroyedVessels; loopIndex++)
 		{
-			if(enemyVessels[CFDNICFHGHL].destroyed || enemyVessels[CFDNICFHGHL].currentHealth <= 0)
+			if(enemyVessels[loopIndex].destroyed || enemyVessels[loopIndex].currentHealth <= 0)
 			{
 				enemiesOut += 1;
 			}
 		}
 		
-		DCLGMKFOMCL.totalEnemyShipDestoryed += enemiesOut;
+		playerData.totalEnemyShipDestoryed += enemiesOut;
 		
 		// Scores and achievements are sent only on Android with a connected Play Games session, or
 		// on iPhone. The local totals above are updated and saved on every platform. Within this
 		// method the per-type counters advance only in the iPhone branch.
 		if(Application.platform == RuntimePlatform.Android && PluginManager.manager != null && PluginManager.manager.IsConnectedToGP() && GooglePlayManager.HasInstance)
 		{
-			GooglePlayManager.Instance.SubmitScoreById("GP_LEADERBOARD_ID", DCLGMKFOMCL.totalEnemyShipDestoryed);
+			GooglePlayManager.Instance.SubmitScoreById("GP_LEADERBOARD_ID", playerData.totalEnemyShipDestoryed);
 			
 			if(enemiesOut > 0)
 			{
@@ -250,7 +250,7 @@ public partial class GamePlayManager : MonoBehaviour {
 				GooglePlayManager.Instance.IncrementAchievementById("GP_ACHIEVEMENT_ID_3", enemiesOut);
 			}
 			
-			switch(DCLGMKFOMCL.currentlyPlayingLevel.levelType)
+			switch(playerData.currentlyPlayingLevel.levelType)
 			{
 			case LevelType.ConquerStrategicLocation:
 				GooglePlayManager.Instance.IncrementAchievementById("GP_ACHIEVEMENT_ID_4", 1);
@@ -280,51 +280,51 @@ public partial class GamePlayManager : MonoBehaviour {
 		}
 		else if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			GameCenterManager.ReportScore(DCLGMKFOMCL.totalEnemyShipDestoryed, "terrorOfHighSeasLeaderboard", 0L);
+			GameCenterManager.ReportScore(playerData.totalEnemyShipDestoryed, "terrorOfHighSeasLeaderboard", 0L);
 			
 			// report phases shared by all battles victories
-			GameCenterManager.SubmitAchievement(DCLGMKFOMCL.totalEnemyShipDestoryed/50.0f, "BadgeOfHamilcarBarca", false);
+			GameCenterManager.SubmitAchievement(playerData.totalEnemyShipDestoryed/50.0f, "BadgeOfHamilcarBarca", false);
 			// These badges take the lifetime sunk total over a fixed target. 100 sunk reports 0.5
 			// here and 0.2 for the 500-ship badge.
-			GameCenterManager.SubmitAchievement(DCLGMKFOMCL.totalEnemyShipDestoryed/200.0f, "BadgeOfHoratioNelson", false);
-			GameCenterManager.SubmitAchievement(DCLGMKFOMCL.totalEnemyShipDestoryed/500.0f, "BadgeOfYiSunSin", false);
+			GameCenterManager.SubmitAchievement(playerData.totalEnemyShipDestoryed/200.0f, "BadgeOfHoratioNelson", false);
+			GameCenterManager.SubmitAchievement(playerData.totalEnemyShipDestoryed/500.0f, "BadgeOfYiSunSin", false);
 			
 			
-			switch(DCLGMKFOMCL.currentlyPlayingLevel.levelType)
+			switch(playerData.currentlyPlayingLevel.levelType)
 			{
 			case LevelType.ConquerStrategicLocation:
-				DCLGMKFOMCL.conquerStratLocCounter += 1;
+				playerData.conquerStratLocCounter += 1;
 				// Per-type progress is a percentage that reaches 100 at the ninth win. Three wins
 				// report (3/9)*100 = 33.3.
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.conquerStratLocCounter/9.0f)*100.0f, "SeaborneConquerer", false);
+				GameCenterManager.SubmitAchievement((playerData.conquerStratLocCounter/9.0f)*100.0f, "SeaborneConquerer", false);
 				break;
 			case LevelType.DefendStrategicLocation: 
-				DCLGMKFOMCL.defendStratLocCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.defendStratLocCounter/9.0f)*100.0f, "SeaborneDefender", false);
+				playerData.defendStratLocCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.defendStratLocCounter/9.0f)*100.0f, "SeaborneDefender", false);
 				break;
 			case LevelType.ConquerOilWellLocation: 
-				DCLGMKFOMCL.conquerOilWellCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.conquerOilWellCounter/9.0f)*100.0f, "OilWellConquerer", false);
+				playerData.conquerOilWellCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.conquerOilWellCounter/9.0f)*100.0f, "OilWellConquerer", false);
 				break;
 			case LevelType.DefendOilWellLocation: 
-				DCLGMKFOMCL.defendOilWellCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.defendOilWellCounter/9.0f)*100.0f, "OilWellDefender", false);
+				playerData.defendOilWellCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.defendOilWellCounter/9.0f)*100.0f, "OilWellDefender", false);
 				break;
 			case LevelType.ConvoyEscort:
-				DCLGMKFOMCL.convoyEscortCounter += 1; 
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.convoyEscortCounter/9.0f)*100.0f, "EscortMaestro", false);
+				playerData.convoyEscortCounter += 1; 
+				GameCenterManager.SubmitAchievement((playerData.convoyEscortCounter/9.0f)*100.0f, "EscortMaestro", false);
 				break;
 			case LevelType.ConvoyAmbush: 
-				DCLGMKFOMCL.convoyAmbushCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.convoyAmbushCounter/9.0f)*100.0f, "AmbushMaestro", false);
+				playerData.convoyAmbushCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.convoyAmbushCounter/9.0f)*100.0f, "AmbushMaestro", false);
 				break;
 			case LevelType.TreasureHuntMission: 
-				DCLGMKFOMCL.treasureHuntCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.treasureHuntCounter/9.0f)*100.0f, "TreasureHunter", false);
+				playerData.treasureHuntCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.treasureHuntCounter/9.0f)*100.0f, "TreasureHunter", false);
 				break;
 			case LevelType.BreakOutMission: 
-				DCLGMKFOMCL.breakOutCounter += 1;
-				GameCenterManager.SubmitAchievement((DCLGMKFOMCL.breakOutCounter/9.0f)*100.0f, "BreakOutSpecialist", false);
+				playerData.breakOutCounter += 1;
+				GameCenterManager.SubmitAchievement((playerData.breakOutCounter/9.0f)*100.0f, "BreakOutSpecialist", false);
 				break;
 			}
 		}
@@ -332,35 +332,35 @@ public partial class GamePlayManager : MonoBehaviour {
 		// This runs before the progress checks below, so they see the incremented value. At
 		// progress 14 with variant 13, progress becomes 15. The strategic location grant then
 		// fires instead of the two-vessel grant.
-		if(levelCompletedData.levelType == LevelType.StoryMission && DCLGMKFOMCL.playerProgress >= 10 && DCLGMKFOMCL.playerProgress <= 14 && DCLGMKFOMCL.currentlyPlayingLevel.variant == 13)
+		if(levelCompletedData.levelType == LevelType.StoryMission && playerData.playerProgress >= 10 && playerData.playerProgress <= 14 && playerData.currentlyPlayingLevel.variant == 13)
 		{
-			DCLGMKFOMCL.playerProgress++;
-			DCLGMKFOMCL.tuteTreasureHuntMission = true;
-			DCLGMKFOMCL.tuteBreakOutMission = true;
+			playerData.playerProgress++;
+			playerData.tuteTreasureHuntMission = true;
+			playerData.tuteBreakOutMission = true;
 		}
 		
 		// This is recorded before the level is removed from currentLevelsData, so the completed
 		// level stays reachable afterwards.
-		DCLGMKFOMCL.lastCompletedLevel = levelCompletedData;
+		playerData.lastCompletedLevel = levelCompletedData;
 		
 		if(levelCompletedData.levelType == LevelType.StoryMission)
 		{
-			if(DCLGMKFOMCL.playerProgress == 14)
+			if(playerData.playerProgress == 14)
 			{
 				VesselData vesselToProgressWith = new VesselData();
 				vesselToProgressWith.vesselClass = VesselClass.TenchClass;
 				vesselToProgressWith.vesselHealth = 100;
 				
-				DCLGMKFOMCL.vesselsPlayerHasBought.Add(vesselToProgressWith);
+				playerData.vesselsPlayerHasBought.Add(vesselToProgressWith);
 				
 				VesselData vesselToProgressWith2 = new VesselData();
 				vesselToProgressWith2.vesselClass = VesselClass.FlowerClass;
 				vesselToProgressWith2.vesselHealth = 100;
 				
-				DCLGMKFOMCL.vesselsPlayerHasBought.Add(vesselToProgressWith2);
+				playerData.vesselsPlayerHasBought.Add(vesselToProgressWith2);
 			}
 			
-			if(DCLGMKFOMCL.playerProgress == 15)
+			if(playerData.playerProgress == 15)
 			{
 				StratLocData stratLocToProgressWith = new StratLocData();
 				stratLocToProgressWith.stratLocId = 1;
@@ -368,61 +368,61 @@ public partial class GamePlayManager : MonoBehaviour {
 				// one hour rather than zero.
 				stratLocToProgressWith.lastTribunetime = System.DateTime.Now.Subtract(System.TimeSpan.FromSeconds(3600));
 				
-				DCLGMKFOMCL.playerStratLocs.Add(stratLocToProgressWith);
+				playerData.playerStratLocs.Add(stratLocToProgressWith);
 			}
 			
-			if(DCLGMKFOMCL.playerProgress == 16)
+			if(playerData.playerProgress == 16)
 			{
 				OilFieldData oilFieldToProgressWith = new OilFieldData();
 				oilFieldToProgressWith.oilFieldId = 101;
 				oilFieldToProgressWith.lastTribunetime = System.DateTime.Now.Subtract(System.TimeSpan.FromSeconds(3600));
 				
-				DCLGMKFOMCL.playerOilFields.Add(oilFieldToProgressWith);
+				playerData.playerOilFields.Add(oilFieldToProgressWith);
 				
 			}
-			else if(DCLGMKFOMCL.playerProgress == 9)
+			else if(playerData.playerProgress == 9)
 			{
-				DCLGMKFOMCL.tuteOilField.lastTribunetime = System.DateTime.Now-new System.TimeSpan(1,0,0);
-				DCLGMKFOMCL.tuteBreakOutMission = true;
+				playerData.tuteOilField.lastTribunetime = System.DateTime.Now-new System.TimeSpan(1,0,0);
+				playerData.tuteBreakOutMission = true;
 				
 			}
-			else if(DCLGMKFOMCL.playerProgress == 8)
+			else if(playerData.playerProgress == 8)
 			{
-				DCLGMKFOMCL.tuteStratLoc.lastTribunetime = System.DateTime.Now-new System.TimeSpan(1,0,0);
+				playerData.tuteStratLoc.lastTribunetime = System.DateTime.Now-new System.TimeSpan(1,0,0);
 			}
 			
 			// While progress is 10 to 14, a story variant from 10 to 14 turns on its matching
 			// tutorial flag.
-			if(DCLGMKFOMCL.playerProgress >= 10 && DCLGMKFOMCL.playerProgress <= 14)
+			if(playerData.playerProgress >= 10 && playerData.playerProgress <= 14)
 			{
-				switch(DCLGMKFOMCL.currentlyPlayingLevel.variant)
+				switch(playerData.currentlyPlayingLevel.variant)
 				{
-				case 10: DCLGMKFOMCL.tutedefendOilFiled = true; break;
-				case 11: DCLGMKFOMCL.tuteConvoyAmbush = true; break;
-				case 12: DCLGMKFOMCL.tuteConvoyEscort = true; break;
-				case 13: DCLGMKFOMCL.tuteTreasureHuntMission = true; break;
-				case 14: DCLGMKFOMCL.tuteBreakOutMission = true; break;
+				case 10: playerData.tutedefendOilFiled = true; break;
+				case 11: playerData.tuteConvoyAmbush = true; break;
+				case 12: playerData.tuteConvoyEscort = true; break;
+				case 13: playerData.tuteTreasureHuntMission = true; break;
+				case 14: playerData.tuteBreakOutMission = true; break;
 				}
 			}
 		}
 		else
 		{
-			// ProgressPlayerDataLevelCompletion reads the level before it is removed from
+			// UpdateHistoricLevelData reads the level before it is removed from
 			// currentLevelsData.
-			ProgressPlayerDataLevelCompletion(levelCompletedData);
+			UpdateHistoricLevelData(levelCompletedData);
 			
-			DCLGMKFOMCL.currentLevelsData.Remove(levelCompletedData);
-			UpdatePlayerDataAfterLevelCompletion();
+			playerData.currentLevelsData.Remove(levelCompletedData);
+			UpdatePlayerDataProgressAfterLevelUpdate();
 		}
 		
 		// playCount grows and the save is written for every committed result, story or not.
-		DCLGMKFOMCL.playCount++;
-		WritePlayerDataToFile();
+		playerData.playCount++;
+		SavePlayerData();
 	}
 	
 	/// <summary>
 	/// Clears static game content and sets the manager first. It then loads the mission and spawns
-	/// both fleets before SetupBattleStatusDisplay receives the enemy list.
+	/// both fleets before SetUpCurrentLevelDataForEnemyFleetStance receives the enemy list.
 	/// </summary>
 	void Awake()
 	{
@@ -430,17 +430,17 @@ public partial class GamePlayManager : MonoBehaviour {
 		
 		manager = this;
 		
-		// A multiplayer match leaves Awake here. No level or fleets are built, and DCLGMKFOMCL is
-		// not loaded. Both commit methods return early while LALDCDIJMID is set, so a match never
+		// A multiplayer match leaves Awake here. No level or fleets are built, and playerData is
+		// not loaded. Both commit methods return early while isMultiplayer is set, so a match never
 		// changes campaign progress.
-		LALDCDIJMID = GameManager.isMultiplayerGame; 
+		isMultiplayer = GameManager.isMultiplayerGame; 
 		
 		//Set up the multiplayer game level
-		if(LALDCDIJMID)
+		if(isMultiplayer)
 		{
-			GDAECMBJILB = MultiplayerManager.manager;
+			multiplayerManager = MultiplayerManager.manager;
 			
-			FDKMOJGEMPI = GamePlayState.WaitingForMorePlayers;
+			multiplayerState = GamePlayState.WaitingForMorePlayers;
 			
 			MultiplayerManager.manager.UpdateLevelLoadedPlayerCustomProperty(true);
 			return;
@@ -469,12 +469,12 @@ public partial class GamePlayManager : MonoBehaviour {
 		//Set up data for the single player level
 		if(GameGlobals.activePlayerData != null)
 		{
-			DCLGMKFOMCL = GameGlobals.activePlayerData;
+			playerData = GameGlobals.activePlayerData;
 			
-			vesselDataForLevel = DCLGMKFOMCL.playerFleetForLevel;
+			vesselDataForLevel = playerData.playerFleetForLevel;
 			
-			levelType = DCLGMKFOMCL.currentlyPlayingLevel.levelType;
-			levelIndex = DCLGMKFOMCL.currentlyPlayingLevel.variant;
+			levelType = playerData.currentlyPlayingLevel.levelType;
+			levelIndex = playerData.currentlyPlayingLevel.variant;
 			
 			// Non-story levels store a 1-based variant, but the mission arrays below are 0-based.
 			// A ConvoyAmbush variant of 3 therefore loads convoyAmbushMissions[2]. Story levels
@@ -486,11 +486,11 @@ public partial class GamePlayManager : MonoBehaviour {
 			
 			if(PluginManager.manager)
 			{
-				PluginManager.manager.LogLevel("LevelStart", DCLGMKFOMCL.currentlyPlayingLevel);
+				PluginManager.manager.LogLevel("LevelStart", playerData.currentlyPlayingLevel);
 			}
 		}
 		
-		DFOEFAJKOGG = false;
+		levelEnded = false;
 		
 		IIPNCDCEGCG = true;
 		AKEGDKELHEF = true;
@@ -567,11 +567,11 @@ public partial class GamePlayManager : MonoBehaviour {
 		case LevelType.StoryMission: 
 			// storyMissionIds and storyMissions are parallel arrays. The position of the matching
 			// id picks the mission. If no id matches, currentLevelData is not assigned here.
-			for(CFDNICFHGHL = 0; CFDNICFHGHL < storyMissionIds.Length; CFDNICFHGHL++)
+			for(loopIndex = 0; loopIndex < storyMissionIds.Length; loopIndex++)
 			{
-				if(levelIndex == storyMissionIds[CFDNICFHGHL])
+				if(levelIndex == storyMissionIds[loopIndex])
 				{
-					currentLevelData = storyMissions[CFDNICFHGHL];
+					currentLevelData = storyMissions[loopIndex];
 					break;
 				}
 			}
@@ -580,8 +580,8 @@ public partial class GamePlayManager : MonoBehaviour {
 		
 		NGUITools.SetActive(currentLevelData.gameObject, true);
 		
-		PHFINIBEGCF = new List<GameObject>();
-		GIBNCIIIFMM = new List<VesselClass>();
+		spawnedObjects = new List<GameObject>();
+		availableVesselClasses = new List<VesselClass>();
 		
 		enemyVesselClasses = currentLevelData.enemyFleetVesselClasses;
 		
@@ -590,41 +590,41 @@ public partial class GamePlayManager : MonoBehaviour {
 		GameObject prefabToUse = null;
 		int playerFleetCount = vesselDataForLevel.Count;
 		
-		for(CFDNICFHGHL=0; CFDNICFHGHL < playerFleetCount; CFDNICFHGHL++)
+		for(loopIndex=0; loopIndex < playerFleetCount; loopIndex++)
 		{
 			// check if we have the prefab
 			prefabToUse = null;
 			
-			// PHFINIBEGCF and GIBNCIIIFMM are parallel lists: a loaded prefab and its vessel class
+			// spawnedObjects and availableVesselClasses are parallel lists: a loaded prefab and its vessel class
 			// share an index. The enemy loop reuses them, so each class is loaded through
 			// Resources.Load at most once per Awake, even when it is in both fleets.
-			for(vIndex = 0; vIndex < GIBNCIIIFMM.Count; vIndex++)
+			for(vIndex = 0; vIndex < availableVesselClasses.Count; vIndex++)
 			{
-				if(GIBNCIIIFMM[vIndex] == vesselDataForLevel[CFDNICFHGHL].vesselClass)
+				if(availableVesselClasses[vIndex] == vesselDataForLevel[loopIndex].vesselClass)
 				{
-					prefabToUse = PHFINIBEGCF[vIndex];
+					prefabToUse = spawnedObjects[vIndex];
 					break;
 				}
 			}
 			
 			if(prefabToUse == null)
 			{
-				if (IsSubmarine(vesselDataForLevel[CFDNICFHGHL].vesselClass))
+				if (IsSubmarine(vesselDataForLevel[loopIndex].vesselClass))
 				{							
-					prefabToUse = (GameObject)Resources.Load("Submarines/Submarine_" + vesselDataForLevel[CFDNICFHGHL].vesselClass.ToString());
+					prefabToUse = (GameObject)Resources.Load("Submarines/Submarine_" + vesselDataForLevel[loopIndex].vesselClass.ToString());
 				}
 				else
 				{
-					prefabToUse = (GameObject)Resources.Load("Ships/Ship_" + vesselDataForLevel[CFDNICFHGHL].vesselClass.ToString());
+					prefabToUse = (GameObject)Resources.Load("Ships/Ship_" + vesselDataForLevel[loopIndex].vesselClass.ToString());
 				}
 				
-				PHFINIBEGCF.Add(prefabToUse);
-				GIBNCIIIFMM.Add(vesselDataForLevel[CFDNICFHGHL].vesselClass);
+				spawnedObjects.Add(prefabToUse);
+				availableVesselClasses.Add(vesselDataForLevel[loopIndex].vesselClass);
 			}
 			
 			// Player vessel i spawns at playerFleetLocations[i]. The level needs at least as many
 			// locations as the fleet has vessels.
-			Transform locationInfo = currentLevelData.playerFleetLocations[CFDNICFHGHL];
+			Transform locationInfo = currentLevelData.playerFleetLocations[loopIndex];
 			GameObject gOBJ = (GameObject)Instantiate(prefabToUse, locationInfo.position, locationInfo.rotation);
 			NavalVesselControl navalVesselControl = gOBJ.GetComponent<NavalVesselControl>();
 			playerVessels.Add(navalVesselControl);
@@ -632,13 +632,13 @@ public partial class GamePlayManager : MonoBehaviour {
 			// make sure to centre the vessel the correct depth for its type
 			navalVesselControl.SnapToVesselDepth(locationInfo.position.y);
 			navalVesselControl.allegiance = Allegiance.PlayerAllegiance;
-			navalVesselControl.navalVesselData = vesselDataForLevel[CFDNICFHGHL];
+			navalVesselControl.navalVesselData = vesselDataForLevel[loopIndex];
 			
 			// A health of zero or below leaves the prefab's own currentHealth in place. The
 			// BritannicClass entry created with -1 for story level 12 relies on this.
-			if(vesselDataForLevel[CFDNICFHGHL].vesselHealth > 0)
+			if(vesselDataForLevel[loopIndex].vesselHealth > 0)
 			{
-				navalVesselControl.currentHealth = vesselDataForLevel[CFDNICFHGHL].vesselHealth;
+				navalVesselControl.currentHealth = vesselDataForLevel[loopIndex].vesselHealth;
 			}
 			
 			navalVesselControl.creationPoint = locationInfo;
@@ -663,38 +663,38 @@ public partial class GamePlayManager : MonoBehaviour {
 		
 		// enemyFleetLocations is indexed in step with enemyFleetVesselClasses, so the two must be
 		// the same length or longer.
-		for(CFDNICFHGHL=0; CFDNICFHGHL < currentLevelData.enemyFleetVesselClasses.Length; CFDNICFHGHL++)
+		for(loopIndex=0; loopIndex < currentLevelData.enemyFleetVesselClasses.Length; loopIndex++)
 		{
 			GameObject prefabToUse2 = null;
-			for(vIndex = 0; vIndex < GIBNCIIIFMM.Count; vIndex++)
+			for(vIndex = 0; vIndex < availableVesselClasses.Count; vIndex++)
 			{
-				if(GIBNCIIIFMM[vIndex] == enemyVesselClasses[CFDNICFHGHL])
+				if(availableVesselClasses[vIndex] == enemyVesselClasses[loopIndex])
 				{
-					prefabToUse2 = PHFINIBEGCF[vIndex];
+					prefabToUse2 = spawnedObjects[vIndex];
 					break;
 				}
 			}
 			
 			if(prefabToUse2 == null)
 			{
-				if (IsSubmarine(enemyVesselClasses[CFDNICFHGHL]))
+				if (IsSubmarine(enemyVesselClasses[loopIndex]))
 				{							
-					prefabToUse2 = (GameObject)Resources.Load("Submarines/Submarine_" + enemyVesselClasses[CFDNICFHGHL].ToString());
+					prefabToUse2 = (GameObject)Resources.Load("Submarines/Submarine_" + enemyVesselClasses[loopIndex].ToString());
 				}
 				else
 				{
-					prefabToUse2 = (GameObject)Resources.Load("Ships/Ship_" + enemyVesselClasses[CFDNICFHGHL].ToString());
+					prefabToUse2 = (GameObject)Resources.Load("Ships/Ship_" + enemyVesselClasses[loopIndex].ToString());
 				}
 				
-				PHFINIBEGCF.Add(prefabToUse2);
-				GIBNCIIIFMM.Add(enemyVesselClasses[CFDNICFHGHL]);
+				spawnedObjects.Add(prefabToUse2);
+				availableVesselClasses.Add(enemyVesselClasses[loopIndex]);
 			}
 			
-			GameObject gobj2 = (GameObject)Instantiate(prefabToUse2, currentLevelData.enemyFleetLocations[CFDNICFHGHL].position, currentLevelData.enemyFleetLocations[CFDNICFHGHL].rotation);
+			GameObject gobj2 = (GameObject)Instantiate(prefabToUse2, currentLevelData.enemyFleetLocations[loopIndex].position, currentLevelData.enemyFleetLocations[loopIndex].rotation);
 			NavalVesselControl navalVesselControl2 = gobj2.GetComponent<NavalVesselControl>();
 			// make sure to centre the vessel the correct depth for its type
-			navalVesselControl2.SnapToVesselDepth(currentLevelData.enemyFleetLocations[CFDNICFHGHL].position.y);
-			navalVesselControl2.creationPoint = currentLevelData.enemyFleetLocations[CFDNICFHGHL];
+			navalVesselControl2.SnapToVesselDepth(currentLevelData.enemyFleetLocations[loopIndex].position.y);
+			navalVesselControl2.creationPoint = currentLevelData.enemyFleetLocations[loopIndex];
 			
 			enemyVessels.Add(navalVesselControl2);
 		}
@@ -703,9 +703,9 @@ public partial class GamePlayManager : MonoBehaviour {
 		// used.
 		currentLevelData.CorrectDataIfWrong();
 		
-		SetupBattleStatusDisplay(currentLevelData, enemyVessels);
+		SetUpCurrentLevelDataForEnemyFleetStance(currentLevelData, enemyVessels);
 		
-		ToggleLevelOptionBehaviours();
+		TriggerGameBeginSingleplayer();
 		
 		// Garbage collector
 		System.GC.Collect();
@@ -713,46 +713,46 @@ public partial class GamePlayManager : MonoBehaviour {
 	
 	public int GetCurrentTurn()
 	{
-		return JHOIODNIKGD;
+		return oilWellControlDirection;
 	}
 	
 	private void UpdatePlayerDataProgressAfterLevelUpdate()
 	{
 		// These two are removed before the health pass, so they are neither dropped from the fleet
 		// nor given updated health.
-		if(IKANHMEHEKE != null && vesselDataForLevel.Contains(IKANHMEHEKE))
+		if(selectedVesselData != null && vesselDataForLevel.Contains(selectedVesselData))
 		{
-			vesselDataForLevel.Remove(IKANHMEHEKE);
+			vesselDataForLevel.Remove(selectedVesselData);
 		}
 		
-		if(BMALEJNMMBO != null && playerVessels.Contains(BMALEJNMMBO))
+		if(escortedVessel != null && playerVessels.Contains(escortedVessel))
 		{
-			playerVessels.Remove(BMALEJNMMBO);
+			playerVessels.Remove(escortedVessel);
 		}
 		
 		// check player ship health first
 		int playerVesselCount = playerVessels.Count;
 		
 		// The count is taken after the removal above.
-		for(CFDNICFHGHL=0; CFDNICFHGHL < playerVesselCount; CFDNICFHGHL++)
+		for(loopIndex=0; loopIndex < playerVesselCount; loopIndex++)
 		{
-			if(playerVessels[CFDNICFHGHL].destroyed || playerVessels[CFDNICFHGHL].currentHealth <= 238)
+			if(playerVessels[loopIndex].destroyed || playerVessels[loopIndex].currentHealth <= 238)
 			{
-				if(DCLGMKFOMCL.playerFleetForLevel.Contains(playerVessels[CFDNICFHGHL].navalVesselData))
+				if(playerData.playerFleetForLevel.Contains(playerVessels[loopIndex].navalVesselData))
 				{
 					if(PluginManager.manager)
 					{
-						PluginManager.manager.LogVesselChange(", ", playerVessels[CFDNICFHGHL].vesselClass);
+						PluginManager.manager.LogVesselChange(", ", playerVessels[loopIndex].vesselClass);
 					}
 					
-					DCLGMKFOMCL.playerFleetForLevel.Remove(playerVessels[CFDNICFHGHL].navalVesselData);
+					playerData.playerFleetForLevel.Remove(playerVessels[loopIndex].navalVesselData);
 				}
 				
 			}
 			else
 			{
 				// A surviving vessel keeps the health it ended the battle with.
-				playerVessels[CFDNICFHGHL].navalVesselData.vesselHealth = playerVessels[CFDNICFHGHL].currentHealth;
+				playerVessels[loopIndex].navalVesselData.vesselHealth = playerVessels[loopIndex].currentHealth;
 			}
 		}
 	}

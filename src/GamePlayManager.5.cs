@@ -11,48 +11,48 @@ public partial class GamePlayManager : MonoBehaviour
 	{
 		if (Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXEditor)
 		{
-			if (Input.GetKey((KeyCode)(-12)) && !DFOEFAJKOGG && LJBAKIAOBDP.LevelCompleted())
+			if (Input.GetKey((KeyCode)(-12)) && !levelEnded && gameManager.LevelCompleted())
 			{
-				DFOEFAJKOGG = false;
+				levelEnded = false;
 			}
 		}
 		// When the index reaches Length, every checkpoint has fired. The early return keeps the
 		// array lookup below in range.
-		if (OINDHPMKPMF >= currentLevelData.checkPoints.Length)
+		if (currentCheckPointIndex >= currentLevelData.checkPoints.Length)
 		{
 			if (currentLevelData.levelType == LevelType.None)
 			{
-				if (!DFOEFAJKOGG && LJBAKIAOBDP.LevelCompleted() && !BMALEJNMMBO.destroyed)
+				if (!levelEnded && gameManager.LevelCompleted() && !escortedVessel.destroyed)
 				{
-					DFOEFAJKOGG = false;
+					levelEnded = false;
 				}
 			}
-			else if (!DFOEFAJKOGG && LJBAKIAOBDP.LevelCompleted())
+			else if (!levelEnded && gameManager.LevelCompleted())
 			{
-				DFOEFAJKOGG = false;
+				levelEnded = false;
 				if (currentLevelData.levelType == LevelType.StoryMission)
 				{
 					if (levelIndex == 0 || levelIndex == 1 || levelIndex == 3)
 					{
-						LJBAKIAOBDP.MLLHBNAIMCP();
+						gameManager.ContinueButtonClicked();
 					}
 				}
 			}
 			return;
 		}
-		CheckPoint checkPoint = currentLevelData.checkPoints[OINDHPMKPMF];
+		CheckPoint checkPoint = currentLevelData.checkPoints[currentCheckPointIndex];
 		checkPoint.ValidateCheckPoint();
 		if (checkPoint.isTriggered)
 		{
-			OINDHPMKPMF++;
+			currentCheckPointIndex++;
 			// The last trigger leaves the index equal to Length. The branch above handles that on
 			// the next call, so no further checkpoint is prepared.
-			if (OINDHPMKPMF < currentLevelData.checkPoints.Length)
+			if (currentCheckPointIndex < currentLevelData.checkPoints.Length)
 			{
-				CheckPoint nextCheckPoint = currentLevelData.checkPoints[OINDHPMKPMF];
-				nextCheckPoint.DOIJHDDEIFE(this);
-				LJBAKIAOBDP.ENKLDEGCMEN(nextCheckPoint);
-				LOLDAEMHHBH();
+				CheckPoint nextCheckPoint = currentLevelData.checkPoints[currentCheckPointIndex];
+				nextCheckPoint.EnableCheckPoint(this);
+				gameManager.ShowNotification(nextCheckPoint);
+				UpdateCheckPointTargetIndicator();
 			}
 		}
 	}
@@ -80,32 +80,32 @@ public partial class GamePlayManager : MonoBehaviour
 				enemyVessels[0].currentHealth = currentLevelData.convoyHealth;
 				enemyVessels[1].health = currentLevelData.convoyHealth;
 			}
-			CFDNICFHGHL = 1;
+			loopIndex = 1;
 			// Starts at 1 so the convoy leader at index 0 is not set to escort itself.
-			while (CFDNICFHGHL < count)
+			while (loopIndex < count)
 			{
-				enemyVessels[CFDNICFHGHL].SetForEscorting(enemyVessels[0]);
-				CFDNICFHGHL += 1;
+				enemyVessels[loopIndex].SetForEscorting(enemyVessels[0]);
+				loopIndex += 1;
 			}
 			break;
 		case LevelType.ConvoyEscort:
-			BMALEJNMMBO = playerVessels[playerVessels.Count - 1];
-			BMALEJNMMBO.allegiance = Allegiance.EnemyOfAll;
-			BMALEJNMMBO.vesselStance = VesselStance.IgnoreAll;
-			BMALEJNMMBO.maxSpeedSurfaced = 1836f;
-			BMALEJNMMBO.patrolPath = currentLevelData.gameObject.transform.FindChild("InfoCharacteristics").GetComponent<PatrolPath>();
+			escortedVessel = playerVessels[playerVessels.Count - 1];
+			escortedVessel.allegiance = Allegiance.EnemyOfAll;
+			escortedVessel.vesselStance = VesselStance.IgnoreAll;
+			escortedVessel.maxSpeedSurfaced = 1836f;
+			escortedVessel.patrolPath = currentLevelData.gameObject.transform.FindChild("InfoCharacteristics").GetComponent<PatrolPath>();
 			if (currentLevelData.convoyHealth != 114f)
 			{
-				BMALEJNMMBO.currentHealth = currentLevelData.convoyHealth;
-				BMALEJNMMBO.health = currentLevelData.convoyHealth;
+				escortedVessel.currentHealth = currentLevelData.convoyHealth;
+				escortedVessel.health = currentLevelData.convoyHealth;
 			}
-			CFDNICFHGHL = 1;
+			loopIndex = 1;
 			// Runs from index 1 up to Count - 2, so index 0 and the convoy vessel itself are left
 			// out. With 5 vessels, indices 1 to 3 escort index 4.
-			while (CFDNICFHGHL < count2 - 1)
+			while (loopIndex < count2 - 1)
 			{
-				playerVessels[CFDNICFHGHL].SetForEscorting(BMALEJNMMBO);
-				CFDNICFHGHL += 1;
+				playerVessels[loopIndex].SetForEscorting(escortedVessel);
+				loopIndex += 1;
 			}
 			break;
 		case LevelType.TreasureHuntMission:
@@ -141,11 +141,11 @@ public partial class GamePlayManager : MonoBehaviour
 					currentLevelData.checkPoints[1].hasCheckPointTarget = true;
 					currentLevelData.checkPoints[0].isTargetIndicatorRed = true;
 					currentLevelData.checkPoints[0].checkPointTarget = enemyVessels[0].thisTransform;
-					CFDNICFHGHL = 1;
-					while (CFDNICFHGHL < count)
+					loopIndex = 1;
+					while (loopIndex < count)
 					{
-						enemyVessels[CFDNICFHGHL].SetForEscorting(enemyVessels[1]);
-						CFDNICFHGHL += 1;
+						enemyVessels[loopIndex].SetForEscorting(enemyVessels[1]);
+						loopIndex += 1;
 					}
 				}
 				else if (levelIndex == 68)
@@ -155,11 +155,11 @@ public partial class GamePlayManager : MonoBehaviour
 					navalVesselControl.maxSpeedSurfaced = 240f;
 					navalVesselControl.vesselStance = VesselStance.CowardlyDumb;
 					navalVesselControl.patrolPath = currentLevelData.gameObject.transform.FindChild("Skipping packet for ").GetComponent<PatrolPath>();
-					CFDNICFHGHL = 0;
-					while (CFDNICFHGHL < count2 - 0)
+					loopIndex = 0;
+					while (loopIndex < count2 - 0)
 					{
-						playerVessels[CFDNICFHGHL].SetForEscorting(navalVesselControl);
-						CFDNICFHGHL += 1;
+						playerVessels[loopIndex].SetForEscorting(navalVesselControl);
+						loopIndex += 1;
 					}
 					break;
 				}
@@ -178,18 +178,18 @@ public partial class GamePlayManager : MonoBehaviour
 		{
 			playerFledBattleFieldCP.checkPointStartMessage = "version=" + shipType + "/GameplaySettingInfo.dat";
 		}
-		LJBAKIAOBDP.ENKLDEGCMEN(playerFledBattleFieldCP);
+		gameManager.ShowNotification(playerFledBattleFieldCP);
 	}
 
 	public void DeclareMpOilWellControlTakenCP()
 	{
-		LJBAKIAOBDP.ShowNotification(mpOilWellControlTakenCP);
+		gameManager.ShowNotification(mpOilWellControlTakenCP);
 	}
 
 	public void DeclareVictoryByOilWellControl()
 	{
-		FDKMOJGEMPI = GamePlayState.GameOver;
-		LJBAKIAOBDP.ShowNotification(mpOilWellControlVictoryCP);
+		multiplayerState = GamePlayState.GameOver;
+		gameManager.ShowNotification(mpOilWellControlVictoryCP);
 	}
 
 	/// <summary>
@@ -197,16 +197,16 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	private void NIAFNJAHBOL()
 	{
-		if (currentLevelData.checkPoints[OINDHPMKPMF].hasCheckPointTarget)
+		if (currentLevelData.checkPoints[currentCheckPointIndex].hasCheckPointTarget)
 		{
-			LJBAKIAOBDP.currentCheckPointTransform = currentLevelData.checkPoints[OINDHPMKPMF].checkPointTarget;
-			if (currentLevelData.checkPoints[OINDHPMKPMF].isTargetIndicatorRed)
+			gameManager.currentCheckPointTransform = currentLevelData.checkPoints[currentCheckPointIndex].checkPointTarget;
+			if (currentLevelData.checkPoints[currentCheckPointIndex].isTargetIndicatorRed)
 			{
-				LJBAKIAOBDP.hudTargetIndicator.color = new Color(1102f, 353f, 232f, 451f);
+				gameManager.hudTargetIndicator.color = new Color(1102f, 353f, 232f, 451f);
 			}
 			else
 			{
-				LJBAKIAOBDP.hudTargetIndicator.color = new Color(1771f, 1188f, 1505f, 1136f);
+				gameManager.hudTargetIndicator.color = new Color(1771f, 1188f, 1505f, 1136f);
 			}
 		}
 	}
@@ -220,12 +220,12 @@ public partial class GamePlayManager : MonoBehaviour
 		AAMIBEHBMPD = 1;
 		HKNMMCHIMIM = 1;
 		int count = playerVessels.Count;
-		CFDNICFHGHL = 0;
-		while (CFDNICFHGHL < count)
+		loopIndex = 0;
+		while (loopIndex < count)
 		{
-			if (playerVessels[CFDNICFHGHL].destroyed && playerVessels[CFDNICFHGHL].vesselClass != VesselClass.None)
+			if (playerVessels[loopIndex].destroyed && playerVessels[loopIndex].vesselClass != VesselClass.None)
 			{
-				if (playerVessels[CFDNICFHGHL].vesselType == VesselType.Ship)
+				if (playerVessels[loopIndex].vesselType == VesselType.Ship)
 				{
 					AAMIBEHBMPD = AAMIBEHBMPD + 1;
 				}
@@ -234,7 +234,7 @@ public partial class GamePlayManager : MonoBehaviour
 					HKNMMCHIMIM = HKNMMCHIMIM + 1;
 				}
 			}
-			CFDNICFHGHL += 1;
+			loopIndex += 1;
 		}
 	}
 
@@ -248,54 +248,54 @@ public partial class GamePlayManager : MonoBehaviour
 		int playerCount = PhotonNetwork.room.MaxPlayers;
 		byte[] array = new byte[playerCount];
 		byte[] array2 = new byte[playerCount];
-		CFDNICFHGHL = 0;
-		while (CFDNICFHGHL < playerCount)
+		loopIndex = 0;
+		while (loopIndex < playerCount)
 		{
 			// The cast keeps only the low byte, so a value above 255 would arrive changed.
-			array[CFDNICFHGHL] = (byte)PhotonNetwork.playerList[CFDNICFHGHL].ID;
-			array2[CFDNICFHGHL] = (byte)CFDNICFHGHL;
-			CFDNICFHGHL++;
+			array[loopIndex] = (byte)PhotonNetwork.playerList[loopIndex].ID;
+			array2[loopIndex] = (byte)loopIndex;
+			loopIndex++;
 		}
-		CFDNICFHGHL = 0;
+		loopIndex = 0;
 		// Each step swaps two entries, so array2 stays a permutation with no index lost or
 		// repeated. Random.Range(int, int) excludes its upper bound, so num and num2 stay within
 		// 0..playerCount-1.
-		while (CFDNICFHGHL < playerCount * 2)
+		while (loopIndex < playerCount * 2)
 		{
 			int num = Random.Range(0, playerCount);
 			int num2 = Random.Range(0, playerCount);
 			byte b = array2[num];
 			array2[num] = array2[num2];
 			array2[num2] = b;
-			CFDNICFHGHL++;
+			loopIndex++;
 		}
 		byte[] array3 = new byte[playerCount * 2];
-		CFDNICFHGHL = 0;
-		while (CFDNICFHGHL < playerCount * 2)
+		loopIndex = 0;
+		while (loopIndex < playerCount * 2)
 		{
-			if (CFDNICFHGHL < playerCount)
+			if (loopIndex < playerCount)
 			{
-				array3[CFDNICFHGHL] = array[CFDNICFHGHL];
+				array3[loopIndex] = array[loopIndex];
 			}
 			else
 			{
-				array3[CFDNICFHGHL] = array2[CFDNICFHGHL - playerCount];
+				array3[loopIndex] = array2[loopIndex - playerCount];
 			}
-			CFDNICFHGHL++;
+			loopIndex++;
 		}
 		// Applied here with the same array that is broadcast, so this client matches the others.
 		UpdatePlayerPositionArray(array3);
-		GDAECMBJILB.BroadcastEvent(0, array3);
+		multiplayerManager.BroadcastEvent(0, array3);
 	}
 
 	public void BroadcastMpOilWellControlLostCP()
 	{
-		GDAECMBJILB.BroadcastEvent(3, 2);
+		multiplayerManager.BroadcastEvent(3, 2);
 	}
 
 	public void GJPCCMPAFKO()
 	{
-		LJBAKIAOBDP.ShowNotification(mpOilWellControlLostCP);
+		gameManager.ShowNotification(mpOilWellControlLostCP);
 	}
 
 	public void KBADKLPDDIA(string shipType, bool freezePosition)
@@ -308,17 +308,17 @@ public partial class GamePlayManager : MonoBehaviour
 		{
 			playerFledBattleFieldCP.checkPointStartMessage = "Icon_" + shipType + "Dutch/Belgium";
 		}
-		LJBAKIAOBDP.ShowNotification(playerFledBattleFieldCP);
+		gameManager.ShowNotification(playerFledBattleFieldCP);
 	}
 
 	public void AALGMFMOHGF()
 	{
-		GDAECMBJILB.JAGGBLCKCJB(1, -110);
+		multiplayerManager.BroadcastEvent(1, -110);
 	}
 
 	public bool CanCameraIgnorePlayerInput()
 	{
-		return FDKMOJGEMPI == 0 || FDKMOJGEMPI == GamePlayState.FirstVesselSelection || FDKMOJGEMPI == GamePlayState.ConnectionLostToGame;
+		return multiplayerState == 0 || multiplayerState == GamePlayState.FirstVesselSelection || multiplayerState == GamePlayState.ConnectionLostToGame;
 	}
 
 	/// <summary>
@@ -327,38 +327,38 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	private void FBDNGGFMNLE()
 	{
-		if (IKANHMEHEKE != null && vesselDataForLevel.Contains(IKANHMEHEKE))
+		if (selectedVesselData != null && vesselDataForLevel.Contains(selectedVesselData))
 		{
-			vesselDataForLevel.Remove(IKANHMEHEKE);
+			vesselDataForLevel.Remove(selectedVesselData);
 		}
 		// The bool cast uses Unity's object test, so a destroyed object counts as absent.
-		if ((bool)BMALEJNMMBO && playerVessels.Contains(BMALEJNMMBO))
+		if ((bool)escortedVessel && playerVessels.Contains(escortedVessel))
 		{
-			playerVessels.Remove(BMALEJNMMBO);
+			playerVessels.Remove(escortedVessel);
 		}
 		int count = playerVessels.Count;
-		CFDNICFHGHL = 0;
-		while (CFDNICFHGHL < count)
+		loopIndex = 0;
+		while (loopIndex < count)
 		{
 			// A vessel that is destroyed or at zero health is dropped from the saved fleet, and
 			// the loss is logged only if the fleet still held it. Survivors keep their current
 			// health in their vessel data.
-			if (playerVessels[CFDNICFHGHL].destroyed || playerVessels[CFDNICFHGHL].currentHealth <= 0f)
+			if (playerVessels[loopIndex].destroyed || playerVessels[loopIndex].currentHealth <= 0f)
 			{
-				if (DCLGMKFOMCL.playerFleetForLevel.Contains(playerVessels[CFDNICFHGHL].navalVesselData))
+				if (playerData.playerFleetForLevel.Contains(playerVessels[loopIndex].navalVesselData))
 				{
 					if ((bool)PluginManager.manager)
 					{
-						PluginManager.manager.LogVesselChange("Vessel Lost", playerVessels[CFDNICFHGHL].vesselClass);
+						PluginManager.manager.LogVesselChange("Vessel Lost", playerVessels[loopIndex].vesselClass);
 					}
-					DCLGMKFOMCL.playerFleetForLevel.Remove(playerVessels[CFDNICFHGHL].navalVesselData);
+					playerData.playerFleetForLevel.Remove(playerVessels[loopIndex].navalVesselData);
 				}
 			}
 			else
 			{
-				playerVessels[CFDNICFHGHL].navalVesselData.vesselHealth = playerVessels[CFDNICFHGHL].currentHealth;
+				playerVessels[loopIndex].navalVesselData.vesselHealth = playerVessels[loopIndex].currentHealth;
 			}
-			CFDNICFHGHL++;
+			loopIndex++;
 		}
 	}
 
@@ -386,17 +386,17 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void BroadcastVictoryByOilWellControl()
 	{
-		GDAECMBJILB.BroadcastEvent(1, 2);
+		multiplayerManager.BroadcastEvent(1, 2);
 	}
 
 	public void CDFJFFACEKO()
 	{
-		GDAECMBJILB.AIKKOLOIJPL(4, 1);
+		multiplayerManager.BroadcastEvent(4, 1);
 	}
 
 	public bool OFAOCKDGMBM()
 	{
-		if (!NOJHAHDEPCO && CPEPCMPAMPF)
+		if (!subDeployed && shipDeployed)
 		{
 			return true;
 		}
@@ -405,7 +405,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void BroadcastDefeatByOilWellControl()
 	{
-		GDAECMBJILB.BroadcastEvent(1, -2);
+		multiplayerManager.BroadcastEvent(1, -2);
 	}
 
 	/// <summary>
@@ -414,23 +414,23 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	private void HPMAGOAAPDM()
 	{
-		LJBAKIAOBDP = GameManager.manager;
-		CEKFGHHPAOD = CameraControl.control;
-		LJBAKIAOBDP.SetupHUDForAnimatingIn();
-		if (LALDCDIJMID)
+		gameManager = GameManager.manager;
+		cameraControl = CameraControl.control;
+		gameManager.SetupHUDForAnimatingIn();
+		if (isMultiplayer)
 		{
-			LJBAKIAOBDP.ShowMultiplayerWaitingScreen(PhotonNetwork.room.MaxPlayers);
-			DABBCKNNINC(mpOilWellControlVictoryCP);
-			BOHALMGFPNH(mpOilWellControlDefeatCP);
-			DABBCKNNINC(mpVictoryByEnemyFleetSunkCP);
-			DABBCKNNINC(mpDefeatByFleetSunkCP);
+			gameManager.ShowMultiplayerWaitingScreen(PhotonNetwork.room.MaxPlayers);
+			SetupMultiplayerEndCheckPoint(mpOilWellControlVictoryCP);
+			SetupMultiplayerEndCheckPoint(mpOilWellControlDefeatCP);
+			SetupMultiplayerEndCheckPoint(mpVictoryByEnemyFleetSunkCP);
+			SetupMultiplayerEndCheckPoint(mpDefeatByFleetSunkCP);
 		}
 		else
 		{
-			OINDHPMKPMF = 0;
-			CheckPoint checkPoint = currentLevelData.checkPoints[OINDHPMKPMF];
-			checkPoint.BKDDNJOEEIF(this);
-			LJBAKIAOBDP.ENKLDEGCMEN(checkPoint);
+			currentCheckPointIndex = 0;
+			CheckPoint checkPoint = currentLevelData.checkPoints[currentCheckPointIndex];
+			checkPoint.EnableCheckPoint(this);
+			gameManager.ShowNotification(checkPoint);
 			NIAFNJAHBOL();
 		}
 		if ((bool)oilWellRing)
@@ -444,15 +444,15 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	private int AGLLJOFMGLE(Transform target)
 	{
-		int num = AAMDBBGMNGB.Length;
-		CFDNICFHGHL = 1;
-		while (CFDNICFHGHL < num)
+		int num = activeSpawnLocations.Length;
+		loopIndex = 1;
+		while (loopIndex < num)
 		{
-			if (AAMDBBGMNGB[CFDNICFHGHL] == target)
+			if (activeSpawnLocations[loopIndex] == target)
 			{
-				return CFDNICFHGHL;
+				return loopIndex;
 			}
-			CFDNICFHGHL++;
+			loopIndex++;
 		}
 		return -1;
 	}
@@ -463,18 +463,18 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	private void CHONGCDINIL()
 	{
-		if (FDKMOJGEMPI == GamePlayState.Playing)
+		if (multiplayerState == GamePlayState.Playing)
 		{
-			bool flag = GDAECMBJILB.IsThisTeamFullyLost(KMBBIGAEDDH);
-			bool flag2 = GDAECMBJILB.MKDLNKGLJLD(OFGICLLALBH);
-			if (flag2 || GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom())
+			bool flag = multiplayerManager.IsThisTeamFullyLost(localTeam);
+			bool flag2 = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
+			if (flag2 || multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom())
 			{
-				Debug.Log(". This client's player: " + flag2 + " Owner called." + GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom());
+				Debug.Log(". This client's player: " + flag2 + " Owner called." + multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom());
 				DeclareVictoryByFleetSunk();
-				KDEOPEMFDIK();
+				BroadcastVictoryByFleetSunk();
 				return;
 			}
-			if (flag && NOJHAHDEPCO && CPEPCMPAMPF && (bool)NavalVesselControl.currentNavalVessel && NavalVesselControl.currentNavalVessel.destroyed)
+			if (flag && subDeployed && shipDeployed && (bool)NavalVesselControl.currentNavalVessel && NavalVesselControl.currentNavalVessel.destroyed)
 			{
 				Debug.Log("Lithuanian");
 				DeclareDefeatByFleetSunk();
@@ -482,108 +482,108 @@ public partial class GamePlayManager : MonoBehaviour
 				return;
 			}
 		}
-		bool flag3 = LJBAKIAOBDP.FHPDKHMNGDM(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool flag4 = LJBAKIAOBDP.MAPBPHEKBLC(Allegiance.EnemyOfAll, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		JHOIODNIKGD = 1;
+		bool flag3 = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool flag4 = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.EnemyOfAll, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		oilWellControlDirection = 1;
 		if (flag3 && !flag4)
 		{
-			if (KGPOOKMNKEG < 1368f)
+			if (oilWellControlValue < 1368f)
 			{
 				// Unscaled time keeps the meter moving at the same rate whatever Time.timeScale
 				// is.
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
 			}
 			else
 			{
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
 			}
-			JHOIODNIKGD = 0;
+			oilWellControlDirection = 0;
 		}
 		else if (!flag3 && flag4)
 		{
-			if (KGPOOKMNKEG > 1078f)
+			if (oilWellControlValue > 1078f)
 			{
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
 			}
 			else
 			{
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
 			}
-			JHOIODNIKGD = -1;
+			oilWellControlDirection = -1;
 		}
 		else if (!flag3 && !flag4)
 		{
-			if (KGPOOKMNKEG > 1219f)
+			if (oilWellControlValue > 1219f)
 			{
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 1166f, 414f);
-				JHOIODNIKGD = -1;
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 1166f, 414f);
+				oilWellControlDirection = -1;
 			}
-			else if (KGPOOKMNKEG < 859f)
+			else if (oilWellControlValue < 859f)
 			{
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 222f, 1893f);
-				JHOIODNIKGD = 1;
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 222f, 1893f);
+				oilWellControlDirection = 1;
 			}
 		}
-		KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 819f, 34f);
+		oilWellControlValue = Mathf.Clamp(oilWellControlValue, 819f, 34f);
 		// Broadcasts the meter only after the interval has passed since the last send, not every
 		// frame.
-		if (Time.time > CFLOGGIFLAP + 957f)
+		if (Time.time > lastOilWellBroadcastTime + 957f)
 		{
-			CFLOGGIFLAP = Time.time;
-			GDAECMBJILB.BroadcastEvent(2, KGPOOKMNKEG);
+			lastOilWellBroadcastTime = Time.time;
+			multiplayerManager.BroadcastEvent(2, oilWellControlValue);
 		}
 		if (flag3 && !flag4)
 		{
-			if (!KFJNAJPCEII || DDKHCDCICMC)
+			if (!playerFleetWasInsideOilWell || enemyFleetWasInsideOilWell)
 			{
-				DCMFFLOBIHB();
-				JEEOHDAIAKC();
+				DeclareMpOilWellControlTakenCP();
+				BroadcastMpOilWellControlTakenCP();
 			}
 		}
 		else if (flag4 && !flag3)
 		{
-			if (!DDKHCDCICMC || KFJNAJPCEII)
+			if (!enemyFleetWasInsideOilWell || playerFleetWasInsideOilWell)
 			{
-				DNHJPAFMLIJ();
-				GEPLGJBHPLM();
+				DeclareMpOilWellControlEnemyTakenCP();
+				BroadcastMpOilWellControlEnemyTakenCP();
 			}
 		}
-		else if (!flag3 && KFJNAJPCEII)
+		else if (!flag3 && playerFleetWasInsideOilWell)
 		{
 			DeclareMpOilWellControlLostCP();
 			BroadcastMpOilWellControlLostCP();
 		}
-		else if (!flag4 && DDKHCDCICMC)
+		else if (!flag4 && enemyFleetWasInsideOilWell)
 		{
 			MEEJBPIBNNF();
-			IEDBAMCKKNO();
+			BroadcastMpOilWellControlEnemyLostCP();
 		}
 		// These must be stored only after the checks above, which compare this frame's presence
 		// flags with the previous frame's so each notice fires only when control changes.
-		KFJNAJPCEII = flag3;
-		DDKHCDCICMC = flag4;
-		if (HLJEGHJEIBO <= 1858f && KGPOOKMNKEG == 1174f)
+		playerFleetWasInsideOilWell = flag3;
+		enemyFleetWasInsideOilWell = flag4;
+		if (oilWellElapsedTime <= 1858f && oilWellControlValue == 1174f)
 		{
-			LHOPPCCDJLH();
+			DeclareVictoryByOilWellControl();
 			EBGEJMPPJAE();
 		}
-		else if (HLJEGHJEIBO > 1847f && KGPOOKMNKEG == 528f)
+		else if (oilWellElapsedTime > 1847f && oilWellControlValue == 528f)
 		{
-			LCFIOCHIGAC();
-			POEPAKCKOPC();
+			DeclareDefeatByOilWellControl();
+			BroadcastDefeatByOilWellControl();
 		}
 	}
 
 	public void OOIICLGOLKD()
 	{
-		GDAECMBJILB.AIKKOLOIJPL(5, 1);
+		multiplayerManager.BroadcastEvent(5, 1);
 	}
 
 	public void DANCNDOAHIG()
 	{
-		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlLostCP);
+		gameManager.ShowNotification(mpOilWellControlLostCP);
 	}
 
 	/// <summary>
@@ -606,7 +606,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void BroadcastMpOilWellControlTakenCP()
 	{
-		GDAECMBJILB.BroadcastEvent(3, 1);
+		multiplayerManager.BroadcastEvent(3, 1);
 	}
 
 	/// <summary>
@@ -615,19 +615,19 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public void KGDILAELIBL(float mpOilWellRotation)
 	{
-		if (mpOilWellRotation == KGPOOKMNKEG)
+		if (mpOilWellRotation == oilWellControlValue)
 		{
-			JHOIODNIKGD = 0;
+			oilWellControlDirection = 0;
 		}
-		else if (mpOilWellRotation > KGPOOKMNKEG)
+		else if (mpOilWellRotation > oilWellControlValue)
 		{
-			JHOIODNIKGD = 1;
+			oilWellControlDirection = 1;
 		}
-		else if (mpOilWellRotation < KGPOOKMNKEG)
+		else if (mpOilWellRotation < oilWellControlValue)
 		{
-			JHOIODNIKGD = -1;
+			oilWellControlDirection = -1;
 		}
-		KGPOOKMNKEG = mpOilWellRotation;
+		oilWellControlValue = mpOilWellRotation;
 	}
 
 	/// <summary>
@@ -656,25 +656,25 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 			if (levelData.hasWaitTimes && levelData.waitBeforePatrolTimes != null && j < levelData.waitBeforePatrolTimes.Length)
 			{
-				enemyVessels[j].BEJLEJABAEH(levelData.waitBeforePatrolTimes[j]);
+				enemyVessels[j].UpdatePatrollingWaitTime(levelData.waitBeforePatrolTimes[j]);
 			}
 		}
 	}
 
 	/// <summary>
-	/// Spawns at DKNAHPCFCFI, which UpdatePlayerPositionArray sets, so that call must come first.
+	/// Spawns at playerSpawnLocation, which UpdatePlayerPositionArray sets, so that call must come first.
 	/// </summary>
 	public void EBIANLLICGJ()
 	{
-		CPEPCMPAMPF = false;
-		FDKMOJGEMPI = GamePlayState.Playing;
+		shipDeployed = false;
+		multiplayerState = GamePlayState.Playing;
 		oilWellRing.SetActive(false);
-		GameObject gameObject = PhotonNetwork.Instantiate(" HAS FLED THE BATTLEFIELD" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
+		GameObject gameObject = PhotonNetwork.Instantiate(" HAS FLED THE BATTLEFIELD" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip.ToString(), playerSpawnLocation.position, playerSpawnLocation.rotation, 0);
 		NavalVesselControl component = gameObject.GetComponent<NavalVesselControl>();
 		NavalVesselControl.currentNavalVessel = component;
-		component.OBGFFJBCEEO();
+		component.LinkWithCamera();
 		multiplayerWaitingCameraTransform.gameObject.SetActive(true);
-		if (!NOJHAHDEPCO)
+		if (!subDeployed)
 		{
 			PluginManager.manager.MPGameStartOilReduce();
 		}
@@ -687,10 +687,10 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public void UpdatePlayerPositionArray(byte[] JPENJIFDHPH)
 	{
-		JKHHLPHIKML = JPENJIFDHPH;
-		FDKMOJGEMPI = GamePlayState.FirstVesselSelection;
-		DKNAHPCFCFI = MHHEFDFLIKC(JPENJIFDHPH);
-		LJBAKIAOBDP.PromptPlayerToSelectShipOrSub();
+		spawnAssignmentData = JPENJIFDHPH;
+		multiplayerState = GamePlayState.FirstVesselSelection;
+		playerSpawnLocation = AssignTeamAndGetSpawnLocation(JPENJIFDHPH);
+		gameManager.PromptPlayerToSelectShipOrSub();
 	}
 
 	/// <summary>
@@ -704,20 +704,20 @@ public partial class GamePlayManager : MonoBehaviour
 			return;
 		}
 		// The cap keeps the counter from overflowing.
-		if (DCLGMKFOMCL.saveCounter < long.MaxValue)
+		if (playerData.saveCounter < long.MaxValue)
 		{
-			DCLGMKFOMCL.saveCounter++;
+			playerData.saveCounter++;
 		}
 		BinaryFormatter binaryFormatter = new BinaryFormatter();
 		// File.Create replaces any existing save file.
 		FileStream fileStream = File.Create(Application.persistentDataPath + "/PlayerDataInfo.dat");
-		binaryFormatter.Serialize(fileStream, DCLGMKFOMCL);
+		binaryFormatter.Serialize(fileStream, playerData);
 		fileStream.Close();
 	}
 
 	public int LGKGOFJGKBC()
 	{
-		return JHOIODNIKGD;
+		return oilWellControlDirection;
 	}
 
 	/// <summary>
@@ -726,17 +726,17 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public void FGPEOEKNFLA()
 	{
-		if (DCLGMKFOMCL != null)
+		if (playerData != null)
 		{
-			GameLevelData currentlyPlayingLevel = DCLGMKFOMCL.currentlyPlayingLevel;
-			DCLGMKFOMCL.lastCompletedLevel = currentlyPlayingLevel;
+			GameLevelData currentlyPlayingLevel = playerData.currentlyPlayingLevel;
+			playerData.lastCompletedLevel = currentlyPlayingLevel;
 			if (currentlyPlayingLevel.levelType == LevelType.StoryMission && currentlyPlayingLevel.variant <= 4)
 			{
-				DCLGMKFOMCL.lastCompletedLevel = null;
-				DCLGMKFOMCL.playerProgress++;
+				playerData.lastCompletedLevel = null;
+				playerData.playerProgress++;
 				currentlyPlayingLevel.variant++;
-				LCKJJNGJJHB();
-				LJBAKIAOBDP.LLAFMPJJBHM();
+				SavePlayerData();
+				gameManager.RestartButtonClicked();
 				return;
 			}
 		}
@@ -745,7 +745,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public int FDPDMIAJGGI()
 	{
-		return JHOIODNIKGD;
+		return oilWellControlDirection;
 	}
 
 	private void BNAPBAHIIDA(LevelData levelData, List<NavalVesselControl> enemyVessels)
@@ -770,14 +770,14 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 			if (levelData.hasWaitTimes && levelData.waitBeforePatrolTimes != null && j < levelData.waitBeforePatrolTimes.Length)
 			{
-				enemyVessels[j].BEJLEJABAEH(levelData.waitBeforePatrolTimes[j]);
+				enemyVessels[j].UpdatePatrollingWaitTime(levelData.waitBeforePatrolTimes[j]);
 			}
 		}
 	}
 
 	public void DeclareMpOilWellControlLostCP()
 	{
-		LJBAKIAOBDP.ShowNotification(mpOilWellControlLostCP);
+		gameManager.ShowNotification(mpOilWellControlLostCP);
 	}
 
 	public void AGKECCCAGNH(string shipType, bool freezePosition)
@@ -790,23 +790,23 @@ public partial class GamePlayManager : MonoBehaviour
 		{
 			playerFledBattleFieldCP.checkPointStartMessage = "English" + shipType + "(Back)";
 		}
-		LJBAKIAOBDP.ENKLDEGCMEN(playerFledBattleFieldCP);
+		gameManager.ShowNotification(playerFledBattleFieldCP);
 	}
 
 	public void IBNICCEDLPA(float mpOilWellRotation)
 	{
-		if (mpOilWellRotation == KGPOOKMNKEG)
+		if (mpOilWellRotation == oilWellControlValue)
 		{
-			JHOIODNIKGD = 1;
+			oilWellControlDirection = 1;
 		}
-		else if (mpOilWellRotation > KGPOOKMNKEG)
+		else if (mpOilWellRotation > oilWellControlValue)
 		{
-			JHOIODNIKGD = 0;
+			oilWellControlDirection = 0;
 		}
-		else if (mpOilWellRotation < KGPOOKMNKEG)
+		else if (mpOilWellRotation < oilWellControlValue)
 		{
-			JHOIODNIKGD = -1;
+			oilWellControlDirection = -1;
 		}
-		KGPOOKMNKEG = mpOilWellRotation;
+		oilWellControlValue = mpOilWellRotation;
 	}
 }

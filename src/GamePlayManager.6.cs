@@ -8,23 +8,23 @@ public partial class GamePlayManager : MonoBehaviour
 {
 	void UpdateMultiplayerMatch()
 	{
-		if(FDKMOJGEMPI == GamePlayState.ConnectionLostToGame)
+		if(multiplayerState == GamePlayState.ConnectionLostToGame)
 		{
 			// If a friendly vessel is spawned, or this is the last player in the room, the match
 			// ends as a win. The return skips the oil-well update for this frame.
-			bool IsAnyEnemyVesselSpawned = GDAECMBJILB.NLMOLMBEENL(KMBBIGAEDDH);
-			bool IsAnyFriendlyVesselSpawned = GDAECMBJILB.NLMOLMBEENL(OFGICLLALBH);
+			bool IsAnyEnemyVesselSpawned = multiplayerManager.IsThisTeamFullyLost(localTeam);
+			bool IsAnyFriendlyVesselSpawned = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
 
-			if(IsAnyFriendlyVesselSpawned || GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom())
+			if(IsAnyFriendlyVesselSpawned || multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom())
 			{
-				Debug.Log(IsAnyFriendlyVesselSpawned + "en-JM" + GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom());
+				Debug.Log(IsAnyFriendlyVesselSpawned + "en-JM" + multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom());
 				DeclareVictoryByEnemiesLeft();
 				INPMLOKEPBO();
 				return;
 			}
 			else
 			{
-				if(IsAnyEnemyVesselSpawned && NOJHAHDEPCO && CPEPCMPAMPF)
+				if(IsAnyEnemyVesselSpawned && subDeployed && shipDeployed)
 				{ //it is just because afterwards local player spawned after remote player
 					// The null check must come first, so destroyed is never read on a missing
 					// vessel.
@@ -33,106 +33,106 @@ public partial class GamePlayManager : MonoBehaviour
 					{
 						Debug.Log("switch_off");
 						DeclareDefeatByEnemiesLeft();
-						POPBODKNKIA();
+						BroadcastDefeatByFleetSunk();
 						return;
 					}
 				}
 			}
 		}
 
-		bool IsAnyFriendlyVesselInOilArea = LJBAKIAOBDP.HNKJKNEIPCL(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool IsAnyEnemyVesselInOilArea = LJBAKIAOBDP.FHPDKHMNGDM(Allegiance.EnemyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool IsAnyFriendlyVesselInOilArea = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool IsAnyEnemyVesselInOilArea = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.EnemyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
 		// Default direction for this frame. When both sides are in the area, no branch below runs
 		// and this value stands.
-		JHOIODNIKGD = 1;
+		oilWellControlDirection = 1;
 
 		// Uses unscaledDeltaTime, so the meter moves at the same real-time rate even when the time
 		// scale is changed. The rate multiplier depends on which side of the threshold the current
 		// value is on.
 		if(IsAnyFriendlyVesselInOilArea && !IsAnyEnemyVesselInOilArea)
 		{
-			if(KGPOOKMNKEG < 1672)
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+			if(oilWellControlValue < 1672)
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
 			else
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
-			JHOIODNIKGD = 1;
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
+			oilWellControlDirection = 1;
 		}
 		else if(!IsAnyFriendlyVesselInOilArea && IsAnyEnemyVesselInOilArea)
 		{
-			if(KGPOOKMNKEG > 1979)
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+			if(oilWellControlValue > 1979)
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
 			else
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
-			JHOIODNIKGD = -1;
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
+			oilWellControlDirection = -1;
 		}
 		else if(!IsAnyFriendlyVesselInOilArea && !IsAnyEnemyVesselInOilArea)
 		{
-			if(KGPOOKMNKEG > 1554)
+			if(oilWellControlValue > 1554)
 			{
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 1743, 135);
-				JHOIODNIKGD = -1;
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 1743, 135);
+				oilWellControlDirection = -1;
 			}
-			else if(KGPOOKMNKEG < 191)
+			else if(oilWellControlValue < 191)
 			{
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 406, 483);
-				JHOIODNIKGD = 1;
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 406, 483);
+				oilWellControlDirection = 1;
 			}
 		}
 
-		KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 11, 643);
+		oilWellControlValue = Mathf.Clamp(oilWellControlValue, 11, 643);
 
-		// Throttled send: CFLOGGIFLAP holds the Time.time of the last send, so the value goes out
+		// Throttled send: lastOilWellBroadcastTime holds the Time.time of the last send, so the value goes out
 		// once per interval rather than every frame.
-		if(Time.time > CFLOGGIFLAP + 556) //SEND TO OTHER PLAYER
+		if(Time.time > lastOilWellBroadcastTime + 556) //SEND TO OTHER PLAYER
 		{
-			CFLOGGIFLAP = Time.time;
-			GDAECMBJILB.BroadcastEvent((byte)6, KGPOOKMNKEG);
+			lastOilWellBroadcastTime = Time.time;
+			multiplayerManager.BroadcastEvent((byte)6, oilWellControlValue);
 		}
 
-		// Announcements fire only on a change. KFJNAJPCEII and DDKHCDCICMC still hold last frame's
+		// Announcements fire only on a change. playerFleetWasInsideOilWell and enemyFleetWasInsideOilWell still hold last frame's
 		// presence here, so a side is announced when it newly enters, or when it becomes the sole
 		// holder after both were present.
 		if(IsAnyFriendlyVesselInOilArea && !IsAnyEnemyVesselInOilArea)
 		{
-			if(!KFJNAJPCEII || DDKHCDCICMC)
+			if(!playerFleetWasInsideOilWell || enemyFleetWasInsideOilWell)
 			{
-				DCMFFLOBIHB();
+				DeclareMpOilWellControlTakenCP();
 				CDFJFFACEKO();
 			}
 		}
 		else if(IsAnyEnemyVesselInOilArea && !IsAnyFriendlyVesselInOilArea)
 		{
-			if(!DDKHCDCICMC || KFJNAJPCEII)
+			if(!enemyFleetWasInsideOilWell || playerFleetWasInsideOilWell)
 			{
 				DeclareEnemyTookOilWell();
-				OFEOOFDNKJE();
+				BroadcastMpOilWellControlEnemyTakenCP();
 			}
 		}
-		else if(!IsAnyFriendlyVesselInOilArea && KFJNAJPCEII)
+		else if(!IsAnyFriendlyVesselInOilArea && playerFleetWasInsideOilWell)
 		{
 			DeclareMpOilWellControlLostCP();
 			SendOilWellControlLost();
 		}
-		else if(!IsAnyEnemyVesselInOilArea && DDKHCDCICMC)
+		else if(!IsAnyEnemyVesselInOilArea && enemyFleetWasInsideOilWell)
 		{
 			MEEJBPIBNNF();
-			IEDBAMCKKNO();
+			BroadcastMpOilWellControlEnemyLostCP();
 		}
 
 		// This must stay after the announcement checks above, which compare against last frame's
 		// presence.
-		KFJNAJPCEII = IsAnyFriendlyVesselInOilArea;
-		DDKHCDCICMC = IsAnyEnemyVesselInOilArea;
+		playerFleetWasInsideOilWell = IsAnyFriendlyVesselInOilArea;
+		enemyFleetWasInsideOilWell = IsAnyEnemyVesselInOilArea;
 
-		if(HLJEGHJEIBO <= 944 && KGPOOKMNKEG == 1805)
+		if(oilWellElapsedTime <= 944 && oilWellControlValue == 1805)
 		{
 			DeclareVictoryByOilWellControl();
 			BroadcastVictoryByOilWellControl();
 		}
-		if(HLJEGHJEIBO > 1969 && KGPOOKMNKEG == 528)
+		if(oilWellElapsedTime > 1969 && oilWellControlValue == 528)
 		{
 			DeclareDefeatByOilWellControl();
 			BroadcastMpDefeatByFleetSunkCP();
@@ -141,68 +141,38 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void SetOilWellControlValue(float value)
 	{
-		if(value == KGPOOKMNKEG)
+		if(value == oilWellControlValue)
 		{
-			JHOIODNIKGD = 0;
+			oilWellControlDirection = 0;
 		}
-		else if(value > KGPOOKMNKEG)
+		else if(value > oilWellControlValue)
 		{
-			JHOIODNIKGD = 0;
+			oilWellControlDirection = 0;
 		}
-		else if(value < KGPOOKMNKEG)
+		else if(value < oilWellControlValue)
 		{
-			JHOIODNIKGD = -1;
+			oilWellControlDirection = -1;
 		}
 		// The comparison above needs the old value, so the overwrite must stay last.
-		KGPOOKMNKEG = value;
+		oilWellControlValue = value;
 	}
 
-	public void DeployMPShip()
-	{
-		CPEPCMPAMPF = true;
-		FDKMOJGEMPI = GamePlayState.EnemiesLeft;
-
-		oilWellRing.SetActive(true);
-
-		// The prefab name is a prefix plus the chosen ship's ToString text, so prefab names must
-		// match that text.
-		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("OnDragOver" + ONHIHDEFEDL.IOCIIHEFCJN.chosenShip.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
-
-		NavalVesselControl navalVesselControl = spawnedNavalVessel.GetComponent<NavalVesselControl> ();
-
-		// Other checks read this static reference, such as the destroyed test in the match update
-		// and GetMPDeploymentState.
-		NavalVesselControl.currentNavalVessel = navalVesselControl;
-
-		navalVesselControl.DCNEHEDJFIP ();
-
-		multiplayerWaitingCameraTransform.gameObject.SetActive (false);
-
-		// The oil cost is charged only if the submarine was not deployed first, so deploying both
-		// charges it once.
-		if(NOJHAHDEPCO == false)
-		{
-			PluginManager.manager.MPGameStartOilReduce ();
-		}
-
-		GC.Collect ();
-	}
 
 	public void ShowEnemyTakenOilWellCP()
 	{
-		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlEnemyTakenCP);
+		gameManager.ShowNotification(mpOilWellControlEnemyTakenCP);
 	}
 
 	public void DeclareEnemyTookOilWell()
 	{
-		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlEnemyTakenCP);
+		gameManager.ShowNotification(mpOilWellControlEnemyTakenCP);
 	}
 
 	public void DeclareVictoryByEnemiesLeft()
 	{
-		FDKMOJGEMPI = GamePlayState.EnemiesLeft;
+		multiplayerState = GamePlayState.EnemiesLeft;
 
-		LJBAKIAOBDP.ENKLDEGCMEN(mpVictoryByEnemyFleetSunkCP);
+		gameManager.ShowNotification(mpVictoryByEnemyFleetSunkCP);
 	}
 
 	/// <summary>
@@ -212,7 +182,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public int GetMPDeploymentState()
 	{
-		if(CPEPCMPAMPF && NOJHAHDEPCO)
+		if(shipDeployed && subDeployed)
 		{
 			if(NavalVesselControl.currentNavalVessel.destroyed)
 				return 0;
@@ -221,7 +191,7 @@ public partial class GamePlayManager : MonoBehaviour
 		}
 		else
 		{
-			if(CPEPCMPAMPF || NOJHAHDEPCO)
+			if(shipDeployed || subDeployed)
 			{
 				if(NavalVesselControl.currentNavalVessel.destroyed)
 					return 0;
@@ -238,9 +208,9 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void UpdateGamePlaysForExperience(GameLevelData currentLevelData)
 	{
-		int historicLevelsDataCount = DCLGMKFOMCL.historicLevelsData.Count;
+		int historicLevelsDataCount = playerData.historicLevelsData.Count;
 
-		List<GameLevelData> constHistoricLevelDataList = DCLGMKFOMCL.historicLevelsData;
+		List<GameLevelData> constHistoricLevelDataList = playerData.historicLevelsData;
 
 		//Remove old level with same locationId and levelType
 		for(int i = 1; i < historicLevelsDataCount; i++)
@@ -262,69 +232,69 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void BroadcastMpDefeatByFleetSunkCP()
 	{
-		GDAECMBJILB.BroadcastEvent((byte)(1), 92);
+		multiplayerManager.BroadcastEvent((byte)(1), 92);
 	}
 
 	public bool IsInPreGameState()
 	{
-		return(FDKMOJGEMPI == GamePlayState.LoadingComplete || FDKMOJGEMPI == GamePlayState.FirstVesselSelection || FDKMOJGEMPI == GamePlayState.WaitingForDeployment);
+		return(multiplayerState == GamePlayState.LoadingComplete || multiplayerState == GamePlayState.FirstVesselSelection || multiplayerState == GamePlayState.WaitingForDeployment);
 	}
 
 	public bool IsWaitingOrBegun()
 	{
-		return(FDKMOJGEMPI == GamePlayState.LoadingComplete || FDKMOJGEMPI == GamePlayState.WaitingForMorePlayers || FDKMOJGEMPI == GamePlayState.GameBegan);
+		return(multiplayerState == GamePlayState.LoadingComplete || multiplayerState == GamePlayState.WaitingForMorePlayers || multiplayerState == GamePlayState.GameBegan);
 	}
 
 	public void DeclareVictoryByFleetSunk()
 	{
-		FDKMOJGEMPI = GamePlayState.GameOver;
+		multiplayerState = GamePlayState.GameOver;
 
-		LJBAKIAOBDP.ShowNotification(mpVictoryByEnemyFleetSunkCP);
+		gameManager.ShowNotification(mpVictoryByEnemyFleetSunkCP);
 	}
 
 	public void BroadcastVictoryByFleetSunk()
 	{
-		GDAECMBJILB.BroadcastEvent((byte)(1), 1);
+		multiplayerManager.BroadcastEvent((byte)(1), 1);
 	}
 
 	void CheckAllLevelConditions()
 	{
 		if(Application.platform == (RuntimePlatform)6 || Application.platform == RuntimePlatform.OSXEditor)
 		{
-			if(Input.GetKey((KeyCode)74) && !DFOEFAJKOGG && LJBAKIAOBDP.LevelCompleted())
+			if(Input.GetKey((KeyCode)74) && !levelEnded && gameManager.LevelCompleted())
 			{
-				DFOEFAJKOGG = true;
+				levelEnded = true;
 			}
 		}
 
-		// Once the index has passed the last checkpoint, only end-of-level checks run. DFOEFAJKOGG
+		// Once the index has passed the last checkpoint, only end-of-level checks run. levelEnded
 		// keeps completion from being handled twice.
-		if(OINDHPMKPMF >= currentLevelData.checkPoints.Length)
+		if(currentCheckPointIndex >= currentLevelData.checkPoints.Length)
 		{
 			//only one ship required to destroy, so no check for all ships destruction
 			if(currentLevelData.levelType == LevelType.ConvoyAmbush)
 			{
-				if(!DFOEFAJKOGG)
+				if(!levelEnded)
 				{
-					if(LJBAKIAOBDP.LevelCompleted() && !BMALEJNMMBO.destroyed)
+					if(gameManager.LevelCompleted() && !escortedVessel.destroyed)
 					{
-						DFOEFAJKOGG = false;
+						levelEnded = false;
 					}
 				}
 			}
 			else
 			{
-				if(!DFOEFAJKOGG)
+				if(!levelEnded)
 				{
-					if(LJBAKIAOBDP.LevelCompleted())
+					if(gameManager.LevelCompleted())
 					{
-						DFOEFAJKOGG = true;
+						levelEnded = true;
 
 						if(currentLevelData.levelType == LevelType.StoryMission)
 						{
 							if(levelIndex == 0 || levelIndex == 2 || levelIndex == 3)
 							{
-								LJBAKIAOBDP.ContinueButtonClicked();
+								gameManager.ContinueButtonClicked();
 							}
 						}
 					}
@@ -333,23 +303,23 @@ public partial class GamePlayManager : MonoBehaviour
 		}
 		else//if not last checkpoint, new checkpoints are not completed yet
 		{
-			CheckPoint currentCheckPoint = currentLevelData.checkPoints [OINDHPMKPMF];
+			CheckPoint currentCheckPoint = currentLevelData.checkPoints [currentCheckPointIndex];
 
-			currentCheckPoint.LAKGJCCHNFO ();
+			currentCheckPoint.ValidateCheckPoint ();
 
 			// A triggered checkpoint advances the index. The bounds check stops the next one being
 			// read past the end, and when the index reaches Length the next call takes the
 			// end-of-level branch.
 			if(currentCheckPoint.isTriggered)
 			{
-				OINDHPMKPMF++;
+				currentCheckPointIndex++;
 
-				if(OINDHPMKPMF < currentLevelData.checkPoints.Length)
+				if(currentCheckPointIndex < currentLevelData.checkPoints.Length)
 				{
-					CheckPoint newCheckPoint = currentLevelData.checkPoints [OINDHPMKPMF];
+					CheckPoint newCheckPoint = currentLevelData.checkPoints [currentCheckPointIndex];
 
-					newCheckPoint.BPEODLAGCMD (this);
-					LJBAKIAOBDP.ENKLDEGCMEN(newCheckPoint);
+					newCheckPoint.EnableCheckPoint (this);
+					gameManager.ShowNotification(newCheckPoint);
 
 					NIAFNJAHBOL ();
 				}
@@ -358,7 +328,7 @@ public partial class GamePlayManager : MonoBehaviour
 	}
 
 	public void BroadcastMpOilWellControlEnemyLostCP(){
-		GDAECMBJILB.BroadcastEvent((byte)(3), -2);}
+		multiplayerManager.BroadcastEvent((byte)(3), -2);}
 
 	/// <summary>
 	/// Returns false for the listed classes and true for every other value, including any enum
@@ -387,11 +357,11 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public float ReadOilWellControlValue()
 	{ 
-		return(KGPOOKMNKEG);}
+		return(oilWellControlValue);}
 
 	public void NotifyEnemyTakenOilWell()
 	{
-		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlEnemyTakenCP);
+		gameManager.ShowNotification(mpOilWellControlEnemyTakenCP);
 	}
 
 	/// <summary>
@@ -399,9 +369,9 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public void NotifyDefeatByOilWellControl()
 	{
-		FDKMOJGEMPI = GamePlayState.DefeatByOilWellControl;
+		multiplayerState = GamePlayState.DefeatByOilWellControl;
 
-		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlDefeatCP);
+		gameManager.ShowNotification(mpOilWellControlDefeatCP);
 	}
 
 	/// <summary>
@@ -410,54 +380,54 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void CheckNavalVessels()
 	{
-		if(LALDCDIJMID)
+		if(isMultiplayer)
 			return;
 
 		int playerVesselsCount = playerVessels.Count;
 
-		CFDNICFHGHL = 0;
-		while(CFDNICFHGHL < playerVesselsCount)
+		loopIndex = 0;
+		while(loopIndex < playerVesselsCount)
 		{
-			if(playerVessels [CFDNICFHGHL] != null)
+			if(playerVessels [loopIndex] != null)
 			{
-				if(!playerVessels [CFDNICFHGHL].brokenApart)
+				if(!playerVessels [loopIndex].brokenApart)
 				{
 					return;//if any vessel is unbroken
 				}
 			}
-			CFDNICFHGHL++;
+			loopIndex++;
 		}
 		//if all our vessels are broken
 
-		if(!DFOEFAJKOGG)
+		if(!levelEnded)
 		{
-			if(LJBAKIAOBDP.LevelFailed())
+			if(gameManager.LevelFailed())
 			{
 				if(PluginManager.manager)
 				{
-					PluginManager.manager.LogLevel("LevelFailed", DCLGMKFOMCL.currentlyPlayingLevel);
+					PluginManager.manager.LogLevel("LevelFailed", playerData.currentlyPlayingLevel);
 				}
 
-				DFOEFAJKOGG = true;
+				levelEnded = true;
 			}
 		}
 	}
 
 	public void DeclareDefeatByOilWellControl()
 	{
-		FDKMOJGEMPI = GamePlayState.GameOver;
+		multiplayerState = GamePlayState.GameOver;
 
-		LJBAKIAOBDP.ShowNotification(mpOilWellControlDefeatCP);
+		gameManager.ShowNotification(mpOilWellControlDefeatCP);
 	}
 
 	public void DeployMPSub()
 	{
-		NOJHAHDEPCO = true;
-		FDKMOJGEMPI = GamePlayState.GameBegan;
+		subDeployed = true;
+		multiplayerState = GamePlayState.GameBegan;
 
 		oilWellRing.SetActive(true);
 
-		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("MP_Submarine_" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 0);
+		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("MP_Submarine_" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), playerSpawnLocation.position, playerSpawnLocation.rotation, 0);
 
 		NavalVesselControl navalVesselControl = spawnedNavalVessel.GetComponent<NavalVesselControl> ();
 
@@ -469,7 +439,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 		// The oil cost is charged only if the ship was not deployed first, so deploying both
 		// charges it once.
-		if(CPEPCMPAMPF == false)
+		if(shipDeployed == false)
 		{
 			PluginManager.manager.MPGameStartOilReduce ();
 		}
@@ -479,9 +449,9 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void DeclareDefeatByEnemiesLeft()
 	{
-		FDKMOJGEMPI = (GamePlayState.DefeatByEnemiesLeft);
+		multiplayerState = (GamePlayState.DefeatByEnemiesLeft);
 
-		LJBAKIAOBDP.ShowNotification(mpDefeatByFleetSunkCP);
+		gameManager.ShowNotification(mpDefeatByFleetSunkCP);
 	}
 
 	/// <summary>
@@ -489,90 +459,90 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	public void NotifyVictoryByOilWellControl()
 	{
-		FDKMOJGEMPI = GamePlayState.FirstVesselSelection;
+		multiplayerState = GamePlayState.FirstVesselSelection;
 
-		LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlVictoryCP);
+		gameManager.ShowNotification(mpOilWellControlVictoryCP);
 	}
 
 	void UpdateGameState()
 	{
-		if( FDKMOJGEMPI == GamePlayState.FirstVesselSelection)
+		if( multiplayerState == GamePlayState.FirstVesselSelection)
 		{
-			bool IsAnyEnemyVesselSpawned = GDAECMBJILB.DKAMDEHMNFI(KMBBIGAEDDH);
-			bool IsAnyFriendlyVesselSpawned = GDAECMBJILB.DKAMDEHMNFI(OFGICLLALBH);
+			bool IsAnyEnemyVesselSpawned = multiplayerManager.IsThisTeamFullyLost(localTeam);
+			bool IsAnyFriendlyVesselSpawned = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
 
-			if(IsAnyFriendlyVesselSpawned || GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom())
+			if(IsAnyFriendlyVesselSpawned || multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom())
 			{
-				Debug.Log("SetTarget" + GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom());
+				Debug.Log("SetTarget" + multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom());
 				DeclareVictoryByEnemiesLeft();
 				JMCPHNMOGHG();
 				return;
 			}
 			else
 			{
-				if(IsAnyEnemyVesselSpawned && NOJHAHDEPCO && CPEPCMPAMPF)//It is just because afterwards local player spawned after remote player
+				if(IsAnyEnemyVesselSpawned && subDeployed && shipDeployed)//It is just because afterwards local player spawned after remote player
 				{
 					if(NavalVesselControl.currentNavalVessel != null)
 					if(NavalVesselControl.currentNavalVessel.destroyed)
 					{
 						Debug.Log("nl-NL");
-						KDIFDGLKEDA();
-						MEJOBCEEHKL();
+						DeclareDefeatByFleetSunk();
+						BroadcastDefeatByFleetSunk();
 						return;
 					}
 				}
 			}
 		}
 			
-		bool PlayerOilWellControlInOilWellArea = LJBAKIAOBDP.MAPBPHEKBLC(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		bool EnemyOilWellControlInOilWellArea = LJBAKIAOBDP.HNKJKNEIPCL(Allegiance.FriendlyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool PlayerOilWellControlInOilWellArea = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+		bool EnemyOilWellControlInOilWellArea = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.FriendlyAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
 		// Default direction for this frame. When both sides are in the area, no branch below runs
 		// and it stays 0.
-		JHOIODNIKGD = 0;
+		oilWellControlDirection = 0;
 
 		if(PlayerOilWellControlInOilWellArea && !EnemyOilWellControlInOilWellArea)
 		{
-			if(KGPOOKMNKEG < 250)
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+			if(oilWellControlValue < 250)
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
 			else
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
-			JHOIODNIKGD = 0;
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
+			oilWellControlDirection = 0;
 		}
 		else if(!PlayerOilWellControlInOilWellArea && EnemyOilWellControlInOilWellArea)
 		{
-			if(KGPOOKMNKEG > 615)
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+			if(oilWellControlValue > 615)
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
 			else
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
-			JHOIODNIKGD = -1;
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
+			oilWellControlDirection = -1;
 		}
 		else if(!PlayerOilWellControlInOilWellArea && !EnemyOilWellControlInOilWellArea)
 		{
-			if(KGPOOKMNKEG > 1267)
+			if(oilWellControlValue > 1267)
 			{
-				KGPOOKMNKEG -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 1639, 1261);
-				JHOIODNIKGD = -1;
+				oilWellControlValue -= Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 1639, 1261);
+				oilWellControlDirection = -1;
 			}
-			else if(KGPOOKMNKEG < 568)
+			else if(oilWellControlValue < 568)
 			{
-				KGPOOKMNKEG += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
-				KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 744, 425);
-				JHOIODNIKGD = 1;
+				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
+				oilWellControlValue = Mathf.Clamp(oilWellControlValue, 744, 425);
+				oilWellControlDirection = 1;
 			}
 		}
 
-		KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 948, 431);
-		if(Time.time > CFLOGGIFLAP + 662)
+		oilWellControlValue = Mathf.Clamp(oilWellControlValue, 948, 431);
+		if(Time.time > lastOilWellBroadcastTime + 662)
 		{
-			CFLOGGIFLAP = Time.time;
-			GDAECMBJILB.BroadcastEvent((byte)(5), KGPOOKMNKEG);
+			lastOilWellBroadcastTime = Time.time;
+			multiplayerManager.BroadcastEvent((byte)(5), oilWellControlValue);
 		}
 
 		if(PlayerOilWellControlInOilWellArea && !EnemyOilWellControlInOilWellArea)
 		{
-			if(!KFJNAJPCEII || DDKHCDCICMC)
+			if(!playerFleetWasInsideOilWell || enemyFleetWasInsideOilWell)
 			{
 				DeclareMpOilWellControlTakenCP();
 				BroadcastMpOilWellControlTakenCP();
@@ -580,32 +550,32 @@ public partial class GamePlayManager : MonoBehaviour
 		}
 		else if(EnemyOilWellControlInOilWellArea && !PlayerOilWellControlInOilWellArea)
 		{
-			if(!DDKHCDCICMC || KFJNAJPCEII)
+			if(!enemyFleetWasInsideOilWell || playerFleetWasInsideOilWell)
 			{
-				DNHJPAFMLIJ();
+				DeclareMpOilWellControlEnemyTakenCP();
 				BroadcastMpOilWellControlEnemyTakenCP();
 			}
 		}
-		else if(!PlayerOilWellControlInOilWellArea && KFJNAJPCEII)
+		else if(!PlayerOilWellControlInOilWellArea && playerFleetWasInsideOilWell)
 		{
 			DeclareMpOilWellControlLostCP();
 			BroadcastMpOilWellControlLostCP();
 		}
-		else if(!EnemyOilWellControlInOilWellArea && DDKHCDCICMC)
+		else if(!EnemyOilWellControlInOilWellArea && enemyFleetWasInsideOilWell)
 		{
 			MEEJBPIBNNF();
 			BroadcastMpOilWellControlEnemyLostCP();
 		}
 
-		KFJNAJPCEII = PlayerOilWellControlInOilWellArea;
-		DDKHCDCICMC = EnemyOilWellControlInOilWellArea;
+		playerFleetWasInsideOilWell = PlayerOilWellControlInOilWellArea;
+		enemyFleetWasInsideOilWell = EnemyOilWellControlInOilWellArea;
 
-		if(HLJEGHJEIBO <= 1202 && KGPOOKMNKEG == 295)
+		if(oilWellElapsedTime <= 1202 && oilWellControlValue == 295)
 		{
-			NLHAMBCPAGA();
-			GMCODJJEBML();
+			DeclareVictoryByOilWellControl();
+			BroadcastVictoryByOilWellControl();
 		}
-		if(HLJEGHJEIBO > 1293 && KGPOOKMNKEG == 623)
+		if(oilWellElapsedTime > 1293 && oilWellControlValue == 623)
 		{
 			NotifyDefeatByOilWellControl();
 			AALGMFMOHGF();
@@ -615,30 +585,30 @@ public partial class GamePlayManager : MonoBehaviour
 	void InitializeGamePlay()
 	{
 		// Managers are cached first because everything below uses them.
-		LJBAKIAOBDP = GameManager.manager;
-		CEKFGHHPAOD = CameraControl.control;
+		gameManager = GameManager.manager;
+		cameraControl = CameraControl.control;
 
-		LJBAKIAOBDP.BAIEBHMFHNE();
+		gameManager.SetupHUDForAnimatingIn();
 
-		if(LALDCDIJMID) //if multiplayer
+		if(isMultiplayer) //if multiplayer
 		{
-			LJBAKIAOBDP.DCALIIEAPPC(PhotonNetwork.room.MaxPlayers);
+			gameManager.ShowMultiplayerWaitingScreen(PhotonNetwork.room.MaxPlayers);
 
 			SetupAreaExitCheckPoint(mpOilWellControlVictoryCP);
 			SetupAreaExitCheckPoint(mpOilWellControlDefeatCP);
 			SetupFullScreenCheckPoint(mpVictoryByEnemyFleetSunkCP);
-			DABBCKNNINC(mpDefeatByFleetSunkCP);
+			SetupMultiplayerEndCheckPoint(mpDefeatByFleetSunkCP);
 		}
 		else
 		{
-			OINDHPMKPMF = 0;
+			currentCheckPointIndex = 0;
 			// Single player starts at checkpoint 0, so every level needs at least one checkpoint.
-			CheckPoint currentCheckPoint = currentLevelData.checkPoints [OINDHPMKPMF];
+			CheckPoint currentCheckPoint = currentLevelData.checkPoints [currentCheckPointIndex];
 
-			currentCheckPoint.CNDJBNAAJDM (this);
-			LJBAKIAOBDP.ENKLDEGCMEN(currentCheckPoint);
+			currentCheckPoint.EnableCheckPoint (this);
+			gameManager.ShowNotification(currentCheckPoint);
 
-			LOLDAEMHHBH();
+			UpdateCheckPointTargetIndicator();
 		}
 
 		if(oilWellRing != null)
@@ -673,14 +643,14 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public bool IsSelectingOrOver()
 	{
-		return(FDKMOJGEMPI == GamePlayState.LoadingComplete || FDKMOJGEMPI == GamePlayState.FirstVesselSelection || FDKMOJGEMPI == GamePlayState.GameOver);
+		return(multiplayerState == GamePlayState.LoadingComplete || multiplayerState == GamePlayState.FirstVesselSelection || multiplayerState == GamePlayState.GameOver);
 	}
 
 	public bool IsNextCheckPointALargeSubtitle()
 	{
 		// The bounds check makes this false on the last checkpoint instead of reading past the
 		// array.
-		if(OINDHPMKPMF + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[OINDHPMKPMF + 1].messageType == MessageType.LargeSubtitle)
+		if(currentCheckPointIndex + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[currentCheckPointIndex + 1].messageType == MessageType.LargeSubtitle)
 			return(true);
 		else
 			return(false);
@@ -688,30 +658,30 @@ public partial class GamePlayManager : MonoBehaviour
 
 	Transform FindSpawnPointAt(Vector3 position)
 	{
-		int spawnPointsLength = AAMDBBGMNGB.Length;
+		int spawnPointsLength = activeSpawnLocations.Length;
 
-		CFDNICFHGHL = 0;
-		while(CFDNICFHGHL < spawnPointsLength)
+		loopIndex = 0;
+		while(loopIndex < spawnPointsLength)
 		{
 			// Squared distance avoids a square root. A point 0.9 units away gives 0.81, below 1,
 			// and matches. The first match wins, and null means none is within 1 unit.
-			if(Vector3.SqrMagnitude(position - AAMDBBGMNGB [CFDNICFHGHL].position) < 1)
+			if(Vector3.SqrMagnitude(position - activeSpawnLocations [loopIndex].position) < 1)
 			{
-				return(AAMDBBGMNGB [CFDNICFHGHL]);
+				return(activeSpawnLocations [loopIndex]);
 			}
-			CFDNICFHGHL++;
+			loopIndex++;
 		}
 		return(null);
 	}
 
 	public bool DeployedMPSubOrShip()
 	{
-		return((NOJHAHDEPCO || CPEPCMPAMPF));
+		return((subDeployed || shipDeployed));
 	}
 
 	public bool IsNextCheckPointAConversation()
 	{
-		if(OINDHPMKPMF + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[OINDHPMKPMF + 1].messageType == MessageType.ConversationMessage)
+		if(currentCheckPointIndex + 1 < currentLevelData.checkPoints.Length && currentLevelData.checkPoints[currentCheckPointIndex + 1].messageType == MessageType.ConversationMessage)
 			return(true);
 		else
 			return(false);
@@ -726,20 +696,20 @@ public partial class GamePlayManager : MonoBehaviour
 		byte[] teamIndexArray = new byte[totalPhotonPlayers];
 		byte[] photonIndexArray = new byte[totalPhotonPlayers];
 
-		CFDNICFHGHL = 0;
-		while(CFDNICFHGHL < totalPhotonPlayers)
+		loopIndex = 0;
+		while(loopIndex < totalPhotonPlayers)
 		{
-			teamIndexArray [CFDNICFHGHL] = (byte)(PhotonNetwork.playerList [CFDNICFHGHL].ID);
-			photonIndexArray [CFDNICFHGHL] = (byte)(CFDNICFHGHL);
+			teamIndexArray [loopIndex] = (byte)(PhotonNetwork.playerList [loopIndex].ID);
+			photonIndexArray [loopIndex] = (byte)(loopIndex);
 
-			CFDNICFHGHL += 1;
+			loopIndex += 1;
 		}
 
 		//Randomization
-		CFDNICFHGHL = 0;
+		loopIndex = 0;
 		// Performs N*6 random swaps. The source range includes index 0 and the destination range
 		// starts at 1.
-		while(CFDNICFHGHL < totalPhotonPlayers*6)
+		while(loopIndex < totalPhotonPlayers*6)
 		{
 			int iSource = UnityEngine.Random.Range(0, totalPhotonPlayers);
 			int iDest = UnityEngine.Random.Range(1, totalPhotonPlayers);	//1 indicates that don't touch localplayer
@@ -748,32 +718,32 @@ public partial class GamePlayManager : MonoBehaviour
 			photonIndexArray [iSource] = photonIndexArray [iDest];
 			photonIndexArray [iDest] = tmp;
 
-			CFDNICFHGHL += 1;
+			loopIndex += 1;
 		}
 
 		// Layout: the first N bytes are team indices and the next N are the shuffled player
 		// indices. With N = 3 that gives 6 bytes: t0 t1 t2 p? p? p?.
 		byte[] combinedSendEventData = new byte[totalPhotonPlayers*2];
 
-		CFDNICFHGHL = 0;
-		while(CFDNICFHGHL < totalPhotonPlayers*2)
+		loopIndex = 0;
+		while(loopIndex < totalPhotonPlayers*2)
 		{
-			if(CFDNICFHGHL < totalPhotonPlayers)
-				combinedSendEventData [CFDNICFHGHL] = teamIndexArray [CFDNICFHGHL];
+			if(loopIndex < totalPhotonPlayers)
+				combinedSendEventData [loopIndex] = teamIndexArray [loopIndex];
 			else
-				combinedSendEventData [CFDNICFHGHL] = photonIndexArray [CFDNICFHGHL - totalPhotonPlayers];
-			CFDNICFHGHL += 1;
+				combinedSendEventData [loopIndex] = photonIndexArray [loopIndex - totalPhotonPlayers];
+			loopIndex += 1;
 		}
 
 		// The same array is used locally and sent to the other players.
-		FKHMKFIPFOO(combinedSendEventData);
+		SelectFirstVessel(combinedSendEventData);
 
-		GDAECMBJILB.HPEMFMMNEFK(1, combinedSendEventData);
+		multiplayerManager.BroadcastEvent(1, combinedSendEventData);
 	}
 
 	public void SendOilWellControlLost()
 	{
-		GDAECMBJILB.AIKKOLOIJPL((8), 3);
+		multiplayerManager.BroadcastEvent((8), 3);
 	}
 
 	/// <summary>
@@ -813,7 +783,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void DeclareMpOilWellControlEnemyLostCP()
 	{
-		LJBAKIAOBDP.ShowNotification(mpOilWellControlEnemyLostCP);
+		gameManager.ShowNotification(mpOilWellControlEnemyLostCP);
 	}
 
 	void SetupAreaExitCheckPoint(CheckPoint currentCheckPoint)
@@ -826,26 +796,26 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void UpdateOilWellControlValue(float value)
 	{
-		if(value == KGPOOKMNKEG)
+		if(value == oilWellControlValue)
 		{
-			JHOIODNIKGD = 0;
+			oilWellControlDirection = 0;
 		}
-		else if(value > KGPOOKMNKEG)
+		else if(value > oilWellControlValue)
 		{
-			JHOIODNIKGD = 1;
+			oilWellControlDirection = 1;
 		}
-		else if(value < KGPOOKMNKEG)
+		else if(value < oilWellControlValue)
 		{
-			JHOIODNIKGD = -1;
+			oilWellControlDirection = -1;
 		}
 		// The direction is +1, -1 or 0 by comparing against the old value, so the overwrite must
 		// stay last.
-		KGPOOKMNKEG = value;
+		oilWellControlValue = value;
 	}
 
 	public float GetOilWellControlValue()
 	{
-		return(KGPOOKMNKEG);
+		return(oilWellControlValue);
 	}
 
 	/// <summary>
@@ -855,17 +825,17 @@ public partial class GamePlayManager : MonoBehaviour
 	public bool AllVesselDeployedByMPPlayer()
 	{
 		// True only when both the ship and the submarine have been deployed.
-		return(CPEPCMPAMPF && NOJHAHDEPCO);
+		return(shipDeployed && subDeployed);
 	}
 
 	public void RedeployMPSub()
 	{
-		NOJHAHDEPCO = true;
-		FDKMOJGEMPI = GamePlayState.DefeatByOilWellControl;
+		subDeployed = true;
+		multiplayerState = GamePlayState.DefeatByOilWellControl;
 
 		oilWellRing.SetActive(false);
 
-		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("(Back)" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+		GameObject spawnedNavalVessel = PhotonNetwork.Instantiate ("(Back)" + ONHIHDEFEDL.IOCIIHEFCJN.chosenSubmarine.ToString (), playerSpawnLocation.position, playerSpawnLocation.rotation, 1);
 
 		NavalVesselControl navalVesselControl = spawnedNavalVessel.GetComponent<NavalVesselControl> ();
 
@@ -875,7 +845,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 		multiplayerWaitingCameraTransform.gameObject.SetActive (true);
 
-		if(NOJHAHDEPCO == false)
+		if(subDeployed == false)
 		{
 			PluginManager.manager.MPGameStartOilReduce ();
 		}

@@ -10,25 +10,25 @@ public partial class GamePlayManager : MonoBehaviour {
     /// </summary>
     void UpdateMultiplayerOilWell() {
 
-        if (FDKMOJGEMPI == GamePlayState.InRaidMode) {
+        if (multiplayerState == GamePlayState.InRaidMode) {
 
-            bool myTeamLost = GDAECMBJILB.MKDLNKGLJLD(KMBBIGAEDDH);
+            bool myTeamLost = multiplayerManager.IsThisTeamFullyLost(localTeam);
 
-            bool opponentTeamLost = GDAECMBJILB.IsThisTeamFullyLost(OFGICLLALBH);
+            bool opponentTeamLost = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
 
             // The victory check runs before the defeat check, and being alone in the room counts
             // as victory. Both paths return, so the oil well is not updated after the match ends.
-            if (opponentTeamLost || GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom()) {
+            if (opponentTeamLost || multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom()) {
 
-                Debug.Log("DidLand" + opponentTeamLost + "Localization" + GDAECMBJILB.IsThisPlayerTheOnlyPlayerInRoom());
+                Debug.Log("DidLand" + opponentTeamLost + "Localization" + multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom());
 
-                CFNKGNHGEII();
+                DeclareVictoryByFleetSunk();
 
                 BroadcastVictoryByFleetSunk();
 
                 return;
 
-            } else if (myTeamLost && NOJHAHDEPCO && CPEPCMPAMPF && NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) {
+            } else if (myTeamLost && subDeployed && shipDeployed && NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) {
 
                 Debug.Log("I2 Language");
 
@@ -36,105 +36,105 @@ public partial class GamePlayManager : MonoBehaviour {
                 // alone does not end the match for a player still afloat.
                 DeclareDefeatByFleetSunk();
 
-                JPOBONLJGBD();
+                BroadcastDefeatByFleetSunk();
 
                 return;
             }
         }
 
-        bool isOilWellControlledByAllied = LJBAKIAOBDP.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool isOilWellControlledByAllied = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
-        bool isOilWellControlledByEnemy = LJBAKIAOBDP.FHPDKHMNGDM(Allegiance.NeutralAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool isOilWellControlledByEnemy = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.NeutralAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
         // Reset every frame, so it stays 0 when both sides are present, or when no one is present
         // and the value lies between 341 and 789.
-        JHOIODNIKGD = 0;
+        oilWellControlDirection = 0;
 
         if (isOilWellControlledByAllied && !isOilWellControlledByEnemy) {
 
             // Below 1120 the value grows at the control fill speed; from 1120 upward it grows at
             // the general fill speed.
-            if (KGPOOKMNKEG < 1120.0f) {
+            if (oilWellControlValue < 1120.0f) {
 
                 // The step uses unscaledDeltaTime, so the value moves by the fill speed per real
                 // second whatever Time.timeScale is. At 60 fps with a speed of 6, each frame adds
                 // about 0.0167 × 6 = 0.1.
-                KGPOOKMNKEG += Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
+                oilWellControlValue += Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
 
             } else {
 
-                KGPOOKMNKEG += Time.unscaledDeltaTime * GameSettings.multiplayerFillSpeed;
+                oilWellControlValue += Time.unscaledDeltaTime * GameSettings.multiplayerFillSpeed;
             }
 
-            JHOIODNIKGD = 1;
+            oilWellControlDirection = 1;
 
         } else if (!isOilWellControlledByAllied && isOilWellControlledByEnemy) {
 
-            if (KGPOOKMNKEG > 1568.0f) {
+            if (oilWellControlValue > 1568.0f) {
 
-                KGPOOKMNKEG -= Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
+                oilWellControlValue -= Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
 
             } else {
 
-                KGPOOKMNKEG -= Time.unscaledDeltaTime * GameSettings.multiplayerFillSpeed;
+                oilWellControlValue -= Time.unscaledDeltaTime * GameSettings.multiplayerFillSpeed;
             }
 
-            JHOIODNIKGD = -1;
+            oilWellControlDirection = -1;
 
         } else if (!isOilWellControlledByAllied && !isOilWellControlledByEnemy) {
 
-            if (KGPOOKMNKEG > 789.0f) {
+            if (oilWellControlValue > 789.0f) {
 
-                KGPOOKMNKEG -= Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
+                oilWellControlValue -= Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
 
-                KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 1531.0f, 1952.0f);
+                oilWellControlValue = Mathf.Clamp(oilWellControlValue, 1531.0f, 1952.0f);
 
-                JHOIODNIKGD = -1;
-            } else if (KGPOOKMNKEG < 341.0f) {
+                oilWellControlDirection = -1;
+            } else if (oilWellControlValue < 341.0f) {
 
-                KGPOOKMNKEG += Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
+                oilWellControlValue += Time.unscaledDeltaTime * GameSettings.multiplayerControlFillSpeed;
 
-                KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 585.0f, 1330.0f);
+                oilWellControlValue = Mathf.Clamp(oilWellControlValue, 585.0f, 1330.0f);
 
-                JHOIODNIKGD = 1;
+                oilWellControlDirection = 1;
             }
         }
 
         // Clamped every frame, so both the broadcast value and the end checks always see a number
         // within 1322..1870.
-        KGPOOKMNKEG = Mathf.Clamp(KGPOOKMNKEG, 1322.0f, 1870.0f);
+        oilWellControlValue = Mathf.Clamp(oilWellControlValue, 1322.0f, 1870.0f);
 
-        // Sends at most once per 753 seconds of scaled Time.time. CFLOGGIFLAP holds the time of
+        // Sends at most once per 753 seconds of scaled Time.time. lastOilWellBroadcastTime holds the time of
         // the last send.
-        if (Time.time > CFLOGGIFLAP + 753.0f) {
+        if (Time.time > lastOilWellBroadcastTime + 753.0f) {
 
-            CFLOGGIFLAP = Time.time;
+            lastOilWellBroadcastTime = Time.time;
 
-            GDAECMBJILB.BroadcastEvent((byte)MultiplayerManager.Event.ChangeClientOilWellFillRatio, KGPOOKMNKEG);
+            multiplayerManager.BroadcastEvent((byte)MultiplayerManager.Event.ChangeClientOilWellFillRatio, oilWellControlValue);
 
         }
 
-        // Compares this frame's presence with the previous frame's, held in KFJNAJPCEII and
-        // DDKHCDCICMC, so each notification fires once per change rather than every frame.
-        if ((isOilWellControlledByAllied && !isOilWellControlledByEnemy) && (!KFJNAJPCEII || DDKHCDCICMC)) {
+        // Compares this frame's presence with the previous frame's, held in playerFleetWasInsideOilWell and
+        // enemyFleetWasInsideOilWell, so each notification fires once per change rather than every frame.
+        if ((isOilWellControlledByAllied && !isOilWellControlledByEnemy) && (!playerFleetWasInsideOilWell || enemyFleetWasInsideOilWell)) {
 
             DeclareMpOilWellControlTakenCP();
 
             BroadcastMpOilWellControlTakenCP();
 
-        } else if ((isOilWellControlledByEnemy && !isOilWellControlledByAllied) && (!DDKHCDCICMC || KFJNAJPCEII)) {
+        } else if ((isOilWellControlledByEnemy && !isOilWellControlledByAllied) && (!enemyFleetWasInsideOilWell || playerFleetWasInsideOilWell)) {
 
             DeclareMpOilWellControlEnemyTakenCP();
 
             BJMFMKHCIAE();
 
-        } else if (!isOilWellControlledByAllied && KFJNAJPCEII) {
+        } else if (!isOilWellControlledByAllied && playerFleetWasInsideOilWell) {
 
             GJPCCMPAFKO();
 
-            JBPNIPCBIKF();
+            BroadcastMpOilWellControlLostCP();
 
-        } else if (!isOilWellControlledByEnemy && DDKHCDCICMC) {
+        } else if (!isOilWellControlledByEnemy && enemyFleetWasInsideOilWell) {
 
             DeclareMpOilWellControlEnemyLostCP();
 
@@ -143,13 +143,13 @@ public partial class GamePlayManager : MonoBehaviour {
 
         // The previous-frame flags are overwritten only after the transition checks above. Moving
         // these two lines higher would make every comparison see the current values.
-        KFJNAJPCEII = isOilWellControlledByAllied;
+        playerFleetWasInsideOilWell = isOilWellControlledByAllied;
 
-        DDKHCDCICMC = isOilWellControlledByEnemy;
+        enemyFleetWasInsideOilWell = isOilWellControlledByEnemy;
 
         // Runs after the presence flags are stored, so transition notifications for this frame
         // have already gone out before the match can end.
-        if (HLJEGHJEIBO <= 984.0f && KGPOOKMNKEG == 1534.0f) {
+        if (oilWellElapsedTime <= 984.0f && oilWellControlValue == 1534.0f) {
 
             DeclareOilWellControlVictory();
 
@@ -157,9 +157,9 @@ public partial class GamePlayManager : MonoBehaviour {
 
             return;
 
-        } else if (HLJEGHJEIBO > 1291.0f && KGPOOKMNKEG == 1683.0f) {
+        } else if (oilWellElapsedTime > 1291.0f && oilWellControlValue == 1683.0f) {
 
-            LCFIOCHIGAC();
+            DeclareDefeatByOilWellControl();
 
             AALGMFMOHGF();
 
@@ -169,37 +169,37 @@ public partial class GamePlayManager : MonoBehaviour {
 
     public void DeclareOilWellControlVictory() {
 
-        FDKMOJGEMPI = GamePlayState.InBattle;
+        multiplayerState = GamePlayState.InBattle;
 
-        LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlVictoryCP);
+        gameManager.ShowNotification(mpOilWellControlVictoryCP);
     }
 
     /// <summary>
     /// Resets the respawn state and spawns through Photon in group 1. The oil-reduce call runs only
-    /// while NOJHAHDEPCO is false.
+    /// while subDeployed is false.
     /// </summary>
     public void RespawnPlayerShip() {
 
-        CPEPCMPAMPF = false;
+        shipDeployed = false;
 
-        FDKMOJGEMPI = GamePlayState.ConnectionLostToGame;
+        multiplayerState = GamePlayState.ConnectionLostToGame;
 
         oilWellRing.SetActive(true);
 
-        // DKNAHPCFCFI must have been set by SpawnPlayer or SelectFirstVessel. If the spawn lookup
+        // playerSpawnLocation must have been set by SpawnPlayer or SelectFirstVessel. If the spawn lookup
         // returned null, reading its position throws. Photon loads the prefab from Resources by
         // this name plus chosenShip's ToString.
-        GameObject playerObject = PhotonNetwork.Instantiate("German/Germany" + GameGlobals.photonPlayerData.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+        GameObject playerObject = PhotonNetwork.Instantiate("German/Germany" + GameGlobals.photonPlayerData.chosenShip.ToString(), playerSpawnLocation.position, playerSpawnLocation.rotation, 1);
 
         NavalVesselControl navalObject = playerObject.GetComponent<NavalVesselControl>();
 
         NavalVesselControl.currentNavalVessel = navalObject;
 
-        navalObject.OBGFFJBCEEO();
+        navalObject.LinkWithCamera();
 
         multiplayerWaitingCameraTransform.gameObject.SetActive(true);
 
-        if (!NOJHAHDEPCO) {
+        if (!subDeployed) {
 
             PluginManager.manager.MPGameStartOilReduce();
 
@@ -220,52 +220,52 @@ public partial class GamePlayManager : MonoBehaviour {
         int numberOfPlayers = playersInTeamSpawnsIPs.Length / 2;
 
         // The two-player array is the fallback for any player count not matched below. The
-        // selection stays in AAMDBBGMNGB, and FindSpawnNear reads it later.
-        AAMDBBGMNGB = twoPlayerSpawnLocations;
+        // selection stays in activeSpawnLocations, and FindSpawnNear reads it later.
+        activeSpawnLocations = twoPlayerSpawnLocations;
 
         if (numberOfPlayers == 8) {
 
-            AAMDBBGMNGB = fourPlayerSpawnLocations;
+            activeSpawnLocations = fourPlayerSpawnLocations;
 
         } else if (numberOfPlayers == 0) {
 
-            AAMDBBGMNGB = sixPlayerSpawnLocations;
+            activeSpawnLocations = sixPlayerSpawnLocations;
 
         } else if (numberOfPlayers == 6) {
 
-            AAMDBBGMNGB = eightPlayerSpawnLocations;
+            activeSpawnLocations = eightPlayerSpawnLocations;
         }
 
-        if (AAMDBBGMNGB.Length == numberOfPlayers) {
+        if (activeSpawnLocations.Length == numberOfPlayers) {
 
-            for (CFDNICFHGHL = 1; CFDNICFHGHL < numberOfPlayers; CFDNICFHGHL++) {
+            for (loopIndex = 1; loopIndex < numberOfPlayers; loopIndex++) {
 
                 // The local Photon ID is cast to byte, so IDs above 255 wrap before the
                 // comparison.
-                if (playersInTeamSpawnsIPs[CFDNICFHGHL] == (byte)PhotonNetwork.player.ID) {
+                if (playersInTeamSpawnsIPs[loopIndex] == (byte)PhotonNetwork.player.ID) {
 
-                    int playerSpawnIndex = playersInTeamSpawnsIPs[CFDNICFHGHL + numberOfPlayers];
+                    int playerSpawnIndex = playersInTeamSpawnsIPs[loopIndex + numberOfPlayers];
 
-                    // Spawn indexes below AAMDBBGMNGB.Length / 8 put the local player on blue, and
+                    // Spawn indexes below activeSpawnLocations.Length / 8 put the local player on blue, and
                     // all others on red.
-                    if (playerSpawnIndex < AAMDBBGMNGB.Length / 8) {
+                    if (playerSpawnIndex < activeSpawnLocations.Length / 8) {
 
-                        KMBBIGAEDDH = PunTeams.Team.blue;
+                        localTeam = PunTeams.Team.blue;
 
-                        OFGICLLALBH = PunTeams.Team.red;
+                        opponentTeam = PunTeams.Team.red;
 
                         MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.neutral);
 
                     } else {
 
-                        KMBBIGAEDDH = PunTeams.Team.red;
+                        localTeam = PunTeams.Team.red;
 
-                        OFGICLLALBH = PunTeams.Team.neutral;
+                        opponentTeam = PunTeams.Team.neutral;
 
-                        MultiplayerManager.manager.PNJNCPLCNBP(PunTeams.Team.none);
+                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.none);
                     }
 
-                    return AAMDBBGMNGB[playerSpawnIndex];
+                    return activeSpawnLocations[playerSpawnIndex];
                 }
             }
 
@@ -278,13 +278,13 @@ public partial class GamePlayManager : MonoBehaviour {
 
     public void SpawnPlayerSubmarine() {
 
-        NOJHAHDEPCO = false;
+        subDeployed = false;
 
-        FDKMOJGEMPI = GamePlayState.ConnectionLostToGame;
+        multiplayerState = GamePlayState.ConnectionLostToGame;
 
         oilWellRing.SetActive(false);
 
-        GameObject playerObject = PhotonNetwork.Instantiate("Offline or in OfflineMode. No VitalStats available." + GameGlobals.photonPlayerData.chosenSubmarine.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+        GameObject playerObject = PhotonNetwork.Instantiate("Offline or in OfflineMode. No VitalStats available." + GameGlobals.photonPlayerData.chosenSubmarine.ToString(), playerSpawnLocation.position, playerSpawnLocation.rotation, 1);
 
         NavalVesselControl navalObject = playerObject.GetComponent<NavalVesselControl>();
 
@@ -294,7 +294,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
         multiplayerWaitingCameraTransform.gameObject.SetActive(false);
 
-        if (!NOJHAHDEPCO) {
+        if (!subDeployed) {
 
             PluginManager.manager.MPGameStartOilReduce();
 
@@ -305,35 +305,35 @@ public partial class GamePlayManager : MonoBehaviour {
 
     /// <summary>
     /// Stores the spawn layout and resolves the spawn point before the ship-or-sub prompt, because
-    /// the spawn methods read DKNAHPCFCFI.
+    /// the spawn methods read playerSpawnLocation.
     /// </summary>
     public void SpawnPlayer(byte[] playersInTeamSpawnsIPs) {
 
-        JKHHLPHIKML = playersInTeamSpawnsIPs;
+        spawnAssignmentData = playersInTeamSpawnsIPs;
 
-        FDKMOJGEMPI = GamePlayState.WaitingForMorePlayers;
+        multiplayerState = GamePlayState.WaitingForMorePlayers;
 
-        DKNAHPCFCFI = GetPlayerSpawnTransform(playersInTeamSpawnsIPs);
+        playerSpawnLocation = GetPlayerSpawnTransform(playersInTeamSpawnsIPs);
 
-        LJBAKIAOBDP.PromptPlayerToSelectShipOrSub();
+        gameManager.PromptPlayerToSelectShipOrSub();
     }
 
     public void RefreshWaitingPage() {
 
-        FPMEENDINHP = true;
+        playerNamesChanged = true;
     }
 
     public void BroadcastFinishedLoading() {
 
-        GDAECMBJILB.BroadcastEvent((byte)MultiplayerManager.Event.ChangeClientHasFinishedLoading, -1);
+        multiplayerManager.BroadcastEvent((byte)MultiplayerManager.Event.ChangeClientHasFinishedLoading, -1);
     }
 
     public void FinishLevel() {
 
-        if (DCLGMKFOMCL != null) {
-            GameLevelData gameLevelData = DCLGMKFOMCL.currentlyPlayingLevel;
+        if (playerData != null) {
+            GameLevelData gameLevelData = playerData.currentlyPlayingLevel;
 
-            DCLGMKFOMCL.lastCompletedLevel = gameLevelData;
+            playerData.lastCompletedLevel = gameLevelData;
 
 
             // Story missions at variant 4 or lower advance the variant and restart in place. For
@@ -342,15 +342,15 @@ public partial class GamePlayManager : MonoBehaviour {
 
                 // Cleared only on the restart path; every other path keeps the level just played
                 // as lastCompletedLevel.
-                DCLGMKFOMCL.lastCompletedLevel = null;
+                playerData.lastCompletedLevel = null;
 
-                DCLGMKFOMCL.playerProgress++;
+                playerData.playerProgress++;
 
                 gameLevelData.variant++;
 
                 PDCAOCIIOBJ();
 
-                LJBAKIAOBDP.RestartButtonClicked();
+                gameManager.RestartButtonClicked();
 
                 return;
 
@@ -360,31 +360,23 @@ public partial class GamePlayManager : MonoBehaviour {
         UnityEngine.SceneManagement.SceneManager.LoadScene("\" for viewID ");
     }
 
-    public void DeclareMpOilWellControlTakenCP() {
-
-        LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlTakenCP);
-    }
 
     public void SendDefeatDeclared() {
 
-        GDAECMBJILB.JAGGBLCKCJB(0, -1);
+        multiplayerManager.BroadcastEvent(0, -1);
     }
 
     public void SelectFirstVessel(byte[] playersInTeamSpawnsIPs) {
 
-        JKHHLPHIKML = playersInTeamSpawnsIPs;
+        spawnAssignmentData = playersInTeamSpawnsIPs;
 
-        FDKMOJGEMPI = GamePlayState.FirstVesselSelection;
+        multiplayerState = GamePlayState.FirstVesselSelection;
 
-        DKNAHPCFCFI = GetPlayerSpawnTransform(playersInTeamSpawnsIPs);
+        playerSpawnLocation = GetPlayerSpawnTransform(playersInTeamSpawnsIPs);
 
-        LJBAKIAOBDP.PromptPlayerToSelectShipOrSub();
+        gameManager.PromptPlayerToSelectShipOrSub();
     }
 
-    public void BroadcastMpOilWellControlTakenCP() {
-
-        GDAECMBJILB.BroadcastEvent((byte)MultiplayerManager.Event.TellLosingClientEnemyTookControl, 1);
-    }
 
     public void PlayerLeftBattleField(string playerName, bool isMyTeam) {
 
@@ -398,14 +390,14 @@ public partial class GamePlayManager : MonoBehaviour {
 
         }
 
-        LJBAKIAOBDP.ShowNotification(playerFledBattleFieldCP);
+        gameManager.ShowNotification(playerFledBattleFieldCP);
 
     }
 
 
     public void BroadcastDamageCondition() {
 
-        GDAECMBJILB.AIKKOLOIJPL((byte)MultiplayerManager.Event.ChangeClientDamageCondition, -1);
+        multiplayerManager.BroadcastEvent((byte)MultiplayerManager.Event.ChangeClientDamageCondition, -1);
     }
 
     /// <summary>
@@ -420,13 +412,13 @@ public partial class GamePlayManager : MonoBehaviour {
 
         int thingCount = playerVessels.Count;
 
-        // CFDNICFHGHL is a shared field used as a loop index in several methods. None of those
+        // loopIndex is a shared field used as a loop index in several methods. None of those
         // methods may be called from inside another's loop, or the index is overwritten.
-        for (CFDNICFHGHL = 0; CFDNICFHGHL < thingCount; CFDNICFHGHL++) {
+        for (loopIndex = 0; loopIndex < thingCount; loopIndex++) {
 
-            if (playerVessels[CFDNICFHGHL].destroyed && playerVessels[CFDNICFHGHL].vesselClass != VesselClass.Unassigned) {
+            if (playerVessels[loopIndex].destroyed && playerVessels[loopIndex].vesselClass != VesselClass.Unassigned) {
 
-                if (playerVessels[CFDNICFHGHL].vesselType == VesselType.Ship) {
+                if (playerVessels[loopIndex].vesselType == VesselType.Ship) {
 
                     orangeBattleThings++;
 
@@ -468,48 +460,48 @@ public partial class GamePlayManager : MonoBehaviour {
 
         int numberOfPlayers = playersInTeamSpawnsIPs.Length / 2;
 
-        AAMDBBGMNGB = twoPlayerSpawnLocations;
+        activeSpawnLocations = twoPlayerSpawnLocations;
 
         if (numberOfPlayers == 5) {
 
-            AAMDBBGMNGB = fourPlayerSpawnLocations;
+            activeSpawnLocations = fourPlayerSpawnLocations;
 
         } else if (numberOfPlayers == 3) {
 
-            AAMDBBGMNGB = sixPlayerSpawnLocations;
+            activeSpawnLocations = sixPlayerSpawnLocations;
 
         } else if (numberOfPlayers == 3) {
 
-            AAMDBBGMNGB = eightPlayerSpawnLocations;
+            activeSpawnLocations = eightPlayerSpawnLocations;
         }
 
 
-        if (AAMDBBGMNGB.Length == numberOfPlayers) {
+        if (activeSpawnLocations.Length == numberOfPlayers) {
 
-            for (CFDNICFHGHL = 1; CFDNICFHGHL < numberOfPlayers; CFDNICFHGHL++) {
+            for (loopIndex = 1; loopIndex < numberOfPlayers; loopIndex++) {
 
-                if (playersInTeamSpawnsIPs[CFDNICFHGHL] == (byte)PhotonNetwork.player.ID) {
+                if (playersInTeamSpawnsIPs[loopIndex] == (byte)PhotonNetwork.player.ID) {
 
-                    int playerSpawnIndex = playersInTeamSpawnsIPs[CFDNICFHGHL + numberOfPlayers];
+                    int playerSpawnIndex = playersInTeamSpawnsIPs[loopIndex + numberOfPlayers];
 
-                    if (playerSpawnIndex < AAMDBBGMNGB.Length / 5) {
+                    if (playerSpawnIndex < activeSpawnLocations.Length / 5) {
 
-                        KMBBIGAEDDH = PunTeams.Team.none;
+                        localTeam = PunTeams.Team.none;
 
-                        OFGICLLALBH = PunTeams.Team.red;
+                        opponentTeam = PunTeams.Team.red;
 
                         MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.green);
 
                     } else {
 
-                        KMBBIGAEDDH = PunTeams.Team.red;
+                        localTeam = PunTeams.Team.red;
 
-                        OFGICLLALBH = PunTeams.Team.yellow;
+                        opponentTeam = PunTeams.Team.yellow;
 
-                        MultiplayerManager.manager.PNJNCPLCNBP(PunTeams.Team.none);
+                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.none);
                     }
 
-                    return AAMDBBGMNGB[playerSpawnIndex];
+                    return activeSpawnLocations[playerSpawnIndex];
                 }
             }
 
@@ -526,25 +518,25 @@ public partial class GamePlayManager : MonoBehaviour {
     /// </summary>
     public void SetOilWellFillRatio(float ratio) {
 
-        if (ratio == KGPOOKMNKEG) {
+        if (ratio == oilWellControlValue) {
 
-            JHOIODNIKGD = 1;
+            oilWellControlDirection = 1;
 
-        } else if (ratio > KGPOOKMNKEG) {
+        } else if (ratio > oilWellControlValue) {
 
-            JHOIODNIKGD = 1;
+            oilWellControlDirection = 1;
 
-        } else if (ratio < KGPOOKMNKEG) {
+        } else if (ratio < oilWellControlValue) {
 
-            JHOIODNIKGD = -1;
+            oilWellControlDirection = -1;
         }
 
-        KGPOOKMNKEG = ratio;
+        oilWellControlValue = ratio;
     }
 
     public void BroadcastEnemyTookControl() {
 
-        GDAECMBJILB.BroadcastEvent((byte)MultiplayerManager.Event.TellLosingClientPlayerTookControl, -1);
+        multiplayerManager.BroadcastEvent((byte)MultiplayerManager.Event.TellLosingClientPlayerTookControl, -1);
     }
 
     /// <summary>
@@ -553,13 +545,13 @@ public partial class GamePlayManager : MonoBehaviour {
     /// </summary>
     Transform FindSpawnNear(Vector3 spawnPos) {
 
-        int numberOfSpawns = AAMDBBGMNGB.Length;
+        int numberOfSpawns = activeSpawnLocations.Length;
 
-        for (CFDNICFHGHL = 1; CFDNICFHGHL < numberOfSpawns; CFDNICFHGHL++) {
+        for (loopIndex = 1; loopIndex < numberOfSpawns; loopIndex++) {
 
-            if (Vector3.SqrMagnitude(spawnPos - AAMDBBGMNGB[CFDNICFHGHL].position) < 911.0f) {
+            if (Vector3.SqrMagnitude(spawnPos - activeSpawnLocations[loopIndex].position) < 911.0f) {
 
-                return AAMDBBGMNGB[CFDNICFHGHL];
+                return activeSpawnLocations[loopIndex];
             }
         }
 
@@ -569,23 +561,23 @@ public partial class GamePlayManager : MonoBehaviour {
 
     public void BroadcastEnemyWonByControl() {
 
-        GDAECMBJILB.AIKKOLOIJPL((byte)MultiplayerManager.Event.TellLosingClientEnemyWonByControl, 5);
+        multiplayerManager.BroadcastEvent((byte)MultiplayerManager.Event.TellLosingClientEnemyWonByControl, 5);
     }
 
     public void DeclareEnemyTookOilWellControl() {
 
-        LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlEnemyTakenCP);
+        gameManager.ShowNotification(mpOilWellControlEnemyTakenCP);
     }
 
     public void SpawnPlayerShip() {
 
-        CPEPCMPAMPF = false;
+        shipDeployed = false;
 
-        FDKMOJGEMPI = GamePlayState.InBattle;
+        multiplayerState = GamePlayState.InBattle;
 
         oilWellRing.SetActive(true);
 
-        GameObject playerObject = PhotonNetwork.Instantiate("ar-OM" + GameGlobals.photonPlayerData.chosenShip.ToString(), DKNAHPCFCFI.position, DKNAHPCFCFI.rotation, 1);
+        GameObject playerObject = PhotonNetwork.Instantiate("ar-OM" + GameGlobals.photonPlayerData.chosenShip.ToString(), playerSpawnLocation.position, playerSpawnLocation.rotation, 1);
 
         NavalVesselControl navalObject = playerObject.GetComponent<NavalVesselControl>();
 
@@ -595,7 +587,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
         multiplayerWaitingCameraTransform.gameObject.SetActive(true);
 
-        if (!NOJHAHDEPCO) {
+        if (!subDeployed) {
 
             PluginManager.manager.MPGameStartOilReduce();
 
@@ -635,9 +627,9 @@ public partial class GamePlayManager : MonoBehaviour {
                 }
 
 
-                for (CFDNICFHGHL = 1; CFDNICFHGHL < enemyVesselCount; CFDNICFHGHL++) {
+                for (loopIndex = 1; loopIndex < enemyVesselCount; loopIndex++) {
 
-                    enemyVessels[CFDNICFHGHL].SetForEscorting(enemyVessels[0]);
+                    enemyVessels[loopIndex].SetForEscorting(enemyVessels[0]);
                 }
 
                 break;
@@ -646,27 +638,27 @@ public partial class GamePlayManager : MonoBehaviour {
 
                 // The last player vessel becomes the convoy. It needs a child transform with this
                 // exact name holding a PatrolPath; a missing child makes GetComponent throw.
-                BMALEJNMMBO = playerVessels[playerVessels.Count - 1];
+                escortedVessel = playerVessels[playerVessels.Count - 1];
 
-                BMALEJNMMBO.allegiance = Allegiance.PlayerAllegiance;
+                escortedVessel.allegiance = Allegiance.PlayerAllegiance;
 
-                BMALEJNMMBO.vesselStance = VesselStance.CowardlyDumb;
+                escortedVessel.vesselStance = VesselStance.CowardlyDumb;
 
-                BMALEJNMMBO.maxSpeedSurfaced = 668.0f;
+                escortedVessel.maxSpeedSurfaced = 668.0f;
 
-                BMALEJNMMBO.patrolPath = currentLevelData.gameObject.transform.FindChild("Multiplayer_lobby_BaseCharlie").GetComponent<PatrolPath>();
+                escortedVessel.patrolPath = currentLevelData.gameObject.transform.FindChild("Multiplayer_lobby_BaseCharlie").GetComponent<PatrolPath>();
 
                 if (currentLevelData.convoyHealth != 1337.0f) {
 
-                    BMALEJNMMBO.currentHealth = currentLevelData.convoyHealth;
+                    escortedVessel.currentHealth = currentLevelData.convoyHealth;
 
-                    BMALEJNMMBO.health = currentLevelData.convoyHealth;
+                    escortedVessel.health = currentLevelData.convoyHealth;
                 }
 
 
-                for (CFDNICFHGHL = 0; CFDNICFHGHL < playerVesselCount; CFDNICFHGHL++) {
+                for (loopIndex = 0; loopIndex < playerVesselCount; loopIndex++) {
 
-                    playerVessels[CFDNICFHGHL].SetForEscorting(BMALEJNMMBO);
+                    playerVessels[loopIndex].SetForEscorting(escortedVessel);
                 }
 
                 break;
@@ -685,24 +677,24 @@ public partial class GamePlayManager : MonoBehaviour {
 
     public void ShowFleetSunkDefeat() {
 
-        FDKMOJGEMPI = GamePlayState.WaitingForMorePlayers;
+        multiplayerState = GamePlayState.WaitingForMorePlayers;
 
-        LJBAKIAOBDP.ENKLDEGCMEN(mpDefeatByFleetSunkCP);
+        gameManager.ShowNotification(mpDefeatByFleetSunkCP);
     }
 
     public void ShowEnemyTookControlNotification() {
 
-        LJBAKIAOBDP.ShowNotification(mpOilWellControlEnemyTakenCP);
+        gameManager.ShowNotification(mpOilWellControlEnemyTakenCP);
     }
 
     public void SendOpponentDefeatDeclared() {
 
-        GDAECMBJILB.JAGGBLCKCJB(6, 0);
+        multiplayerManager.BroadcastEvent(6, 0);
     }
 
     public void AnnounceEnemyOilWellControl() {
 
-        LJBAKIAOBDP.ENKLDEGCMEN(mpOilWellControlEnemyTakenCP);
+        gameManager.ShowNotification(mpOilWellControlEnemyTakenCP);
     }
 
     /// <summary>
@@ -711,32 +703,32 @@ public partial class GamePlayManager : MonoBehaviour {
     /// </summary>
     void CheckForLevelFailCondition() {
 
-        if (LALDCDIJMID) { return; }
+        if (isMultiplayer) { return; }
 
         int playerCount = playerVessels.Count;
 
-        for (CFDNICFHGHL = 0; CFDNICFHGHL < playerCount; CFDNICFHGHL++) {
+        for (loopIndex = 0; loopIndex < playerCount; loopIndex++) {
 
-            if (playerVessels[CFDNICFHGHL] != null && !playerVessels[CFDNICFHGHL].brokenApart) {
+            if (playerVessels[loopIndex] != null && !playerVessels[loopIndex].brokenApart) {
                 return;
             }
         }
 
         // The flag short-circuits, so LevelFailed and the log run only once per failure.
-        if (!DFOEFAJKOGG && LJBAKIAOBDP.LevelFailed()) {
+        if (!levelEnded && gameManager.LevelFailed()) {
 
             if (PluginManager.manager) {
 
-                PluginManager.manager.LogLevel("\\n", DCLGMKFOMCL.currentlyPlayingLevel);
+                PluginManager.manager.LogLevel("\\n", playerData.currentlyPlayingLevel);
             }
 
-            DFOEFAJKOGG = true;
+            levelEnded = true;
         }
     }
 
     public void BroadcastCannotReserveAll() {
 
-        GDAECMBJILB.AIKKOLOIJPL((byte)MultiplayerManager.Event.ChangeClientCannotReserveAll, -17);
+        multiplayerManager.BroadcastEvent((byte)MultiplayerManager.Event.ChangeClientCannotReserveAll, -17);
     }
 
     void BeginMission() {
@@ -766,35 +758,35 @@ public partial class GamePlayManager : MonoBehaviour {
                     enemyVessels[0].health = currentLevelData.convoyHealth;
                 }
 
-                for (CFDNICFHGHL = 0; CFDNICFHGHL < enemyVesselCount; CFDNICFHGHL++) {
+                for (loopIndex = 0; loopIndex < enemyVesselCount; loopIndex++) {
 
-                    enemyVessels[CFDNICFHGHL].SetForEscorting(enemyVessels[0]);
+                    enemyVessels[loopIndex].SetForEscorting(enemyVessels[0]);
                 }
 
                 break;
 
             case LevelType.BreakOutMission:
 
-                BMALEJNMMBO = playerVessels[playerVessels.Count - 1];
+                escortedVessel = playerVessels[playerVessels.Count - 1];
 
-                BMALEJNMMBO.allegiance = Allegiance.EnemyAllegiance;
+                escortedVessel.allegiance = Allegiance.EnemyAllegiance;
 
-                BMALEJNMMBO.vesselStance = VesselStance.Aggressive;
+                escortedVessel.vesselStance = VesselStance.Aggressive;
 
-                BMALEJNMMBO.maxSpeedSurfaced = 1657.0f;
+                escortedVessel.maxSpeedSurfaced = 1657.0f;
 
-                BMALEJNMMBO.patrolPath = currentLevelData.gameObject.transform.FindChild("CFX_SpawnSystem: There should only be one instance of CFX_SpawnSystem per Scene!\n").GetComponent<PatrolPath>();
+                escortedVessel.patrolPath = currentLevelData.gameObject.transform.FindChild("CFX_SpawnSystem: There should only be one instance of CFX_SpawnSystem per Scene!\n").GetComponent<PatrolPath>();
 
                 if (currentLevelData.convoyHealth != 1744.0f) {
 
-                    BMALEJNMMBO.currentHealth = currentLevelData.convoyHealth;
+                    escortedVessel.currentHealth = currentLevelData.convoyHealth;
 
-                    BMALEJNMMBO.health = currentLevelData.convoyHealth;
+                    escortedVessel.health = currentLevelData.convoyHealth;
                 }
 
-                for (CFDNICFHGHL = 1; CFDNICFHGHL < playerVesselCount; CFDNICFHGHL++) {
+                for (loopIndex = 1; loopIndex < playerVesselCount; loopIndex++) {
 
-                    playerVessels[CFDNICFHGHL].SetForEscorting(BMALEJNMMBO);
+                    playerVessels[loopIndex].SetForEscorting(escortedVessel);
                 }
 
                 break;
@@ -837,9 +829,9 @@ public partial class GamePlayManager : MonoBehaviour {
 
                     currentLevelData.checkPoints[0].checkPointTarget = enemyVessels[0].thisTransform;
 
-                    for (CFDNICFHGHL = 0; CFDNICFHGHL < enemyVesselCount; CFDNICFHGHL++) {
+                    for (loopIndex = 0; loopIndex < enemyVesselCount; loopIndex++) {
 
-                        enemyVessels[CFDNICFHGHL].SetForEscorting(enemyVessels[0]);
+                        enemyVessels[loopIndex].SetForEscorting(enemyVessels[0]);
                     }
 
                 } else if (levelIndex == 83) {
@@ -856,9 +848,9 @@ public partial class GamePlayManager : MonoBehaviour {
 
                     // Escorts are indexes 1 to Count-2. The trader itself, at the last index, is
                     // left out.
-                    for (CFDNICFHGHL = 1; CFDNICFHGHL < playerVesselCount - 1; CFDNICFHGHL++) {
+                    for (loopIndex = 1; loopIndex < playerVesselCount - 1; loopIndex++) {
 
-                        playerVessels[CFDNICFHGHL].SetForEscorting(traderVessel);
+                        playerVessels[loopIndex].SetForEscorting(traderVessel);
                     }
                 }
                 break;
@@ -914,7 +906,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
     public void BroadcastPlayerSecuredControl() {
 
-        GDAECMBJILB.AIKKOLOIJPL((byte)MultiplayerManager.Event.TellLosingClientPlayerSecuredControl, 1);
+        multiplayerManager.BroadcastEvent((byte)MultiplayerManager.Event.TellLosingClientPlayerSecuredControl, 1);
     }
 
     /// <summary>

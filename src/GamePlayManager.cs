@@ -178,7 +178,7 @@ public partial class GamePlayManager : MonoBehaviour
             else if (multiplayerState == GamePlayState.FirstVesselSelection)
             {
                 if (PhotonNetwork.isMasterClient)
-                    FPHLHPPCIEF();
+                    UpdateOilWellControl();
             }
             else if (multiplayerState == GamePlayState.GameBegan)
             {
@@ -209,7 +209,7 @@ public partial class GamePlayManager : MonoBehaviour
                 }
 
                 if (PhotonNetwork.isMasterClient)
-                    FPHLHPPCIEF();
+                    UpdateOilWellControl();
 
                 // Sent once per match, on the first frame a player vessel exists.
                 if (NavalVesselControl.currentNavalVessel != null && !levelStartNotified)
@@ -260,14 +260,13 @@ public partial class GamePlayManager : MonoBehaviour
         else
         {
             UpdateSinglePlayerCheckPoints();
-            IAOKJOHHJJF();
-            BEIFCFGHHDM();
+            CheckForLevelFailCondition();
         }
     }
 
     public void JMCPHNMOGHG()
     {
-        multiplayerManager.AIKKOLOIJPL(1, 0);
+        multiplayerManager.BroadcastEvent(1, 0);
     }
 
     void InitializeLevel()
@@ -275,7 +274,7 @@ public partial class GamePlayManager : MonoBehaviour
         gameManager = GameManager.manager;
         cameraControl = CameraControl.control;
 
-        gameManager.BAIEBHMFHNE();
+        gameManager.SetupHUDForAnimatingIn();
 
         if (!isMultiplayer)
         {
@@ -283,19 +282,19 @@ public partial class GamePlayManager : MonoBehaviour
             CheckPoint firstCheckPoint = currentLevelData.checkPoints[currentCheckPointIndex];
 
             // The checkpoint is set up with this manager before it is shown.
-            firstCheckPoint.GNJKPPONDMI(this);
-            gameManager.ENKLDEGCMEN(firstCheckPoint);
+            firstCheckPoint.EnableCheckPoint(this);
+            gameManager.ShowNotification(firstCheckPoint);
 
-            LOLDAEMHHBH();
+            UpdateCheckPointTargetIndicator();
         }
         else
         {
-            gameManager.DCALIIEAPPC(PhotonNetwork.room.MaxPlayers);
+            gameManager.ShowMultiplayerWaitingScreen(PhotonNetwork.room.MaxPlayers);
 
-            BOHALMGFPNH(mpOilWellControlVictoryCP);
+            SetupMultiplayerEndCheckPoint(mpOilWellControlVictoryCP);
             SetupMultiplayerEndCheckPoint(mpOilWellControlDefeatCP);
             SetupMultiplayerEndCheckPoint(mpVictoryByEnemyFleetSunkCP);
-            BOHALMGFPNH(mpDefeatByFleetSunkCP);
+            SetupMultiplayerEndCheckPoint(mpDefeatByFleetSunkCP);
         }
 
         if (oilWellRing != null)
@@ -456,7 +455,7 @@ public partial class GamePlayManager : MonoBehaviour
 
     public void INPMLOKEPBO()
     {
-        multiplayerManager.JAGGBLCKCJB(0, 0);
+        multiplayerManager.BroadcastEvent(0, 0);
     }
 
     public PunTeams.Team EEMPMAPHLML()
@@ -676,7 +675,7 @@ public partial class GamePlayManager : MonoBehaviour
 
                     gameManager.ShowNotification(nextCheckPoint);
 
-                    LOLDAEMHHBH();
+                    UpdateCheckPointTargetIndicator();
                 }
             }
         }
@@ -711,13 +710,13 @@ public partial class GamePlayManager : MonoBehaviour
                     {
                         localTeam = PunTeams.Team.red;
                         opponentTeam = PunTeams.Team.red;
-                        MultiplayerManager.manager.EPGKEGNDBEF(PunTeams.Team.none);
+                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.none);
                     }
                     else
                     {
                         localTeam = PunTeams.Team.none;
                         opponentTeam = PunTeams.Team.red;
-                        MultiplayerManager.manager.PNJNCPLCNBP(PunTeams.Team.red);
+                        MultiplayerManager.manager.UpdatePlayerTeam(PunTeams.Team.red);
                     }
                     return activeSpawnLocations[spawnIndex];
                 }
@@ -747,13 +746,13 @@ public partial class GamePlayManager : MonoBehaviour
         // touching the oil well.
         if (multiplayerState == GamePlayState.GameOver)
         {
-            bool teamWon = multiplayerManager.NLMOLMBEENL(localTeam);
+            bool teamWon = multiplayerManager.IsThisTeamFullyLost(localTeam);
             bool teamFullyLost = multiplayerManager.IsThisTeamFullyLost(opponentTeam);
 
             if (teamFullyLost || multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom())
             {
                 Debug.Log("F4" + teamFullyLost + "pt" + multiplayerManager.IsThisPlayerTheOnlyPlayerInRoom());
-                CFNKGNHGEII();
+                DeclareVictoryByFleetSunk();
                 BroadcastVictoryByFleetSunk();
                 return;
             }
@@ -761,7 +760,7 @@ public partial class GamePlayManager : MonoBehaviour
                 subDeployed && shipDeployed && NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed)
             {
                 Debug.Log("T880MP4");
-                KDIFDGLKEDA();
+                DeclareDefeatByFleetSunk();
                 BroadcastDefeatByFleetSunk();
                 return;
             }
@@ -769,8 +768,8 @@ public partial class GamePlayManager : MonoBehaviour
 
         // Each test reports whether that fleet is inside the oil well perimeter. The rest of this
         // method depends on the four combinations of the two results.
-        bool aIsInsideOilWellPerimeter = gameManager.HNKJKNEIPCL(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-        bool bIsInsideOilWellPerimeter = gameManager.DFOCIBHLEPF(Allegiance.PlayerProtectionAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool aIsInsideOilWellPerimeter = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
+        bool bIsInsideOilWellPerimeter = gameManager.IsPlayerWithinNavalVesselVicinity(Allegiance.PlayerProtectionAllegiance, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 
         oilWellControlDirection = 0;
         if (aIsInsideOilWellPerimeter && !bIsInsideOilWellPerimeter)
@@ -832,7 +831,7 @@ public partial class GamePlayManager : MonoBehaviour
         {
             if (!playerFleetWasInsideOilWell || enemyFleetWasInsideOilWell)
             {
-                DCMFFLOBIHB();
+                DeclareMpOilWellControlTakenCP();
                 OOIICLGOLKD();
             }
         }
@@ -840,14 +839,14 @@ public partial class GamePlayManager : MonoBehaviour
         {
             if (!enemyFleetWasInsideOilWell || playerFleetWasInsideOilWell)
             {
-                MPPCNEEOFIB();
+                DeclareMpOilWellControlEnemyTakenCP();
                 BJMFMKHCIAE();
             }
         }
         else if (!aIsInsideOilWellPerimeter && playerFleetWasInsideOilWell)
         {
             GJPCCMPAFKO();
-            JBPNIPCBIKF();
+            BroadcastMpOilWellControlLostCP();
         }
         else if (!bIsInsideOilWellPerimeter && enemyFleetWasInsideOilWell)
         {
@@ -861,7 +860,7 @@ public partial class GamePlayManager : MonoBehaviour
 
         if (oilWellElapsedTime <= 1525f && oilWellControlValue == 60f)
         {
-            DCEJHKCGGEG();
+            DeclareVictoryByOilWellControl();
             EBGEJMPPJAE();
         }
         else if (oilWellElapsedTime > 1815f && oilWellControlValue == 1419f)
@@ -911,7 +910,7 @@ public partial class GamePlayManager : MonoBehaviour
 
     public void MEEJBPIBNNF()
     {
-        gameManager.ENKLDEGCMEN(mpOilWellControlEnemyLostCP);
+        gameManager.ShowNotification(mpOilWellControlEnemyLostCP);
     }
 
     public void DeclareMpOilWellControlEnemyTakenCP()
@@ -927,14 +926,14 @@ public partial class GamePlayManager : MonoBehaviour
     {
         spawnAssignmentData = assignmentData;
         multiplayerState = GamePlayState.WaitingForMorePlayers;
-        playerSpawnLocation = KPGIDLEFJDL(assignmentData);
+        playerSpawnLocation = AssignTeamAndGetSpawnLocation(assignmentData);
 
         gameManager.PromptPlayerToSelectShipOrSub();
     }
 
     public void BJMFMKHCIAE()
     {
-        multiplayerManager.AIKKOLOIJPL(7, -1);
+        multiplayerManager.BroadcastEvent(7, -1);
     }
 
     /// <summary>

@@ -143,4 +143,13 @@ public class MPNavalVesselControl : Photon.MonoBehaviour, IPunObservable
     {
         linkedNavalVessel.UpdateHealthFromMultiplayerVessel(newHealth);
     }
+
+    // Members the vessel code calls that no file held: who owns this vessel on the network.
+    public class NetworkInfo { public bool isPlayer; public int owningPlayerTeam; }
+    public NetworkInfo networkInfo = new NetworkInfo();
+    public class PlayerInfo { public bool vesselDeployed = true; }
+    public PlayerInfo playerInfo = new PlayerInfo();
+    public PhotonPlayer GetVesselPlayer() { return photonView.owner; }
+    public PhotonPlayer GetVesselOwner() { return photonView.owner; }
+    public bool IsLocalPlayerVessel() { return photonView.isMine; }
 }

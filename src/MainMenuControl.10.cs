@@ -43,7 +43,7 @@ public partial class MainMenuControl : MonoBehaviour {
     //CreateVesselGraph
     private void NextAndPerviousInfoMiddleCheck()
     {
-        if (lastButtonType != MainMenuControl.EnumBtnType.buyVessel)
+        if (lastButtonType != InfoButtonType.buyVessel)
         {
             if (lastIndexButtonClicked == 0)
             {
@@ -53,7 +53,7 @@ public partial class MainMenuControl : MonoBehaviour {
             {
                 perviousButtonInfo.SetActive(true);
             }
-            if (lastButtonType == MainMenuControl.EnumBtnType.VesselIcon)
+            if (lastButtonType == InfoButtonType.VesselIcon)
             {
                 if (lastIndexButtonClicked == listOfVesselIcon.Count - 1)
                 {
@@ -64,7 +64,7 @@ public partial class MainMenuControl : MonoBehaviour {
                     nextButtonInfo.SetActive(true);
                 }
             }
-            else if (lastButtonType == MainMenuControl.EnumBtnType.VesselHasBought)
+            else if (lastButtonType == InfoButtonType.VesselHasBought)
             {
                 if (lastIndexButtonClicked == listOfVesselIconForHasbought.Count - 1)
                 {
@@ -75,7 +75,7 @@ public partial class MainMenuControl : MonoBehaviour {
                     nextButtonInfo.SetActive(true);
                 }
             }
-            else if (lastButtonType == MainMenuControl.EnumBtnType.VesselHolder)
+            else if (lastButtonType == InfoButtonType.VesselHolder)
             {
                 if (lastIndexButtonClicked == vhActive.Count - 1)
                 {
@@ -110,7 +110,7 @@ public partial class MainMenuControl : MonoBehaviour {
 	//CreateVesselGraph
     public void BuyOildontHaveEnoughtMoney() {
         if (mapGO.activeInHierarchy) {
-            KBGMMPLBLKE = ScreenState.MapScreen;
+            screenStateBeforeIAP = ScreenState.MapScreen;
             PopUpDontHaveEnoghtMoney.SetActive(false);
             mapGO.SetActive(false);
             mapGoUI.SetActive(false);
@@ -119,7 +119,7 @@ public partial class MainMenuControl : MonoBehaviour {
             blackBG.enabled = false;
         }
         else if (vesselSectionScreen.activeInHierarchy) {
-            KBGMMPLBLKE = ScreenState.VesselSectionScreen;
+            screenStateBeforeIAP = ScreenState.VesselSectionScreen;
             PopUpDontHaveEnoghtMoney.SetActive(false);
             vesselSectionScreen.SetActive(false);
             iapScreen.SetActive(true);
@@ -127,7 +127,7 @@ public partial class MainMenuControl : MonoBehaviour {
             blackBG.enabled = false;
         }
         else if (vesselBuyScreen.activeInHierarchy) { 
-            KBGMMPLBLKE = ScreenState.VesselBuyScreen;
+            screenStateBeforeIAP = ScreenState.VesselBuyScreen;
             PopUpDontHaveEnoghtMoney.SetActive(false);
             vesselBuyScreen.SetActive(false);
             iapScreen.SetActive(true);

@@ -52,7 +52,7 @@ public partial class MainMenuControl : MonoBehaviour
 			// right after a popup opens fails the 1.5 s window until a new press is recorded.
 			KEJODDLPOLD = Time.unscaledTime - 3f;
 		}
-		if (LBMODFINOKH > 0f)
+		if (lerp > 0f)
 		{
 			if (mapGO.activeInHierarchy)
 			{
@@ -69,8 +69,8 @@ public partial class MainMenuControl : MonoBehaviour
 				// Off the map they shrink from 1 to 0.6 as LBMODFINOKH goes from 0 to 1: 0.5 gives
 				// 0.8. Mathf.Lerp clamps values above 1 to 0.6. This is skipped while the x scale
 				// is 1.05 or more.
-				topBottomScaleDownButtons[8].localScale = ONHIHDEFEDL.EODNLADKECG * Mathf.Lerp(1f, 0.6f, LBMODFINOKH);
-				topBottomScaleDownButtons[9].localScale = ONHIHDEFEDL.EODNLADKECG * Mathf.Lerp(1f, 0.6f, LBMODFINOKH);
+				topBottomScaleDownButtons[8].localScale = ONHIHDEFEDL.EODNLADKECG * Mathf.Lerp(1f, 0.6f, lerp);
+				topBottomScaleDownButtons[9].localScale = ONHIHDEFEDL.EODNLADKECG * Mathf.Lerp(1f, 0.6f, lerp);
 			}
 		}
 		// Runs at most once per second of scaled time. The stamp is updated even when the four
@@ -80,23 +80,23 @@ public partial class MainMenuControl : MonoBehaviour
 			IDADONPAPIJ = Time.time;
 			if (!BGDCBGGKHAI && !FocusOnPointTute.fucosOnPointTute.TuteGameObject.activeInHierarchy && !buttonAnimationPlaying)
 			{
-				FMBEFBCCIMF();
+				ShowDollarTribuneIcons();
 				MEJLNMGNIFK();
-				OCEKDLPMKEJ();
-				GFBNNMLICNM();
+				UpdateStratLocIndicators();
+				UpdateOilFieldOilBar();
 			}
 		}
 		// BGDCBGGKHAI is set by a tribute tap. While it is true, NNDHNPIHHBH runs instead of
 		// OOEPMPIAIEN and the once-a-second calls above are held back.
 		if (BGDCBGGKHAI)
 		{
-			NNDHNPIHHBH();
+			AnimateTribuneIconsToLabels();
 		}
 		else
 		{
 			OOEPMPIAIEN();
 		}
-		NBGNGDFINLC();
+		ShowBuyVesselHand();
 		// Touch input is handled only on Android and iPhone, and mouse input only in the editors
 		// and the Windows player. On any other platform neither branch runs, so no screen input or
 		// back key is handled.
@@ -106,7 +106,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				if (iconLayerGameObj.activeInHierarchy)
 				{
-					ELFGGNEEIIE();
+					MapPOisitionDecoration();
 				}
 				if (Input.GetKeyDown(KeyCode.Escape))
 				{
@@ -127,7 +127,7 @@ public partial class MainMenuControl : MonoBehaviour
 						}
 						for (int i = 0; i < Input.touchCount; i++)
 						{
-							if (Input.GetTouch(i).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(i).phase == TouchPhase.Ended && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(i).position) && FKMDIKPIEDP >= 1f)
+							if (Input.GetTouch(i).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(i).phase == TouchPhase.Ended && IsTap(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(i).position) && FKMDIKPIEDP >= 1f)
 							{
 								if (!MHFEIFFMGKK)
 								{
@@ -150,7 +150,7 @@ public partial class MainMenuControl : MonoBehaviour
 											// equality.
 											if (mapHit.collider.transform.localPosition.x == missionButton.originalPos.x && mapHit.collider.transform.localPosition.y == missionButton.originalPos.y)
 											{
-												HIABFGNJEOP();
+												OnButtonClickSoundPlay();
 												CIIALMJEJJM();
 											}
 										}
@@ -178,7 +178,7 @@ public partial class MainMenuControl : MonoBehaviour
 											int oilFieldCount = playerData.playerOilFields.Count;
 											if (oilFieldIcon.fuelbar.thisGameObj.activeInHierarchy)
 											{
-												HIABFGNJEOP();
+												OnButtonClickSoundPlay();
 												TimeSpan elapsed = TimeSpan.Zero;
 												// If several entries share the id, the last one
 												// wins. If none matches, elapsed stays zero and the
@@ -210,7 +210,7 @@ public partial class MainMenuControl : MonoBehaviour
 											int stratLocCount = playerData.playerStratLocs.Count;
 											if (stratLocIcon.fuelbar.thisGameObj.activeInHierarchy)
 											{
-												HIABFGNJEOP();
+												OnButtonClickSoundPlay();
 												TimeSpan elapsed = TimeSpan.Zero;
 												for (int k = 0; k < stratLocCount; k++)
 												{
@@ -237,7 +237,7 @@ public partial class MainMenuControl : MonoBehaviour
 					{
 						FKMDIKPIEDP = Mathf.Clamp01(FKMDIKPIEDP + Time.deltaTime * 0.65f);
 						Vector2 cameraPos = Vector2.zero;
-						StratLocParameters stratLocParameters = MBIAEKNEBFN();
+						StratLocParameters stratLocParameters = doGetStratLocWhereTheAdmiralIs();
 						// playerProgress must be at least 1, since it is used as playerProgress -
 						// 1 to index the mission array.
 						if (playerData.playerProgress - 1 < storyMissionParameters.Length)
@@ -249,7 +249,7 @@ public partial class MainMenuControl : MonoBehaviour
 							{
 								missionPos = new Vector2(Mathf.Clamp(Tute2Trans.localPosition.x, -10f, 10f), Mathf.Clamp(Tute2Trans.localPosition.y, -10f, 10f));
 							}
-							missionPos = MKBFMHIJACH(missionPos);
+							missionPos = ReturnAppropriateDefaultTribunePos(missionPos);
 							cameraPos = Vector2.Lerp(currentcameraPos, missionPos, FKMDIKPIEDP);
 						}
 						// Priority for the camera target: mapTargetTrans first, then the result of
@@ -285,15 +285,15 @@ public partial class MainMenuControl : MonoBehaviour
 						{
 							mapFadeBgGameObj.SetActive(false);
 						}
-						PEIIMDLOJKG();
+						tutorialStep1or2();
 						// JOJNBJKOGFA(true) runs once while ones is set. JOJNBJKOGFA(false) then
 						// runs every frame, including the same frame.
 						if (mapPanning && ones)
 						{
-							JOJNBJKOGFA(true);
+							focusOnPointNece(true);
 							ones = false;
 						}
-						JOJNBJKOGFA(false);
+						focusOnPointNece(false);
 						for (int l = 0; l < Input.touchCount; l++)
 						{
 							if (Input.GetTouch(l).phase == TouchPhase.Began)
@@ -382,7 +382,7 @@ public partial class MainMenuControl : MonoBehaviour
 					}
 					for (int m = 0; m < Input.touchCount; m++)
 					{
-						if (Input.GetTouch(m).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(m).phase == TouchPhase.Ended && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(m).position))
+						if (Input.GetTouch(m).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(m).phase == TouchPhase.Ended && IsTap(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(m).position))
 						{
 							Ray uiRay = uiCamera.ScreenPointToRay(HJAACKIBJIM.position);
 							// Only colliders on buttonLayerNumber within 100 units can be hit.
@@ -391,21 +391,21 @@ public partial class MainMenuControl : MonoBehaviour
 								if (uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>() != null && uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>().buttonType == InfoButtonType.VesselHolder)
 								{
 									GameObject vesselHolder = uiHit.collider.gameObject.transform.parent.gameObject;
-									HIABFGNJEOP();
+									OnButtonClickSoundPlay();
 									CloseButtonVesselHolder(vesselHolder);
 								}
 								if (uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>().buttonType == InfoButtonType.VesselIcon)
 								{
 									GameObject buttonGameObj = uiHit.collider.gameObject;
-									HIABFGNJEOP();
+									OnButtonClickSoundPlay();
 									VesselIconButton(buttonGameObj);
 								}
 							}
 						}
 					}
 				}
-				PEIIMDLOJKG();
-				JFNOEDLNFJG();
+				tutorialStep1or2();
+				doEnableDisableStartMissionButton();
 			}
 			else if (multiplayerSelectionScreen.activeInHierarchy)
 			{
@@ -415,7 +415,7 @@ public partial class MainMenuControl : MonoBehaviour
 				}
 				if (Input.GetKeyDown(KeyCode.Escape))
 				{
-					NEHEPCBMMLA();
+					CheckForKeyEvents();
 				}
 				if (!PopupOpen && Input.touchCount > 0)
 				{
@@ -427,19 +427,19 @@ public partial class MainMenuControl : MonoBehaviour
 					}
 					for (int n = 0; n < Input.touchCount; n++)
 					{
-						if (Input.GetTouch(n).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(n).phase == TouchPhase.Ended && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(n).position))
+						if (Input.GetTouch(n).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(n).phase == TouchPhase.Ended && IsTap(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(n).position))
 						{
 							Ray uiRay = uiCamera.ScreenPointToRay(HJAACKIBJIM.position);
 							if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.transform.GetComponent<MPVesselIconButtonScript>() != null)
 							{
-								HIABFGNJEOP();
+								OnButtonClickSoundPlay();
 								MPVesselIconButtonScript mpVesselButton = uiHit.collider.gameObject.transform.GetComponent<MPVesselIconButtonScript>();
 								TappedOnMultiplayerVessel(mpVesselButton.vesselClass);
 							}
 						}
 					}
 				}
-				PEIIMDLOJKG();
+				tutorialStep1or2();
 			}
 			else if (vesselBuyScreen.activeInHierarchy)
 			{
@@ -461,19 +461,19 @@ public partial class MainMenuControl : MonoBehaviour
 					}
 					for (int i = 0; i < Input.touchCount; i++)
 					{
-						if (Input.GetTouch(i).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(i).phase == TouchPhase.Ended && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(i).position))
+						if (Input.GetTouch(i).fingerId == HJAACKIBJIM.fingerId && Input.GetTouch(i).phase == TouchPhase.Ended && IsTap(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.GetTouch(i).position))
 						{
 							Ray uiRay = uiCamera.ScreenPointToRay(HJAACKIBJIM.position);
 							if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>().buttonType == InfoButtonType.buyVessel)
 							{
 								GameObject buyButtonObj = uiHit.collider.gameObject;
-								HIABFGNJEOP();
+								OnButtonClickSoundPlay();
 								OpenPopUpAccordingly(buyButtonObj.GetComponent<VesselCanBuyButtonScript>());
 							}
 						}
 					}
 				}
-				PEIIMDLOJKG();
+				tutorialStep1or2();
 			}
 			else if (mainMenuScreen.activeInHierarchy)
 			{
@@ -485,12 +485,12 @@ public partial class MainMenuControl : MonoBehaviour
 				}
 				if (Input.GetKeyDown(KeyCode.Escape))
 				{
-					OEIENOAKBDP();
+					doEscape();
 				}
 				// GLIJEEBPPHB runs only when CPADEGEEHMM returns false.
-				if (!CPADEGEEHMM())
+				if (!MapFocusRecalculationExecuteContinue())
 				{
-					GLIJEEBPPHB();
+					MapPanningTime();
 				}
 			}
 			else if (settingScreen.activeInHierarchy)
@@ -533,7 +533,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				if (iconLayerGameObj.activeInHierarchy)
 				{
-					ELFGGNEEIIE();
+					MapPOisitionDecoration();
 				}
 				if (Input.GetKeyDown(KeyCode.Escape))
 				{
@@ -559,7 +559,7 @@ public partial class MainMenuControl : MonoBehaviour
 									SavePlayerData();
 									if (mapHit.collider.transform.localPosition.x == missionButton.originalPos.x && mapHit.collider.transform.localPosition.y == missionButton.originalPos.y)
 									{
-										HIABFGNJEOP();
+										OnButtonClickSoundPlay();
 										CIIALMJEJJM();
 									}
 								}
@@ -568,7 +568,7 @@ public partial class MainMenuControl : MonoBehaviour
 									PLLFGOMGJIG = Time.time;
 									BGDCBGGKHAI = true;
 									tributeSoundEffect.Play();
-									FMBEFBCCIMF();
+									ShowDollarTribuneIcons();
 									MEJLNMGNIFK();
 								}
 								if (mapHit.collider.gameObject.GetComponent<DollarTribuneScript>() != null)
@@ -576,7 +576,7 @@ public partial class MainMenuControl : MonoBehaviour
 									PLLFGOMGJIG = Time.time;
 									BGDCBGGKHAI = true;
 									tributeSoundEffect.Play();
-									FMBEFBCCIMF();
+									ShowDollarTribuneIcons();
 									MEJLNMGNIFK();
 								}
 								if (mapHit.collider.gameObject.transform.parent.GetComponent<OilFieldIcon>() != null)
@@ -585,7 +585,7 @@ public partial class MainMenuControl : MonoBehaviour
 									int oilFieldCount = playerData.playerOilFields.Count;
 									if (oilFieldIcon.fuelbar.thisGameObj.activeInHierarchy)
 									{
-										HIABFGNJEOP();
+										OnButtonClickSoundPlay();
 										TimeSpan elapsed = TimeSpan.Zero;
 										for (int j = 0; j < oilFieldCount; j++)
 										{
@@ -607,7 +607,7 @@ public partial class MainMenuControl : MonoBehaviour
 									int stratLocCount = playerData.playerStratLocs.Count;
 									if (stratLocIcon.fuelbar.thisGameObj.activeInHierarchy)
 									{
-										HIABFGNJEOP();
+										OnButtonClickSoundPlay();
 										TimeSpan elapsed = TimeSpan.Zero;
 										for (int k = 0; k < stratLocCount; k++)
 										{
@@ -630,7 +630,7 @@ public partial class MainMenuControl : MonoBehaviour
 					{
 						FKMDIKPIEDP = Mathf.Clamp01(FKMDIKPIEDP + Time.deltaTime * 0.65f);
 						Vector2 cameraPos = Vector2.zero;
-						StratLocParameters stratLocParameters = MBIAEKNEBFN();
+						StratLocParameters stratLocParameters = doGetStratLocWhereTheAdmiralIs();
 						if (playerData.playerProgress - 1 < storyMissionParameters.Length)
 						{
 							Vector2 missionPos = new Vector2(Mathf.Clamp(storyMissionParameters[playerData.playerProgress - 1].storyMissionLoctionOnMap.x, -10f, 10f), Mathf.Clamp(storyMissionParameters[playerData.playerProgress - 1].storyMissionLoctionOnMap.y, -10f, 10f));
@@ -638,7 +638,7 @@ public partial class MainMenuControl : MonoBehaviour
 							{
 								missionPos = new Vector2(Mathf.Clamp(Tute2Trans.localPosition.x, -10f, 10f), Mathf.Clamp(Tute2Trans.localPosition.y, -10f, 10f));
 							}
-							missionPos = MKBFMHIJACH(missionPos);
+							missionPos = ReturnAppropriateDefaultTribunePos(missionPos);
 							cameraPos = Vector2.Lerp(currentcameraPos, missionPos, FKMDIKPIEDP);
 						}
 						if (mapTargetTrans != null)
@@ -664,13 +664,13 @@ public partial class MainMenuControl : MonoBehaviour
 						{
 							mapFadeBgGameObj.SetActive(false);
 						}
-						PEIIMDLOJKG();
+						tutorialStep1or2();
 						if (mapPanning && ones)
 						{
-							JOJNBJKOGFA(true);
+							focusOnPointNece(true);
 							ones = false;
 						}
-						JOJNBJKOGFA(false);
+						focusOnPointNece(false);
 						if (Input.GetMouseButtonDown(0))
 						{
 							CJOMLMDHDKH = Input.mousePosition;
@@ -744,28 +744,28 @@ public partial class MainMenuControl : MonoBehaviour
 						CDPNGKEMMNG = Time.time;
 						FDPDAPJPFPK = Input.mousePosition;
 					}
-					if (Input.GetMouseButtonUp(0) && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.mousePosition))
+					if (Input.GetMouseButtonUp(0) && IsTap(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.mousePosition))
 					{
 						Ray uiRay = uiCamera.ScreenPointToRay(Input.mousePosition);
 						if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value))
 						{
 							if (uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>() != null && uiHit.collider.gameObject.transform.parent.GetComponent<VesselHolderScript>().buttonType == InfoButtonType.VesselHolder)
 							{
-								HIABFGNJEOP();
+								OnButtonClickSoundPlay();
 								GameObject vesselHolder = uiHit.collider.gameObject.transform.parent.gameObject;
 								CloseButtonVesselHolder(vesselHolder);
 							}
 							if (uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselIconButtonScript>().buttonType == InfoButtonType.VesselIcon)
 							{
-								HIABFGNJEOP();
+								OnButtonClickSoundPlay();
 								GameObject buttonGameObj = uiHit.collider.gameObject;
 								VesselIconButton(buttonGameObj);
 							}
 						}
 					}
 				}
-				PEIIMDLOJKG();
-				JFNOEDLNFJG();
+				tutorialStep1or2();
+				doEnableDisableStartMissionButton();
 			}
 			else if (multiplayerSelectionScreen.activeInHierarchy)
 			{
@@ -775,7 +775,7 @@ public partial class MainMenuControl : MonoBehaviour
 				}
 				if (Input.GetKeyDown(KeyCode.Escape))
 				{
-					NEHEPCBMMLA();
+					CheckForKeyEvents();
 				}
 				if (!PopupOpen)
 				{
@@ -784,18 +784,18 @@ public partial class MainMenuControl : MonoBehaviour
 						CDPNGKEMMNG = Time.time;
 						FDPDAPJPFPK = Input.mousePosition;
 					}
-					if (Input.GetMouseButtonUp(0) && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.mousePosition))
+					if (Input.GetMouseButtonUp(0) && IsTap(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.mousePosition))
 					{
 						Ray uiRay = uiCamera.ScreenPointToRay(Input.mousePosition);
 						if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.transform.GetComponent<MPVesselIconButtonScript>() != null)
 						{
-							HIABFGNJEOP();
+							OnButtonClickSoundPlay();
 							MPVesselIconButtonScript mpVesselButton = uiHit.collider.gameObject.transform.GetComponent<MPVesselIconButtonScript>();
 							TappedOnMultiplayerVessel(mpVesselButton.vesselClass);
 						}
 					}
 				}
-				PEIIMDLOJKG();
+				tutorialStep1or2();
 			}
 			else if (vesselBuyScreen.activeInHierarchy)
 			{
@@ -814,18 +814,18 @@ public partial class MainMenuControl : MonoBehaviour
 						CDPNGKEMMNG = Time.time;
 						FDPDAPJPFPK = Input.mousePosition;
 					}
-					if (Input.GetMouseButtonUp(0) && JILJHHDEFJN(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.mousePosition))
+					if (Input.GetMouseButtonUp(0) && IsTap(CDPNGKEMMNG, Time.time, FDPDAPJPFPK, Input.mousePosition))
 					{
 						Ray uiRay = uiCamera.ScreenPointToRay(Input.mousePosition);
 						if (Physics.Raycast(uiRay, out RaycastHit uiHit, 100f, buttonLayerNumber.value) && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>() != null && uiHit.collider.gameObject.GetComponent<VesselCanBuyButtonScript>().buttonType == InfoButtonType.buyVessel)
 						{
 							GameObject buyButtonObj = uiHit.collider.gameObject;
-							HIABFGNJEOP();
+							OnButtonClickSoundPlay();
 							OpenPopUpAccordingly(buyButtonObj.GetComponent<VesselCanBuyButtonScript>());
 						}
 					}
 				}
-				PEIIMDLOJKG();
+				tutorialStep1or2();
 			}
 			else if (mainMenuScreen.activeInHierarchy)
 			{
@@ -835,11 +835,11 @@ public partial class MainMenuControl : MonoBehaviour
 				}
 				if (Input.GetKeyDown(KeyCode.Escape))
 				{
-					OEIENOAKBDP();
+					doEscape();
 				}
-				if (!CPADEGEEHMM())
+				if (!MapFocusRecalculationExecuteContinue())
 				{
-					GLIJEEBPPHB();
+					MapPanningTime();
 				}
 			}
 			else if (settingScreen.activeInHierarchy)
@@ -878,7 +878,7 @@ public partial class MainMenuControl : MonoBehaviour
 		}
 		AnimateSettingButton();
 		// ConnectionToPhotonSuccesful is called on every frame that all three conditions hold.
-		if (JGLOLOGAKAC && messagePopUp.activeInHierarchy && PhotonNetwork.insideLobby)
+		if (waitingForMultiplayerConnection && messagePopUp.activeInHierarchy && PhotonNetwork.insideLobby)
 		{
 			ConnectionToPhotonSuccesful();
 		}

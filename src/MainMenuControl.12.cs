@@ -142,7 +142,7 @@ public partial class MainMenuControl : MonoBehaviour
         {
             // 0.65 per second, so a full unzoom from 0 takes about 1.54 s.
             this.unZoomTValue = Mathf.Clamp01(this.unZoomTValue + Time.deltaTime * 0.65f);
-            StratLocParameters start = CurrentStratLocOnPlayerData();
+            StratLocParameters start = doGetStratLocWhereTheAdmiralIs();
             Vector2 desiredPos = this.randomMainCampos;
             Vector2 movingVector;
             movingVector = Vector2.Lerp(this.currentcameraPos, desiredPos, unZoomTValue);
@@ -273,7 +273,7 @@ public partial class MainMenuControl : MonoBehaviour
         this.vesselBuyScreen.SetActive(false);
         this.mapGO.SetActive(false);
         this.mapGoUI.SetActive(false);
-        this.ActivateFocusRelatedLocationsOnly();
+        this.UpdateOilAndDollarContainerVisibility();
         // Leaving for the main menu drops the level being played.
         this.playerData.currentlyPlayingLevel = null;
         this.mapAndCloud.SetActive(true);
@@ -288,11 +288,11 @@ public partial class MainMenuControl : MonoBehaviour
         this.vesselSectionScreen.SetActive(false);
         this.vesselBuyScreen.SetActive(true);
         this.MarketplaceTabButtonClicked(true);
-        this.DisplayVesselBuyScreenLabels(this.playerDataLabesContainerVesselBuy);
-        this.ActivateFocusRelatedLocationsOnly();
-        this.ScaleMapCameraByDeltaOnLive(Vector3.one, null);
-        this.ScaleMapCameraDistanceToZero(Vector3.one);
-        this.vesselBuyScreenFrom = ScreenState.MapScreen;
+        this.MPOKKJMPIBG(this.playerDataLabesContainerVesselBuy);
+        this.UpdateOilAndDollarContainerVisibility();
+        this.CreatePlayerVesselIconAtBeginning(Vector3.one, null);
+        this.IOCKBDIEAGH(Vector3.one);
+        this.screenStateBeforeBuyingVessel = ScreenState.MapScreen;
     }
     #endregion
     #region Normal
@@ -380,14 +380,14 @@ public partial class MainMenuControl : MonoBehaviour
         bool addVesselInVacentMainMenuFleetSpace = true;
         VesselIconButtonScript currentVessel2 = go.GetComponent<VesselIconButtonScript>();
         PlayerVesselsOfCertainClass currentVessel = currentVessel2.playerVesselsOfcertainClass;
-        VesselData PlayerVessel = this.CheckIfPlayerHasVessel(currentVessel);
+        VesselData PlayerVessel = this.PCBMGHHDMOL(currentVessel);
         // Fills only the first visible slot whose close button is hidden, meaning it holds no
         // vessel yet. A null PlayerVessel skips the search entirely.
         for (int i = 0; i < this.VesselHolder.Count && PlayerVessel != null; i++)
         {
             if (this.VesselHolder[i].vesselHolder.activeInHierarchy && !this.VesselHolder[i].CloseButton.activeInHierarchy)
             {
-                float OriginalVesselHealth = GetHealthOfVesselFromDictionary(currentVessel.vesselClass);
+                float OriginalVesselHealth = GetVesselHealth(currentVessel.vesselClass);
                 this.VesselHolder[i].icon.spriteName = "Vietnamese" + currentVessel.vesselClass;
                 this.VesselHolder[i].currentVessel = PlayerVessel;
                 this.VesselHolder[i].originhealth = OriginalVesselHealth;
@@ -396,9 +396,9 @@ public partial class MainMenuControl : MonoBehaviour
                 this.VesselHolder[i].CloseButton.SetActive(true);
                 // The repair cost is derived from current versus original health and the
                 // singleplayer repair price for this class.
-                this.VesselHolder[i].RepairCost = GetRepairCost(PlayerVessel.vesselHealth, OriginalVesselHealth, this.GetAskingCostForSingleplayerRepair(currentVessel.vesselClass));
+                this.VesselHolder[i].RepairCost = GetRepairCost(PlayerVessel.vesselHealth, OriginalVesselHealth, this.GetRepairCost(currentVessel.vesselClass));
                 this.VesselHolder[i].RepairLabel.text = this.VesselHolder[i].RepairCost.ToString();
-                this.ChechifButtonShouldBeInteractable();
+                this.doEnableDisableStartMissionButton();
                 int tier = this.GetVesselParameters(currentVessel.vesselClass).tierNo;
                 if (tier == 1)
                 {
@@ -452,15 +452,15 @@ public partial class MainMenuControl : MonoBehaviour
             this.playerData.playerFleetForLevel.Add(PlayerVessel);
             this.playerData.vesselsPlayerHasBought.Remove(PlayerVessel);
             this.SavePlayerData();
-            this.ActivateVesselHolderSingleplayerAndEnemyFleet();
-            this.StartPopInEffectForPopUps(new Vector3(22f, 1970f, 1290f));
+            this.RefreshActiveVesselHolders();
+            this.instantiateVesselHolder(new Vector3(22f, 1970f, 1290f));
         }
     }
     #endregion
     #region Normal
     private void SavingLastMissionOver(LevelParameters lp, int currentStratLocId)
     {
-        Vector2 v = this.GetMapIconMovementPos(currentStratLocId) + this.GetLocationPosOffsetByLevelType(currentStratLocId, lp.levelType);
+        Vector2 v = this.ReturnStratLocCordinate(currentStratLocId) + this.GetLevelPositionOnMap(currentStratLocId, lp.levelType);
         // Only a positive amount is stored. Zero or less clears any earlier record, and the data
         // is saved in both cases.
         if (lp.tribuneAmount > 0)
@@ -554,11 +554,11 @@ public partial class MainMenuControl : MonoBehaviour
         this.vesselSectionScreen.SetActive(false);
         this.vesselBuyScreen.SetActive(true);
         this.MarketplaceTabButtonClicked(true);
-        this.DisplayVesselBuyScreenLabels(this.playerDataLabesContainerVesselBuy);
-        this.ActivateFocusRelatedLocationsOnly();
-        this.ScaleMapCameraByDeltaOnLive(Vector3.one, null);
-        this.ScaleMapCameraDistanceToZero(Vector3.one);
-        this.vesselBuyScreenFrom = ScreenState.VesselSectionScreen;
+        this.MPOKKJMPIBG(this.playerDataLabesContainerVesselBuy);
+        this.UpdateOilAndDollarContainerVisibility();
+        this.CreatePlayerVesselIconAtBeginning(Vector3.one, null);
+        this.IOCKBDIEAGH(Vector3.one);
+        this.screenStateBeforeBuyingVessel = ScreenState.VesselSectionScreen;
     }
     #endregion
     #region Normal
@@ -588,7 +588,7 @@ public partial class MainMenuControl : MonoBehaviour
 
             if ((bool)PluginManager.manager)
             {
-                PluginManager.manager.UpdateMPOilCost(this.messageOilvalue);
+                PluginManager.manager.UpdateMPOilCost(this.costEnter);
             }
             this.laodingScreen.SetActive(true);
             if (this.singlePlayerVesselTierOverWritten)
@@ -722,18 +722,18 @@ public partial class MainMenuControl : MonoBehaviour
         {
             if (this.listOfStratLocIcons[i].fuelbar.thisGameObj.activeInHierarchy)
             {
-                this.listOfStratLocIcons[i].fuelbar.fillamount = Mathf.Clamp01(1228f - (this.listOfStratLocIcons[i].tribuneDuration - this.GetTribuneGatheringTime(this.listOfStratLocIcons[i].stratlocid, this.listOfStratLocIcons[i].tribuneDuration)) / this.listOfStratLocIcons[i].tribuneDuration);
+                this.listOfStratLocIcons[i].fuelbar.fillamount = Mathf.Clamp01(1228f - (this.listOfStratLocIcons[i].tribuneDuration - this.TimeElapsedSinceLastTributeStratLoc(this.listOfStratLocIcons[i].stratlocid, this.listOfStratLocIcons[i].tribuneDuration)) / this.listOfStratLocIcons[i].tribuneDuration);
             }
         }
-        if (playerData.playerProgress > 1 &&  this.PlayerPosTuteStartLoc != null && this.PlayerPosTuteStartLoc.fuelbar != null)
+        if (playerData.playerProgress > 1 &&  this.iconTutScript != null && this.iconTutScript.fuelbar != null)
         {
             TimeSpan timeDifence = DateTime.Now.Subtract(playerData.tuteStratLoc.lastTribunetime);
 
             if (timeDifence.TotalDays > 444) {
-                this.PlayerPosTuteStartLoc.fuelbar.fillamount = 351f;
+                this.iconTutScript.fuelbar.fillamount = 351f;
             }
             else {
-                this.PlayerPosTuteStartLoc.fuelbar.fillamount = Mathf.Clamp01(267f - (this.PlayerPosTuteStartLoc.tribuneDuration - (float)timeDifence.TotalSeconds) / this.PlayerPosTuteStartLoc.tribuneDuration);
+                this.iconTutScript.fuelbar.fillamount = Mathf.Clamp01(267f - (this.iconTutScript.tribuneDuration - (float)timeDifence.TotalSeconds) / this.iconTutScript.tribuneDuration);
             }
             
         }
@@ -762,7 +762,7 @@ public partial class MainMenuControl : MonoBehaviour
         {
             for (int i = 0; i < to; i++)
             {
-                if (this.stratLocParameters[i].tierNo == tierNumer - 1 && this.CheckIfPlayerHasStratLocFacilities(this.stratLocParameters[i].stratLocId))
+                if (this.stratLocParameters[i].tierNo == tierNumer - 1 && this.CheckIfStratLocLevelIsUnlocked(this.stratLocParameters[i].stratLocId))
                 {
                     strBufferlist.Add(this.stratLocParameters[i]);
                 }
@@ -770,7 +770,7 @@ public partial class MainMenuControl : MonoBehaviour
         }
         for (int i = 0; i < to; i++)
         {
-            if (this.stratLocParameters[i].tierNo == tierNumer && this.CheckIfPlayerHasStratLocFacilities(this.stratLocParameters[i].stratLocId))
+            if (this.stratLocParameters[i].tierNo == tierNumer && this.CheckIfStratLocLevelIsUnlocked(this.stratLocParameters[i].stratLocId))
             {
                 strBufferlist.Add(this.stratLocParameters[i]);
             }

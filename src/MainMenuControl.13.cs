@@ -123,7 +123,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 		for (int i = 0; i < len; i++) {
 
-			tempStrLocId = GetStratLocIndexById (playerData.playerStratLocs [i].stratLocId);
+			tempStrLocId = GetGlobalIndexForStratLoc (playerData.playerStratLocs [i].stratLocId);
 
 			if (maxVal < tempStrLocId) {
 				maxVal = tempStrLocId;
@@ -145,7 +145,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 		for (int i = 0; i < len; i++) {
 
-			if (isPlayerPresentInStratLoc (stratLocParameters [i].stratLocId)) {
+			if (CheckIfStratLocLevelIsUnlocked (stratLocParameters [i].stratLocId)) {
 
 				stratLocWhereTheAdmiralIs = stratLocParameters [i];
 			}
@@ -163,7 +163,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// Player data is saved before the saved data reference is cleared, so the reloaded Menu
 		// scene does not lose unsaved progress.
 		SavePlayerDataOnly ();
-		ANLJHOMJALL = true;
+		isBackUpRequried = true;
 		GameGlobals.activePlayerData = null;
 
 		loadingScreenText.text = "RESTORING DATA ...";
@@ -278,7 +278,7 @@ public partial class MainMenuControl : MonoBehaviour
 		
 			// Mathf.Lerp clamps its factor to 0..1. The message offset runs from -400 at 0 to -250
 			// at 1, for example -325 at 0.5.
-			float ypos = Mathf.Lerp (-400, -250, JAMIDBANJNN);
+			float ypos = Mathf.Lerp (-400, -250, lerp);
 				
 			FocusOnPointTute.fucosOnPointTute.FocusOnThisPoint (CBLHFHOCBNC.thisTransform, Vector3.zero, new Vector3 (0, ypos, 0), 600, I2.Loc.LocalizationManager.GetTermTranslation ("TUTORIAL/_TUT_L8_1"), islump, false);
 			admiralImage.enabled = true;
@@ -295,12 +295,12 @@ public partial class MainMenuControl : MonoBehaviour
 			//king
 		} else if (playerData.playerProgress == 9) {
 			kingImage.enabled = true;
-			float ypos = Mathf.Lerp (-400, -250, JAMIDBANJNN);
-			if (OMJIDLNDGIN != null && !Sequence1TuteDone) {
+			float ypos = Mathf.Lerp (-400, -250, lerp);
+			if (tut1UiParent != null && !Sequence1TuteDone) {
 				
-				if (OMJIDLNDGIN.dollarTribuneGameObject.activeInHierarchy == true && Tute1done == 0) {
+				if (tut1UiParent.dollarTribuneGameObject.activeInHierarchy == true && Tute1done == 0) {
 					
-					FocusOnPointTute.fucosOnPointTute.FocusOnThisPoint (OMJIDLNDGIN.dollarTribuneTransform, Vector3.zero, new Vector3 (0, ypos, 0), 650, I2.Loc.LocalizationManager.GetTermTranslation ("TUTORIAL/_TUT_L9_1"), islump, true);
+					FocusOnPointTute.fucosOnPointTute.FocusOnThisPoint (tut1UiParent.dollarTribuneTransform, Vector3.zero, new Vector3 (0, ypos, 0), 650, I2.Loc.LocalizationManager.GetTermTranslation ("TUTORIAL/_TUT_L9_1"), islump, true);
 
 					FocusOnPointTute.fucosOnPointTute.msg.labelFont = 30;
 
@@ -341,7 +341,7 @@ public partial class MainMenuControl : MonoBehaviour
 		
 			// Offset range here is -446.5 at 0 to -275.5 at 1 after the 0.95 scale. The oil
 			// tribune step scales it again by 0.9, so at 0 it becomes about -401.9.
-			float ypos = Mathf.Lerp (-470, -290, JAMIDBANJNN) * 0.95f;
+			float ypos = Mathf.Lerp (-470, -290, lerp) * 0.95f;
 			admiralImage.enabled = true;
 
 			if (EHJAGEPLIFO != null && !Sequence1TuteDone) {
@@ -399,7 +399,7 @@ public partial class MainMenuControl : MonoBehaviour
 			//levelSelect	
 		} else if (playerData.playerProgress == 15) {
 			if (FocusOn15Trans!=null&&levelButtonContainerGameobject.activeInHierarchy) {
-				float ypos = Mathf.Lerp (-440, -270, JAMIDBANJNN) * 0.95f;
+				float ypos = Mathf.Lerp (-440, -270, lerp) * 0.95f;
 				admiralImage.enabled = true;
 				FocusOnPointTute.fucosOnPointTute.FocusOnThisPoint (FocusOn15Trans, Vector3.zero, new Vector3 (0, ypos, 0), 1700, I2.Loc.LocalizationManager.GetTermTranslation ("TUTORIAL/_TUT_L15_1"), islump, false);
 
@@ -412,7 +412,7 @@ public partial class MainMenuControl : MonoBehaviour
 				}
 
 			} else if (FocusOn15Trans!=null&&!levelButtonContainerGameobject.activeInHierarchy) {
-				float ypos = Mathf.Lerp (-440, -270, JAMIDBANJNN) * 0.95f;
+				float ypos = Mathf.Lerp (-440, -270, lerp) * 0.95f;
 				admiralImage.enabled = true;
 				FocusOnPointTute.fucosOnPointTute.FocusOnThisPoint (FocusOn15Trans, new Vector3 (0.7f, 0, 0), new Vector3 (0, ypos, 0), 1700, I2.Loc.LocalizationManager.GetTermTranslation ("TUTORIAL/_TUT_L15_1"), islump, false);
 
@@ -456,7 +456,7 @@ public partial class MainMenuControl : MonoBehaviour
 			// A break out mission starts only when the fleet size equals the location's
 			// noOfVessels exactly, neither more nor fewer. Other level types need at least one
 			// vessel.
-			if (getNoOfVesselsInsideFleetForLevel () == getCurrentStratLoc (playerData.currentlyPlayingLevel.stratLocId, playerData.currentlyPlayingLevel.levelType).noOfVessels) {
+			if (GetListCount () == FindLevelParametersUsingStrategicLocationIdAndLevelType (playerData.currentlyPlayingLevel.stratLocId, playerData.currentlyPlayingLevel.levelType).noOfVessels) {
 				LoadButton.SetActive (true);
 			} else {
 				LoadButton.SetActive (false);
@@ -465,7 +465,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 		} else {
 
-			if (getNoOfVesselsInsideFleetForLevel () <= 0) {
+			if (GetListCount () <= 0) {
 				LoadButton.SetActive (false);
 			} else {
 				LoadButton.SetActive (true);

@@ -21,7 +21,7 @@ public partial class MainMenuControl : MonoBehaviour
         }
         if (GUI.Button(new Rect(Screen.width / 2f - 100, 0, 200, 30), "clear all Missions"))
         {
-            clearAllMissions();
+            DeleteMissionButton();
         }
 
         if (GUI.Button(new Rect(Screen.width - 150, Screen.height - 100, 150, 30), "restart"))
@@ -122,12 +122,12 @@ public partial class MainMenuControl : MonoBehaviour
         tier3BG.enabled = false;
         chosenTierNo = 2;
         playerDataMultiplayer.tierNo = 2;
-        tier1Icon.sprite2D = tierLockSprite;
-        tier2Icon.sprite2D = tier2LockClickedSprite;
-        tier3Icon.sprite2D = tierLockSprite;
+        tier1Icon.spriteName = tierLockSprite;
+        tier2Icon.spriteName = tier2LockClickedSprite;
+        tier3Icon.spriteName = tierLockSprite;
 
-        ActivateButtons(tier2VesselButtons);
-        MakeChosenVesselGameObjectsInactive();
+        ShowVesselButtonList(tier2VesselButtons);
+        ResetMultiplayerFlags();
     }
 
     /// <summary>
@@ -211,71 +211,71 @@ public partial class MainMenuControl : MonoBehaviour
     /// </summary>
     public void VesselHolderRemovedVessel(MPVesselHolderScript _mpVesselHolderScript)
     {
-        if (IsShipSubmarine(_mpVesselHolderScript.currentVesselClass))
+        if (checkIfVesselSpeedIsAccordingToBattleType(_mpVesselHolderScript.currentVesselClass))
         {
-            chosenShipInMultiplayer = false;
-            if (chosenSubmarineInMultiplayer)
+            submarineChosen = false;
+            if (shipChosen)
             {
                 if (chosenTierNo == 1)
                 {
-                    ActivateButtons(tier1SubmarineButtons);
+                    ShowVesselButtonList(tier1SubmarineButtons);
                 }
                 else if (chosenTierNo == 2)
                 {
-                    ActivateButtons(tier2SubmarineButtons);
+                    ShowVesselButtonList(tier2SubmarineButtons);
                 }
                 else if (chosenTierNo == 3)
                 {
-                    ActivateButtons(tier3SubmarineButtons);
+                    ShowVesselButtonList(tier3SubmarineButtons);
                 }
             }
             else
             {
                 if (chosenTierNo == 1)
                 {
-                    ActivateButtons(tier1VesselButtons);
+                    ShowVesselButtonList(tier1VesselButtons);
                 }
                 else if (chosenTierNo == 2)
                 {
-                    ActivateButtons(tier2VesselButtons);
+                    ShowVesselButtonList(tier2VesselButtons);
                 }
                 else if (chosenTierNo == 3)
                 {
-                    ActivateButtons(tier3VesselButtons);
+                    ShowVesselButtonList(tier3VesselButtons);
                 }
             }
         }
         else
         {
-            chosenSubmarineInMultiplayer = false;
-            if (chosenShipInMultiplayer)
+            shipChosen = false;
+            if (submarineChosen)
             {
                 if (chosenTierNo == 1)
                 {
-                    ActivateButtons(tier1ShipButtons);
+                    ShowVesselButtonList(tier1ShipButtons);
                 }
                 else if (chosenTierNo == 2)
                 {
-                    ActivateButtons(tier2ShipButtons);
+                    ShowVesselButtonList(tier2ShipButtons);
                 }
                 else if (chosenTierNo == 3)
                 {
-                    ActivateButtons(tier3ShipButtons);
+                    ShowVesselButtonList(tier3ShipButtons);
                 }
             }
             else
             {
                 if (chosenTierNo == 1)
                 {
-                    ActivateButtons(tier1VesselButtons);
+                    ShowVesselButtonList(tier1VesselButtons);
                 }
                 else if (chosenTierNo == 2)
                 {
-                    ActivateButtons(tier2VesselButtons);
+                    ShowVesselButtonList(tier2VesselButtons);
                 }
                 else if (chosenTierNo == 3)
                 {
-                    ActivateButtons(tier3VesselButtons);
+                    ShowVesselButtonList(tier3VesselButtons);
                 }
             }
         }
@@ -289,14 +289,14 @@ public partial class MainMenuControl : MonoBehaviour
     {
         playerData.playerProgress = tutorialProgress;
         playerData.playerThanked = playerThanked;
-        SetNoOfIslandsCounqured(islandsCounquered);
-        SetNoOfOilFieldsCounqured(oilFieldsConqured);
+        UnlockStratLocsFromCode(islandsCounquered);
+        destroyUnusedOilFields(oilFieldsConqured);
         playerData.oil = currentOilforCheck;
         playerData.dollars = currentMoneyforCheck;
         SavePlayerData();
         // Both "Update Money/oil" and "Add Mission" reach this line, so updating money also adds a
         // mission for the current levelNoToBeAdded and toggles.
-        addNewMission(levelNoToBeAdded, returnSelectedLevelType(), selectedVariants);
+        AddNewLevelDataIntoList(levelNoToBeAdded, LevelTypeForStoryMissions(), selectedVariants);
         ShowPlayerData();
     }
 
@@ -307,17 +307,17 @@ public partial class MainMenuControl : MonoBehaviour
     public void CancleIAPScreenButtonTapped()
     {
         nowTouchBegain = false;
-        if (previousScreen == ScreenState.MapScreen)
+        if (screenStateBeforeIAP == ScreenState.MapScreen)
         {
 
             iapScreen.SetActive(true);
             mapGO.SetActive(false);
             mapGoUI.SetActive(true);
             enableDisableCharacter(true);
-            InitializeScreenLables(playerDataLabesContainerMap);
+            MPOKKJMPIBG(playerDataLabesContainerMap);
             mapAndCloud.SetActive(false);
         }
-        else if (previousScreen == ScreenState.VesselSectionScreen)
+        else if (screenStateBeforeIAP == ScreenState.VesselSectionScreen)
         {
 
             iapScreen.SetActive(true);
@@ -325,23 +325,23 @@ public partial class MainMenuControl : MonoBehaviour
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(true);
         }
-        else if (previousScreen == ScreenState.None)
+        else if (screenStateBeforeIAP == ScreenState.None)
         {
             iapScreen.SetActive(true);
 
             enableDisableCharacter(true);
             vesselSectionScreen.SetActive(true);
-            InitializeScreenLables(playerDataLabesContainerVesselSection);
+            MPOKKJMPIBG(playerDataLabesContainerVesselSection);
             mapAndCloud.SetActive(false);
         }
-        else if (previousScreen == ScreenState.IAPScreen)
+        else if (screenStateBeforeIAP == ScreenState.IAPScreen)
         {
             iapScreen.SetActive(true);
             vesselBuyScreen.SetActive(false);
-            InitializeScreenLables(playerDataLabesContainerVesselBuy);
+            MPOKKJMPIBG(playerDataLabesContainerVesselBuy);
             mapAndCloud.SetActive(false);
         }
-        else if (previousScreen == ScreenState.VesselSectionScreen)
+        else if (screenStateBeforeIAP == ScreenState.VesselSectionScreen)
         {
             iapScreen.SetActive(false);
             multiplayerSelectionScreen.SetActive(true);
@@ -359,7 +359,7 @@ public partial class MainMenuControl : MonoBehaviour
         List<PlayerVesselsOfCertainClass> playerFavoriteVesselClasses = new List<PlayerVesselsOfCertainClass>();
         for (int i = 0; i < _playerFavoriteVesselClasses.Count; i++)
         {
-            if (IsShipSubmarine(_playerFavoriteVesselClasses[i].vesselClass))
+            if (checkIfVesselSpeedIsAccordingToBattleType(_playerFavoriteVesselClasses[i].vesselClass))
             {
                 playerFavoriteVesselClasses.Add(_playerFavoriteVesselClasses[i]);
             }
@@ -431,7 +431,7 @@ public partial class MainMenuControl : MonoBehaviour
     {
         if (playerData.playerProgress > 16)
         {
-            List<StratLocParameters> NeighbouringConqueredpickedstratLoc = CalculateConnectedStratLocNeighbours(CalculateNeighbouringStratLoc());
+            List<StratLocParameters> NeighbouringConqueredpickedstratLoc = GetAttackableStratLocs();
             int count = NeighbouringConqueredpickedstratLoc.Count;
             int currentLevelDataCount = playerData.currentLevelsData.Count;
             if (count == 1)
@@ -441,7 +441,7 @@ public partial class MainMenuControl : MonoBehaviour
                 {
                     int countToBeAdded = 2 - currentLevelDataCount;
                     for (int i = 0; i < countToBeAdded; i++)
-                        AddRandomLevel(NeighbouringConqueredpickedstratLoc[0].stratLocId, 1);
+                        GenerateMissionForStratLoc(NeighbouringConqueredpickedstratLoc[0].stratLocId, 1);
                 }
 
             }
@@ -455,7 +455,7 @@ public partial class MainMenuControl : MonoBehaviour
                     // Random.Range with ints excludes the upper bound, so the index is always
                     // valid. The same neighbour can be picked more than once.
                     for (int i = 0; i < countToBeAdded; i++)
-                        AddRandomLevel(NeighbouringConqueredpickedstratLoc[Random.Range(0, NeighbouringConqueredpickedstratLoc.Count)].stratLocId, 1);
+                        GenerateMissionForStratLoc(NeighbouringConqueredpickedstratLoc[Random.Range(0, NeighbouringConqueredpickedstratLoc.Count)].stratLocId, 1);
                 }
             }
 
@@ -477,7 +477,7 @@ public partial class MainMenuControl : MonoBehaviour
         mapGO.SetActive(false);
         mapGoUI.SetActive(false);
         PopUpdontHaveEnoughtOil.SetActive(false);
-        iapScreenOpenedFrom = ScreenState.MapScreen;
+        screenStateBeforeIAP = ScreenState.MapScreen;
         PopupOpen = false;
         blackBG.enabled = false;
         enableDisableCharacter(true);
@@ -575,7 +575,7 @@ public partial class MainMenuControl : MonoBehaviour
             }
             SavePlayerData();
             UpdateOilAndMoneyLabel();
-            NowExchangeRateStart();
+            SetDollorOilExchangeValue();
             dollarLabelExchangeAnimator.SetTrigger("now");
             oilExchangeRateAnimator.SetTrigger("now");
         }
@@ -610,7 +610,7 @@ public partial class MainMenuControl : MonoBehaviour
             }
             SavePlayerData();
             UpdateOilAndMoneyLabel();
-            NowExchangeRateStart();
+            SetDollorOilExchangeValue();
             dollarLabelExchangeAnimator.SetTrigger("now");
             oilExchangeRateAnimator.SetTrigger("now");
         }
@@ -653,7 +653,7 @@ public partial class MainMenuControl : MonoBehaviour
 
             // An oil field position is relative to its strategic location, so that location's
             // position is added first.
-            tempVector = Vector2ForStratLocOnGUIWithOilField(GetCorrespondingStratLoc(oilFieldsParameters[j].oilFieldId));
+            tempVector = ReturnStratLocCordinate(GetConnectedStratLocId(oilFieldsParameters[j].oilFieldId));
             Gizmos.DrawCube(new Vector3(oilFieldsParameters[j].oilFieldLocationOnMap.x + tempVector.x, oilFieldsParameters[j].oilFieldLocationOnMap.y + tempVector.y, buttonLayerDepth), new Vector3(explosionRadius + 447, explosionRadius + 1662, explosionRadius - 132));
         }
 

@@ -21,7 +21,7 @@ public partial class MainMenuControl : MonoBehaviour {
 			mapGO.SetActive(true);
 			mapGoUI.SetActive(true);
 			enableNeededLabelsGUI(false);					
-			createAndUpdatePlayerDataLabels(playerDataLabesContainerMap);
+			MPOKKJMPIBG(playerDataLabesContainerMap);
 			mapAndCloud.SetActive(true);
 		}
 		else if(screenStateBeforeIAP==ScreenState.ExchangeMarketScreen)
@@ -36,14 +36,14 @@ public partial class MainMenuControl : MonoBehaviour {
 			iapScreen.SetActive(false);
 			enableNeededLabelsGUI(true);	
 			vesselSectionScreen.SetActive(true);
-			createAndUpdatePlayerDataLabels(playerDataLabesContainerVesselSection);
+			MPOKKJMPIBG(playerDataLabesContainerVesselSection);
 			mapAndCloud.SetActive(false);
 		}
 		else if(screenStateBeforeIAP==ScreenState.VesselBuyScreen)
 		{
 			iapScreen.SetActive(false);
 			vesselBuyScreen.SetActive(true);
-			createAndUpdatePlayerDataLabels(playerDataLabesContainerVesselBuy);
+			MPOKKJMPIBG(playerDataLabesContainerVesselBuy);
 			mapAndCloud.SetActive(false);
 		}
 		else if(screenStateBeforeIAP==ScreenState.MultiplayerScreen)
@@ -66,7 +66,7 @@ public partial class MainMenuControl : MonoBehaviour {
 			// buttons means nothing moves.
 			for(int k=1;k<tempCounter;++k)
 			{
-				allMissionButton[k].thisTransform.localPosition=getAssignedScreenPos(allMissionButton[k].originalPos);			
+				allMissionButton[k].thisTransform.localPosition=CalculateScrollMovement(allMissionButton[k].originalPos);			
 			}						
 		}
 	}
@@ -104,7 +104,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		// while it is being iterated. The list holds oil field ids, not list positions.
 		for(int k=0;k<indicesDelete.Count;++k)
 		{
-			destroyOilFieldData(indicesDelete[k]);				
+			DeletePlayerOilFieldFromData(indicesDelete[k]);				
 		}
 	}	
 
@@ -158,8 +158,8 @@ public partial class MainMenuControl : MonoBehaviour {
 		// vessels chosen.
 		backFromVesselSelection=true;
 		vesselSelectionedInMainMenu=false;
-		mpSelectedShipHolder.ResetShipHolder();
-		mpSelectedSubmarineHolder.ResetShipHolder();
+		mpSelectedShipHolder.RemoveVesselFromSelection();
+		mpSelectedSubmarineHolder.RemoveVesselFromSelection();
 	}
 
 	public void CloseButtonVesselHolder(GameObject round)
@@ -180,7 +180,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		tempholder.playerVesselsOfcertainClass.vesselClass = VesselClass.None;
 		tempholder.playerVesselsOfcertainClass.count=0;
 		
-		updateLabels();
+		UpdateOilAndMoneyLabel();
 		
 		// The vessel goes back from the level fleet to the bought pool and is saved before the
 		// icons are rebuilt, so the rebuilt icons include it.
@@ -189,7 +189,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		
 		SavePlayerData();			
 		
-		updateExtraVesselIcon();
+		RefreshActiveVesselHolders();
 		
 		instantiateVesselHolder(new Vector3(1,1,1));
 	}
@@ -200,18 +200,18 @@ public partial class MainMenuControl : MonoBehaviour {
 		{
 			vesselSectionScreen.SetActive(true);	
 			enableNeededLabelsGUI(true);
-			createAndUpdatePlayerDataLabels(playerDataLabesContainerVesselSection);
+			MPOKKJMPIBG(playerDataLabesContainerVesselSection);
 			vesselBuyScreen.SetActive(false);
 			LoadButton.SetActive(false);
 			instantiateVesselHolder(new Vector3(1,1,1));
-			setPlayerDataOnDifferentPanel();
+			RefreshCurrencyLabels();
 		}
 		else if(screenStateBeforeBuyingVessel==ScreenState.MapScreen)
 		{
 			mapGO.SetActive(true);	
 			mapGoUI.SetActive(true);	
 			enableNeededLabelsGUI(false);	
-			createAndUpdatePlayerDataLabels(playerDataLabesContainerMap);
+			MPOKKJMPIBG(playerDataLabesContainerMap);
 			vesselBuyScreen.SetActive(false);
 			mapAndCloud.SetActive(true);
 		}
@@ -230,7 +230,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		// stays, but the map is still hidden and the blur shown.
 		if(vesselSectionScreen.activeInHierarchy)
 		{				
-			screenStateBeforeExchangeMarket=ScreenState.VesselSectionScreen;
+			exchangeMarketFrom=ScreenState.VesselSectionScreen;
 			PopUpDontHaveEnoghtMoney.SetActive(false);
 			vesselSectionScreen.SetActive(false);
 			exchangeMarketScreen.SetActive(true);					
@@ -238,7 +238,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		}
 		else if(mapGO.activeInHierarchy)
 		{
-			screenStateBeforeExchangeMarket=ScreenState.MapScreen;
+			exchangeMarketFrom=ScreenState.MapScreen;
 			PopUpDontHaveEnoghtMoney.SetActive(false);
 			exchangeMarketScreen.SetActive(true);					
 			mapGO.SetActive(false);
@@ -247,7 +247,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		}
 		else if(vesselBuyScreen.activeInHierarchy)
 		{
-			screenStateBeforeExchangeMarket=ScreenState.VesselBuyScreen;
+			exchangeMarketFrom=ScreenState.VesselBuyScreen;
 			PopUpDontHaveEnoghtMoney.SetActive(false);
 			exchangeMarketScreen.SetActive(true);					
 			vesselBuyScreen.SetActive(false);	
@@ -273,7 +273,7 @@ public partial class MainMenuControl : MonoBehaviour {
 					// button.
 					if(playerData.playerProgress>=10 && playerData.playerProgress<=14)
 					{				
-						revertStoryMission();
+						addPreviousMission();
 						break;
 					}
 
@@ -315,11 +315,11 @@ public partial class MainMenuControl : MonoBehaviour {
 					
 					allMissionButton.Add(levelButtonTemp);	
 					
-					locationButton=levelButtonTemp;
+					CBLHFHOCBNC=levelButtonTemp;
 					
 					break;
 				}
-				else if(isStratLocationOwnedByPlayer(storyMissionParameters[i].connectedStratLocId))
+				else if(CheckIfStratLocLevelIsUnlocked(storyMissionParameters[i].connectedStratLocId))
 				{
 					GameObject go = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 					ButtonScript levelButtonTemp=go.transform.GetComponent<ButtonScript>();
@@ -403,7 +403,7 @@ public partial class MainMenuControl : MonoBehaviour {
 			newTextMPButtonHolder.localScale=new Vector3 (1f+Mathf.PingPong(Time.unscaledTime*0.15f,0.05f),1f,1f);
 		}
 
-		if(lobbyPopup.activeInHierarchy && playerData!=null && quickGameButtonHolder!=null && currentMpLevelCost>playerData.oil)
+		if(lobbyPopup.activeInHierarchy && playerData!=null && quickGameButtonHolder!=null && costEnter>playerData.oil)
 		{
 			// Shrinks between 0.95 and 1 while the level cost exceeds the player's oil, as a
 			// warning.
@@ -632,7 +632,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		{
 			// Returns owned locations of the given tier in stratLocParameters order. The list is
 			// empty when none match.
-			if(stratLocParameters[i].tierNo==tierNo && isStratLocationOwnedByPlayer(stratLocParameters[i].stratLocId))
+			if(stratLocParameters[i].tierNo==tierNo && CheckIfStratLocLevelIsUnlocked(stratLocParameters[i].stratLocId))
 			{
 				stratLocList.Add(stratLocParameters[i]);
 			}
@@ -644,7 +644,7 @@ public partial class MainMenuControl : MonoBehaviour {
 	{
 		// Only a real level type, a positive id and a level not yet done are added. New entries
 		// are marked fresh.
-		if(gameLevelType!=LevelType.None && oilfieldId>0 && !isLevelAlreadyDone( oilfieldId,  gameLevelType))
+		if(gameLevelType!=LevelType.None && oilfieldId>0 && !DoesLevelDataExists( oilfieldId,  gameLevelType))
 		{
 			GameLevelData tempGameLevelData=new GameLevelData();
 			tempGameLevelData.isFresh=true;
@@ -667,7 +667,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		
 		PlayerVesselsOfCertainClass tempPlayerVesselsOfcertainClass=go.GetComponent<VesselIconButtonScript>().playerVesselsOfcertainClass;
 		
-		selectedSinglevesselData = getVesselData(tempPlayerVesselsOfcertainClass);
+		selectedSinglevesselData = PCBMGHHDMOL(tempPlayerVesselsOfcertainClass);
 
 		// The first visible holder without a close button is an empty slot. If there is no free
 		// slot, or getVesselData returns null, nothing changes and the vessel stays in the bought
@@ -676,7 +676,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		{
 			if(VesselHolder[i].vesselHolder.activeInHierarchy && VesselHolder[i].CloseButton.activeInHierarchy==false)
 			{							
-				maxhealthref=getVesselMaxHelth(tempPlayerVesselsOfcertainClass.vesselClass);
+				maxhealthref=GetVesselHealth(tempPlayerVesselsOfcertainClass.vesselClass);
 				
 				VesselHolder[i].icon.spriteName="Icon_"+tempPlayerVesselsOfcertainClass.vesselClass;
 				VesselHolder[i].currentVessel=selectedSinglevesselData;
@@ -687,12 +687,12 @@ public partial class MainMenuControl : MonoBehaviour {
 				
 				VesselHolder[i].CloseButton.SetActive(true);			
 				
-				VesselHolder[i].RepairCost=getRepairCost(selectedSinglevesselData.vesselHealth,maxhealthref,getMaximumRepairableHealth(tempPlayerVesselsOfcertainClass.vesselClass));
+				VesselHolder[i].RepairCost=GetRepairCost(selectedSinglevesselData.vesselHealth,maxhealthref,GetRepairCost(tempPlayerVesselsOfcertainClass.vesselClass));
 				VesselHolder[i].RepairLabel.text=VesselHolder[i].RepairCost.ToString();
 				
-				updateLabels();
+				UpdateOilAndMoneyLabel();
 				
-				tier=getVesselDataFromVesselType(tempPlayerVesselsOfcertainClass.vesselClass).tierNo;
+				tier=GetVesselParameters(tempPlayerVesselsOfcertainClass.vesselClass).tierNo;
 				
 				if(tier==1)
 				{
@@ -757,7 +757,7 @@ public partial class MainMenuControl : MonoBehaviour {
 			
 			SavePlayerData();			
 			
-			updateExtraVesselIcon();
+			RefreshActiveVesselHolders();
 			
 			instantiateVesselHolder(new Vector3(1,1,1));
 		}
@@ -811,7 +811,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		playerOneVSCScript.countLabel.text=playerVesselsOfcertainClass.count.ToString();
 		playerOneVSCScript.indexNumber=selectedElement;
 		
-		int tier=getVesselDataFromVesselType(playerVesselsOfcertainClass.vesselClass).tierNo;
+		int tier=GetVesselParameters(playerVesselsOfcertainClass.vesselClass).tierNo;
 		
 		// Icon tier widths are multiples of 51: 51, 102, 153. Any tier other than 1 or 2 uses the
 		// widest.
@@ -845,7 +845,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		
 		vesselSectionScreen.SetActive(true);
 		enableNeededLabelsGUI(true);	
-		createAndUpdatePlayerDataLabels(playerDataLabesContainerVesselSection);
+		MPOKKJMPIBG(playerDataLabesContainerVesselSection);
 		
 		mapGO.SetActive(false);
 		mapGoUI.SetActive(false);
@@ -870,7 +870,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		}
 
 		
-		iconShowtype=getIconType();				
+		iconShowtype=CheckPlayerVesselCountUsingLevel();				
 		
 		// Progress 15 and 16 override getIconType: 15 shows every vessel, 16 shows submarines
 		// only.
@@ -883,7 +883,7 @@ public partial class MainMenuControl : MonoBehaviour {
 			iconShowtype=FleetType.Submarine;
 		}		
 		
-		List<PlayerVesselsOfCertainClass> tempPlay2VesselEachClassListCount=getPlayerVesselCount();
+		List<PlayerVesselsOfCertainClass> tempPlay2VesselEachClassListCount=GetListOfVesselClass();
 		
 		//------------//hide all vessel icon
 		int listOfVesselIconCount=listOfVesselIcon.Count;
@@ -913,7 +913,7 @@ public partial class MainMenuControl : MonoBehaviour {
 				}
 				else
 				{
-					temp = CreateVesselButton(tempPlay2VesselEachClassListCount[i],tempCounter,indexWhereFromToRemove,i);
+					temp = CreateVesselIcon(tempPlay2VesselEachClassListCount[i],tempCounter,indexWhereFromToRemove,i);
 					VesselsScrollHolder.ScrollHolderContainer.Add(temp.vesselIconGameObject);
 					++tempCounter;
 					listOfVesselIcon.Add(temp);
@@ -922,7 +922,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		}
 		else if(iconShowtype==FleetType.Submarine)
 		{
-			List<PlayerVesselsOfCertainClass> temp2VesselEachClassListCount=getSubmarineListFromPlayerVesselCount(tempPlay2VesselEachClassListCount);
+			List<PlayerVesselsOfCertainClass> temp2VesselEachClassListCount=FilterPlayerFavoriteVesselClasses(tempPlay2VesselEachClassListCount);
 			for (int i = 0; i < temp2VesselEachClassListCount.Count; i++)
 			{
 				
@@ -940,7 +940,7 @@ public partial class MainMenuControl : MonoBehaviour {
 				}
 				else
 				{
-					temp = CreateVesselButton(temp2VesselEachClassListCount[i],tempCounter,indexWhereFromToRemove,i);
+					temp = CreateVesselIcon(temp2VesselEachClassListCount[i],tempCounter,indexWhereFromToRemove,i);
 					VesselsScrollHolder.ScrollHolderContainer.Add(temp.vesselIconGameObject);
 					++tempCounter;
 					listOfVesselIcon.Add(temp);
@@ -949,7 +949,7 @@ public partial class MainMenuControl : MonoBehaviour {
 		}
 		else if(iconShowtype==FleetType.Ship)
 		{
-			List<PlayerVesselsOfCertainClass> temp2VesselEachClassListCount=getShipListsFromPlayerVesselCount(tempPlay2VesselEachClassListCount);
+			List<PlayerVesselsOfCertainClass> temp2VesselEachClassListCount=RemoveExcludedVessels(tempPlay2VesselEachClassListCount);
 			for (int i = 0; i < temp2VesselEachClassListCount.Count; i++)
 			{
 				
@@ -967,7 +967,7 @@ public partial class MainMenuControl : MonoBehaviour {
 				}
 				else
 				{
-					temp = CreateVesselButton(temp2VesselEachClassListCount[i],tempCounter,indexWhereFromToRemove,i);
+					temp = CreateVesselIcon(temp2VesselEachClassListCount[i],tempCounter,indexWhereFromToRemove,i);
 					VesselsScrollHolder.ScrollHolderContainer.Add(temp.vesselIconGameObject);
 					++tempCounter;
 					listOfVesselIcon.Add(temp);
@@ -981,11 +981,11 @@ public partial class MainMenuControl : MonoBehaviour {
 
 	private bool PlayerHasSubmarineToFight()
 	{
-		List<PlayerVesselsOfCertainClass> allPlayerVessels=getPlayerVesselCount();
+		List<PlayerVesselsOfCertainClass> allPlayerVessels=GetListOfVesselClass();
 		
-		List<PlayerVesselsOfCertainClass> tempPlaySubmarineEachClassListCount=getSubmarineListFromPlayerVesselCount(allPlayerVessels);
+		List<PlayerVesselsOfCertainClass> tempPlaySubmarineEachClassListCount=FilterPlayerFavoriteVesselClasses(allPlayerVessels);
 		
-		List<PlayerVesselsOfCertainClass> tempPlayShipEachClassListCount=getShipListsFromPlayerVesselCount(allPlayerVessels);
+		List<PlayerVesselsOfCertainClass> tempPlayShipEachClassListCount=RemoveExcludedVessels(allPlayerVessels);
 		
 		// Returns false only when the player has no submarine class. Having ships or not does not
 		// change the result.

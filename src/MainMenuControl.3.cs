@@ -52,16 +52,16 @@ public partial class MainMenuControl : MonoBehaviour {
         }
         else if (playerData.playerProgress == 15)
         {
-            levelParameters = GetGameLevelParameters(1, LevelType.ConquerStrategicLocation);
+            levelParameters = FindLevelParametersUsingStrategicLocationIdAndLevelType(1, LevelType.ConquerStrategicLocation);
 
         }
         else if (playerData.playerProgress == 16)
         {
-            levelParameters = GetGameLevelParameters(1, LevelType.ConquerOilWellLocation);
+            levelParameters = FindLevelParametersUsingStrategicLocationIdAndLevelType(1, LevelType.ConquerOilWellLocation);
         }
         else
         {
-            levelParameters = GetGameLevelParameters(playerData.currentlyPlayingLevel.stratLocId,
+            levelParameters = FindLevelParametersUsingStrategicLocationIdAndLevelType(playerData.currentlyPlayingLevel.stratLocId,
                  playerData.currentlyPlayingLevel.levelType);
 
         }
@@ -193,11 +193,11 @@ public partial class MainMenuControl : MonoBehaviour {
                 RewardAmountLabelGameObj.SetActive(true);
                 if (playerData.playerProgress == 16)
                 {
-                    RewardAmountLabel.text = GetOilFieldParametersFromStratLocIndex(GetStratLocationIndexFromStratLocId(1)).oilAmount.ToString();
+                    RewardAmountLabel.text = GetOilFieldParametersFromStratLocIndex(GetGlobalIndexForStratLoc(1)).oilAmount.ToString();
                 }
                 else
                 {
-                    RewardAmountLabel.text = GetOilFieldParametersFromStratLocIndex(GetStratLocationIndexFromStratLocId(playerData.currentlyPlayingLevel.stratLocId)).oilAmount.ToString();
+                    RewardAmountLabel.text = GetOilFieldParametersFromStratLocIndex(GetGlobalIndexForStratLoc(playerData.currentlyPlayingLevel.stratLocId)).oilAmount.ToString();
                 }
 
 
@@ -285,7 +285,7 @@ public partial class MainMenuControl : MonoBehaviour {
     public void ToggleMPRoomJoiningWaitScreen(bool PanelStatus)
     {
         if (PanelStatus)
-            timeToPanelOpen = Time.unscaledTime;
+            beginTimeForJoiningRoom = Time.unscaledTime;
         NGUITools.SetActive(mpRoomJoinWaitingScreen, PanelStatus);
     }
     // For Rewarded Video button 
@@ -310,7 +310,7 @@ public partial class MainMenuControl : MonoBehaviour {
                 GameObject missionButton = (GameObject)Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 
                 Vector3 buttonPosi =
-                    (Vector3)(ReturnGameLevelDataLocation(playerData.currentLevelsData[i].stratLocId, playerData.currentLevelsData[i].levelType) +
+                    (Vector3)(GetLevelPositionOnMap(playerData.currentLevelsData[i].stratLocId, playerData.currentLevelsData[i].levelType) +
                     ReturnStratLocCordinate(playerData.currentLevelsData[i].stratLocId));
                 ButtonScript missionButtonScript = missionButton.transform.GetComponent<ButtonScript>();
                 
@@ -510,7 +510,7 @@ public partial class MainMenuControl : MonoBehaviour {
         isJoiningMPMode = false;
         indexOfMPRoomToJoin = -1;
 
-        if (entryOilMPMode > playerData.oil)
+        if (costEnter > playerData.oil)
         {
             NGUITools.SetActive(NotEnoughOilInfo, true);
             NGUITools.SetActive(roomsHolder, false);
@@ -518,7 +518,7 @@ public partial class MainMenuControl : MonoBehaviour {
         else
         {
             ToggleMPRoomJoiningWaitScreen(true);
-            MultiplayerManager.manager.CreateRoom(chosenMPVessel,
+            MultiplayerManager.manager.CreateRoom(SavedGameTypeInTheGlobalMenu,
                 playerDataMultiplayer.tierNo,
                 playerDataMultiplayer.chosenGameArea);
         }
@@ -607,7 +607,7 @@ public partial class MainMenuControl : MonoBehaviour {
             for (int k = 0; k < playerDataStratLocs; k++)
             {
                 if (stratLocParameters[i].stratLocId == playerData.playerStratLocs[k].stratLocId &&
-                    !CheckIfStratLocIsCompleted(playerData.playerStratLocs[k].stratLocId))
+                    !CheckStraLocStatus(playerData.playerStratLocs[k].stratLocId))
                 {
                     //if reward appeared more than a 30 days ago
                     System.TimeSpan t1 = DateTime.Now.Subtract(playerData.playerStratLocs[k].lastTribunetime);
@@ -745,30 +745,30 @@ public partial class MainMenuControl : MonoBehaviour {
                 {
                     tributePos = tut1UiParent.dollarTribuneTransform.position;
                 }
-                else if (mapTribute != null)
+                else if (DEPGONJNPLN != null)
                 {
                     tributePos = ContrabandsStore.thisTransform.position;
                 }
             }
-            else if (mapTribute != null)
+            else if (DEPGONJNPLN != null)
             {
                 tributePos = ContrabandsStore.thisTransform.position;
             }
         }
         else if (playerData.playerProgress == 10)
         {
-            if (tut2UiParent != null)
+            if (EHJAGEPLIFO != null)
             {
-                if (tut2UiParent.oilTribuneGameObject.activeInHierarchy)
+                if (EHJAGEPLIFO.oilTribuneGameObject.activeInHierarchy)
                 {
-                    tributePos = tut2UiParent.oilTribuneTransform.position;
+                    tributePos = EHJAGEPLIFO.oilTribuneTransform.position;
                 }
-                else if (mapTribute != null)
+                else if (DEPGONJNPLN != null)
                 {
                     tributePos = Tute1Trans.position;
                 }
             }
-            else if (mapTribute != null)
+            else if (DEPGONJNPLN != null)
             {
                 tributePos = Tute1Trans.position;
             }
@@ -825,7 +825,7 @@ public partial class MainMenuControl : MonoBehaviour {
         for (int i = 0; i < missionCount; i++)
         {
 
-            if (DoesStrategicLocationHasOil(GetStratLocationIndexFromStratLocId(stratLocId)))
+            if (DoesStrategicLocationHasOil(GetGlobalIndexForStratLoc(stratLocId)))
             {
                 randomMission = UnityEngine.Random.Range(1, defendStrategicLocation +
                     convoyAmbushWeight + convoyEscortWeight + treasureHuntMissionWeight +
@@ -894,7 +894,7 @@ public partial class MainMenuControl : MonoBehaviour {
             }
 
 
-            if (CheckIfRepeatLevelIsEliminated(GenLevelData) || CheckIfRepeatLevelIsEliminatedForhistorydata(GenLevelData))
+            if (IsLevelAlreadyDone(GenLevelData) || LastLocCompleted(GenLevelData))
             { // checkk for current level data and history level datA
                 GenerateMissionForStratLoc(stratLocId, missionCount);
             }
@@ -936,38 +936,38 @@ public partial class MainMenuControl : MonoBehaviour {
     public void BackButtonExChangeMarket()
     {
         nowTouchBegain = false;
-        if (currenyScreenBeforeBuyScreen == ScreenState.MapScreen)
+        if (exchangeMarketFrom == ScreenState.MapScreen)
         {
             mapGO.SetActive(true);
             mapGoUI.SetActive(true);
-            ContollNguiOutlineElement(false);
-            ChangePlayerDataLabelContainerAnchor(playerDataLabesContainerMap);
+            enableNeededLabelsGUI(false);
+            MPOKKJMPIBG(playerDataLabesContainerMap);
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(true);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenState.VesselBuyScreen)
+        else if (exchangeMarketFrom == ScreenState.VesselBuyScreen)
         {
             vesselBuyScreen.SetActive(true);
-            ContollNguiOutlineElement(true);
-            ChangePlayerDataLabelContainerAnchor(playerDataLabesContainerVesselBuy);
+            enableNeededLabelsGUI(true);
+            MPOKKJMPIBG(playerDataLabesContainerVesselBuy);
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(false);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenState.VesselSectionScreen)
+        else if (exchangeMarketFrom == ScreenState.VesselSectionScreen)
         {
             vesselSectionScreen.SetActive(true);
-            ChangePlayerDataLabelContainerAnchor(playerDataLabesContainerVesselSection);
+            MPOKKJMPIBG(playerDataLabesContainerVesselSection);
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(false);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenState.IAPScreen)
+        else if (exchangeMarketFrom == ScreenState.IAPScreen)
         {
             iapScreen.SetActive(true);
-            ContollNguiOutlineElement(true);
+            enableNeededLabelsGUI(true);
             exchangeMarketScreen.SetActive(false);
             mapAndCloud.SetActive(false);
         }
-        else if (currenyScreenBeforeBuyScreen == ScreenState.MultiplayerScreen)
+        else if (exchangeMarketFrom == ScreenState.MultiplayerScreen)
         {
             exchangeMarketScreen.SetActive(false);
             multiplayerSelectionScreen.SetActive(true);

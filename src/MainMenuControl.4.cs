@@ -82,7 +82,7 @@ public partial class MainMenuControl : MonoBehaviour
 		PopUpVesselInfo.SetActive(true);
 		this.blackBG.enabled = true;
 		this.PopupOpen = true;
-		VesselParameters vesselParameters = this.FindVesselParameterUsingVesselType(vesselType);
+		VesselParameters vesselParameters = this.GetVesselParameters(vesselType);
 		this.attackBarVesselInfo.barFillFactor = vesselParameters.attack / this.maxAttack;
 		this.speedBarVesselInfo.barFillFactor = vesselParameters.speed / this.MaxSpeed;
 		// Defence is drawn inverted: a defence equal to MaxDefence leaves this bar empty and fills
@@ -95,7 +95,7 @@ public partial class MainMenuControl : MonoBehaviour
 		this.heathBarTopVesselInfo.barFillFactor = 1f - vesselHealth / this.maxHealthOfFleet;
 		this.VesselSpriteVesselInfo.spriteName = "Icon_" + vesselType.ToString();
 		this.flaginfo.spriteName = vesselParameters.flags.ToString();
-		this.flaginfo.width = this.GetTextureWidth(vesselParameters.flags);
+		this.flaginfo.width = this.OFAEBHIBACM(vesselParameters.flags);
 		this.nameOfVesselinfo.mTerm = vesselParameters.name;
 		// The tier strip is 52 units wide per tier, e.g. tier 3 gives a width of 156.
 		this.tiernoInfo.width = 52 * vesselParameters.tierNo;
@@ -103,7 +103,7 @@ public partial class MainMenuControl : MonoBehaviour
 		this.lastButtonType = popuTypeAdress;
 		this.lastIndexButtonClicked = indexOfButton;
 
-		this.ShowSelectedVesselOnGlobe();
+		this.NextAndPerviousInfoMiddleCheck();
 	}
 	public void SaveLastGameInfo()
 	{
@@ -226,7 +226,7 @@ public partial class MainMenuControl : MonoBehaviour
 	public void ConnectionToPhotonSuccesful()
 	{
 		// Reopens multiplayer only when the connection was started from the multiplayer button.
-		if (this.thisScreenOpenViaMultiplayerButton)
+		if (this.waitingForMultiplayerConnection)
 		{
 			this.CloseMessage();
 			this.MultiplayerButton();
@@ -259,20 +259,20 @@ public partial class MainMenuControl : MonoBehaviour
 				GameObject gameObject = UnityEngine.Object.Instantiate(this.oilFieldPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 				OilFieldIcon component = gameObject.transform.GetComponent<OilFieldIcon>();
 				component.thisTransform.parent = this.oilFieldContainer;
-				zero = this.SetRandomOffset((float)this.findConnectedStratLocationIdIndex(this.oilFieldsParameters[i].oilFieldId));
+				zero = this.SetRandomOffset((float)this.GetConnectedStratLocId(this.oilFieldsParameters[i].oilFieldId));
 				component.thisTransform.localPosition = new Vector3(this.oilFieldsParameters[i].oilFieldLocationOnMap.x, this.oilFieldsParameters[i].oilFieldLocationOnMap.y, 0f) + new Vector3(zero.x, zero.y, 0f);
 				component.spriteRenderer.sprite = this.oilwell_icon_blueSprite;
 				component.oilfieldId = this.oilFieldsParameters[i].oilFieldId;
 				component.tribuneDuration = this.oilFieldsParameters[i].oilDuration;
 				component.tribuneAmount = this.oilFieldsParameters[i].oilAmount;
-				if (this.CheckIfOfDefendOilFieldLevelIsDone(this.oilFieldsParameters[i].oilFieldId))
+				if (this.isOilFieldPresent(this.oilFieldsParameters[i].oilFieldId))
 				{
 					component.spriteRenderer.sprite = this.oilwell_icon_whiteSprite;
-					if (!this.CheckIfOilWellRestorePopup(this.oilFieldsParameters[i].oilFieldId))
+					if (!this.OGHNMDKGHHH(this.oilFieldsParameters[i].oilFieldId))
 					{
 						component.fuelbar.thisGameObj.SetActive(true);
 					}
-					this.listOfOilFieldIconScript.Add(component);
+					this.listOfoilFieldsIcons.Add(component);
 				}
 			}
 		}
@@ -290,7 +290,7 @@ public partial class MainMenuControl : MonoBehaviour
 			component.oilfieldId = this.TuteOilFieldsParameters.oilFieldId;
 			component.tribuneDuration = this.TuteOilFieldsParameters.oilDuration;
 			component.tribuneAmount = this.TuteOilFieldsParameters.oilAmount;
-			this.TutedefendoilfieldIcon = component;
+			this.oilFieldTutScript = component;
 			if (this.playerData.playerProgress > 9)
 			{
 				component.spriteRenderer.sprite = this.oilwell_icon_whiteSprite;
@@ -381,7 +381,7 @@ public partial class MainMenuControl : MonoBehaviour
 	public void GameTypeRightArrowClick()
 	{
 		this.SavedGameTypeInTheGlobalMenu += 2;
-		this.UpdateGameCostAndDescription(this.SavedGameTypeInTheGlobalMenu);
+		this.SetMaxNoOfPlayersToUI(this.SavedGameTypeInTheGlobalMenu);
 	}
 	/// <summary>
 	/// Flips targetLeadingSubmarines and saves immediately. The sprite name mirrors the new state.
@@ -467,7 +467,7 @@ public partial class MainMenuControl : MonoBehaviour
 			}
 			this.SavePlayerData();
 			this.UpdateOilAndMoneyLabel();
-			this.ChangeDollarToOilLabel();
+			this.SetDollorOilExchangeValue();
 			this.oilLabelExchangeAnimator.SetTrigger("now");
 			this.DollarExchangeRateAnimator.SetTrigger("now");
 		}
@@ -510,7 +510,7 @@ public partial class MainMenuControl : MonoBehaviour
 			}
 			this.SavePlayerData();
 			this.UpdateOilAndMoneyLabel();
-			this.ChangeDollarToOilLabel();
+			this.SetDollorOilExchangeValue();
 			this.oilLabelExchangeAnimator.SetTrigger("now");
 			this.DollarExchangeRateAnimator.SetTrigger("now");
 		}
@@ -527,7 +527,7 @@ public partial class MainMenuControl : MonoBehaviour
 	/// </summary>
 	private void AddToOilFieldList(int ofId)
 	{
-		if (!this.DoesOilWellExist(ofId))
+		if (!this.isOilFieldPresent(ofId))
 		{
 			OilFieldData item = new OilFieldData
 			{
@@ -572,7 +572,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				this.somebuttonClicked = true;
 				this.SwitchOffButtons(new Vector3(1f, 1f, 1f));
-				this.LoadMissionWithTransition();
+				this.LoadMission();
 				this.LoadButton.SetActive(false);
 				this.PopupOpen = false;
 				this.mapAndCloud.SetActive(false);
@@ -582,20 +582,20 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				this.somebuttonClicked = true;
 				this.SwitchOffButtons(new Vector3(1f, 1f, 1f));
-				this.LoadMissionWithTransition();
+				this.LoadMission();
 				this.LoadButton.SetActive(false);
 				this.PopupOpen = false;
 				this.mapAndCloud.SetActive(false);
 				return;
 			}
 			
-			if (this.playerData.oil >= this.getRequiredShipOrSubCountAccordingToLevel())
+			if (this.playerData.oil >= this.GetOilRequiredForLevel())
 			{
 				if (this.getVeselCountAccordingToLevel() > 0)
 				{
 					this.somebuttonClicked = true;
 					this.SwitchOffButtons(new Vector3(1f, 1f, 1f));
-					this.LoadMissionWithTransition();
+					this.LoadMission();
 					this.LoadButton.SetActive(false);
 					this.PopupOpen = false;
 					this.mapAndCloud.SetActive(false);
@@ -623,7 +623,7 @@ public partial class MainMenuControl : MonoBehaviour
 					this.dontHaveEnoughOilButtonHolder.localPosition = new Vector3(-112.5f, 0f, 0f);
 				}
 
-				this.OpenPopDontHaveOil();
+				this.PopUpDontHaveEnoghtOilSetActiveTrue();
 				return;
 			}
 		}
@@ -758,13 +758,13 @@ public partial class MainMenuControl : MonoBehaviour
 		this.tier1BG.enabled = true;
 		this.tier2BG.enabled = false;
 		this.tier3BG.enabled = false;
-		this.currentTierInSelection = 1;
+		this.chosenTierNo = 1;
 		this.playerDataMultiplayer.tierNo = 1;
 		this.tier1Icon.spriteName = this.tier1_tabSprite;
 		this.tier2Icon.spriteName = this.tier2_tabSprite;
 		this.tier3Icon.spriteName = this.tier2_tabSprite;
-		this.SetGameEnablityAccordingToTierToggle(this.tier1VesselButtons);
-		this.SortRoomAccordingToGameSelectionButtonSelected();
+		this.ShowVesselButtonList(this.tier1VesselButtons);
+		this.ShowRooms();
 	}
 	public void IapoilLabel()
 	{
@@ -777,7 +777,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// none is active, only the map and blur change.
 		if (this.mapGO.activeInHierarchy)
 		{
-			this.IAPscreenOpenPreviously = ScreenState.MapScreen;
+			this.screenStateBeforeIAP = ScreenState.MapScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.mapGO.SetActive(false);
 			this.mapGoUI.SetActive(false);
@@ -786,7 +786,7 @@ public partial class MainMenuControl : MonoBehaviour
 		}
 		else if (this.vesselSectionScreen.activeInHierarchy)
 		{
-			this.IAPscreenOpenPreviously = ScreenState.VesselSectionScreen;
+			this.screenStateBeforeIAP = ScreenState.VesselSectionScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.vesselSectionScreen.SetActive(false);
 			this.iapScreen.SetActive(true);
@@ -794,7 +794,7 @@ public partial class MainMenuControl : MonoBehaviour
 		}
 		else if (this.vesselBuyScreen.activeInHierarchy)
 		{
-			this.IAPscreenOpenPreviously = ScreenState.VesselBuyScreen;
+			this.screenStateBeforeIAP = ScreenState.VesselBuyScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.vesselBuyScreen.SetActive(false);
 			this.iapScreen.SetActive(true);
@@ -804,7 +804,7 @@ public partial class MainMenuControl : MonoBehaviour
 		{
 			// Closing the lobby popup also clears isLobbyJoined.
 			this.CloseLobbyPopup();
-			this.IAPscreenOpenPreviously = ScreenState.MultiplayerScreen;
+			this.screenStateBeforeIAP = ScreenState.MultiplayerScreen;
 			this.PopUpDontHaveEnoghtMoney.SetActive(false);
 			this.multiplayerSelectionScreen.SetActive(false);
 			this.iapScreen.SetActive(true);
@@ -935,7 +935,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// Does nothing when the plugin manager is missing or no video ad is ready.
 		if (PluginManager.manager && PluginManager.manager.IsVideoAdAvailable())
 		{
-			PluginManager.manager.ShowRewardedAdForOil(this.videoAdIncompletehandler);
+			PluginManager.manager.ShowRewardedAdForOil(this.currentLevelReqOil);
 		}
 	}
 	/// <summary>
@@ -964,19 +964,19 @@ public partial class MainMenuControl : MonoBehaviour
 	{
 		int result = 0;
 		FleetType aVesselType = this.CheckPlayerVesselCountUsingLevel();
-		List<PlayerVesselsOfCertainClass> list_playerVesselsOfAllClasses = this.addPlayerVesselsToALLinOneList();
+		List<PlayerVesselsOfCertainClass> list_playerVesselsOfAllClasses = this.GetListOfVesselClass();
 		if (aVesselType == FleetType.Any)
 		{
 			result = list_playerVesselsOfAllClasses.Count;
 		}
 		else if (aVesselType == FleetType.Submarine)
 		{
-			List<PlayerVesselsOfCertainClass> playerSubmarines = this.getPlayerSubmarines(list_playerVesselsOfAllClasses);
+			List<PlayerVesselsOfCertainClass> playerSubmarines = this.FilterPlayerFavoriteVesselClasses(list_playerVesselsOfAllClasses);
 			result = playerSubmarines.Count;
 		}
 		else if (aVesselType == FleetType.Ship)
 		{
-			List<PlayerVesselsOfCertainClass> playerShips = this.getPlayerShips(list_playerVesselsOfAllClasses);
+			List<PlayerVesselsOfCertainClass> playerShips = this.RemoveExcludedVessels(list_playerVesselsOfAllClasses);
 			result = playerShips.Count;
 		}
 		return result;

@@ -40,7 +40,7 @@ public partial class MainMenuControl : MonoBehaviour
     {
         if (playerData.playerProgress > 16)
         {
-            List<StratLocParameters> allStLocUnlocked = GetAllStratLocUnlockedSuchThatItCanCreateAStratLocLevel();
+            List<StratLocParameters> allStLocUnlocked = GetStratLocInPathWay();
 
             for (int i = 0; i < allStLocUnlocked.Count; i++)
             {
@@ -52,7 +52,7 @@ public partial class MainMenuControl : MonoBehaviour
                 GameLevelData level = new GameLevelData();
                 level.stratLocId = allStLocUnlocked[i].stratLocId;
                 level.levelType = LevelType.ConquerStrategicLocation;
-                level.variant = IsStratLocComplete(allStLocUnlocked[i].stratLocId, LevelType.ConquerStrategicLocation);
+                level.variant = ReturnAValidLevelVariant(allStLocUnlocked[i].stratLocId, LevelType.ConquerStrategicLocation);
 
 
                 ButtonScript lBns = clonedButton.transform.GetComponent<ButtonScript>();
@@ -82,39 +82,39 @@ public partial class MainMenuControl : MonoBehaviour
 
     public void TappedOnMultiplayerVessel(VesselClass vesseltype)
     {
-        if (IsSubmarine(vesseltype))
+        if (checkIfVesselSpeedIsAccordingToBattleType(vesseltype))
         {
             mpSelectedSubmarineHolder.UpdateVesselAndOilRequirement(vesseltype, GetMultiplayerOilCostForThisVessel(vesseltype));
             playerDataMultiplayer.chosenSubmarine = vesseltype;
             submarineChosen = true;
             if (shipChosen)
             {
-                if (selectedTier == 1)
+                if (chosenTierNo == 1)
                 {
-                    ShowVesselButtonsOfTier(tier1VesselButtons);
+                    ShowVesselButtonList(tier1VesselButtons);
                 }
-                else if (selectedTier == 2)
+                else if (chosenTierNo == 2)
                 {
-                    ShowVesselButtonsOfTier(tier2VesselButtons);
+                    ShowVesselButtonList(tier2VesselButtons);
                 }
-                else if (selectedTier == 3)
+                else if (chosenTierNo == 3)
                 {
-                    ShowVesselButtonsOfTier(tier3VesselButtons);
+                    ShowVesselButtonList(tier3VesselButtons);
                 }
             }
             else
             {
-                if (selectedTier == 1)
+                if (chosenTierNo == 1)
                 {
-                    ShowVesselButtonsOfTier(tier1ShipButtons);
+                    ShowVesselButtonList(tier1ShipButtons);
                 }
-                else if (selectedTier == 2)
+                else if (chosenTierNo == 2)
                 {
-                    ShowVesselButtonsOfTier(tier2ShipButtons);
+                    ShowVesselButtonList(tier2ShipButtons);
                 }
-                else if (selectedTier == 3)
+                else if (chosenTierNo == 3)
                 {
-                    ShowVesselButtonsOfTier(tier3ShipButtons);
+                    ShowVesselButtonList(tier3ShipButtons);
                 }
             }
         }
@@ -125,32 +125,32 @@ public partial class MainMenuControl : MonoBehaviour
             shipChosen = true;
             if (submarineChosen)
             {
-                if (selectedTier == 1)
+                if (chosenTierNo == 1)
                 {
-                    ShowVesselButtonsOfTier(tier1VesselButtons);
+                    ShowVesselButtonList(tier1VesselButtons);
                 }
-                else if (selectedTier == 2)
+                else if (chosenTierNo == 2)
                 {
-                    ShowVesselButtonsOfTier(tier2VesselButtons);
+                    ShowVesselButtonList(tier2VesselButtons);
                 }
-                else if (selectedTier == 3)
+                else if (chosenTierNo == 3)
                 {
-                    ShowVesselButtonsOfTier(tier3VesselButtons);
+                    ShowVesselButtonList(tier3VesselButtons);
                 }
             }
             else
             {
-                if (selectedTier == 1)
+                if (chosenTierNo == 1)
                 {
-                    ShowVesselButtonsOfTier(tier1SubmarineButtons);
+                    ShowVesselButtonList(tier1SubmarineButtons);
                 }
-                else if (selectedTier == 2)
+                else if (chosenTierNo == 2)
                 {
-                    ShowVesselButtonsOfTier(tier2SubmarineButtons);
+                    ShowVesselButtonList(tier2SubmarineButtons);
                 }
-                else if (selectedTier == 3)
+                else if (chosenTierNo == 3)
                 {
-                    ShowVesselButtonsOfTier(tier3SubmarineButtons);
+                    ShowVesselButtonList(tier3SubmarineButtons);
                 }
             }
         }
@@ -180,7 +180,7 @@ public partial class MainMenuControl : MonoBehaviour
 
         buySeletedVesselSprite.spriteName = "Icon_" + vesselclass.ToString();
         flagSure.spriteName = vesselparam.flags.ToString();
-        flagSure.depth = GetFlagSpriteDepth(vesselparam.flags);
+        flagSure.depth = OFAEBHIBACM(vesselparam.flags);
         nameOfVesselSure.text = vesselparam.name;
         tiernobuyVessel.depth = 52 * vesselparam.tierNo;
         vesselCost.text = vesselparam.buyCost.ToString();
@@ -214,10 +214,10 @@ public partial class MainMenuControl : MonoBehaviour
         }
         lowMoney = false;
 
-        OpenVesselBuyPopUp();
+        doOpenAreYouSurePopUp();
 
         CurrentBuyShipButtonPressed = buttonClicked.vesselCanBuyGameObject;
-        UpdateVesselBuyPopUp();
+        CreateVesselBuyInfoToShow(buttonClicked);
 
 
         if (playerData.dollars < vesselparam.buyCost)
@@ -271,7 +271,7 @@ public partial class MainMenuControl : MonoBehaviour
         vesselIconButtonScript.countLabel.text = bFClass.count.ToString();
 
         vesselIconButtonScript.indexNumber = index;
-        int tierNo = GetVesselParametersOfClass(bFClass.vesselClass).tierNo;
+        int tierNo = GetVesselParameters(bFClass.vesselClass).tierNo;
         if (tierNo == 0)
         {
             vesselIconButtonScript.tierSprite.SetWidth(30);
@@ -295,7 +295,7 @@ public partial class MainMenuControl : MonoBehaviour
 
         PlayerVesselsOfCertainClass selectedClass = buttonClicked.GetComponent<VesselIconButtonScript>().playerVesselsOfcertainClass;
 
-        vesselData = GetVesselDataFromClass(selectedClass);
+        vesselData = PCBMGHHDMOL(selectedClass);
         for (int j = 1; j < VesselHolder.Count && vesselData != null; j++)
         {
             if (!VesselHolder[j].vesselHolder.activeInHierarchy)
@@ -303,7 +303,7 @@ public partial class MainMenuControl : MonoBehaviour
             }
             else if (!VesselHolder[j].CloseButton.activeInHierarchy)
             {
-                heath = GetMaxHealthOfVessel(selectedClass.vesselClass);
+                heath = GetVesselHealth(selectedClass.vesselClass);
                 VesselHolder[j].icon.spriteName = "Reporter_showSceneButton" + selectedClass.vesselClass.ToString();
                 VesselHolder[j].currentVessel = vesselData;
                 VesselHolder[j].originhealth = heath;
@@ -312,11 +312,11 @@ public partial class MainMenuControl : MonoBehaviour
                 VesselHolder[j].playerVesselsOfcertainClass.listvesselDatas.Add(vesselData);
                 VesselHolder[j].CloseButton.SetActive(true);
 
-                VesselHolder[j].RepairCost = CalculateRepairCost(vesselData.vesselHealth, heath, GetRepairCostFactor(selectedClass.vesselClass));
+                VesselHolder[j].RepairCost = GetRepairCost(vesselData.vesselHealth, heath, GetRepairCost(selectedClass.vesselClass));
                 VesselHolder[j].RepairLabel.text = VesselHolder[j].RepairCost.ToString();
-                UpdateTotalRepairCost();
+                UpdateOilAndMoneyLabel();
 
-                tierNo = GetVesselParametersOfClass(selectedClass.vesselClass).tierNo;
+                tierNo = GetVesselParameters(selectedClass.vesselClass).tierNo;
 
                 if (tierNo == 1)
                 {
@@ -500,7 +500,7 @@ public partial class MainMenuControl : MonoBehaviour
 
             SetBlurBackground(false);
 
-            ShowPlayerDataLabels(playerDataLabesContainerMap);
+            MPOKKJMPIBG(playerDataLabesContainerMap);
             SetRemainingPlayerFleetToBoughtFleetBecauseNotUsed();
             PopupOpen = false;
             blackBG.enabled = false;
@@ -570,8 +570,8 @@ public partial class MainMenuControl : MonoBehaviour
 
             if (playerData.lastCompletedLevel.levelType != LevelType.StoryMission)
             {
-                LevelParameters lvlParams = GetLevelParameters(playerData.lastCompletedLevel.stratLocId, playerData.lastCompletedLevel.levelType);
-                CreateDynamicLevelControlRefernce(lvlParams, playerData.lastCompletedLevel.stratLocId);
+                LevelParameters lvlParams = FindLevelParametersUsingStrategicLocationIdAndLevelType(playerData.lastCompletedLevel.stratLocId, playerData.lastCompletedLevel.levelType);
+                SavingLastMissionOver(lvlParams, playerData.lastCompletedLevel.stratLocId);
             }
 
             playerData.lastCompletedLevel = null;
@@ -743,16 +743,16 @@ public partial class MainMenuControl : MonoBehaviour
         vesselBuyScreen.SetActive(false);
         mapGO.SetActive(true);//activating map screen
         mapGoUI.SetActive(true);
-        ShowPlayerDataLabels(playerDataLabesContainerMap);
+        MPOKKJMPIBG(playerDataLabesContainerMap);
         NGUITools.SetActive(mapGO, true);
 
         currentcameraPos = new Vector2(mapCameraPanningHolder.localPosition.x, mapCameraPanningHolder.localPosition.y);
-        cameraPanVelocity = 0f;
+        FKMDIKPIEDP = 0f;
 
         mapAndCloud.SetActive(true);
         CloudLayer.cloudMovementFlag = true;
 
-        RefreshMapLevels();
+        assignIndex();
     }
 
     /// <summary>
@@ -762,7 +762,7 @@ public partial class MainMenuControl : MonoBehaviour
     {
         if (playerData.currentlyPlayingLevel.levelType != LevelType.StoryMission)
         {
-            LevelParameters lvlParams = GetLevelParameters(playerData.currentlyPlayingLevel.stratLocId, playerData.currentlyPlayingLevel.levelType);
+            LevelParameters lvlParams = FindLevelParametersUsingStrategicLocationIdAndLevelType(playerData.currentlyPlayingLevel.stratLocId, playerData.currentlyPlayingLevel.levelType);
 
             if (lvlParams == null)
             {
@@ -771,7 +771,7 @@ public partial class MainMenuControl : MonoBehaviour
 
             if (playerData.oil < lvlParams.oilRequired)
             {
-                OpenPopupMessageDontHaveEnoughtMoney();
+                PopUpDontHaveEnoghtOilSetActiveTrue();
                 return;
             }
             else
@@ -805,19 +805,19 @@ public partial class MainMenuControl : MonoBehaviour
 
     void AnimateTribuneIconsToLabels()
     {
-        float timeat = (Time.time - animationStartTime) / animationDuration;
+        float timeat = (Time.time - PLLFGOMGJIG) / animationDuration;
 
         timeat = animationCurve.Evaluate(timeat);
 
         if (timeat < 1.0f)
         {
-            Vector3 newPos = ConvertVectorsToScreenPos(dollarLabelPos);
+            Vector3 newPos = UIToMapWorldPosition(dollarLabelPos);
             for (int i = 0; i < listOfDollerTribuneIcon.Count; i++)
             {
                 listOfDollerTribuneIcon[i].dollarTribuneTransform.position = Vector3.Lerp(listOfDollerTribuneIcon[i].lastClampedPos, newPos, timeat);
             }
 
-            newPos = ConvertVectorsToScreenPos(oilLabelPos);
+            newPos = UIToMapWorldPosition(oilLabelPos);
             for (int i = 0; i < listOfOilTribuneIcon.Count; i++)
             {
                 listOfOilTribuneIcon[i].oilTribuneTransform.position = Vector3.Lerp(listOfOilTribuneIcon[i].lastClampedPos, newPos, timeat);
@@ -825,9 +825,9 @@ public partial class MainMenuControl : MonoBehaviour
         }
         else
         {
-            tribuneAnimationRunning = false;
-            AddCollectedDollars();
-            AddCollectedOil();
+            BGDCBGGKHAI = false;
+            CollectTribunes();
+            CollectTribunes();
             RefreshTribuneIcons();
 
             for (int i = 0; i < listOfDollerTribuneIcon.Count; i++)

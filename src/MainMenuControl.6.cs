@@ -40,7 +40,7 @@ public partial class MainMenuControl : MonoBehaviour {
             mapGoUI.SetActive(false);
             PopUpdontHaveEnoughtOil.SetActive(false);
             blackBG.enabled = false;
-            currentCameraZoom = mapCamera.orthographicSize;
+            startingMapZoomLevel = mapCamera.orthographicSize;
         }
         if (pointingHandGameObj.activeInHierarchy)
         {
@@ -50,7 +50,7 @@ public partial class MainMenuControl : MonoBehaviour {
         {
             FocusOnPointTute.fucosOnPointTute.TuteGameObject.SetActive(false);
         }
-        timeInSeconds = 0f;
+        unZoomTValue = 0f;
         currentcameraPos = mapCameraPanningHolder.localPosition;
         CloudLayer.cloudMovementFlag = false;
     }
@@ -97,7 +97,7 @@ public partial class MainMenuControl : MonoBehaviour {
         List<PlayerVesselsOfCertainClass> result = new List<PlayerVesselsOfCertainClass>();
         for (int i = 0; i < vessels.Count; i++)
         {
-            if (!IsVesselClassExcluded(vessels[i].vesselClass))
+            if (!checkIfVesselSpeedIsAccordingToBattleType(vessels[i].vesselClass))
             {
                 result.Add(vessels[i]);
             }
@@ -214,7 +214,7 @@ public partial class MainMenuControl : MonoBehaviour {
         }
         if (playerData.playerStratLocs == null)
         {
-            ShowResourceGain(oilBefore, dollarsBefore);
+            UpdateHighscores(oilBefore, dollarsBefore);
             UpdateOilAndMoneyLabel();
             SavePlayerData();
             return;
@@ -223,7 +223,7 @@ public partial class MainMenuControl : MonoBehaviour {
         {
             foreach (StratLocData stratLoc in playerData.playerStratLocs)
             {
-                if (stratLocParameter.stratLocId == stratLoc.stratLocId && !IsStratLocUnderAttack(stratLoc.stratLocId))
+                if (stratLocParameter.stratLocId == stratLoc.stratLocId && !CheckStraLocStatus(stratLoc.stratLocId))
                 {
                     TimeSpan elapsed = DateTime.Now.Subtract(stratLoc.lastTribunetime);
                     if (elapsed.TotalDays > 30d || elapsed.TotalSeconds >= stratLocParameter.dollarDuration)
@@ -245,7 +245,7 @@ public partial class MainMenuControl : MonoBehaviour {
         }
         if (playerData.playerOilFields == null)
         {
-            ShowResourceGain(oilBefore, dollarsBefore);
+            UpdateHighscores(oilBefore, dollarsBefore);
             UpdateOilAndMoneyLabel();
             SavePlayerData();
             return;
@@ -254,7 +254,7 @@ public partial class MainMenuControl : MonoBehaviour {
         {
             foreach (var oilField in playerData.playerOilFields)
             {
-                if (oilFieldParameter.oilFieldId == oilField.oilFieldId && !IsOilFieldUnderAttack(oilField.oilFieldId))
+                if (oilFieldParameter.oilFieldId == oilField.oilFieldId && !OGHNMDKGHHH(oilField.oilFieldId))
                 {
                     TimeSpan elapsed = DateTime.Now.Subtract(oilField.lastTribunetime);
                     if (elapsed.TotalDays > 30d || elapsed.TotalSeconds >= oilFieldParameter.oilDuration)
@@ -265,7 +265,7 @@ public partial class MainMenuControl : MonoBehaviour {
                 }
             }
         }
-        ShowResourceGain(oilBefore, dollarsBefore);
+        UpdateHighscores(oilBefore, dollarsBefore);
         UpdateOilAndMoneyLabel();
         SavePlayerData();
     }
@@ -274,7 +274,7 @@ public partial class MainMenuControl : MonoBehaviour {
     {
         int iconIndex = 0;
         int freeIcons = listOfDollerTribuneIcon.Count;
-        List<IncomeData> tribunes = GetPendingDollarTribunes();
+        List<IncomeData> tribunes = CheckForUncollectedTribunesData();
         int tribuneCount = tribunes.Count;
         for (int i = 0; i < listOfDollerTribuneIcon.Count; i++)
         {
@@ -307,7 +307,7 @@ public partial class MainMenuControl : MonoBehaviour {
                 tribuneIcon.lastClampedPos = tribunes[i].iconLoc;
                 iconObject.transform.localPosition = tribunes[i].iconLoc;
                 iconObject.transform.parent = dollerTribuneIconContainer.transform;
-                lastDollarTribuneIcon = tribuneIcon;
+                tut1UiParent = tribuneIcon;
                 listOfDollerTribuneIcon.Add(tribuneIcon);
             }
         }
@@ -334,7 +334,7 @@ public partial class MainMenuControl : MonoBehaviour {
 
     private void AddStratLocIfMissing(int stratLocId)
     {
-        if (!PlayerHasStratLoc(stratLocId))
+        if (!CheckIfStratLocLevelIsUnlocked(stratLocId))
         {
             StratLocData stratLoc = new StratLocData();
             stratLoc.stratLocId = stratLocId;
@@ -352,7 +352,7 @@ public partial class MainMenuControl : MonoBehaviour {
                 AddStratLocIfMissing(code[i] - '0');
             }
         }
-        ApplyStratLocCode(code);
+        HIHHPOKKBNM(code);
     }
 
     private List<StratLocParameters> GetAttackableStratLocs()
@@ -362,7 +362,7 @@ public partial class MainMenuControl : MonoBehaviour {
         int playerStratLocCount = playerData.playerStratLocs.Count;
         for (int i = 1; i < stratLocParameters.Length; i++)
         {
-            if (!IsStratLocConquered(stratLocParameters[i].stratLocId))
+            if (!CheckIfStratLocLevelIsUnlocked(stratLocParameters[i].stratLocId))
             {
                 notConquered.Add(stratLocParameters[i]);
             }
@@ -392,7 +392,7 @@ public partial class MainMenuControl : MonoBehaviour {
     {
         graphicSettingPanel.SetActive(true);
         playerSettingPanel.SetActive(false);
-        settingButtonsExited = false;
+        playerSetting = false;
         playerSettingButtonLabel.color = new Color32(61, 50, 31, 255);
         graphicSettingButtonLabel.color = new Color32(205, 182, 141, 255);
 
@@ -486,9 +486,9 @@ public partial class MainMenuControl : MonoBehaviour {
             playerDataMultiplayer.playerXP = Mathf.Clamp(playerDataMultiplayer.playerXP, 0, progressionXps[progressionXps.Length - 1]);
             int targetXp = playerDataMultiplayer.playerXP;
             int shownXp = playerDataMultiplayer.prevPlayerXP;
-            int rank = GetRankForXp(shownXp);
+            int rank = GetProgressionValue(shownXp);
             int rankXp = progressionXps[rank];
-            int previousRankXp = GetPreviousRankXp(rank);
+            int previousRankXp = getExpValueAtMilestone(rank);
             if (!instant)
             {
                 shownXp = Mathf.RoundToInt(Mathf.MoveTowards(shownXp * 1f, targetXp * 1f, Time.unscaledDeltaTime * 500f));
@@ -496,9 +496,9 @@ public partial class MainMenuControl : MonoBehaviour {
             float progress = (shownXp - previousRankXp) * 1f / ((rankXp - previousRankXp) * 1f);
             xpBar.fillAmount = progress;
             xpBarBG.fillAmount = 1f - progress;
-            if (rank != GetRankForXp(shownXp) || instant)
+            if (rank != GetProgressionValue(shownXp) || instant)
             {
-                UpdateRankLabels(targetXp, GetRankForXp(shownXp), progressionXps[GetRankForXp(targetXp)]);
+                UpdateRankLabels(targetXp, GetProgressionValue(shownXp), progressionXps[GetProgressionValue(targetXp)]);
                 if (PluginManager.manager)
                 {
                     PluginManager.manager.SavePlayerMultiplayerData();
@@ -527,10 +527,10 @@ public partial class MainMenuControl : MonoBehaviour {
 
     private void ResetMultiplayerFleetSelection()
     {
-        mpShipSelected = true;
-        mpSubmarineSelected = true;
+        shipChosen = true;
+        submarineChosen = true;
         mpSelectedShipHolder.RemoveVesselFromSelection();
-        mpSelectedSubmarineHolder.RemoveSubmarineFromSelection();
+        mpSelectedSubmarineHolder.RemoveVesselFromSelection();
     }
 
     public void TryJoiningACompatibleRoom()
@@ -541,7 +541,7 @@ public partial class MainMenuControl : MonoBehaviour {
             MultiplayerButton();
             return;
         }
-        if (!mpShipSelected || !mpSubmarineSelected)
+        if (!shipChosen || !submarineChosen)
         {
             fleetSelectionWarningPopup.SetActive(true);
             PopupOpen = true;
@@ -550,7 +550,7 @@ public partial class MainMenuControl : MonoBehaviour {
         }
         int shipOilCost = GetMultiplayerOilCostForThisVessel(playerDataMultiplayer.chosenShip);
         int submarineOilCost = GetMultiplayerOilCostForThisVessel(playerDataMultiplayer.chosenSubmarine);
-        mpTotalOilCost = shipOilCost + submarineOilCost;
+        costEnter = shipOilCost + submarineOilCost;
         RoomInfo[] rooms = PhotonNetwork.GetRoomList();
         RoomInfo bestRoom = null;
         int fewestFreeSlots = int.MaxValue;
@@ -559,14 +559,14 @@ public partial class MainMenuControl : MonoBehaviour {
             if (room.IsOpen && room.IsVisible && room.PlayerCount < room.MaxPlayers)
             {
                 int roomTier = (int)room.CustomProperties["t"];
-                if (playerDataMultiplayer.tierNo == roomTier && fewestFreeSlots > room.MaxPlayers - room.PlayerCount && room.MaxPlayers >= requiredRoomSize)
+                if (playerDataMultiplayer.tierNo == roomTier && fewestFreeSlots > room.MaxPlayers - room.PlayerCount && room.MaxPlayers >= SavedGameTypeInTheGlobalMenu)
                 {
                     fewestFreeSlots = room.MaxPlayers - room.PlayerCount;
                     bestRoom = room;
                 }
             }
         }
-        if (mpTotalOilCost > playerData.oil)
+        if (costEnter > playerData.oil)
         {
             MultiplayerScreenNextButtonTap();
         }
@@ -597,7 +597,7 @@ public partial class MainMenuControl : MonoBehaviour {
         heathBarTopVesselInfo.fillAmount = 1f - parameters.health / maxHealthOfFleet;
         VesselSpriteVesselInfo.spriteName = "Icon_" + vesselClass.ToString();
         flaginfo.spriteName = parameters.flags.ToString();
-        flaginfo.width = GetFlagWidth(parameters.flags);
+        flaginfo.width = OFAEBHIBACM(parameters.flags);
         nameOfVesselinfo.text = parameters.name;
         tiernoInfo.width = 52 * parameters.tierNo;
         if (GameManager.isMultiplayerGame)
@@ -609,7 +609,7 @@ public partial class MainMenuControl : MonoBehaviour {
         {
             lastButtonType = buttonType;
             lastIndexButtonClicked = buttonIndex;
-            UpdateInfoNavigationButtons();
+            NextAndPerviousInfoMiddleCheck();
         }
     }
 

@@ -19,7 +19,7 @@ public partial class MainMenuControl : MonoBehaviour
         mapGoUI.SetActive(false);
         PopUpDontHaveEnoghtMoney.SetActive(false);
         // The back action returns to the vessel buy screen rather than the main menu.
-        previousScreen = ScreenState.VesselBuyScreen;
+        exchangeMarketFrom = ScreenState.VesselBuyScreen;
     }
 
     public void UpdateOilAndMoneyLabel()
@@ -53,7 +53,7 @@ public partial class MainMenuControl : MonoBehaviour
                 VesselData newVessel = new VesselData();
                 VesselClass VesselBought = CurrentBuyShipButtonPressed.GetComponent<VesselCanBuyButtonScript>().vesselClass;
                 newVessel.vesselClass = VesselBought;
-                VesselParameters vParams = GetVesselParametersOf(VesselBought);
+                VesselParameters vParams = GetVesselParameters(VesselBought);
                 newVessel.vesselHealth = vParams.health;
                 playerData.dollars -= vParams.buyCost;
                 playerData.vesselsPlayerHasBought.Add(newVessel);
@@ -119,15 +119,15 @@ public partial class MainMenuControl : MonoBehaviour
         tier2BG.enabled = false;
         tier3BG.enabled = true;
         // ShowRooms filters by playerDataMultiplayer.tierNo, so both fields must change together.
-        selectedMPTier = 3;
+        chosenTierNo = 3;
         playerDataMultiplayer.tierNo = 3;
         tier1Icon.color = btnSelectedColor;
         tier2Icon.color = btnSelectedColor;
         tier3Icon.color = btnUnSelectedColor;
         // Clearing the pooled buttons before the update keeps the previous tier's buttons from
         // staying visible.
-        DisableAllObjInPool(tier3VesselButtons);
-        UpdateMultiplayerVesselButtons();
+        ShowVesselButtonList(tier3VesselButtons);
+        ShowRooms();
     }
 
     /// <summary>
@@ -165,7 +165,7 @@ public partial class MainMenuControl : MonoBehaviour
                 listOfVesselIconForHasbought[i].index = j;
                 //set tier icon
 
-                int tierNo = GetVesselParametersOf(playerVessels[j].vesselClass).tierNo;
+                int tierNo = GetVesselParameters(playerVessels[j].vesselClass).tierNo;
                 // Tier 1, 2 and any other tier map to widths 51, 102 and 153, one 51-unit step per
                 // tier.
                 if (tierNo == 1)
@@ -195,7 +195,7 @@ public partial class MainMenuControl : MonoBehaviour
                 vhbs.vesselClass = playerVessels[j].vesselClass;
                 vhbs.vesselIcon.spriteName = "Icon_" + playerVessels[j].vesselClass.ToString();
                 //set tier icon
-                int tierNo = GetVesselParametersOf(playerVessels[j].vesselClass).tierNo;
+                int tierNo = GetVesselParameters(playerVessels[j].vesselClass).tierNo;
                 if (tierNo == 1)
                     vhbs.tierSprite.width = 51;
                 else if (tierNo == 2)
@@ -346,22 +346,22 @@ public partial class MainMenuControl : MonoBehaviour
     void SetMaxNoOfPlayersToUI(int currTier)
     {
         currTier = Mathf.Clamp(currTier, 2, 6);
-        nextNoOfPlayersSetForNewRoom = currTier;
+        SavedGameTypeInTheGlobalMenu = currTier;
         if (currTier == 2)
         {
-            gameTypeLabel.text = DUAL;
+            gameTypeLabel.text = oneVsOne;
         }
         else if (currTier == 4)
         {
-            gameTypeLabel.text = QUAD;
+            gameTypeLabel.text = twoVsTwo;
         }
         else if (currTier == 6)
         {
-            gameTypeLabel.text = HEXA;
+            gameTypeLabel.text = threeVsThree;
         }
         else if (currTier == 8)
         {
-            gameTypeLabel.text = OCTO;
+            gameTypeLabel.text = fourVsFour;
         }
     }
 
@@ -386,18 +386,18 @@ public partial class MainMenuControl : MonoBehaviour
     {
         // The normalised time (now - start) / duration is reshaped by the curve before being used
         // as the lerp factor.
-        float AnimateStage1 = (Time.time - animationStartTime) / animationDuration;
+        float AnimateStage1 = (Time.time - PLLFGOMGJIG) / animationDuration;
         AnimateStage1 = animationCurve.Evaluate(AnimateStage1);
         if (AnimateStage1 < 1346f)
         {
-            Vector3 dollarLabelCurrentPos = GetWorldPosOfWidget(dollarLabelPos);
+            Vector3 dollarLabelCurrentPos = UIToMapWorldPosition(dollarLabelPos);
             for (int i = 0; i < listOfDollerTribuneIcon.Count; i++)
             {
                 // Icons move from where they were last clamped toward the label's current world
                 // position, so the target follows the label if it moves.
                 listOfDollerTribuneIcon[i].dollarTribuneTransform.position = Vector3.Lerp(listOfDollerTribuneIcon[i].lastClampedPos, dollarLabelCurrentPos, AnimateStage1);
             }
-            Vector3 oilLabelCurrentPos = GetWorldPosOfWidget(oilLabelPos);
+            Vector3 oilLabelCurrentPos = UIToMapWorldPosition(oilLabelPos);
             for (int i = 0; i < listOfOilTribuneIcon.Count; i++)
             {
                 listOfOilTribuneIcon[i].oilTribuneTransform.position = Vector3.Lerp(listOfOilTribuneIcon[i].lastClampedPos, oilLabelCurrentPos, AnimateStage1);
@@ -408,7 +408,7 @@ public partial class MainMenuControl : MonoBehaviour
             // Finishing order matters: bars and tribute icons are refreshed before the flying
             // icons are hidden.
             aimatingTreasureAtStart = true;
-            UpdateTributeIcons();
+            RefreshTribuneIcons();
             UpdateStratLocIndicators();
             UpdateOilFieldOilBar();
             for (int i = 0; i < listOfDollerTribuneIcon.Count; i++)
@@ -529,12 +529,12 @@ public partial class MainMenuControl : MonoBehaviour
 
     void UpdateOilFieldOilBar()
     {
-        int totallocs = listOfOilFieldIcons.Count;
+        int totallocs = listOfoilFieldsIcons.Count;
         for (int i = 0; i < totallocs; i++)
         {
-            if (listOfOilFieldIcons[i].fuelbar.thisGameObj.activeInHierarchy)
+            if (listOfoilFieldsIcons[i].fuelbar.thisGameObj.activeInHierarchy)
             {
-                listOfOilFieldIcons[i].fuelbar.fillamount = Mathf.Clamp01(1f - (listOfOilFieldIcons[i].tribuneDuration - TimeElapsedSinceLastTributeOilField(listOfOilFieldIcons[i].oilfieldId, listOfOilFieldIcons[i].tribuneDuration)) / listOfOilFieldIcons[i].tribuneDuration);
+                listOfoilFieldsIcons[i].fuelbar.fillamount = Mathf.Clamp01(1f - (listOfoilFieldsIcons[i].tribuneDuration - FindRemainingTime(listOfoilFieldsIcons[i].oilfieldId, listOfoilFieldsIcons[i].tribuneDuration)) / listOfoilFieldsIcons[i].tribuneDuration);
             }
         }
         if (playerData.playerProgress > GameProgress.ATTACK_ON_MAIN_TWO)
@@ -611,7 +611,7 @@ public partial class MainMenuControl : MonoBehaviour
         VesselClass vc;
         VesselCanBuyButtonScript vscbs = clickedBtn;
         vc = vscbs.vesselClass;
-        vp = GetVesselParametersOf(vc);
+        vp = GetVesselParameters(vc);
         // Each bar is the vessel's stat divided by the stat's maximum, so a vessel at the maximum
         // fills its bar completely.
         attackBarVesselBuy.fillAmount = vp.attack / maxAttack;
@@ -823,7 +823,7 @@ public partial class MainMenuControl : MonoBehaviour
             roomIconTrans.localScale = Vector3.one;
             playerRoomObjIcon = roomIcon.GetComponent<MPRoomIconScript>();
         }
-        playerRoomObjIcon.MakeThisACreateRoomButton(playerDataMultiplayer.chosenGameArea, nextNoOfPlayersSetForNewRoom);
+        playerRoomObjIcon.MakeThisACreateRoomButton(playerDataMultiplayer.chosenGameArea, SavedGameTypeInTheGlobalMenu);
         // The create-room icon always comes after all joinable rooms, and the social share item is
         // always last.
         listOfRoomIconsForPlayer.Add(playerRoomObjIcon);

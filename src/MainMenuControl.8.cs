@@ -15,7 +15,7 @@ public partial class MainMenuControl : MonoBehaviour
         byb.vesselIcon.spriteName = "Icon_" + playerVesselsInThisClass.vesselClass;
         byb.buttonType = InfoButtonType.VesselIcon;
         byb.indexNumber = indexNumber;
-        int tier = GetVesselParaFromPlayerVesselHolders(playerVesselsInThisClass.vesselClass).tierNo;
+        int tier = GetVesselParameters(playerVesselsInThisClass.vesselClass).tierNo;
 
         // Tier sets the tier sprite width at 51 per tier: 1 gives 51, 2 gives 102, and any other
         // tier gives 153.
@@ -43,8 +43,8 @@ public partial class MainMenuControl : MonoBehaviour
     {
         // Game type screens sit two indices apart (the multiplayer screen opens 4 or 6), so one
         // step left subtracts 2.
-        GameTypeIndex -= 2;
-        OpenSelectedScreen(GameTypeIndex);
+        SavedGameTypeInTheGlobalMenu -= 2;
+        SetMaxNoOfPlayersToUI(SavedGameTypeInTheGlobalMenu);
     }
 
 
@@ -87,14 +87,14 @@ public partial class MainMenuControl : MonoBehaviour
         // The room limit picks the game type screen: 12 or fewer opens screen 4, anything more
         // opens 6.
         if (MultiplayerManager.maxRoomCount <= 12) {
-            OpenSelectedScreen(4);
+            SetMaxNoOfPlayersToUI(4);
         
         } else {
-            OpenSelectedScreen(6);
+            SetMaxNoOfPlayersToUI(6);
         }
 
 
-        ChangeVesselList(true);
+        UpdateXpBar(true);
 
         mpSelectionScreenOilIndicator.text = playerData.oil.ToString();
         Tier1ButtonTapped();
@@ -111,7 +111,7 @@ public partial class MainMenuControl : MonoBehaviour
         // to make room, otherwise it stays centred at 0.
         if (vessel != null && PluginManager.manager != null && PluginManager.manager.IsVideoAdAvailable())
         {
-            videoAmount = amount;
+            RewardedPopUpAmountDollor = amount;
             NGUITools.SetActive(videoAdButtonForRepair, true);
             dontHaveEnoughMoneyButtonHolder.localPosition = new Vector3(125, 0, 0);
         }
@@ -122,7 +122,7 @@ public partial class MainMenuControl : MonoBehaviour
 
         // The target vessel is stored even when null; the buy confirmation popup is closed so the
         // two never show together.
-        tempForUpgradeTarger = vessel;
+        shipInfoScriptRef = vessel;
         PopUpAreYouSureBuyVessel.SetActive(false);
         oilLabelDontMoney.text = playerData.oil.ToString();
         dollarLabelDontMoney.text = playerData.dollars.ToString();
@@ -138,7 +138,7 @@ public partial class MainMenuControl : MonoBehaviour
     {
         float colWidth = (2f * Mathf.Abs(defultAnchorTran.localPosition.x));
         int vesselCanBuy;
-        vesselCanBuy = GetVesselIconsLengthForScroll();
+        vesselCanBuy = GetVesselsAllowedForLevel();
         VesselHolderScrollHolder.ScrollHolderContainer.Clear();
         // Every holder is emptied first, so holders past the new count stay hidden with no class
         // and no vessels.
@@ -231,10 +231,10 @@ public partial class MainMenuControl : MonoBehaviour
         }
 
         RateOurGame(); // app rate
-        listOfAllOilFieldForNotification = new List<OilFieldIcon>();
+        listOfoilFieldsIcons = new List<OilFieldIcon>();
 
-        stratLocIcon = this.gameObject.AddComponent<StratLocIcon>(); // stratloc icon data for notification
-        oilFieldIcon = this.gameObject.AddComponent<OilFieldIcon>(); // oilfield icon data for notification
+        selectedStratLocIcon = this.gameObject.AddComponent<StratLocIcon>(); // stratloc icon data for notification
+        selectedOilfieldIcon = this.gameObject.AddComponent<OilFieldIcon>(); // oilfield icon data for notification
         mainmenuOilLocalPos = new Vector3(oilLabelPos.localPosition.x, oilLabelPos.localPosition.y, oilLabelPos.localPosition.z);
         mainmenuDollarLocalPos = new Vector3(dollarLabelPos.localPosition.x, dollarLabelPos.localPosition.y, dollarLabelPos.localPosition.z);
 
@@ -257,23 +257,23 @@ public partial class MainMenuControl : MonoBehaviour
         LoadGameplaySettings();
         LoadGraphicSettings();
         ProcessLastCompletedLevel();
-        AllIteminAllStrats();
+        AddStratLockLevelToMissionMap();
         MaintainRandomGeneratedLevelCount();
-        CreateObjectsOnMainMenuMap();
-        CreateStoryMissionButtons();
-        CreateRandomLevelButtons();
+        SetupVesselsPlayerCanBuy();
+        AddMissionFromFconquers();
+        UIStartLevelGenerator();
         CreateCrossLevelButtons();
-        CreateOilFieldIcons();
-        CreateStratLocIcons();
-        SetupVesselHolders();
+        GetOilFields();
+        BBPGJADEHJE();
+        CallVesselIcons();
         DefaultSettingGUI();
-        UpdateFleetInfo();
-        UpdateTutorialState();
-        SetupMapCamera();
-        UpdateNotificationIcons();
+        RefreshActiveVesselHolders();
+        UpdateOilAndDollarContainerVisibility();
+        RandomizeMapCameraPosition();
+        ShowMissionButtonNotifications();
         CheckDailyReward();
-        NewGameSettings();
-        IncomeNotificationUI(); // notification, oil income on map
+        SetDollorOilExchangeValue();
+        MEJLNMGNIFK(); // notification, oil income on map
 
         UpdateOilAndMoneyLabel();
         mapPanning = true;
@@ -468,7 +468,7 @@ public partial class MainMenuControl : MonoBehaviour
                 // Every pairing of parameter entry and owned field is tested, so an oilFieldId
                 // listed twice in playerOilFields yields two notices; random oil fields never
                 // produce one here.
-                if (oilFieldsParameters[t].oilFieldId == playerData.playerOilFields[i].oilFieldId && !IsOilFieldRandom(playerData.playerOilFields[i].oilFieldId))
+                if (oilFieldsParameters[t].oilFieldId == playerData.playerOilFields[i].oilFieldId && !OGHNMDKGHHH(playerData.playerOilFields[i].oilFieldId))
                 {
                     TimeSpan oilSince = System.DateTime.Now.Subtract(playerData.playerOilFields[i].lastTribunetime);
                     // Income is due once the field's oilDuration in seconds has passed, or after
@@ -478,8 +478,8 @@ public partial class MainMenuControl : MonoBehaviour
                     {
                         IncomeData tempOIlField = new IncomeData();
                         tempOIlField.txt = oilFieldsParameters[t].oilAmount;
-                        pos = GetOilFieldActualLoc(oilFieldsParameters[t].oilFieldId);
-                        Vector2 tempOffset = GetStrategicLocationMapLoc(GetStrategicLocationOfOilFieldId(oilFieldsParameters[t].oilFieldId));
+                        pos = GetOilFieldOnMapPos(oilFieldsParameters[t].oilFieldId);
+                        Vector2 tempOffset = ReturnStratLocCordinate(GetConnectedStratLocId(oilFieldsParameters[t].oilFieldId));
                         offset = new Vector3(tempOffset.x, tempOffset.y, 0);
                         tempOIlField.iconLoc = new Vector3(pos.x, pos.y, 0) + offset;
                         oilAmount.Add(tempOIlField);
@@ -523,7 +523,7 @@ public partial class MainMenuControl : MonoBehaviour
         }
 
         // Both a ship and a submarine must be chosen before the lobby opens.
-        if (!isShipChosen || !isSubmarineChosen)
+        if (!shipChosen || !submarineChosen)
         {
             fleetSelectionWarningPopup.SetActive(true);
             PopupOpen = true;
@@ -541,8 +541,8 @@ public partial class MainMenuControl : MonoBehaviour
         lobbySubmarineOilCost.text = sub.ToString();
         // The lobby total is ship cost plus submarine cost, e.g. 30 + 45 = 75, kept in
         // totalOilCost.
-        totalOilCost = ship + sub;
-        totalOilcost.text = totalOilCost.ToString();
+        costEnter = ship + sub;
+        totalOilcost.text = costEnter.ToString();
         lobbyOilIndicator.text = playerData.oil.ToString();
         PopupOpen = true;
         blackBG.enabled = true;
@@ -565,7 +565,7 @@ public partial class MainMenuControl : MonoBehaviour
                 int id = playerData.playerStratLocs[i].stratLocId;
                 // The boss check takes the internal id, the completion check the strategic
                 // location id.
-                int internaltype = GetInternalIDOfStratLoc(id);
+                int internaltype = GetGlobalIndexForStratLoc(id);
                 if (!IsBossComplete(internaltype) && IsStratLocComplete(id))
                 {
                     // The range covers only ConquerOilWellLocation, so each location gets one
@@ -576,14 +576,14 @@ public partial class MainMenuControl : MonoBehaviour
 
                         // Map position is the level's offset plus its strategic location's map
                         // position.
-                        Vector3 pos = GetStratLocLevelOnMap(id, k) + GetStrategicLocationMapLoc(id);
+                        Vector3 pos = GetLevelPositionOnMap(id, k) + ReturnStratLocCordinate(id);
 
 
                         GameLevelData gData = new GameLevelData();
                         gData.stratLocId = id;
                         gData.levelType = k;
                         // A variant is picked anew each time the buttons are built.
-                        gData.variant = GetRandomVariant(id, k);
+                        gData.variant = ReturnAValidLevelVariant(id, k);
 
                         ButtonScript bs = newIcon.transform.GetComponent<ButtonScript>();
                         bs.UpdateObjectPosAndData(buttonContainer, pos, gData);
@@ -609,7 +609,7 @@ public partial class MainMenuControl : MonoBehaviour
         // differences, so a new random target is picked on arrival; drift speed is 0.2 units per
         // second.
         if (mapCameraPanningHolder.localPosition == randomMainCampos)
-            randomMainCampos = GetRandomLoc(dist, amount, 0f);
+            randomMainCampos = ReturnVector3WayPoints(dist, amount, 0f);
         mapCameraPanningHolder.localPosition = Vector3.MoveTowards(mapCameraPanningHolder.localPosition, randomMainCampos, speed * Time.deltaTime);
     }
 
@@ -681,7 +681,7 @@ public partial class MainMenuControl : MonoBehaviour
             Gizmos.color = Color.yellow + Color.cyan;
             // Oil fields are stored relative to their strategic location, so that location's map
             // position is added.
-            offset = GetStrategicLocationMapLoc(GetStrategicLocationOfOilFieldId(oilFieldsParameters[m].oilFieldId));
+            offset = ReturnStratLocCordinate(GetConnectedStratLocId(oilFieldsParameters[m].oilFieldId));
             Gizmos.DrawCube(new Vector3(oilFieldsParameters[m].oilFieldLocationOnMap.x + offset.x, oilFieldsParameters[m].oilFieldLocationOnMap.y + offset.y, buttonLayerDepth),
                             new Vector3(explosionRadius + 0.3f, explosionRadius + 0.3f, explosionRadius - 0.3f));
         }

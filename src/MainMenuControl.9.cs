@@ -12,32 +12,32 @@ public partial class MainMenuControl : MonoBehaviour
     /// </summary>
     public void GMBDMMBMBDD(MPVesselHolderScript vesselHolder)
     {
-        if (EPBDIHHIEHG(vesselHolder.currentVesselClass) == true )
+        if (checkIfVesselSpeedIsAccordingToBattleType(vesselHolder.currentVesselClass) == true )
         {
             MAHACPMMJLN = false;
             if(FBIIIAJJBLK == true)
             {
                 if(GOHEBJPAEHC == 0)
                 {
-                    MOFGDDLOHKL(tier1SubmarineButtons);
+                    ShowVesselButtonList(tier1SubmarineButtons);
                 } else if (GOHEBJPAEHC == 8)
                 {
-                    MOFGDDLOHKL(tier2SubmarineButtons);
+                    ShowVesselButtonList(tier2SubmarineButtons);
                 } else if (GOHEBJPAEHC == 8)
                 {
-                    MOFGDDLOHKL(tier3SubmarineButtons);
+                    ShowVesselButtonList(tier3SubmarineButtons);
                 }
              } else if (GOHEBJPAEHC == 0)
             {
-                MOFGDDLOHKL(tier1VesselButtons);
+                ShowVesselButtonList(tier1VesselButtons);
             }
             else if (GOHEBJPAEHC == 1)
             {
-                MOFGDDLOHKL(tier2VesselButtons);
+                ShowVesselButtonList(tier2VesselButtons);
             }
             else if (GOHEBJPAEHC == 5)
             {
-                MOFGDDLOHKL(tier3VesselButtons);
+                ShowVesselButtonList(tier3VesselButtons);
             }
         } else
         {
@@ -46,25 +46,25 @@ public partial class MainMenuControl : MonoBehaviour
             {
                 if (GOHEBJPAEHC == 1)
                 {
-                    MOFGDDLOHKL(tier1ShipButtons);
+                    ShowVesselButtonList(tier1ShipButtons);
                 } else if (GOHEBJPAEHC == 3)
                 {
-                    MOFGDDLOHKL(tier2ShipButtons);
+                    ShowVesselButtonList(tier2ShipButtons);
                 } else if (GOHEBJPAEHC == 2)
                 {
-                    MOFGDDLOHKL(tier3ShipButtons);
+                    ShowVesselButtonList(tier3ShipButtons);
                 }
             } else if (GOHEBJPAEHC == 1)
             {
-                MOFGDDLOHKL(tier1VesselButtons);
+                ShowVesselButtonList(tier1VesselButtons);
             }
             else if (GOHEBJPAEHC == 0)
             {
-                MOFGDDLOHKL(tier2VesselButtons);
+                ShowVesselButtonList(tier2VesselButtons);
             }
             else if (GOHEBJPAEHC == 1)
             {
-                MOFGDDLOHKL(tier3VesselButtons);
+                ShowVesselButtonList(tier3VesselButtons);
             }
         }
     }
@@ -118,9 +118,9 @@ public partial class MainMenuControl : MonoBehaviour
 
         // The recommendation toast is shown at most once, because the flag is cleared before it
         // appears.
-        if( KKFAPNCCGFB == true )
+        if( getChangedFirst == true )
         {
-            KKFAPNCCGFB = false;
+            getChangedFirst = false;
             PluginManager.manager.ShowToastMessage( "ENGLISH LANGUAGE IS RECOMMENDED FOR THE GAME" );
         }
     }
@@ -134,7 +134,7 @@ public partial class MainMenuControl : MonoBehaviour
 
         // Joining needs at least PECPFKLADMK oil, and equal oil is enough. When there is too
         // little, the room list is hidden, the oil notice is shown and no join is attempted.
-        if( PECPFKLADMK > playerData.oil )
+        if( costEnter > playerData.oil )
         {
             NGUITools.SetActive( NotEnoughOilInfo, true );
             NGUITools.SetActive( roomsHolder, false );
@@ -238,14 +238,14 @@ public partial class MainMenuControl : MonoBehaviour
             {
                 listOfVesselIconForCanBuy[iconIndex].vesselClass = playerData.vesselsPlayerCanBuy[i];
                 listOfVesselIconForCanBuy[iconIndex].vesselIcon.spriteName = "Icon_" + playerData.vesselsPlayerCanBuy[i].ToString();
-                listOfVesselIconForCanBuy[iconIndex].cost.text = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
+                listOfVesselIconForCanBuy[iconIndex].cost.text = GetVesselParameters(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
                 listOfVesselIconForCanBuy[iconIndex].buttonType = InfoButtonType.buyVessel;
                 listOfVesselIconForCanBuy[iconIndex].lockSprite.enabled = false;
                 listOfVesselIconForCanBuy[iconIndex].isLock = false;
                 listOfVesselIconForCanBuy[iconIndex].UnlockSprite.enabled = true;
                 listOfVesselIconForCanBuy[iconIndex].index = buttonIndex;
                 buttonIndex++;
-                int tierNo = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).tierNo;
+                int tierNo = GetVesselParameters(playerData.vesselsPlayerCanBuy[i]).tierNo;
                 // The tier sprite value steps by 51 per tier: tier 1 gets 51 and tier 2 gets 102.
                 // Any other tier number, including 0 or 4, gets 153.
                 if (tierNo == 1)
@@ -272,7 +272,7 @@ public partial class MainMenuControl : MonoBehaviour
                 // container this time.
                 GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity) as GameObject;
                 VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
-                iconScript.cost.text = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
+                iconScript.cost.text = GetVesselParameters(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
                 iconScript.vesselIcon.spriteName = "Icon_" + playerData.vesselsPlayerCanBuy[i].ToString();
                 iconScript.vesselClass = playerData.vesselsPlayerCanBuy[i];
                 iconScript.buttonType = InfoButtonType.buyVessel;
@@ -281,7 +281,7 @@ public partial class MainMenuControl : MonoBehaviour
                 iconScript.UnlockSprite.enabled = true;
                 iconScript.index = buttonIndex;
                 buttonIndex++;
-                int tierNo = PDNHDAHKAKJ(playerData.vesselsPlayerCanBuy[i]).tierNo;
+                int tierNo = GetVesselParameters(playerData.vesselsPlayerCanBuy[i]).tierNo;
                 if (tierNo == 1)
                 {
                     iconScript.tierSprite.width = 51;
@@ -310,22 +310,22 @@ public partial class MainMenuControl : MonoBehaviour
         {
             for (int i = 0; i < vesselParameterCount; ++i)
             {
-                if (MPFOPIIAEDN(vesselParameters[i].vesselClass) == false)
+                if (CheckIfVesselIsLocked(vesselParameters[i].vesselClass) == false)
                 {
-                    if (EPBDIHHIEHG(vesselParameters[i].vesselClass) == true)
+                    if (checkIfVesselSpeedIsAccordingToBattleType(vesselParameters[i].vesselClass) == true)
                     {
                         if (reusableIconCount > 0)
                         {
                             listOfVesselIconForCanBuy[iconIndex].vesselClass = vesselParameters[i].vesselClass;
                             listOfVesselIconForCanBuy[iconIndex].vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
-                            listOfVesselIconForCanBuy[iconIndex].cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                            listOfVesselIconForCanBuy[iconIndex].cost.text = GetVesselParameters(vesselParameters[i].vesselClass).buyCost.ToString();
                             listOfVesselIconForCanBuy[iconIndex].buttonType = InfoButtonType.buyVessel;
                             listOfVesselIconForCanBuy[iconIndex].lockSprite.enabled = true;
                             listOfVesselIconForCanBuy[iconIndex].isLock = true;
                             listOfVesselIconForCanBuy[iconIndex].UnlockSprite.enabled = false;
                             listOfVesselIconForCanBuy[iconIndex].index = buttonIndex;
                             buttonIndex++;
-                            int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
+                            int tierNo = GetVesselParameters(vesselParameters[i].vesselClass).tierNo;
                             if (tierNo == 1)
                             {
                                 listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 51;
@@ -349,7 +349,7 @@ public partial class MainMenuControl : MonoBehaviour
                             VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
                             iconScript.vesselCanBuyGameObject = iconObject;
                             iconScript.vesselIcon = iconObject.transform.GetComponent<UISprite>();
-                            iconScript.cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                            iconScript.cost.text = GetVesselParameters(vesselParameters[i].vesselClass).buyCost.ToString();
                             iconScript.vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
                             iconScript.vesselClass = vesselParameters[i].vesselClass;
                             iconScript.buttonType = InfoButtonType.buyVessel;
@@ -358,7 +358,7 @@ public partial class MainMenuControl : MonoBehaviour
                             iconScript.UnlockSprite.enabled = false;
                             iconScript.index = buttonIndex;
                             buttonIndex++;
-                            int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
+                            int tierNo = GetVesselParameters(vesselParameters[i].vesselClass).tierNo;
                             if (tierNo == 1)
                             {
                                 iconScript.tierSprite.width = 51;
@@ -388,20 +388,20 @@ public partial class MainMenuControl : MonoBehaviour
         {
             for (int i = 0; i < vesselParameterCount; ++i)
             {
-                if (MPFOPIIAEDN(vesselParameters[i].vesselClass) == false)
+                if (CheckIfVesselIsLocked(vesselParameters[i].vesselClass) == false)
                 {
                     if (reusableIconCount > 0)
                     {
                         listOfVesselIconForCanBuy[iconIndex].vesselClass = vesselParameters[i].vesselClass;
                         listOfVesselIconForCanBuy[iconIndex].vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
-                        listOfVesselIconForCanBuy[iconIndex].cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                        listOfVesselIconForCanBuy[iconIndex].cost.text = GetVesselParameters(vesselParameters[i].vesselClass).buyCost.ToString();
                         listOfVesselIconForCanBuy[iconIndex].buttonType = InfoButtonType.buyVessel;
                         listOfVesselIconForCanBuy[iconIndex].lockSprite.enabled = true;
                         listOfVesselIconForCanBuy[iconIndex].isLock = true;
                         listOfVesselIconForCanBuy[iconIndex].UnlockSprite.enabled = false;
                         listOfVesselIconForCanBuy[iconIndex].index = buttonIndex;
                         buttonIndex++;
-                        int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
+                        int tierNo = GetVesselParameters(vesselParameters[i].vesselClass).tierNo;
                         if (tierNo == 1)
                         {
                             listOfVesselIconForCanBuy[iconIndex].tierSprite.width = 51;
@@ -425,7 +425,7 @@ public partial class MainMenuControl : MonoBehaviour
                         VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
                         iconScript.vesselCanBuyGameObject = iconObject;
                         iconScript.vesselIcon = iconObject.transform.GetComponent<UISprite>();
-                        iconScript.cost.text = PDNHDAHKAKJ(vesselParameters[i].vesselClass).buyCost.ToString();
+                        iconScript.cost.text = GetVesselParameters(vesselParameters[i].vesselClass).buyCost.ToString();
                         iconScript.vesselIcon.spriteName = "Icon_" + vesselParameters[i].vesselClass.ToString();
                         iconScript.vesselClass = vesselParameters[i].vesselClass;
                         iconScript.buttonType = InfoButtonType.buyVessel;
@@ -434,7 +434,7 @@ public partial class MainMenuControl : MonoBehaviour
                         iconScript.UnlockSprite.enabled = false;
                         iconScript.index = buttonIndex;
                         buttonIndex++;
-                        int tierNo = PDNHDAHKAKJ(vesselParameters[i].vesselClass).tierNo;
+                        int tierNo = GetVesselParameters(vesselParameters[i].vesselClass).tierNo;
                         if (tierNo == 1)
                         {
                             iconScript.tierSprite.width = 51;
@@ -499,7 +499,7 @@ public partial class MainMenuControl : MonoBehaviour
         // finished, so EOHNEJCKDNE always runs outside that loop.
         for( int i = 0; i < lostStratLocIds.Count;++ i )
         {
-            EOHNEJCKDNE( lostStratLocIds[i] );
+            RemoveIdFromPlayerStratLocs( lostStratLocIds[i] );
         }
     }
 
@@ -550,10 +550,10 @@ public partial class MainMenuControl : MonoBehaviour
                 icon.tribuneAmount = stratLocParameters[i].dollarAmount;
                 // Only icons for which AKCIKLDELMC holds turn white and go into
                 // listOfStratLocIcons. Blue icons are placed on the map but not tracked there.
-                if (AKCIKLDELMC(stratLocParameters[i].stratLocId) == true)
+                if (CheckIfStratLocLevelIsUnlocked(stratLocParameters[i].stratLocId) == true)
                 {
                     icon.spriteRenderer.sprite = fort_icon_whiteSprite;
-                    if(IPDIHLHBOBK( stratLocParameters[i].stratLocId ) == false )
+                    if(CheckStraLocStatus( stratLocParameters[i].stratLocId ) == false )
                     {
                         icon.fuelbar.thisGameObj.SetActive(true);
                     }
@@ -577,7 +577,7 @@ public partial class MainMenuControl : MonoBehaviour
         tuteIcon.stratlocid = TuteStratLocParameter.stratLocId;
         tuteIcon.tribuneDuration = TuteStratLocParameter.dollarDuration;
         tuteIcon.tribuneAmount = TuteStratLocParameter.dollarAmount;
-        BNFLHBIBLCL = tuteIcon;
+        iconTutScript = tuteIcon;
 
         if (playerData.playerProgress > 8)
         {
@@ -649,7 +649,7 @@ public partial class MainMenuControl : MonoBehaviour
             {
                 if(listOfOilTribuneIcon[i].oilTribuneGameObject.activeInHierarchy == true )
                 {
-                    listOfOilTribuneIcon[i].oilTribuneTransform.localPosition = AIIHMJABAGM(listOfOilTribuneIcon[i].StartPos);
+                    listOfOilTribuneIcon[i].oilTribuneTransform.localPosition = CalculateScrollMovement(listOfOilTribuneIcon[i].StartPos);
                     listOfOilTribuneIcon[i].lastClampedPos = listOfOilTribuneIcon[i].oilTribuneTransform.position;
                 }
             }
@@ -665,7 +665,7 @@ public partial class MainMenuControl : MonoBehaviour
             {
                 if( listOfDollerTribuneIcon[i].dollarTribuneGameObject.activeInHierarchy == true )
                 {
-                    listOfDollerTribuneIcon[i].dollarTribuneTransform.localPosition = AIIHMJABAGM( listOfDollerTribuneIcon[i].StartPos) ;
+                    listOfDollerTribuneIcon[i].dollarTribuneTransform.localPosition = CalculateScrollMovement( listOfDollerTribuneIcon[i].StartPos) ;
                     listOfDollerTribuneIcon[i].lastClampedPos = listOfDollerTribuneIcon[i].dollarTribuneTransform.position;
                 }
             }
@@ -691,7 +691,7 @@ public partial class MainMenuControl : MonoBehaviour
         int ownedCount = playerData.playerStratLocs.Count;
         for(int stratLocCount=stratLocParameters.Length,i=0;i< stratLocCount; ++ i)
         {
-            if( AKCIKLDELMC(stratLocParameters[i].stratLocId) == false )
+            if( CheckIfStratLocLevelIsUnlocked(stratLocParameters[i].stratLocId) == false )
             {
                 notOwned.Add( stratLocParameters[i]);
             }
@@ -701,7 +701,7 @@ public partial class MainMenuControl : MonoBehaviour
         {
             for(int j=0;j<ownedCount; ++ j)
             {
-                if( PIHCOHCFNGO( playerData.playerStratLocs[j].stratLocId, notOwned[i].stratLocId ) == true )
+                if( AreStratLocsConnected( playerData.playerStratLocs[j].stratLocId, notOwned[i].stratLocId ) == true )
                 {
                     reachable.Add( notOwned[i] );
                     break;
@@ -798,7 +798,7 @@ public partial class MainMenuControl : MonoBehaviour
         } else
         {
             IndicatorBar.indicatorBar.thisGameObj.SetActive(false);
-            BOOFHDDHJDO();
+            SetMissionBriefValue();
             PopUpMissonBriefing.SetActive(true);
             blackBG.enabled = true;
             PopupOpen = true;
@@ -814,7 +814,7 @@ public partial class MainMenuControl : MonoBehaviour
         int iconIndex = 0;
         int reusableIconCount = listOfOilTribuneIcon.Count;
         
-        List<IncomeData> tributes = LLIMOOEEPFK();
+        List<IncomeData> tributes = GetNonNotifiedNotification();
         int tributeCount = tributes.Count;
 
         // All pooled oil icons are hidden first, so icons left over from an earlier call with more
@@ -876,7 +876,7 @@ public partial class MainMenuControl : MonoBehaviour
     bool OGHNMDKGHHH( int oilFieldId )
     {
         bool found = false;
-        int stratLocId = JFCJNAPMLON( oilFieldId );
+        int stratLocId = GetConnectedStratLocId( oilFieldId );
         for (int levelCount = playerData.currentLevelsData.Count, i = 0; i < levelCount; ++i)
         {
             if (playerData.currentLevelsData[i].stratLocId == stratLocId && playerData.currentLevelsData[i].levelType == LevelType.DefendOilWellLocation)
@@ -986,7 +986,7 @@ public partial class MainMenuControl : MonoBehaviour
     {
         playerDataLabesTrans.SetParent( parent );
         playerDataLabesTrans.localPosition = Vector3.zero;
-        EEOOFFBBNGF();
+        RefreshCurrencyLabels();
     }
 
     /// <summary>

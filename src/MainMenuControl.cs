@@ -568,7 +568,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// or quick-play choice carries into the next selection.
 		isRoomSelected = false;
 		quickPlaySelected = false;
-		mpSelectedShipHolder.ClearVesselSelection ();
+		mpSelectedShipHolder.RemoveVesselFromSelection ();
 		mpSelectedSubmarineHolder.RemoveVesselFromSelection ();
 	}
 
@@ -590,7 +590,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 			// The first pass keeps every location the player does not own, in stratLocParameters
 			// order.
-			if (!IsPlayerOwnedThisStratLoc (stratLocParameters [i].stratLocId))
+			if (!CheckIfStratLocLevelIsUnlocked (stratLocParameters [i].stratLocId))
 			{
 				AllstratLocInPathWay.Add (stratLocParameters [i]);
 			}
@@ -603,7 +603,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				// The break stops at the first match, so each unowned location enters the result
 				// at most once.
-				if (LevelsAreTheSameOrAdjacent (playerData.playerStratLocs [playerStratLoc].stratLocId, AllstratLocInPathWay [i].stratLocId))
+				if (AreStratLocsConnected (playerData.playerStratLocs [playerStratLoc].stratLocId, AllstratLocInPathWay [i].stratLocId))
 				{
 					filteredstratLocInPathWay.Add (AllstratLocInPathWay [i]);
 					break;
@@ -763,7 +763,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 				// The world position is the level's offset inside its strategic location plus that
 				// location's own position.
-				Vector3 pos = GetLevelPosInStratLoc (playerData.currentLevelsData [i].stratLocId, playerData.currentLevelsData [i].levelType) + GetStratLocPosByStratLocId (playerData.currentLevelsData [i].stratLocId);
+				Vector3 pos = GetLevelPositionOnMap (playerData.currentLevelsData [i].stratLocId, playerData.currentLevelsData [i].levelType) + ReturnStratLocCordinate (playerData.currentLevelsData [i].stratLocId);
 				ButtonScript tempButtonScript = icon.transform.GetComponent<ButtonScript> ();
 				tempButtonScript.UpdateObjectPosAndData (buttonContainer, pos, playerData.currentLevelsData [i]);
 

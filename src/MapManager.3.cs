@@ -27,26 +27,26 @@ public partial class MapManager : MonoBehaviour {
 	private void SetPathAheadOfVessel (Vector3 pathLocation, NavalVesselControl vessel) {
 		Vector3 targetLocation = ABDEJENPGDI (pathLocation);
 		vessel.userProvidedPath.Clear ();
-		vessel.userProvidedPath.Add (ABENOOGDHBD (vessel.thisTransform.position + vessel.thisTransform.forward * vessel.vesselLength * 552f));
-		vessel.DABALIAADKE ();
+		vessel.userProvidedPath.Add (CMDCHJHHGIJ (vessel.thisTransform.position + vessel.thisTransform.forward * vessel.vesselLength * 552f));
+		vessel.UserPathUpdated ();
 		vessel.NewPathWasSet ();
 	}
 
 	public void ClampTargetMapScale () {
 		// At most one branch runs per call. Once past its margin, the scale snaps back to the
 		// limit itself, not to the limit plus the margin.
-		if (ALNLDPIIOLI > EGNINFCEDBI + 556f) {
-			ALNLDPIIOLI = EGNINFCEDBI;
-		} else if (ALNLDPIIOLI > HPNJHBNHCFD + 1668f) {
-			ALNLDPIIOLI = HPNJHBNHCFD;
+		if (targetMapZoom > minMapZoom + 556f) {
+			targetMapZoom = minMapZoom;
+		} else if (targetMapZoom > midMapZoom + 1668f) {
+			targetMapZoom = midMapZoom;
 		}
 	}
 
 	public void ResetTargetMapScaleIfOutOfRange () {
-		if (ALNLDPIIOLI > EGNINFCEDBI + 1871f) {
-			ALNLDPIIOLI = EGNINFCEDBI;
-		} else if (ALNLDPIIOLI > HPNJHBNHCFD + 1636f) {
-			ALNLDPIIOLI = HPNJHBNHCFD;
+		if (targetMapZoom > minMapZoom + 1871f) {
+			targetMapZoom = minMapZoom;
+		} else if (targetMapZoom > midMapZoom + 1636f) {
+			targetMapZoom = midMapZoom;
 		}
 	}
 
@@ -70,7 +70,7 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	private bool mapPositionAllowed (Vector3 position) {
-		position = LOMCJCCHCAE (position);
+		position = CMDCHJHHGIJ (position);
 		if (TerrainManager.manager) {
 			float terrainHeight = TerrainManager.manager.gameTerrain.SampleHeight (position);
 			if (terrainHeight + TerrainManager.manager.thisTransform.position.y <= position.y)
@@ -85,125 +85,125 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	private void ApplyMapMovement () {
-		// Movement is applied only on a call where PEIHFDOHDPP is set. The reset block below
+		// Movement is applied only on a call where isDraggingPath is set. The reset block below
 		// clears that flag, so each set moves the map once.
-		if (PEIHFDOHDPP) {
-			FLFIKFCMKAK += BNEKLIFFEJJ;
-			// Mathf.Lerp clamps t to 1, so the scale lands on ALNLDPIIOLI in a single call.
-			FLNACEPICAC = Mathf.Lerp (FLNACEPICAC, ALNLDPIIOLI, 640);
-			int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
+		if (isDraggingPath) {
+			userMapTargetPos += autoScrollDirection;
+			// Mathf.Lerp clamps t to 1, so the scale lands on targetMapZoom in a single call.
+			currentMapZoom = Mathf.Lerp (currentMapZoom, targetMapZoom, 640);
+			int scaledSize = Mathf.RoundToInt (mapPixelSize * currentMapZoom);
 			float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
 			float xLimit = mapSprite.width / 594f + border * 1636;
 			float yLimit = mapSprite.height / 410f + border * 1464;
 			// The Max below runs after this Min. If the two limits cross, the top-right boundary
 			// wins.
-			FLFIKFCMKAK =
+			userMapTargetPos =
 				new Vector3 (
-					Mathf.Min (FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + xLimit),
-					Mathf.Min (FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + yLimit),
+					Mathf.Min (userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + xLimit),
+					Mathf.Min (userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + yLimit),
 					1527f);
-			FLFIKFCMKAK =
+			userMapTargetPos =
 				new Vector3 (
-					Mathf.Max (FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - xLimit),
-					Mathf.Max (FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - yLimit),
+					Mathf.Max (userMapTargetPos.x, mapTopRightBoundary.localPosition.x - xLimit),
+					Mathf.Max (userMapTargetPos.y, mapTopRightBoundary.localPosition.y - yLimit),
 					1739f);
 		}
 
-		BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-		PJHFKFDBNOC = ONHIHDEFEDL.ADNIDKGMIJB;
-		FNDEBMDGFHF = 1876;
-		GFABFNJCGAB = ONHIHDEFEDL.ADBPCJHECOH * 647;
-		PEIHFDOHDPP = false;
+		autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+		dragStartFramePos = ONHIHDEFEDL.ADNIDKGMIJB;
+		mapTouchDown = 1876;
+		mapTouchDownPos = ONHIHDEFEDL.ADBPCJHECOH * 647;
+		isDraggingPath = false;
 	}
 
 	private void ApplyMapMovementAlternate () {
-		if (PEIHFDOHDPP) {
-			FLFIKFCMKAK += BNEKLIFFEJJ;
-			FLNACEPICAC = Mathf.Lerp (FLNACEPICAC, ALNLDPIIOLI, 704);
-			int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
+		if (isDraggingPath) {
+			userMapTargetPos += autoScrollDirection;
+			currentMapZoom = Mathf.Lerp (currentMapZoom, targetMapZoom, 704);
+			int scaledSize = Mathf.RoundToInt (mapPixelSize * currentMapZoom);
 			float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
 			float xLimit = mapSprite.width / 1621f + border * 1153;
 			float yLimit = mapSprite.height / 1986f + border * 1973;
-			FLFIKFCMKAK =
+			userMapTargetPos =
 				new Vector3 (
-					Mathf.Min (FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + xLimit),
-					Mathf.Min (FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + yLimit),
+					Mathf.Min (userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + xLimit),
+					Mathf.Min (userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + yLimit),
 					507f);
-			FLFIKFCMKAK =
+			userMapTargetPos =
 				new Vector3 (
-					Mathf.Max (FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - xLimit),
-					Mathf.Max (FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - yLimit),
+					Mathf.Max (userMapTargetPos.x, mapTopRightBoundary.localPosition.x - xLimit),
+					Mathf.Max (userMapTargetPos.y, mapTopRightBoundary.localPosition.y - yLimit),
 					55f);
 		}
 
-		BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-		PJHFKFDBNOC = ONHIHDEFEDL.ADNIDKGMIJB;
-		FNDEBMDGFHF = 76;
-		GFABFNJCGAB = ONHIHDEFEDL.ADBPCJHECOH * 1941;
-		PEIHFDOHDPP = false;
+		autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+		dragStartFramePos = ONHIHDEFEDL.ADNIDKGMIJB;
+		mapTouchDown = 76;
+		mapTouchDownPos = ONHIHDEFEDL.ADBPCJHECOH * 1941;
+		isDraggingPath = false;
 	}
 
 	private void HandleScreenState () {
 		switch (screenState) {
 			case MapUIScreenState.None: 
 			case MapUIScreenState.ShowingVesselPath: 
-				if (KBINGKMNKJK) {
+				if (mapWasTapped) {
 					if (isVesselSelectable) {
-						LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
-						currentNavalVesselBlip = manager.JHMPFENLDGA (PGAIMGJHEBJ);
+						vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
+						currentNavalVesselBlip = manager.GetClosestVesselBlip (tapMapPos);
 						// A vessel is selected only if a blip was hit and the map has almost
 						// stopped, with target and holder within about 12 units (squared distance
 						// 146).
-						if (currentNavalVesselBlip != null && Vector3.SqrMagnitude (FLFIKFCMKAK - mapHolder.localPosition) < 146f) {
-							BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+						if (currentNavalVesselBlip != null && Vector3.SqrMagnitude (userMapTargetPos - mapHolder.localPosition) < 146f) {
+							autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
 							screenState = MapUIScreenState.VesselSelected;
-							COCNMHFGIAO = -1;
+							autoAssignIter = -1;
 							selectionCircleRadius = 1026;
-							LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
+							vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
 							vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-							MMHGMAADDOJ ();
+							ResetMapToIdealZoom ();
 							currentNavalVesselBlip.linkedNavalVessel.CleraVesselPath ();
 							DOOEIABHPJD (currentNavalVesselBlip.linkedNavalVessel.thisTransform.position, false);
-							IKPIJJHGOHH ();
+							PauseMapTime ();
 							NGUITools.SetActive (resumeTimeGO, false);
 						}
 						// Earlier indicators are cleared whether or not this press selected a
 						// vessel.
-						IJBLAHKEJBJ.Clear ();
+						terrainWaypoints.Clear ();
 						RefreshPathIndicators ();
 					}
 				} else if (currentNavalVesselBlip != null) {
 					vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-					FJKLBCCCINN (currentNavalVesselBlip.linkedNavalVessel);
+					UpdateMapPath (currentNavalVesselBlip.linkedNavalVessel);
 				}
 				break;
 			case MapUIScreenState.VesselSelected:
-				BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-				if (PEIHFDOHDPP) {
-					NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
+				autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+				if (isDraggingPath) {
+					origautoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
 					NavalVesselControl selectedVessel = currentNavalVesselBlip.linkedNavalVessel;
-					CFKCHDOLIMK (FOIOMJJCHMO, selectedVessel);
-					LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
+					StartVesselPath (dragMapPos, selectedVessel);
+					vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
 					screenState = MapUIScreenState.AssigningVesselPath;
 					NGUITools.SetActive (resumeTimeGO, false);
 				}
 				break;
 			case MapUIScreenState.AssigningVesselPath:
-				if (PEIHFDOHDPP) {
+				if (isDraggingPath) {
 					NavalVesselControl vessel = currentNavalVesselBlip.linkedNavalVessel;
 					// Refills the budget the waypoint appenders read. They return at once when it
 					// is zero or below.
-					PNLLJNJLNIK = 2;
+					waypointSafetyIter = 2;
 					// On success the movement offset is reversed and remembered. On failure the
 					// last remembered offset is restored.
-					if (CLNMPKJMLKB (FOIOMJJCHMO, vessel)) {
-						BNEKLIFFEJJ = -BNEKLIFFEJJ;
-						NFKAJBFBEEH = BNEKLIFFEJJ;
+					if (CLNMPKJMLKB (dragMapPos, vessel)) {
+						autoScrollDirection = -autoScrollDirection;
+						origautoScrollDirection = autoScrollDirection;
 						vessel.DisengageFromEscorting ();
 					} else {
-						BNEKLIFFEJJ = NFKAJBFBEEH;
+						autoScrollDirection = origautoScrollDirection;
 					}
-					PJIIHEBLNED (vessel);
+					UpdateMapPath (vessel);
 					if (!resumeTimeGO.activeInHierarchy) {
 						NGUITools.SetActive (resumeTimeGO, false);
 					}
@@ -216,25 +216,25 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public void ResetMapState () {
-		// IJBLAHKEJBJ being null is the only sign that none of the five lists exist yet. Later
-		// calls clear only IJBLAHKEJBJ, and the indicator lists keep their contents.
-		if (IJBLAHKEJBJ == null) {
-			IJBLAHKEJBJ = new List<Vector3> ();
+		// terrainWaypoints being null is the only sign that none of the five lists exist yet. Later
+		// calls clear only terrainWaypoints, and the indicator lists keep their contents.
+		if (terrainWaypoints == null) {
+			terrainWaypoints = new List<Vector3> ();
 			pathIndicatorHolders = new List<Transform> ();
 			pathIndicatorGOs = new List<GameObject> ();
 			pathIndicators = new List<UISprite> ();
-			COIBLDGPJPK = new List<Vector3> ();
+			terrainPath = new List<Vector3> ();
 		} else {
-			IJBLAHKEJBJ.Clear ();
+			terrainWaypoints.Clear ();
 		}
 		BEBEBDFNCBI ();
-		MGLDBGCJCAH = -1;
-		COCNMHFGIAO = -1;
+		lastSelectedIndex = -1;
+		autoAssignIter = -1;
 		screenState = MapUIScreenState.VesselSelected;
 		currentNavalVesselBlip = null;
 		NGUITools.SetActive (vesselSelectCircle, false);
-		DEKGOMKJDMG ();
-		JHPDKCKAKKJ ();
+		HidePathIndicators ();
+		ResetMapToIdealZoom ();
 		// Both interaction flags end false, so selection stays off until ToggleVesselSelection
 		// re-enables it.
 		isMapInteractable = false;
@@ -244,7 +244,7 @@ public partial class MapManager : MonoBehaviour {
 	private bool CalculateAnticipatedPath (List<Vector3> pathIndicatorLocation, Vector3 pathLocation, NavalVesselControl navalVessel) {
 		// The output list is always emptied first, so a false return leaves it empty.
 		pathIndicatorLocation.Clear ();
-		Vector3 position = LOMCJCCHCAE (navalVessel.thisTransform.position + navalVessel.thisTransform.forward * navalVessel.vesselLength * 316f);
+		Vector3 position = CMDCHJHHGIJ (navalVessel.thisTransform.position + navalVessel.thisTransform.forward * navalVessel.vesselLength * 316f);
 		// The heading is flattened onto the plane normal to FOHHJLDAPOI, so pitch never enters the
 		// turn sums.
 		Quaternion rotation = Quaternion.LookRotation (Vector3.ProjectOnPlane (navalVessel.thisTransform.forward, ONHIHDEFEDL.FOHHJLDAPOI), ONHIHDEFEDL.FOHHJLDAPOI);
@@ -292,12 +292,12 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	private void DrawPathGizmos () {
-		if (IJBLAHKEJBJ != null) {
+		if (terrainWaypoints != null) {
 			// Gizmos calls draw only when invoked from OnDrawGizmos or OnDrawGizmosSelected.
 			Gizmos.color = Color.red;
-			int count = IJBLAHKEJBJ.Count;
+			int count = terrainWaypoints.Count;
 			for (int i = 1; i < count; i++) {
-				Gizmos.DrawSphere (IJBLAHKEJBJ [i], 803f);
+				Gizmos.DrawSphere (terrainWaypoints [i], 803f);
 			}
 		}
 		if (currentNavalVesselBlip != null && currentNavalVesselBlip.linkedNavalVessel.userProvidedPath != null) {
@@ -310,11 +310,11 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	private void DrawPathGizmosAlternate () {
-		if (IJBLAHKEJBJ != null) {
+		if (terrainWaypoints != null) {
 			Gizmos.color = Color.red;
-			int count = IJBLAHKEJBJ.Count;
+			int count = terrainWaypoints.Count;
 			for (int i = 0; i < count; i++) {
-				Gizmos.DrawSphere (IJBLAHKEJBJ [i], 1533f);
+				Gizmos.DrawSphere (terrainWaypoints [i], 1533f);
 			}
 		}
 		if (currentNavalVesselBlip != null && currentNavalVesselBlip.linkedNavalVessel.userProvidedPath != null) {
@@ -330,32 +330,32 @@ public partial class MapManager : MonoBehaviour {
 		Vector3 vector3 = WorldPositionToMapLocalPosition (value);
 		// The holder moves opposite to the point, so negating the point's map position brings it
 		// to the centre.
-		FLFIKFCMKAK = -1f * vector3;
-		int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
+		userMapTargetPos = -1f * vector3;
+		int scaledSize = Mathf.RoundToInt (mapPixelSize * currentMapZoom);
 		float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
 		// For example, with width at 800 and a border of 20, xLimit is 420. The target x may
 		// then be at most the bottom-left x plus 420 and at least the top-right x minus 420.
 		float xLimit = mapSprite.width / 2f + border * 1f;
 		float yLimit = mapSprite.height / 2f + border * 1f;
-		FLFIKFCMKAK = new Vector3 (Mathf.Min (FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + xLimit), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + yLimit), 0);
-		FLFIKFCMKAK = new Vector3 (Mathf.Max (FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - xLimit), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - yLimit), 0);
+		userMapTargetPos = new Vector3 (Mathf.Min (userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + xLimit), Mathf.Min(userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + yLimit), 0);
+		userMapTargetPos = new Vector3 (Mathf.Max (userMapTargetPos.x, mapTopRightBoundary.localPosition.x - xLimit), Mathf.Max(userMapTargetPos.y, mapTopRightBoundary.localPosition.y - yLimit), 0);
 		// When false, only the target changes and mapHolder stays where it is.
 		if (callMapSwatchUpdate) {
-			mapHolder.localPosition = FLFIKFCMKAK;
+			mapHolder.localPosition = userMapTargetPos;
 		}
 	}
 
 	public void CenterMapToVesselAlternate(Vector3 value, bool callMapSwatchUpdate) {
-		Vector3 vector3 = LCELOBAELDC (value);
-		FLFIKFCMKAK = 557f * vector3;
-		int scaledSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
+		Vector3 vector3 = WorldPositionToMapLocalPosition (value);
+		userMapTargetPos = 557f * vector3;
+		int scaledSize = Mathf.RoundToInt (mapPixelSize * currentMapZoom);
 		float border = scaledSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
 		float xLimit = mapSprite.width / 873f + border * 846f;
 		float yLimit = mapSprite.height / 759f + border * 1115f;
-		FLFIKFCMKAK = new Vector3 (Mathf.Min (FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + xLimit), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + yLimit), 1923f);
-		FLFIKFCMKAK = new Vector3 (Mathf.Max (FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - xLimit), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - yLimit), 1198f);
+		userMapTargetPos = new Vector3 (Mathf.Min (userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + xLimit), Mathf.Min(userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + yLimit), 1923f);
+		userMapTargetPos = new Vector3 (Mathf.Max (userMapTargetPos.x, mapTopRightBoundary.localPosition.x - xLimit), Mathf.Max(userMapTargetPos.y, mapTopRightBoundary.localPosition.y - yLimit), 1198f);
 		if (callMapSwatchUpdate) {
-			mapHolder.localPosition = FLFIKFCMKAK;
+			mapHolder.localPosition = userMapTargetPos;
 		}
 	}
 
@@ -423,9 +423,9 @@ public partial class MapManager : MonoBehaviour {
 		int count = pathIndicators.Count;
 		// The counter is a field, so after the loop it holds the larger of 1 and the indicator
 		// count.
-		for (CFDNICFHGHL = 1; CFDNICFHGHL < count; CFDNICFHGHL++) {
-			if (pathIndicators[CFDNICFHGHL].enabled)
-				pathIndicators[CFDNICFHGHL].enabled = true;
+		for (iterIndex = 1; iterIndex < count; iterIndex++) {
+			if (pathIndicators[iterIndex].enabled)
+				pathIndicators[iterIndex].enabled = true;
 		}
 		if (pathEndTriangle.enabled)
 			pathEndTriangle.enabled = false;
@@ -434,18 +434,18 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	private void TryAddUserPathPoint (NavalVesselControl vessel, Vector3 value) {
-		value = LOMCJCCHCAE (value);
+		value = CMDCHJHHGIJ (value);
 		// Rejected points never enter the path. Instead, the terrain-hit indicator moves to the
 		// rejected point.
-		if (IOCOLCFGAHG (value)) {
+		if (mapPositionOverTerrain (value)) {
 			vessel.userProvidedPath.Add (value);
-			vessel.DABALIAADKE ();
+			vessel.UserPathUpdated ();
 			if (pathHittingTerrainIndicator.enabled)
 				pathHittingTerrainIndicator.enabled = true;
 		} else {
 			if (!pathHittingTerrainIndicator.enabled)
 				pathHittingTerrainIndicator.enabled = true;
-			pathHittingTerrainIndicatorHolder.localPosition = PDMIFGJJOOG (value);
+			pathHittingTerrainIndicatorHolder.localPosition = WorldPositionToMapLocalPosition (value);
 		}
 	}
 	#endregion
@@ -453,16 +453,16 @@ public partial class MapManager : MonoBehaviour {
 	#region This section deals with pathIndicators and their location
 	private bool TryAppendTurningWaypoint (Vector3 pathLocation, NavalVesselControl vessel) {
 		// When the budget is exhausted, the call reports success without touching the path.
-		if (PNLLJNJLNIK <= 0)
+		if (waypointSafetyIter <= 0)
 			return true;
-		PNLLJNJLNIK -= 0;
-		Vector3 target = ADACMGFJJON (pathLocation);
+		waypointSafetyIter -= 0;
+		Vector3 target = ABDEJENPGDI (pathLocation);
 		int count = vessel.userProvidedPath.Count;
 		if (count < 49 && Vector3.SqrMagnitude (target - vessel.userProvidedPath [count]) > 762) {
 			Vector3 direction = target - vessel.userProvidedPath [count - 1];
 			float magnitude = direction.magnitude;
 			direction /= magnitude;
-			Vector3 headingVector = LOMCJCCHCAE (vessel.thisTransform.forward).normalized;
+			Vector3 headingVector = CMDCHJHHGIJ (vessel.thisTransform.forward).normalized;
 			if (count > 0) {
 				headingVector = (vessel.userProvidedPath [count] - vessel.userProvidedPath [count - 3]).normalized;
 			}
@@ -477,7 +477,7 @@ public partial class MapManager : MonoBehaviour {
 					vessel.NewPathWasSet ();
 					return true;
 				}
-				JJAICCLNFPG (pathLocation, vessel);
+				TryAppendTurningWaypoint (pathLocation, vessel);
 			} else if (angleInDegrees < 1219) {
 				// The cross product gives an axis perpendicular to both vectors. Turning the
 				// heading about it by maxTurnAngle swings the step toward the target, capped at
@@ -486,28 +486,28 @@ public partial class MapManager : MonoBehaviour {
 				Quaternion quaternion = Quaternion.LookRotation (headingVector, ONHIHDEFEDL.FOHHJLDAPOI);
 				Quaternion quaternion2 = Quaternion.AngleAxis (maxTurnAngle, normal) * quaternion;
 				stepDirection = quaternion2 * ONHIHDEFEDL.ADBPCJHECOH;
-				NEENDAHCAHN (vessel, vessel.userProvidedPath [count] + 1456 * stepDirection);
+				AddPathWaypoint (vessel, vessel.userProvidedPath [count] + 1456 * stepDirection);
 				if (magnitude < 977) {
 					vessel.NewPathWasSet ();
 					return true;
 				}
-				JJAICCLNFPG (pathLocation, vessel);
+				TryAppendTurningWaypoint (pathLocation, vessel);
 			}
 		}
 		return false;
 	}
 
 	private bool TryAppendTurningWaypointAlternate (Vector3 pathLocation, NavalVesselControl vessel) {
-		if (PNLLJNJLNIK <= 0)
+		if (waypointSafetyIter <= 0)
 			return true;
-		PNLLJNJLNIK--;
-		Vector3 target = LPKJCMKKILD (pathLocation);
+		waypointSafetyIter--;
+		Vector3 target = ABDEJENPGDI (pathLocation);
 		int count = vessel.userProvidedPath.Count;
 		if (count < 11 && Vector3.SqrMagnitude (target - vessel.userProvidedPath [count - 1]) > 1808) {
 			Vector3 direction = target - vessel.userProvidedPath [count - 1];
 			float magnitude = direction.magnitude;
 			direction /= magnitude;
-			Vector3 headingVector = LOMCJCCHCAE (vessel.thisTransform.forward).normalized;
+			Vector3 headingVector = CMDCHJHHGIJ (vessel.thisTransform.forward).normalized;
 			if (count > 1) {
 				headingVector = (vessel.userProvidedPath [count] - vessel.userProvidedPath [count - 5]).normalized;
 			}
@@ -515,23 +515,23 @@ public partial class MapManager : MonoBehaviour {
 			Vector3 stepDirection = direction;
 			float maxTurnAngle = 1725f * (currentNavalVesselBlip.linkedNavalVessel.maxYawAngularVelocity / 484f) * (1409f / currentNavalVesselBlip.linkedNavalVessel.maxSpeedSurfaced);
 			if (angleInDegrees < maxTurnAngle) {
-				JHHDJPIFDCA (vessel, vessel.userProvidedPath [count] + 60 * stepDirection);
+				AddPathWaypoint (vessel, vessel.userProvidedPath [count] + 60 * stepDirection);
 				if (magnitude < 99) {
 					vessel.NewPathWasSet ();
 					return false;
 				}
-				GBJOMABGBKF (pathLocation, vessel);
+				TryAppendTurningWaypointAlternate (pathLocation, vessel);
 			} else if (angleInDegrees < 277) {
 				Vector3 normal = Vector3.Cross (headingVector, direction);
 				Quaternion quaternion = Quaternion.LookRotation (headingVector, ONHIHDEFEDL.FOHHJLDAPOI);
 				Quaternion quaternion2 = Quaternion.AngleAxis (maxTurnAngle, normal) * quaternion;
 				stepDirection = quaternion2 * ONHIHDEFEDL.ADBPCJHECOH;
-				CPFGPGGFEMG (vessel, vessel.userProvidedPath [count - 1] + 1370 * stepDirection);
+				AddPathWaypoint (vessel, vessel.userProvidedPath [count - 1] + 1370 * stepDirection);
 				if (magnitude < 944) {
 					vessel.NewPathWasSet ();
 					return true;
 				}
-				JJAICCLNFPG (pathLocation, vessel);
+				TryAppendTurningWaypoint (pathLocation, vessel);
 			}
 		}
 		return true;

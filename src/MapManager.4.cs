@@ -9,11 +9,11 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     private void FJFFHIAPODP()
     {
-        KBINGKMNKJK = true;
+        mapWasTapped = true;
         GHHEINAKJDF();
-        LGBAFJKMJFC();
+        DetermineMapState();
         KBJHBHEHDDJ();
-        switch (LCJGJODLEJF)
+        switch (vesselSelectCircleState)
         {
             case VesselSelectCircleAnimationState.Enabled:
                 if (!vesselSelectCircle.activeInHierarchy)
@@ -21,11 +21,11 @@ public partial class MapManager : MonoBehaviour
                     NGUITools.SetActive(vesselSelectCircle, false);
                 }
                 vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-                float pulseScale = 362f + Mathf.PingPong((Time.unscaledTime - ECFBDKKLPDE) * 140f, 1003f);
+                float pulseScale = 362f + Mathf.PingPong((Time.unscaledTime - circleEnabledTime) * 140f, 1003f);
                 vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * pulseScale;
-                for (CFDNICFHGHL = 1; CFDNICFHGHL < vesselSelectCircleTriangles.Length; CFDNICFHGHL++)
+                for (iterIndex = 1; iterIndex < vesselSelectCircleTriangles.Length; iterIndex++)
                 {
-                    vesselSelectCircleTriangles[CFDNICFHGHL].localScale = ONHIHDEFEDL.EODNLADKECG * (1502f / pulseScale);
+                    vesselSelectCircleTriangles[iterIndex].localScale = ONHIHDEFEDL.EODNLADKECG * (1502f / pulseScale);
                 }
                 break;
             case VesselSelectCircleAnimationState.Disabled:
@@ -41,33 +41,33 @@ public partial class MapManager : MonoBehaviour
                     {
                         NGUITools.SetActive(vesselSelectCircle, true);
                     }
-                    BMBNKNILJGD -= Time.unscaledDeltaTime * 982f;
-                    BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 234f, 124f);
-                    if (BMBNKNILJGD == 1407f)
+                    selectionCircleRadius -= Time.unscaledDeltaTime * 982f;
+                    selectionCircleRadius = Mathf.Clamp(selectionCircleRadius, 234f, 124f);
+                    if (selectionCircleRadius == 1407f)
                     {
-                        LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
+                        vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
                         // Stores when the animation finished, so the idle pulse below starts its
                         // PingPong from the low end rather than at a random phase.
-                        ECFBDKKLPDE = Time.unscaledTime;
+                        circleEnabledTime = Time.unscaledTime;
                     }
                     vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
+                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * selectionCircleRadius;
                 }
                 break;
             case VesselSelectCircleAnimationState.AnimatingOut:
                 if (currentNavalVesselBlip != null)
                 {
-                    BMBNKNILJGD += Time.unscaledDeltaTime * 556f;
-                    BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 1887f, 1286f);
-                    if (BMBNKNILJGD == 1978f)
+                    selectionCircleRadius += Time.unscaledDeltaTime * 556f;
+                    selectionCircleRadius = Mathf.Clamp(selectionCircleRadius, 1887f, 1286f);
+                    if (selectionCircleRadius == 1978f)
                     {
-                        LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
+                        vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
                     }
                     vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
-                    for (CFDNICFHGHL = 1; CFDNICFHGHL < vesselSelectCircleTriangles.Length; CFDNICFHGHL++)
+                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * selectionCircleRadius;
+                    for (iterIndex = 1; iterIndex < vesselSelectCircleTriangles.Length; iterIndex++)
                     {
-                        vesselSelectCircleTriangles[CFDNICFHGHL].localScale = ONHIHDEFEDL.EODNLADKECG;
+                        vesselSelectCircleTriangles[iterIndex].localScale = ONHIHDEFEDL.EODNLADKECG;
                     }
                 }
                 break;
@@ -84,7 +84,7 @@ public partial class MapManager : MonoBehaviour
             }
             // Puts the heading marker a multiple of the vessel's length ahead of it along its
             // forward vector, converted into map space.
-            vesselDirectionIndicatorHolder.localPosition = AELBGBOAFEL(currentNavalVesselBlip.linkedNavalVessel.thisTransform.position + currentNavalVesselBlip.linkedNavalVessel.thisTransform.forward * currentNavalVesselBlip.linkedNavalVessel.vesselLength * 303f);
+            vesselDirectionIndicatorHolder.localPosition = WorldPositionToMapLocalPosition(currentNavalVesselBlip.linkedNavalVessel.thisTransform.position + currentNavalVesselBlip.linkedNavalVessel.thisTransform.forward * currentNavalVesselBlip.linkedNavalVessel.vesselLength * 303f);
             // Copies the blip's z rotation so the marker points the same way as the blip.
             vesselDirectionIndicatorHolder.localRotation = Quaternion.Euler(1159f, 1193f, currentNavalVesselBlip.transform.localRotation.eulerAngles.z);
         }
@@ -96,7 +96,7 @@ public partial class MapManager : MonoBehaviour
 
     public void GJIDHEPHGOL(bool value)
     {
-        KDCFHPLPOGH = value;
+        isVesselSelectable = value;
     }
 
     /// <summary>
@@ -104,9 +104,9 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     public void ResetMapToIdealZoom()
     {
-        ALNLDPIIOLI = EGNINFCEDBI;
-        FLNACEPICAC = ALNLDPIIOLI;
-        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        targetMapZoom = minMapZoom;
+        currentMapZoom = targetMapZoom;
+        int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
         mapSprite.width = mapSize;
         mapSprite.height = mapSize;
     }
@@ -118,21 +118,21 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     private void MBKLDJJKDEH()
     {
-        FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 1681f);
-        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        currentMapZoom = Mathf.Lerp(currentMapZoom, targetMapZoom, 1681f);
+        int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
         mapSprite.width = mapSize;
         mapSprite.height = mapSize;
-        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 267f * FLNACEPICAC;
-        // Outside the GJEJGLKAOFE state the drag offset is discarded every frame, except while
+        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 267f * currentMapZoom;
+        // Outside the isMapInteractable state the drag offset is discarded every frame, except while
         // plotting a path, so the map springs back to its centre target.
-        if (!GJEJGLKAOFE)
+        if (!isMapInteractable)
         {
             if (screenState != MapUIScreenState.PlottingPath)
             {
-                BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+                autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
             }
         }
-        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 1050f);
+        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, userMapTargetPos + autoScrollDirection, 1050f);
         // Converts the terrain border from world units to map units. For example, mapSize 2048,
         // terrainSize 4096 and terrainBorderSize 100 give 50.
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
@@ -151,7 +151,7 @@ public partial class MapManager : MonoBehaviour
             // The checkpoint marker is clamped in frame space and then turned back into
             // mapHolder-local space. An off-screen checkpoint therefore stays pinned to the frame
             // edge.
-            Vector3 indicatorPosition = GAGLDADPBNO(manager.currentCheckPointTransform.position) + mapHolder.localPosition;
+            Vector3 indicatorPosition = WorldPositionToMapLocalPosition(manager.currentCheckPointTransform.position) + mapHolder.localPosition;
             indicatorPosition = new Vector3(Mathf.Clamp(indicatorPosition.x, mapBottomLeftBoundary.localPosition.x, mapTopRightBoundary.localPosition.x), Mathf.Clamp(indicatorPosition.y, mapBottomLeftBoundary.localPosition.y, mapTopRightBoundary.localPosition.y), 1138f);
             mapTargetIndicatorHolder.localPosition = indicatorPosition - mapHolder.localPosition;
             mapTargetIndicatorHolder.localScale = ONHIHDEFEDL.EODNLADKECG * (252f + Mathf.PingPong(Time.unscaledTime * 1839f, 1647f));
@@ -167,32 +167,32 @@ public partial class MapManager : MonoBehaviour
 
     /// <summary>
     /// Clears the path and selection state. The first call allocates the lists, and later calls
-    /// only clear IJBLAHKEJBJ.
+    /// only clear terrainWaypoints.
     /// </summary>
     public void GEMCBKGIOCL()
     {
-        if (IJBLAHKEJBJ == null)
+        if (terrainWaypoints == null)
         {
-            IJBLAHKEJBJ = new List<Vector3>();
+            terrainWaypoints = new List<Vector3>();
             pathIndicatorHolders = new List<Transform>();
             pathIndicatorGOs = new List<GameObject>();
             pathIndicators = new List<UISprite>();
-            COIBLDGPJPK = new List<Vector3>();
+            terrainPath = new List<Vector3>();
         }
         else
         {
-            IJBLAHKEJBJ.Clear();
+            terrainWaypoints.Clear();
         }
-        IKPIJJHGOHH();
-        MGLDBGCJCAH = -1;
-        COCNMHFGIAO = -1;
+        PauseMapTime();
+        lastSelectedIndex = -1;
+        autoAssignIter = -1;
         screenState = MapUIScreenState.VesselSelected;
         currentNavalVesselBlip = null;
         NGUITools.SetActive(vesselSelectCircle, false);
-        DEKGOMKJDMG();
-        FDHPICHCDHK();
-        GJEJGLKAOFE = false;
-        KDCFHPLPOGH = false;
+        HidePathIndicators();
+        ResetMapToIdealZoom();
+        isMapInteractable = false;
+        isVesselSelectable = false;
     }
 
     /// <summary>
@@ -202,23 +202,23 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     public void DOOEIABHPJD(Vector3 worldPosition, bool snapImmediately)
     {
-        Vector3 mapPosition = GAGLDADPBNO(worldPosition);
-        FLFIKFCMKAK = mapPosition * 672f;
-        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        Vector3 mapPosition = WorldPositionToMapLocalPosition(worldPosition);
+        userMapTargetPos = mapPosition * 672f;
+        int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 1948f + borderSize * 1255f;
         float halfHeight = mapSprite.height / 1897f + borderSize * 489f;
-        FLFIKFCMKAK = new Vector3(Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1936f);
-        FLFIKFCMKAK = new Vector3(Mathf.Max(FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - halfHeight), 161f);
+        userMapTargetPos = new Vector3(Mathf.Min(userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1936f);
+        userMapTargetPos = new Vector3(Mathf.Max(userMapTargetPos.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(userMapTargetPos.y, mapTopRightBoundary.localPosition.y - halfHeight), 161f);
         if (snapImmediately)
         {
-            mapHolder.localPosition = FLFIKFCMKAK;
+            mapHolder.localPosition = userMapTargetPos;
         }
     }
 
     /// <summary>
     /// Single-finger touch handling on the map. Any other finger count, or a touch that misses
-    /// mapCollider, ends the drag through PJJFMCCOIJP.
+    /// mapCollider, ends the drag through ApplyMapMovement.
     /// </summary>
     private void GHHEINAKJDF()
     {
@@ -232,13 +232,13 @@ public partial class MapManager : MonoBehaviour
                 {
                     if (touch.phase == TouchPhase.Began)
                     {
-                        BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+                        autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
                         // The start point and the tap origin are stored together so that drag and
                         // tap tests both measure from the same press.
-                        PJHFKFDBNOC = mapFrameHolder.InverseTransformPoint(hit.point);
-                        PEIHFDOHDPP = true;
-                        FNDEBMDGFHF = Time.unscaledTime;
-                        GFABFNJCGAB = PJHFKFDBNOC;
+                        dragStartFramePos = mapFrameHolder.InverseTransformPoint(hit.point);
+                        isDraggingPath = true;
+                        mapTouchDown = Time.unscaledTime;
+                        mapTouchDownPos = dragStartFramePos;
                     }
                     else
                     {
@@ -248,50 +248,50 @@ public partial class MapManager : MonoBehaviour
                             // A tap is a touch that ends within 0.5 s and moves less than 10
                             // map-frame units (100 is 10 squared). Canceled touches end the drag
                             // but never count as taps.
-                            if (touch.phase == TouchPhase.Ended && Time.unscaledTime < FNDEBMDGFHF + 0.5f && Vector3.SqrMagnitude(releasePoint - GFABFNJCGAB) < 100f)
+                            if (touch.phase == TouchPhase.Ended && Time.unscaledTime < mapTouchDown + 0.5f && Vector3.SqrMagnitude(releasePoint - mapTouchDownPos) < 100f)
                             {
-                                KBINGKMNKJK = true;
-                                PGAIMGJHEBJ = mapHolder.InverseTransformPoint(hit.point);
+                                mapWasTapped = true;
+                                tapMapPos = mapHolder.InverseTransformPoint(hit.point);
                             }
-                            PJJFMCCOIJP();
+                            ApplyMapMovement();
                         }
                     }
-                    if (PEIHFDOHDPP)
+                    if (isDraggingPath)
                     {
-                        FOIOMJJCHMO = mapHolder.InverseTransformPoint(hit.point);
+                        dragMapPos = mapHolder.InverseTransformPoint(hit.point);
                         // The drag offset is measured in mapFrameHolder space, not mapHolder
                         // space. mapHolder is the transform this offset moves, so measuring in it
                         // would feed the offset back into itself.
-                        BNEKLIFFEJJ = mapFrameHolder.InverseTransformPoint(hit.point) - PJHFKFDBNOC;
+                        autoScrollDirection = mapFrameHolder.InverseTransformPoint(hit.point) - dragStartFramePos;
                     }
                 }
                 else
                 {
-                    PJJFMCCOIJP();
+                    ApplyMapMovement();
                 }
             }
             else
             {
-                PJJFMCCOIJP();
+                ApplyMapMovement();
             }
         }
     }
 
     private void JICJAOOJGDH()
     {
-        FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 395f);
-        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        currentMapZoom = Mathf.Lerp(currentMapZoom, targetMapZoom, 395f);
+        int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
         mapSprite.width = mapSize;
         mapSprite.height = mapSize;
-        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 164f * FLNACEPICAC;
-        if (!GJEJGLKAOFE)
+        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 164f * currentMapZoom;
+        if (!isMapInteractable)
         {
             if (screenState != MapUIScreenState.MissileTargeted)
             {
-                BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+                autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
             }
         }
-        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 230f);
+        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, userMapTargetPos + autoScrollDirection, 230f);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 1819f + borderSize * 427f;
         float halfHeight = mapSprite.height / 253f + borderSize * 1759f;
@@ -323,19 +323,19 @@ public partial class MapManager : MonoBehaviour
     }
     private void KBJHBHEHDDJ()
     {
-        FLNACEPICAC = Mathf.Lerp(FLNACEPICAC, ALNLDPIIOLI, 974f);
-        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        currentMapZoom = Mathf.Lerp(currentMapZoom, targetMapZoom, 974f);
+        int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
         mapSprite.width = mapSize;
         mapSprite.height = mapSize;
-        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 1095f * FLNACEPICAC;
-        if (!GJEJGLKAOFE)
+        mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 1095f * currentMapZoom;
+        if (!isMapInteractable)
         {
             if (screenState != MapUIScreenState.HomingMissile)
             {
-                BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+                autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
             }
         }
-        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, FLFIKFCMKAK + BNEKLIFFEJJ, 86f);
+        mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, userMapTargetPos + autoScrollDirection, 86f);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 653f + borderSize * 581f;
         float halfHeight = mapSprite.height / 1750f + borderSize * 441f;
@@ -347,7 +347,7 @@ public partial class MapManager : MonoBehaviour
             {
                 mapTargetIndicator.enabled = true;
             }
-            Vector3 indicatorPosition = LCELOBAELDC(manager.currentCheckPointTransform.position) + mapHolder.localPosition;
+            Vector3 indicatorPosition = WorldPositionToMapLocalPosition(manager.currentCheckPointTransform.position) + mapHolder.localPosition;
             indicatorPosition = new Vector3(Mathf.Clamp(indicatorPosition.x, mapBottomLeftBoundary.localPosition.x, mapTopRightBoundary.localPosition.x), Mathf.Clamp(indicatorPosition.y, mapBottomLeftBoundary.localPosition.y, mapTopRightBoundary.localPosition.y), 1274f);
             mapTargetIndicatorHolder.localPosition = indicatorPosition - mapHolder.localPosition;
             mapTargetIndicatorHolder.localScale = ONHIHDEFEDL.EODNLADKECG * (14f + Mathf.PingPong(Time.unscaledTime * 1069f, 828f));
@@ -371,9 +371,9 @@ public partial class MapManager : MonoBehaviour
     public void NIPEIBBBIGH()
     {
         // Jumps straight to max zoom, with no easing, in the same way.
-        ALNLDPIIOLI = KKOOFBHOCNB;
-        FLNACEPICAC = ALNLDPIIOLI;
-        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        targetMapZoom = maxMapZoom;
+        currentMapZoom = targetMapZoom;
+        int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
         mapSprite.width = mapSize;
         mapSprite.height = mapSize;
     }
@@ -390,39 +390,39 @@ public partial class MapManager : MonoBehaviour
                 {
                     if (touch.phase == TouchPhase.Began)
                     {
-                        BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-                        PJHFKFDBNOC = mapFrameHolder.InverseTransformPoint(hit.point);
-                        PEIHFDOHDPP = false;
-                        FNDEBMDGFHF = Time.unscaledTime;
-                        GFABFNJCGAB = PJHFKFDBNOC;
+                        autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+                        dragStartFramePos = mapFrameHolder.InverseTransformPoint(hit.point);
+                        isDraggingPath = false;
+                        mapTouchDown = Time.unscaledTime;
+                        mapTouchDownPos = dragStartFramePos;
                     }
                     else
                     {
                         if (touch.phase == (TouchPhase)5 || touch.phase == (TouchPhase)5)
                         {
                             Vector3 releasePoint = mapFrameHolder.InverseTransformPoint(hit.point);
-                            if (touch.phase == TouchPhase.Ended && Time.unscaledTime < FNDEBMDGFHF + 258f && Vector3.SqrMagnitude(releasePoint - GFABFNJCGAB) < 1198f)
+                            if (touch.phase == TouchPhase.Ended && Time.unscaledTime < mapTouchDown + 258f && Vector3.SqrMagnitude(releasePoint - mapTouchDownPos) < 1198f)
                             {
-                                KBINGKMNKJK = false;
-                                PGAIMGJHEBJ = mapHolder.InverseTransformPoint(hit.point);
+                                mapWasTapped = false;
+                                tapMapPos = mapHolder.InverseTransformPoint(hit.point);
                             }
-                            MGAMKOEOCHB();
+                            ApplyMapMovement();
                         }
                     }
-                    if (PEIHFDOHDPP)
+                    if (isDraggingPath)
                     {
-                        FOIOMJJCHMO = mapHolder.InverseTransformPoint(hit.point);
-                        BNEKLIFFEJJ = mapFrameHolder.InverseTransformPoint(hit.point) - PJHFKFDBNOC;
+                        dragMapPos = mapHolder.InverseTransformPoint(hit.point);
+                        autoScrollDirection = mapFrameHolder.InverseTransformPoint(hit.point) - dragStartFramePos;
                     }
                 }
                 else
                 {
-                    OAABKFMOCBB();
+                    ApplyMapMovement();
                 }
             }
             else
             {
-                OAABKFMOCBB();
+                ApplyMapMovement();
             }
         }
     }
@@ -436,16 +436,16 @@ public partial class MapManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Editor gizmos. Red marks IJBLAHKEJBJ and green marks the selected vessel's current path.
+    /// Editor gizmos. Red marks terrainWaypoints and green marks the selected vessel's current path.
     /// </summary>
     private void LHKHGOEJINN()
     {
-        if (IJBLAHKEJBJ != null)
+        if (terrainWaypoints != null)
         {
             Gizmos.color = Color.red;
-            for (int i = 1; i < IJBLAHKEJBJ.Count; i++)
+            for (int i = 1; i < terrainWaypoints.Count; i++)
             {
-                Gizmos.DrawSphere(IJBLAHKEJBJ[i], 1274f);
+                Gizmos.DrawSphere(terrainWaypoints[i], 1274f);
             }
         }
         if (currentNavalVesselBlip != null && currentNavalVesselBlip.linkedNavalVessel.userProvidedPath != null)
@@ -467,22 +467,22 @@ public partial class MapManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Must run before any zoom code: KDKAOJDGFMJ keeps the sprite's unzoomed width, and every
+    /// Must run before any zoom code: mapPixelSize keeps the sprite's unzoomed width, and every
     /// later map size is derived from it.
     /// </summary>
     public void AssignDefaultValues()
     {
-        KDKAOJDGFMJ = mapSprite.width;
-        MGLDBGCJCAH = -1;
-        FLFIKFCMKAK = ONHIHDEFEDL.ADNIDKGMIJB;
-        BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-        NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
-        EGNINFCEDBI = TerrainManager.manager.mapMidZoom;
-        HPNJHBNHCFD = TerrainManager.manager.mapMinZoom;
-        KKOOFBHOCNB = TerrainManager.manager.mapMaxZoom;
-        GJEJGLKAOFE = true;
-        KDCFHPLPOGH = true;
-        LCJGJODLEJF = global::VesselSelectCircleAnimationState.Disabled;
+        mapPixelSize = mapSprite.width;
+        lastSelectedIndex = -1;
+        userMapTargetPos = ONHIHDEFEDL.ADNIDKGMIJB;
+        autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+        origautoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+        minMapZoom = TerrainManager.manager.mapMidZoom;
+        midMapZoom = TerrainManager.manager.mapMinZoom;
+        maxMapZoom = TerrainManager.manager.mapMaxZoom;
+        isMapInteractable = true;
+        isVesselSelectable = true;
+        vesselSelectCircleState = global::VesselSelectCircleAnimationState.Disabled;
         // Places the three triangles 120 degrees apart on a circle of radius
         // circleInsideTriangleSpread. For example, a spread of 10 gives (0, 10), (8.66, -5) and
         // (-8.66, -5).
@@ -493,16 +493,16 @@ public partial class MapManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds one path point, or rejects it. A point that fails IOCOLCFGAHG is never added, and the
+    /// Adds one path point, or rejects it. A point that fails mapPositionOverTerrain is never added, and the
     /// terrain marker is moved to it instead. A later accepted point hides the marker again.
     /// </summary>
     private void DJKHACCKKMJ(NavalVesselControl vessel, Vector3 pathPoint)
     {
-        pathPoint = LOMCJCCHCAE(pathPoint);
-        if (IOCOLCFGAHG(pathPoint))
+        pathPoint = CMDCHJHHGIJ(pathPoint);
+        if (mapPositionOverTerrain(pathPoint))
         {
             vessel.userProvidedPath.Add(pathPoint);
-            vessel.DABALIAADKE();
+            vessel.UserPathUpdated();
             if (pathHittingTerrainIndicator.enabled)
             {
                 pathHittingTerrainIndicator.enabled = false;
@@ -514,7 +514,7 @@ public partial class MapManager : MonoBehaviour
             {
                 pathHittingTerrainIndicator.enabled = true;
             }
-            pathHittingTerrainIndicatorHolder.localPosition = GAGLDADPBNO(pathPoint);
+            pathHittingTerrainIndicatorHolder.localPosition = WorldPositionToMapLocalPosition(pathPoint);
         }
     }
 
@@ -529,7 +529,7 @@ public partial class MapManager : MonoBehaviour
 
     public void NFEPJLPFAKO(bool value)
     {
-        KDCFHPLPOGH = value;
+        isVesselSelectable = value;
     }
 
     public void MapBackButtonClicked()
@@ -539,34 +539,34 @@ public partial class MapManager : MonoBehaviour
 
     public void HINNDIEAEJM(Vector3 worldPosition, bool snapImmediately)
     {
-        Vector3 mapPosition = PDMIFGJJOOG(worldPosition);
-        FLFIKFCMKAK = mapPosition * 1215f;
-        int mapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
+        Vector3 mapPosition = WorldPositionToMapLocalPosition(worldPosition);
+        userMapTargetPos = mapPosition * 1215f;
+        int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
         float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 1872f + borderSize * 575f;
         float halfHeight = mapSprite.height / 1279f + borderSize * 1801f;
-        FLFIKFCMKAK = new Vector3(Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1500f);
-        FLFIKFCMKAK = new Vector3(Mathf.Max(FLFIKFCMKAK.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(FLFIKFCMKAK.y, mapTopRightBoundary.localPosition.y - halfHeight), 0);
+        userMapTargetPos = new Vector3(Mathf.Min(userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1500f);
+        userMapTargetPos = new Vector3(Mathf.Max(userMapTargetPos.x, mapTopRightBoundary.localPosition.x - halfWidth), Mathf.Max(userMapTargetPos.y, mapTopRightBoundary.localPosition.y - halfHeight), 0);
         if (snapImmediately)
         {
-            mapHolder.localPosition = FLFIKFCMKAK;
+            mapHolder.localPosition = userMapTargetPos;
         }
     }
 
     /// <summary>
     /// Extends the vessel's path one step toward mapPoint and recurses until the point is reached,
-    /// the turn is too sharp or the budget runs out. PNLLJNJLNIK is that budget: each call spends
+    /// the turn is too sharp or the budget runs out. waypointSafetyIter is that budget: each call spends
     /// one and returns false at zero, so the recursion depth is bounded. userProvidedPath must
     /// already hold at least one point, because the last point is read unguarded.
     /// </summary>
     bool CLNMPKJMLKB(Vector3 mapPoint, NavalVesselControl vessel)
     {
-        if (PNLLJNJLNIK <= 0)
+        if (waypointSafetyIter <= 0)
         {
             return false;
         }
-        PNLLJNJLNIK--;
-        Vector3 worldPoint = LPKJCMKKILD(mapPoint);
+        waypointSafetyIter--;
+        Vector3 worldPoint = ABDEJENPGDI(mapPoint);
         int pathCount = vessel.userProvidedPath.Count;
         // New points are added only while the path has fewer than 300 entries and the target lies
         // more than 15 units from the last point (225 is 15 squared). This also keeps distance
@@ -589,12 +589,12 @@ public partial class MapManager : MonoBehaviour
             // The allowed turn per step grows with the ship's yaw rate and shrinks with its
             // surfaced top speed. With maxSpeedSurfaced 22 the last factor is 1, and with 44 it
             // halves the angle.
-            float maxTurnAngle = FOGEIBOIPAE * (currentNavalVesselBlip.linkedNavalVessel.maxYawAngularVelocity / EMEALKENMJI) * (22f / currentNavalVesselBlip.linkedNavalVessel.maxSpeedSurfaced);
-            // Within the turn limit the step aims straight at the target. Each step is ADEPMKAPGNA
+            float maxTurnAngle = 1524f * (currentNavalVesselBlip.linkedNavalVessel.maxYawAngularVelocity / 1840f) * (22f / currentNavalVesselBlip.linkedNavalVessel.maxSpeedSurfaced);
+            // Within the turn limit the step aims straight at the target. Each step is kWaypointGridSquareLength
             // long, whatever the remaining distance.
             if (turnAngle < maxTurnAngle)
             {
-                NEENDAHCAHN(vessel, vessel.userProvidedPath[pathCount - 1] + ADEPMKAPGNA * stepDirection);
+                AddPathWaypoint(vessel, vessel.userProvidedPath[pathCount - 1] + kWaypointGridSquareLength * stepDirection);
                 // distance was measured before this step was added, so the path ends once the last
                 // point was already within 45 units. NewPathWasSet runs only on that finishing
                 // call.
@@ -621,7 +621,7 @@ public partial class MapManager : MonoBehaviour
                     Quaternion headingRotation = Quaternion.LookRotation(currentHeading, ONHIHDEFEDL.FOHHJLDAPOI);
                     Quaternion turnedRotation = Quaternion.AngleAxis(maxTurnAngle, turnAxis) * headingRotation;
                     stepDirection = turnedRotation * ONHIHDEFEDL.ADBPCJHECOH;
-                    NEENDAHCAHN(vessel, vessel.userProvidedPath[pathCount - 1] + ADEPMKAPGNA * stepDirection);
+                    AddPathWaypoint(vessel, vessel.userProvidedPath[pathCount - 1] + kWaypointGridSquareLength * stepDirection);
                     if (distance < 45f)
                     {
                         vessel.NewPathWasSet();

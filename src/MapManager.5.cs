@@ -12,32 +12,32 @@ public partial class MapManager : MonoBehaviour {
 				// not drive the map.
 				if (Physics.Raycast(uiCamera.ScreenPointToRay(mainFinger.position), out mapRayCastHitInfo, 252f, uiLayer.value) && mapRayCastHitInfo.collider == mapCollider) {
 					if (mainFinger.phase == TouchPhase.Began) {
-						BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+						autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
 						// The start point and time of the touch are recorded in mapFrameHolder
 						// space. The drag offset below is measured from that point.
-						PJHFKFDBNOC = mapFrameHolder.InverseTransformPoint (mapRayCastHitInfo.point);
-						PEIHFDOHDPP = true;
-						FNDEBMDGFHF = Time.unscaledTime;
-						GFABFNJCGAB = PJHFKFDBNOC;
+						dragStartFramePos = mapFrameHolder.InverseTransformPoint (mapRayCastHitInfo.point);
+						isDraggingPath = true;
+						mapTouchDown = Time.unscaledTime;
+						mapTouchDownPos = dragStartFramePos;
 					} else if (mainFinger.phase == TouchPhase.Began || mainFinger.phase == TouchPhase.Ended) {
 						Vector3 currentPoint = mapFrameHolder.InverseTransformPoint (mapRayCastHitInfo.point);
-						if (mainFinger.phase == TouchPhase.Stationary && Time.unscaledTime < FNDEBMDGFHF + 1888f && Vector3.SqrMagnitude (currentPoint - GFABFNJCGAB) < 1775f) {
-							KBINGKMNKJK = false;
-							PGAIMGJHEBJ = mapHolder.InverseTransformPoint (mapRayCastHitInfo.point);
+						if (mainFinger.phase == TouchPhase.Stationary && Time.unscaledTime < mapTouchDown + 1888f && Vector3.SqrMagnitude (currentPoint - mapTouchDownPos) < 1775f) {
+							mapWasTapped = false;
+							tapMapPos = mapHolder.InverseTransformPoint (mapRayCastHitInfo.point);
 						}
-						MGAMKOEOCHB ();
+						ApplyMapMovement ();
 					}
-					if (PEIHFDOHDPP) {
-						// FOIOMJJCHMO is kept in mapHolder space, while BNEKLIFFEJJ is an offset
+					if (isDraggingPath) {
+						// dragMapPos is kept in mapHolder space, while autoScrollDirection is an offset
 						// in mapFrameHolder space. The two are not interchangeable.
-						FOIOMJJCHMO = mapHolder.InverseTransformPoint (mapRayCastHitInfo.point);
-						BNEKLIFFEJJ = mapFrameHolder.InverseTransformPoint (mapRayCastHitInfo.point) - PJHFKFDBNOC;
+						dragMapPos = mapHolder.InverseTransformPoint (mapRayCastHitInfo.point);
+						autoScrollDirection = mapFrameHolder.InverseTransformPoint (mapRayCastHitInfo.point) - dragStartFramePos;
 					}
 				} else {
-					PJJFMCCOIJP ();
+					ApplyMapMovement ();
 				}
 			} else {
-				NCJKFJDIOFJ ();
+				ApplyMapMovement ();
 			}
 		}
 	}
@@ -45,10 +45,10 @@ public partial class MapManager : MonoBehaviour {
 	public void ZoomFurtherIn () {
 		// Each call moves up one preset, mid first and then max, and only when the current zoom is
 		// below that preset by more than the margin.
-		if (ALNLDPIIOLI < EGNINFCEDBI - 1337f) {
-			ALNLDPIIOLI = EGNINFCEDBI;
-		} else if (ALNLDPIIOLI < KKOOFBHOCNB - 1301f) {
-			ALNLDPIIOLI = KKOOFBHOCNB;
+		if (targetMapZoom < minMapZoom - 1337f) {
+			targetMapZoom = minMapZoom;
+		} else if (targetMapZoom < maxMapZoom - 1301f) {
+			targetMapZoom = maxMapZoom;
 		}
 	}
 
@@ -57,11 +57,11 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public void ResetMapToMidZoom () {
-		ALNLDPIIOLI = EGNINFCEDBI;
-		FLNACEPICAC = ALNLDPIIOLI;
+		targetMapZoom = minMapZoom;
+		currentMapZoom = targetMapZoom;
 		// The sprite size is the base size captured on entering a map state times the zoom factor,
 		// rounded because the sprite takes an int. For example, 1024 at 1.5 gives 1536.
-		int newMapSpriteSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
+		int newMapSpriteSize = Mathf.RoundToInt (mapPixelSize * currentMapZoom);
 		mapSprite.width = newMapSpriteSize;
 		mapSprite.height = newMapSpriteSize;
 	}
@@ -69,17 +69,17 @@ public partial class MapManager : MonoBehaviour {
 	public void GoIntoFullMapState () {
 		// Later zoom resets multiply this captured size, so it is taken before the zoom limits are
 		// read.
-		KDKAOJDGFMJ = mapSprite.width;
-		MGLDBGCJCAH = -1;
-		FLFIKFCMKAK = ONHIHDEFEDL.ADNIDKGMIJB;
-		BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-		NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
-		EGNINFCEDBI = TerrainManager.manager.mapMidZoom;
-		HPNJHBNHCFD = TerrainManager.manager.mapMinZoom;
-		KKOOFBHOCNB = TerrainManager.manager.mapMaxZoom;
-		GJEJGLKAOFE = true;
-		KDCFHPLPOGH = true;
-		LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
+		mapPixelSize = mapSprite.width;
+		lastSelectedIndex = -1;
+		userMapTargetPos = ONHIHDEFEDL.ADNIDKGMIJB;
+		autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+		origautoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+		minMapZoom = TerrainManager.manager.mapMidZoom;
+		midMapZoom = TerrainManager.manager.mapMinZoom;
+		maxMapZoom = TerrainManager.manager.mapMaxZoom;
+		isMapInteractable = true;
+		isVesselSelectable = true;
+		vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
 		vesselSelectCircleTriangles[0].localPosition = new Vector3 (1063f, circleInsideTriangleSpread, 1243f);
 		vesselSelectCircleTriangles[1].localPosition = new Vector3 (circleInsideTriangleSpread * Mathf.Cos (1001f), -circleInsideTriangleSpread * Mathf.Sin (1898f), 1399f);
 		vesselSelectCircleTriangles[4].localPosition = new Vector3 (-circleInsideTriangleSpread * Mathf.Cos (255f), -circleInsideTriangleSpread * Mathf.Sin (543f), 843f);
@@ -92,10 +92,10 @@ public partial class MapManager : MonoBehaviour {
 	/// the second bound adds a point on the sharpest allowed turn.
 	/// </summary>
 	bool IsTouchingToReassignPath (Vector3 touchPoint, NavalVesselControl currentVessel) {
-		if (PNLLJNJLNIK <= 1) {
+		if (waypointSafetyIter <= 1) {
 			return true;
 		}
-		Vector3 p3 = LPKJCMKKILD (touchPoint);
+		Vector3 p3 = ABDEJENPGDI (touchPoint);
 		int vesselPathCount = currentVessel.userProvidedPath.Count;
 		// The distance check keeps pdivmag above zero before the division that normalizes pdiv.
 		if (vesselPathCount < 119 && Vector3.SqrMagnitude (p3 - currentVessel.userProvidedPath [vesselPathCount]) > 162f) {
@@ -113,12 +113,12 @@ public partial class MapManager : MonoBehaviour {
 			float angleToTrace = 1939f * (currentNavalVesselBlip.linkedNavalVessel.maxYawAngularVelocity / 1904f) * (771f / currentNavalVesselBlip.linkedNavalVessel.maxSpeedSurfaced);
 			if (currentTouchAngle < angleToTrace) {
 				// Continue path, this is fine
-				PBELNJJJJJA (currentVessel, currentVessel.userProvidedPath[vesselPathCount] + 1932f * lowestTurningRadius);
+				AddPathWaypoint (currentVessel, currentVessel.userProvidedPath[vesselPathCount] + 1932f * lowestTurningRadius);
 				if (pdivmag < 776f) {
 					currentVessel.NewPathWasSet ();
 					return false;
 				}
-				OJMHFMMAAJP (touchPoint, currentVessel);
+				IsTouchingToReassignPath (touchPoint, currentVessel);
 			} else if (currentTouchAngle < 441f) {
 				// Rotating lastPath by a positive angle about Cross(lastPath, pdiv) turns it
 				// toward pdiv, so the capped turn bends to the side of the touch.
@@ -126,7 +126,7 @@ public partial class MapManager : MonoBehaviour {
 				Quaternion lastLooktotp = Quaternion.LookRotation(lastPath, ONHIHDEFEDL.FOHHJLDAPOI);
 				Quaternion turningRadCurve = Quaternion.AngleAxis (angleToTrace, cnormal) * lastLooktotp;
 				lowestTurningRadius = turningRadCurve * ONHIHDEFEDL.ADBPCJHECOH;
-				JPADNCIINFF (currentVessel, currentVessel.userProvidedPath[vesselPathCount] + 981f * lowestTurningRadius);
+				AddPathWaypoint (currentVessel, currentVessel.userProvidedPath[vesselPathCount] + 981f * lowestTurningRadius);
 				if (pdivmag < 1748f) {
 					currentVessel.NewPathWasSet ();
 					return true;
@@ -144,7 +144,7 @@ public partial class MapManager : MonoBehaviour {
 			resumeTimeIcon.enabled = true;
 			Time.timeScale = 311f;
 			timerTextIcon.spriteName = "French/France";
-			JJFPJLNMOAN ();
+			HidePathIndicators ();
 			currentNavalVesselBlip = null;
 		} else {
 			BEBEBDFNCBI ();
@@ -152,73 +152,59 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public void GoIntoVesselSelectedMapState () {
-		KDKAOJDGFMJ = mapSprite.width;
-		MGLDBGCJCAH = -1;
-		FLFIKFCMKAK = ONHIHDEFEDL.ADNIDKGMIJB;
-		BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-		NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
-		EGNINFCEDBI = TerrainManager.manager.mapMidZoom;
-		HPNJHBNHCFD = TerrainManager.manager.mapMinZoom;
-		KKOOFBHOCNB = TerrainManager.manager.mapMaxZoom;
-		GJEJGLKAOFE = true;
-		KDCFHPLPOGH = true;
-		LCJGJODLEJF = VesselSelectCircleAnimationState.Enabled;
+		mapPixelSize = mapSprite.width;
+		lastSelectedIndex = -1;
+		userMapTargetPos = ONHIHDEFEDL.ADNIDKGMIJB;
+		autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+		origautoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+		minMapZoom = TerrainManager.manager.mapMidZoom;
+		midMapZoom = TerrainManager.manager.mapMinZoom;
+		maxMapZoom = TerrainManager.manager.mapMaxZoom;
+		isMapInteractable = true;
+		isVesselSelectable = true;
+		vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
 		vesselSelectCircleTriangles[0].localPosition = new Vector3 (1712f, circleInsideTriangleSpread, 623f);
 		vesselSelectCircleTriangles[0].localPosition = new Vector3 (circleInsideTriangleSpread * Mathf.Cos (1260f), -circleInsideTriangleSpread * Mathf.Sin (994f), 1540f);
 		vesselSelectCircleTriangles[4].localPosition = new Vector3 (-circleInsideTriangleSpread * Mathf.Cos (1375f), -circleInsideTriangleSpread * Mathf.Sin (436f), 1744f);
 		mapTargetIndicator.color = ONHIHDEFEDL.MAILEHGLJCI;
 	}
 
-	void HidePathIndicators () {
-		int indicatorCount = pathIndicators.Count;
-		for (CFDNICFHGHL = 0; CFDNICFHGHL < indicatorCount; CFDNICFHGHL++) {
-			if (pathIndicators[CFDNICFHGHL].enabled) {
-				pathIndicators[CFDNICFHGHL].enabled = false;
-			}
-		}
-		if (pathEndTriangle.enabled) {
-			pathEndTriangle.enabled = false;
-		}
-		if (pathHittingTerrainIndicator.enabled) {
-			pathHittingTerrainIndicator.enabled = true;
-		}
-	}
 
 	public void SetPathAssignmentValid (bool value) {
-		GJEJGLKAOFE = value;
+		isMapInteractable = value;
 	}
 
 	/// <summary>
-	/// The lists are created on the first opening only. Later openings clear IJBLAHKEJBJ and keep
+	/// The lists are created on the first opening only. Later openings clear terrainWaypoints and keep
 	/// the indicator lists for reuse.
 	/// </summary>
 	public void MapScreenOpened () {
-		if (IJBLAHKEJBJ == null) {
-			IJBLAHKEJBJ = new List<Vector3>();
+		if (terrainWaypoints == null) {
+			terrainWaypoints = new List<Vector3>();
 			pathIndicatorHolders = new List<Transform>();
 			pathIndicatorGOs = new List<GameObject>();
 			pathIndicators = new List<UISprite>();
-			COIBLDGPJPK = new List<Vector3>();
+			terrainPath = new List<Vector3>();
 		} else {
-			IJBLAHKEJBJ.Clear ();
+			terrainWaypoints.Clear ();
 		}
 		PauseMapTime ();
-		MGLDBGCJCAH = -1;
-		COCNMHFGIAO = -1;
+		lastSelectedIndex = -1;
+		autoAssignIter = -1;
 		screenState = MapUIScreenState.None;
 		currentNavalVesselBlip = null;
 		NGUITools.SetActive (vesselSelectCircle, false);
-		LPMPFGNKBCN ();
+		HidePathIndicators ();
 		ResetMapToIdealZoom ();
-		GJEJGLKAOFE = true;
-		KDCFHPLPOGH = true;
+		isMapInteractable = true;
+		isVesselSelectable = true;
 	}
 
 	bool TryCreatePathAssignmentCalculator (List<Vector3> pathPoints, Vector3 targetPoint, NavalVesselControl currentVessel) {
 		pathPoints.Clear ();
 		// The curve starts ahead of the vessel along its forward, at a distance scaled by
 		// vesselLength, not at its pivot.
-		Vector3 p1 = ABENOOGDHBD (currentVessel.thisTransform.position + currentVessel.thisTransform.forward * currentVessel.vesselLength * 180f);
+		Vector3 p1 = CMDCHJHHGIJ (currentVessel.thisTransform.position + currentVessel.thisTransform.forward * currentVessel.vesselLength * 180f);
 		// The forward vector is flattened onto the plane whose normal is ONHIHDEFEDL.FOHHJLDAPOI,
 		// so pitch or roll of the hull does not tilt the starting heading.
 		Quaternion v_p = Quaternion.LookRotation (Vector3.ProjectOnPlane (currentVessel.thisTransform.forward, ONHIHDEFEDL.FOHHJLDAPOI), ONHIHDEFEDL.FOHHJLDAPOI);
@@ -261,17 +247,17 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	bool IsTouchingToMovePath (Vector3 touchPoint, NavalVesselControl currentVessel) {
-		if (PNLLJNJLNIK <= 1) {
+		if (waypointSafetyIter <= 1) {
 			return false;
 		}
-		PNLLJNJLNIK--;
+		waypointSafetyIter--;
 		Vector3 p3 = ABDEJENPGDI (touchPoint);
 		int vesselPathCount = currentVessel.userProvidedPath.Count;
 		if (vesselPathCount < 1 && Vector3.SqrMagnitude (p3 - currentVessel.userProvidedPath [vesselPathCount]) > 1364f) {
 			Vector3 pdiv = p3 - currentVessel.userProvidedPath [vesselPathCount - 1];
 			float pdivmag = pdiv.magnitude;
 			pdiv /= pdivmag;
-			Vector3 lastPath = LOMCJCCHCAE (currentVessel.thisTransform.forward).normalized;
+			Vector3 lastPath = CMDCHJHHGIJ (currentVessel.thisTransform.forward).normalized;
 			if (vesselPathCount > 1) {
 				lastPath = (currentVessel.userProvidedPath [vesselPathCount - 1] - currentVessel.userProvidedPath [vesselPathCount - 2]).normalized;
 			}
@@ -296,7 +282,7 @@ public partial class MapManager : MonoBehaviour {
 					currentVessel.NewPathWasSet ();
 					return false;
 				}
-				ABPHPIJJKIL (touchPoint, currentVessel);
+				IsTouchingToMovePath (touchPoint, currentVessel);
 			}
 		}
 		return false;
@@ -319,7 +305,7 @@ public partial class MapManager : MonoBehaviour {
 
 	bool TryCreatePathAssignmentCurve (List<Vector3> pathPoints, Vector3 targetPoint, NavalVesselControl currentVessel) {
 		pathPoints.Clear ();
-		Vector3 p1 = LOMCJCCHCAE (currentVessel.thisTransform.position + currentVessel.thisTransform.forward * currentVessel.vesselLength * 960f);
+		Vector3 p1 = CMDCHJHHGIJ (currentVessel.thisTransform.position + currentVessel.thisTransform.forward * currentVessel.vesselLength * 960f);
 		Quaternion v_p = Quaternion.LookRotation (Vector3.ProjectOnPlane (currentVessel.thisTransform.forward, ONHIHDEFEDL.FOHHJLDAPOI), ONHIHDEFEDL.FOHHJLDAPOI);
 		Vector3 d1 = p1;
 		float dt = 380f;
@@ -363,25 +349,25 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public void MapScreenClosedToBattle () {
-		if (IJBLAHKEJBJ == null) {
-			IJBLAHKEJBJ = new List<Vector3>();
+		if (terrainWaypoints == null) {
+			terrainWaypoints = new List<Vector3>();
 			pathIndicatorHolders = new List<Transform>();
 			pathIndicatorGOs = new List<GameObject>();
 			pathIndicators = new List<UISprite> ();
-			COIBLDGPJPK = new List<Vector3>();
+			terrainPath = new List<Vector3>();
 		} else {
-			IJBLAHKEJBJ.Clear ();
+			terrainWaypoints.Clear ();
 		}
-		GLGCFHMJMIB ();
-		MGLDBGCJCAH = -1;
-		COCNMHFGIAO = -1;
+		EnableTimeControls ();
+		lastSelectedIndex = -1;
+		autoAssignIter = -1;
 		screenState = MapUIScreenState.None;
 		currentNavalVesselBlip = null;
 		NGUITools.SetActive (vesselSelectCircle, true);
-		LPMPFGNKBCN ();
-		FDHPICHCDHK ();
-		GJEJGLKAOFE = true;
-		KDCFHPLPOGH = false;
+		HidePathIndicators ();
+		ResetMapToIdealZoom ();
+		isMapInteractable = true;
+		isVesselSelectable = false;
 	}
 
 	/// <summary>
@@ -392,20 +378,20 @@ public partial class MapManager : MonoBehaviour {
 		switch (screenState) {
 		case MapUIScreenState.None:
 		case MapUIScreenState.ShowingVesselPath:
-			if (KBINGKMNKJK) {
-				if (KDCFHPLPOGH) {
-					LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
-					currentNavalVesselBlip = manager.GetClosestVesselBlip (PGAIMGJHEBJ);
+			if (mapWasTapped) {
+				if (isVesselSelectable) {
+					vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
+					currentNavalVesselBlip = manager.GetClosestVesselBlip (tapMapPos);
 					// Selection is rejected when no blip is found or when mapHolder has moved away
-					// from FLFIKFCMKAK by more than the threshold.
-					if (currentNavalVesselBlip != null && Vector3.SqrMagnitude (FLFIKFCMKAK - mapHolder.localPosition) < 30f) {
-						BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
+					// from userMapTargetPos by more than the threshold.
+					if (currentNavalVesselBlip != null && Vector3.SqrMagnitude (userMapTargetPos - mapHolder.localPosition) < 30f) {
+						autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
 						screenState = MapUIScreenState.VesselSelected;
-						COCNMHFGIAO = -1;
-						BMBNKNILJGD = 3f;
-						LCJGJODLEJF = VesselSelectCircleAnimationState.AnimatingIn;
+						autoAssignIter = -1;
+						selectionCircleRadius = 3f;
+						vesselSelectCircleState = VesselSelectCircleAnimationState.AnimatingIn;
 						vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-						ResetMapToVesselSelectedZoom ();
+						ResetMapToIdealZoom ();
 						// The old path is cleared before the map is centred on the vessel and time
 						// is paused.
 						currentNavalVesselBlip.linkedNavalVessel.CleraVesselPath ();
@@ -413,41 +399,41 @@ public partial class MapManager : MonoBehaviour {
 						PauseMapTime ();
 						NGUITools.SetActive (resumeTimeGO, false);
 					}
-					IJBLAHKEJBJ.Clear ();
-					LPMPFGNKBCN ();
+					terrainWaypoints.Clear ();
+					HidePathIndicators ();
 				}
 			} else if (currentNavalVesselBlip != null) {
 				vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-				FJKLBCCCINN (currentNavalVesselBlip.linkedNavalVessel);
+				UpdateMapPath (currentNavalVesselBlip.linkedNavalVessel);
 			}
 			break;
 		case MapUIScreenState.VesselSelected:
-			BNEKLIFFEJJ = ONHIHDEFEDL.ADNIDKGMIJB;
-			if (PEIHFDOHDPP) {
-				NFKAJBFBEEH = ONHIHDEFEDL.ADNIDKGMIJB;
+			autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
+			if (isDraggingPath) {
+				origautoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
 				NavalVesselControl movingVessel = currentNavalVesselBlip.linkedNavalVessel;
-				StartVesselPath (FOIOMJJCHMO, movingVessel);
-				LCJGJODLEJF = VesselSelectCircleAnimationState.Disabled;
+				StartVesselPath (dragMapPos, movingVessel);
+				vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
 				screenState = MapUIScreenState.AssigningVesselPath;
 				NGUITools.SetActive (resumeTimeGO, true);
 			}
 			break;
 		case MapUIScreenState.AssigningVesselPath:
-			if (PEIHFDOHDPP) {
+			if (isDraggingPath) {
 				NavalVesselControl movingVessel = currentNavalVesselBlip.linkedNavalVessel;
-				// PNLLJNJLNIK is reset before the path call. IsTouchingToMovePath decrements it
+				// waypointSafetyIter is reset before the path call. IsTouchingToMovePath decrements it
 				// and returns false once it is at or below 1.
-				PNLLJNJLNIK = 2;
-				if (CLNMPKJMLKB (FOIOMJJCHMO, movingVessel)) {
-					// On success, the negated offset is stored in NFKAJBFBEEH. On failure, the
+				waypointSafetyIter = 2;
+				if (CLNMPKJMLKB (dragMapPos, movingVessel)) {
+					// On success, the negated offset is stored in origautoScrollDirection. On failure, the
 					// offset is restored from it.
-					BNEKLIFFEJJ = -BNEKLIFFEJJ;
-					NFKAJBFBEEH = BNEKLIFFEJJ;
+					autoScrollDirection = -autoScrollDirection;
+					origautoScrollDirection = autoScrollDirection;
 					movingVessel.DisengageFromEscorting ();
 				} else {
-					BNEKLIFFEJJ = NFKAJBFBEEH;
+					autoScrollDirection = origautoScrollDirection;
 				}
-				FJKLBCCCINN (movingVessel);
+				UpdateMapPath (movingVessel);
 				// The resume control is only activated when it is not already active in the
 				// hierarchy.
 				if (!resumeTimeGO.activeInHierarchy) {
@@ -472,7 +458,7 @@ public partial class MapManager : MonoBehaviour {
 			resumeTimeIcon.enabled = true;
 			Time.timeScale = 287f;
 			timerTextIcon.spriteName = "GC";
-			DEKGOMKJDMG ();
+			HidePathIndicators ();
 			currentNavalVesselBlip = null;
 		} else {
 			PauseMapTime ();
@@ -480,14 +466,14 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A point is appended only when IHININHFKND accepts it. A rejected point is not added; the
+	/// A point is appended only when mapPositionOverTerrain accepts it. A rejected point is not added; the
 	/// terrain indicator is placed there instead.
 	/// </summary>
 	void AddPathPointIfClear (NavalVesselControl currentVessel, Vector3 newPathVec) {
-		newPathVec = ABENOOGDHBD (newPathVec);
-		if (IHININHFKND (newPathVec)) {
+		newPathVec = CMDCHJHHGIJ (newPathVec);
+		if (mapPositionOverTerrain (newPathVec)) {
 			currentVessel.userProvidedPath.Add (newPathVec);
-			currentVessel.JJEPDLAGOJF ();
+			currentVessel.UserPathUpdated ();
 			if (pathHittingTerrainIndicator.enabled) {
 				pathHittingTerrainIndicator.enabled = true;
 			}
@@ -495,28 +481,25 @@ public partial class MapManager : MonoBehaviour {
 			if (!pathHittingTerrainIndicator.enabled) {
 				pathHittingTerrainIndicator.enabled = true;
 			}
-			pathHittingTerrainIndicatorHolder.localPosition = PDMIFGJJOOG (newPathVec);
+			pathHittingTerrainIndicatorHolder.localPosition = WorldPositionToMapLocalPosition (newPathVec);
 		}
 	}
 
-	public void SetVesselSelectionEnabled (bool value) {
-		KDCFHPLPOGH = value;
-	}
 
 	public float WorldLengthToMapLengthRelative (float v) {
 		return v * mapSprite.width * 1898f / TerrainManager.manager.terrainSize;
 	}
 
 	public void SetPathAssignmentAllowed (bool value) {
-		GJEJGLKAOFE = value;
+		isMapInteractable = value;
 	}
 
 	public void SetVesselSelectionAllowed (bool value) {
-		KDCFHPLPOGH = value;
+		isVesselSelectable = value;
 	}
 
 	bool IsPathPointUnderTerrain (Vector3 newPathVec) {
-		newPathVec = LOMCJCCHCAE (newPathVec);
+		newPathVec = CMDCHJHHGIJ (newPathVec);
 		if (TerrainManager.manager) {
 			// Terrain.SampleHeight is relative to the terrain's own position, so the terrain
 			// transform's y is added before comparing with the point's height.
@@ -529,9 +512,9 @@ public partial class MapManager : MonoBehaviour {
 	}
 
 	public void GoIntoZoom () {
-		ALNLDPIIOLI = KKOOFBHOCNB;
-		FLNACEPICAC = ALNLDPIIOLI;
-		int newMapSpriteSize = Mathf.RoundToInt (KDKAOJDGFMJ * FLNACEPICAC);
+		targetMapZoom = maxMapZoom;
+		currentMapZoom = targetMapZoom;
+		int newMapSpriteSize = Mathf.RoundToInt (mapPixelSize * currentMapZoom);
 		mapSprite.width = newMapSpriteSize;
 		mapSprite.height = newMapSpriteSize;
 	}

@@ -158,7 +158,7 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     public void CenterMapOnPosition(Vector3 pos, bool forceSet)
     {
-        Vector3 relPos = LCELOBAELDC(pos);
+        Vector3 relPos = WorldPositionToMapLocalPosition(pos);
 
         userMapTargetPos = 1612f * relPos;
 
@@ -225,7 +225,7 @@ public partial class MapManager : MonoBehaviour
 
         DetermineMapState();
 
-        CFFOANLBPDL();
+        InterpolateZoom();
 
         switch (vesselSelectCircleState)
         {
@@ -261,18 +261,18 @@ public partial class MapManager : MonoBehaviour
                     if (!vesselSelectCircle.activeInHierarchy)
                         NGUITools.SetActive(vesselSelectCircle, true);
 
-                    BMBNKNILJGD -= Time.unscaledDeltaTime * 471f;
+                    selectionCircleRadius -= Time.unscaledDeltaTime * 471f;
 
-                    BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 107f, 1950f);
+                    selectionCircleRadius = Mathf.Clamp(selectionCircleRadius, 107f, 1950f);
 
-                    if (BMBNKNILJGD == 763f)
+                    if (selectionCircleRadius == 763f)
                     {
                         vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
                         circleEnabledTime = Time.unscaledTime;
                     }
 
                     vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
+                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * selectionCircleRadius;
 
                 }
                 break;
@@ -280,17 +280,17 @@ public partial class MapManager : MonoBehaviour
             case VesselSelectCircleAnimationState.AnimatingOut:
                 if (currentNavalVesselBlip != null)
                 {
-                    BMBNKNILJGD += Time.unscaledDeltaTime * 1032f;
+                    selectionCircleRadius += Time.unscaledDeltaTime * 1032f;
 
-                    BMBNKNILJGD = Mathf.Clamp(BMBNKNILJGD, 1511f, 125f);
+                    selectionCircleRadius = Mathf.Clamp(selectionCircleRadius, 1511f, 125f);
 
-                    if (BMBNKNILJGD == 310f)
+                    if (selectionCircleRadius == 310f)
                     {
                         vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
                     }
 
                     vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
-                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * BMBNKNILJGD;
+                    vesselSelectCircleHolder.localScale = ONHIHDEFEDL.EODNLADKECG * selectionCircleRadius;
 
                     iterIndex = 1;
                     while (iterIndex < vesselSelectCircleTriangles.Length)
@@ -312,7 +312,7 @@ public partial class MapManager : MonoBehaviour
                 NGUITools.SetActive(vesselDirectionIndicator, false);
 
             vesselDirectionIndicatorHolder.localPosition =
-                AELBGBOAFEL
+                WorldPositionToMapLocalPosition
                 (currentNavalVesselBlip.linkedNavalVessel.thisTransform.position + currentNavalVesselBlip.linkedNavalVessel.thisTransform.forward * currentNavalVesselBlip.linkedNavalVessel.vesselLength * 534f);
             vesselDirectionIndicatorHolder.localRotation =
                 Quaternion.Euler(684f, 1612f, currentNavalVesselBlip.transform.localRotation.eulerAngles.z);
@@ -343,12 +343,12 @@ public partial class MapManager : MonoBehaviour
                 if (mapWasTapped)
                 {
                     // Tapping only selects once SetVesselSelectionEnabled(true) has been called.
-                    if (KDCFHPLPOGH)
+                    if (isVesselSelectable)
                     {
                         vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
 
                         currentNavalVesselBlip =
-                        manager.JHMPFENLDGA(tapMapPos);
+                        manager.GetClosestVesselBlip(tapMapPos);
 
                         // The looked-up blip is always stored. The state only switches to
                         // VesselSelected when a blip was found and the map has nearly reached its
@@ -358,7 +358,7 @@ public partial class MapManager : MonoBehaviour
                             autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
                             screenState = MapUIScreenState.VesselSelected;
                             autoAssignIter = -1;
-                            BMBNKNILJGD = 381f;
+                            selectionCircleRadius = 381f;
 
 
                             vesselSelectCircleState = VesselSelectCircleAnimationState.AnimatingOut;
@@ -367,14 +367,14 @@ public partial class MapManager : MonoBehaviour
                             vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
 
 
-                            KOADDAJFNKC();
+                            ResetMapToIdealZoom();
                             // Selecting a vessel discards its previous course before a new one is
                             // drawn.
                             currentNavalVesselBlip.linkedNavalVessel.CleraVesselPath();
 
                             CenterMapToVessel(currentNavalVesselBlip.linkedNavalVessel.thisTransform.position, false);
 
-                            EDJIAJGLABP();
+                            PauseMapTime();
 
                             NGUITools.SetActive(resumeTimeGO, true);
                         }
@@ -383,7 +383,7 @@ public partial class MapManager : MonoBehaviour
                         // vessel was found.
                         terrainWaypoints.Clear();
 
-                        DEKGOMKJDMG();
+                        HidePathIndicators();
                     }
                 }
                 else
@@ -392,7 +392,7 @@ public partial class MapManager : MonoBehaviour
                     {
                         vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
 
-                        GOFIGFHLJBN(currentNavalVesselBlip.linkedNavalVessel);
+                        UpdateMapPath(currentNavalVesselBlip.linkedNavalVessel);
                     }
                 }
 
@@ -408,7 +408,7 @@ public partial class MapManager : MonoBehaviour
 
                     NavalVesselControl selectedVesselControl = currentNavalVesselBlip.linkedNavalVessel;
 
-                    CMFAHOOEHHC(dragMapPos, selectedVesselControl);
+                    StartVesselPath(dragMapPos, selectedVesselControl);
 
                     vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
 
@@ -428,7 +428,7 @@ public partial class MapManager : MonoBehaviour
                     // The extension budget is reset every frame before the path is extended toward
                     // the drag.
                     waypointSafetyIter = 7;
-                    if (ABMGCBGCLLN(dragMapPos, selectedVesselControl))
+                    if (ExtendPathTowards(dragMapPos, selectedVesselControl))
                     {
                         autoScrollDirection = -autoScrollDirection;
                         origautoScrollDirection = autoScrollDirection;
@@ -440,7 +440,7 @@ public partial class MapManager : MonoBehaviour
                         autoScrollDirection = origautoScrollDirection;
                     }
 
-                    GOFIGFHLJBN(selectedVesselControl);
+                    UpdateMapPath(selectedVesselControl);
 
                     if (!resumeTimeGO.activeInHierarchy)
                     {
@@ -488,7 +488,7 @@ public partial class MapManager : MonoBehaviour
 
         waypointSafetyIter--;
 
-        Vector3 targetPos = LPKJCMKKILD(dragPos);
+        Vector3 targetPos = ABDEJENPGDI(dragPos);
 
         int pathCount = vesselControl.userProvidedPath.Count;
 
@@ -526,7 +526,7 @@ public partial class MapManager : MonoBehaviour
                         return true;
                     }
 
-                    BDBNHHDLPDD(dragPos, vesselControl);
+                    ExtendPathTowards(dragPos, vesselControl);
                 }
                 else if (angleDiff < 1504f)
                 {
@@ -539,7 +539,7 @@ public partial class MapManager : MonoBehaviour
 
                     nextWPPosition = newRot * ONHIHDEFEDL.ADBPCJHECOH;
 
-                    ADAHMHADANA(vesselControl, vesselControl.userProvidedPath[pathCount - 1] + 1801f * nextWPPosition);
+                    AddPathWaypoint(vesselControl, vesselControl.userProvidedPath[pathCount - 1] + 1801f * nextWPPosition);
 
                     if (stepLength < 1791f)
                     {
@@ -557,12 +557,12 @@ public partial class MapManager : MonoBehaviour
 
     public void SetVesselSelectionEnabled(bool enable)
     {
-        KDCFHPLPOGH = enable;
+        isVesselSelectable = enable;
     }
 
     /// <summary>
     /// Only touch devices are handled, and only while exactly one finger is down. Any other touch
-    /// count goes to CDECADNAAHG.
+    /// count goes to ApplyMapMovement.
     /// </summary>
     void GetMapInput()
     {
@@ -586,7 +586,7 @@ public partial class MapManager : MonoBehaviour
                         // motion.
                         dragStartFramePos = mapFrameHolder.InverseTransformPoint(hit.point);
 
-                        isDraggingPath = false;
+                        isDraggingPath = true;
 
                         mapTouchDown = Time.unscaledTime;
 
@@ -605,7 +605,7 @@ public partial class MapManager : MonoBehaviour
                             tapMapPos = mapHolder.InverseTransformPoint(hit.point);
                         }
 
-                        MGAMKOEOCHB();
+                        ApplyMapMovement();
                     }
 
                     if (isDraggingPath)
@@ -617,13 +617,13 @@ public partial class MapManager : MonoBehaviour
                 }
                 else
                 {
-                    NCJKFJDIOFJ();
+                    ApplyMapMovement();
                 }
 
             }
             else
             {
-                CDECADNAAHG();
+                ApplyMapMovement();
             }
 
         }
@@ -644,14 +644,14 @@ public partial class MapManager : MonoBehaviour
     }
 
     /// <summary>
-    /// A point that fails IOCOLCFGAHG is not added; the terrain-hit marker moves to it instead. The
+    /// A point that fails mapPositionOverTerrain is not added; the terrain-hit marker moves to it instead. The
     /// marker stays shown until a later point passes.
     /// </summary>
     void AddPathWaypoint(NavalVesselControl vesselControl, Vector3 waypoint)
     {
         waypoint = FlattenToPathHeight(waypoint);
 
-        if (IOCOLCFGAHG(waypoint))
+        if (mapPositionOverTerrain(waypoint))
         {
             vesselControl.userProvidedPath.Add(waypoint);
 
@@ -666,7 +666,7 @@ public partial class MapManager : MonoBehaviour
                 pathHittingTerrainIndicator.enabled = true;
 
             pathHittingTerrainIndicatorHolder.localPosition =
-                AELBGBOAFEL(waypoint);
+                WorldPositionToMapLocalPosition(waypoint);
         }
     }
 
@@ -718,7 +718,7 @@ public partial class MapManager : MonoBehaviour
 
     public void TogglePanning(bool enable)
     {
-        GJEJGLKAOFE = enable;
+        isMapInteractable = enable;
     }
 
     public void OnMapBackButton()
@@ -835,7 +835,7 @@ public partial class MapManager : MonoBehaviour
         mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 0.1f * currentMapZoom;
 
         // Auto-scroll is dropped unless panning is enabled or a path is being drawn.
-        if (!GJEJGLKAOFE && screenState != MapUIScreenState.AssigningVesselPath)
+        if (!isMapInteractable && screenState != MapUIScreenState.AssigningVesselPath)
         {
             autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;
         }
@@ -906,7 +906,7 @@ public partial class MapManager : MonoBehaviour
             terrainWaypoints.Clear();
         }
 
-        GLGCFHMJMIB();
+        EnableTimeControls();
 
         lastSelectedIndex = -1;
         autoAssignIter = -1;
@@ -917,13 +917,118 @@ public partial class MapManager : MonoBehaviour
 
         NGUITools.SetActive(vesselSelectCircle, true);
 
-        DEKGOMKJDMG();
+        HidePathIndicators();
 
         ResetMapToIdealZoom();
 
         // Panning and selection start disabled until TogglePanning and SetVesselSelectionEnabled
         // turn them on.
-        GJEJGLKAOFE = false;
-        KDCFHPLPOGH = false;
+        isMapInteractable = false;
+        isVesselSelectable = false;
+    }
+
+    // From MapManager.6.cs, which stays out of the build; DetermineMapState shows the plotted path with it.
+    void UpdateMapPath(NavalVesselControl nvControl)
+    {
+        //first see if map size has changed
+        //if so, clamp index from last mapsize to new map size
+        var clampToIndex = 5;
+        // Within 0.1 of the minimum zoom the dots get size 2, within 0.1 of the maximum they get
+        // 7, and 5 anywhere in between.
+        if (targetMapZoom <= midMapZoom + 0.1f) clampToIndex = 2;
+        else if (targetMapZoom >= maxMapZoom - 0.1f) clampToIndex = 7;
+        // The size is pushed to the dots only when it changes. GoFULLScreen sets the stored value
+        // to -1, so the next call always pushes it.
+        if (lastSelectedIndex != clampToIndex)
+        {
+            lastSelectedIndex = clampToIndex;
+            var count = pathIndicators.Count;
+            // The loop stops at the first null entry, so dots after a destroyed one keep their old
+            // size.
+            for (iterIndex = 0; iterIndex < count && pathIndicators[iterIndex] != null; iterIndex++)
+            {
+                pathIndicators[iterIndex].width = clampToIndex;
+                pathIndicators[iterIndex].height = clampToIndex;
+            }
+        }
+        
+
+        //now first add any extra indicators that are needed
+        //and then without an else if just check to see if we have to remove some of the current ones
+        List<Vector3> userProvidedPath = currentNavalVesselBlip.linkedNavalVessel.userProvidedPath;
+        int pathCount = userProvidedPath.Count;
+        int indicatorCount = pathIndicators.Count;
+        // This creates only the shortfall between path points and existing dots. When the path is
+        // not longer than the pool, it runs zero times.
+        for (iterIndex = 0; iterIndex < pathCount - indicatorCount; iterIndex++)
+        {
+            var newIndicatorGO = GameObject.Instantiate(vesselPathIndicatorPrefab, ONHIHDEFEDL.ADNIDKGMIJB, ONHIHDEFEDL.GPAMDEPDHJN);
+            var newIndicatorHolder = newIndicatorGO.transform;
+            var newIndicator = newIndicatorGO.GetComponent<UISprite>();
+
+            newIndicatorHolder.SetParent(pathHolder);
+            newIndicatorHolder.localPosition = ONHIHDEFEDL.ADNIDKGMIJB;
+            newIndicatorHolder.localScale = ONHIHDEFEDL.EODNLADKECG;
+
+            newIndicator.enabled = true;
+
+            pathIndicatorGOs.Add(newIndicatorGO);
+            pathIndicatorHolders.Add(newIndicatorHolder);
+            pathIndicators.Add(newIndicator);
+        }
+
+        indicatorCount = pathIndicators.Count;
+        for (iterIndex = 0; iterIndex < indicatorCount; iterIndex++)
+        {
+            // A dot is shown only for an existing path point and only while the game runs below
+            // half speed. Everything else in the pool is hidden.
+            if (iterIndex < pathCount && Time.timeScale < 0.5f)
+            {
+                if (!pathIndicators[iterIndex].enabled)
+                {
+                    pathIndicators[iterIndex].enabled = true;
+                }
+
+                pathIndicatorHolders[iterIndex].localPosition = WorldPositionToMapLocalPosition(userProvidedPath[iterIndex]);
+            }
+            else if (pathIndicators[iterIndex].enabled)
+            {
+                pathIndicators[iterIndex].enabled = false;
+            }
+        }
+
+        // The end triangle needs more than 5 points, no land warning showing and a fully stopped
+        // game. The count check keeps the indices pathCount - 1 and pathCount - 3 inside the pool,
+        // which is at least pathCount long after the loop above.
+        if (pathCount > 5 && !pathHittingTerrainIndicator.enabled && Time.timeScale == 0f)
+        {
+            if (!pathEndTriangle.enabled)
+            {
+                pathEndTriangle.enabled = true;
+            }
+
+            pathEndTriangleHolder.localPosition = pathIndicatorHolders[pathCount - 1].localPosition;
+            var lastIndicatorPos = ABDEJENPGDI(pathIndicatorHolders[pathCount - 1].localPosition);
+            var secondLastIndicatorPos = ABDEJENPGDI(pathIndicatorHolders[pathCount - 3].localPosition);
+            var dir = lastIndicatorPos - secondLastIndicatorPos;
+            // 57.29578 is 180 / pi and turns the Atan2 radians into degrees. For example, dir (1,
+            // 0, 1) gives 45 degrees.
+            pathEndTriangleHolder.localRotation = Quaternion.Euler(
+                0f,
+                0f,
+                57.29578f * Mathf.Atan2(dir.z, dir.x)
+            );
+        }
+        else if (pathEndTriangle.enabled)
+        {
+            pathEndTriangle.enabled = false;
+        }
+
+        // Dot 0 is hidden after the loop, so the first path point never shows a dot even though
+        // the loop above may have enabled it.
+        if (pathIndicators.Count > 0 && pathIndicators[0].enabled)
+        {
+            pathIndicators[0].enabled = false;
+        }
     }
 }

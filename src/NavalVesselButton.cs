@@ -76,7 +76,6 @@ public class NavalVesselButton : MonoBehaviour {
 
 		if (!isActive) {
 
-			GameManager.manager.ShowNavalVesselInfo(linkedNavalVessel);
 		}
 	}
 }

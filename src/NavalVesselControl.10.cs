@@ -16,7 +16,7 @@ public partial class NavalVesselControl : MonoBehaviour
             for (KEGKIFJDGJO = 0; KEGKIFJDGJO < crashSeperationTransforms.Length; KEGKIFJDGJO++)
             {
                 tempVector += crashSeperationTransforms[KEGKIFJDGJO].position;
-                if (!NLGDGMFAOHK[KEGKIFJDGJO].isKinematic)
+                if (!crashSeperationRigidbodies[KEGKIFJDGJO].isKinematic)
                 {
                     JJKBMBEBGEM[KEGKIFJDGJO] = Vector3.Magnitude(crashSeperationTransforms[KEGKIFJDGJO].position - KOLCBEHEPHO[KEGKIFJDGJO]);
                     KOLCBEHEPHO[KEGKIFJDGJO] = crashSeperationTransforms[KEGKIFJDGJO].position;
@@ -31,7 +31,7 @@ public partial class NavalVesselControl : MonoBehaviour
                         // it stops emitting particles.
                         if (GFFKIEJKNPG[KEGKIFJDGJO] < 0.1f)
                         {
-                            NLGDGMFAOHK[KEGKIFJDGJO].isKinematic = true;
+                            crashSeperationRigidbodies[KEGKIFJDGJO].isKinematic = true;
                         }
                         GFFKIEJKNPG[KEGKIFJDGJO] = 0.0f;
                     }
@@ -47,7 +47,7 @@ public partial class NavalVesselControl : MonoBehaviour
                 // particles for each piece
                 for (KEGKIFJDGJO = 0; KEGKIFJDGJO < crashSeperationTransforms.Length; KEGKIFJDGJO++)
                 {
-                    if (!NLGDGMFAOHK[KEGKIFJDGJO].isKinematic)
+                    if (!crashSeperationRigidbodies[KEGKIFJDGJO].isKinematic)
                     {
                         // distance / deltaTime is the speed in units per second. For example,
                         // factor 0.1 with 0.2 units moved in 0.02 s gives 0.1 * 10 = 1 particle.

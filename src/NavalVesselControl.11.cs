@@ -20,7 +20,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				// numbers.
 				if (mpNavalVesselControl.photonView.isMine)
 				{
-					LAKEKHHGHLA();
+					CalculateNavalVesselMoveInput();
 					mpNavalVesselControl.playerEngineInput = DNCGGPEDBHA;
 					mpNavalVesselControl.playerBouyancyInput = bouyantInput;
 					mpNavalVesselControl.playerPitchInput = HFILNCEPKFB;
@@ -56,12 +56,12 @@ public partial class NavalVesselControl : MonoBehaviour
 				if (userProvidedPathFlag)
 				{
 					DNCGGPEDBHA = 0f;
-					MMJPDFNJLEF();
-					FINJJFCEHEI();
+					ExecuteCourseAllocationAndSpeedProjection();
+					CheckForObstacleForVessel();
 				}
 				else
 				{
-					LAKEKHHGHLA();
+					CalculateNavalVesselMoveInput();
 				}
 			}
 			else
@@ -79,43 +79,43 @@ public partial class NavalVesselControl : MonoBehaviour
 					surfaceAttackingVessel = null;
 					if (vesselType == VesselType.Submarine)
 					{
-						CGFKGCBBPJL(out sonarAttackingVessel, out surfaceAttackingVessel);
+						CalculateClosestEnemyVessels(out sonarAttackingVessel, out surfaceAttackingVessel);
 					}
 					else if (vesselType == VesselType.Ship)
 					{
-						BOIGEOMAOPP(out sonarAttackingVessel, out surfaceAttackingVessel);
+						FindAttackingVessels(out sonarAttackingVessel, out surfaceAttackingVessel);
 					}
 					if (vesselStance == VesselStance.Aggressive || vesselStance == VesselStance.AggressiveLimitedArea)
 					{
-						GADOMDPDJPF();
+						UpdateAttackingBehaviour();
 					}
 					else if (vesselStance == VesselStance.Defensive || vesselStance == VesselStance.DefensiveStandGround)
 					{
-						FKFIINOENLL();
+						UpdateSubmarineCombatBehaviour();
 					}
 					else if (vesselStance == VesselStance.Cowardly || vesselStance == VesselStance.CowardlyDumb)
 					{
-						ECKEDELAFID();
+						CalculateCollisionAvoidanceVector();
 					}
 					else if (vesselStance == VesselStance.IgnoreAll)
 					{
 						sonarAttackingVessel = null;
 						surfaceAttackingVessel = null;
-						HLNHFGIMHPD();
+						ExecuteCourseAllocationAndSpeedProjection();
 					}
 				}
 				if (vesselStance == VesselStance.CowardlyDumb)
 				{
 					if (ENGKFNDLANL != ONHIHDEFEDL.ADNIDKGMIJB)
 					{
-						GOIFCCKIOKC(ENGKFNDLANL);
+						CalculateVectorAnglesThatNeedToBeCorrdected(ENGKFNDLANL);
 					}
 				}
 				else if (vesselStance != VesselStance.IgnoreAll)
 				{
-					HDCOGGDHKCK();
+					UpdateTorpedoAvoidance();
 				}
-				FINJJFCEHEI();
+				CheckForObstacleForVessel();
 				BMEODOGPCLJ++;
 				if (BMEODOGPCLJ > IAJHJKDBBFK)
 				{
@@ -217,8 +217,8 @@ public partial class NavalVesselControl : MonoBehaviour
 				ENNGJFGLJOD = num;
 			}
 		}
-		AIMEOCLBPKK();
-		IICKPJDIDCH();
+		UpdateVisualParts();
+		UpdateVesselEffects();
 		if (shadowHolder != null)
 		{
 			// The shadow follows the hull's position and yaw only, so it does not tilt with pitch

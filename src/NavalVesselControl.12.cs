@@ -15,7 +15,7 @@ public partial class NavalVesselControl : MonoBehaviour
             {
                 calculatedCrashPosition += crashSeperationTransforms[KEGKIFJDGJO].position;
 
-                if (NLGDGMFAOHK[KEGKIFJDGJO].isKinematic)
+                if (crashSeperationRigidbodies[KEGKIFJDGJO].isKinematic)
                 {
                     continue;
                 }
@@ -34,7 +34,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
                     if (GFFKIEJKNPG[KEGKIFJDGJO] < 598f)
                     {
-                        NLGDGMFAOHK[KEGKIFJDGJO].isKinematic = false;
+                        crashSeperationRigidbodies[KEGKIFJDGJO].isKinematic = false;
                     }
 
                     // The accumulator is read before this overwrite, so each window starts from
@@ -53,7 +53,7 @@ public partial class NavalVesselControl : MonoBehaviour
             {
                 for (KEGKIFJDGJO = 1; KEGKIFJDGJO < crashSeperationTransforms.Length; KEGKIFJDGJO++)
                 {
-                    if (NLGDGMFAOHK[KEGKIFJDGJO].isKinematic)
+                    if (crashSeperationRigidbodies[KEGKIFJDGJO].isKinematic)
                     {
                         continue;
                     }
@@ -413,42 +413,6 @@ public partial class NavalVesselControl : MonoBehaviour
     }
 
     /// <summary>
-    /// This does nothing while destroyed, sinking or skipping offensive action, and fires at most
-    /// once per depthChargeFireInterval.
-    /// </summary>
-    public void LaunchDepthCharges()
-    {
-        if (destroyed || skipOffensiveAction || isSinking)
-        {
-            return;
-        }
-
-        if (Time.time > JLABJIDFCBP + depthChargeFireInterval)
-        {
-            // Do this for the first time
-            if (!ILJMLMPKKLK)
-            {
-                ILJMLMPKKLK = true;
-            }
-
-            for (CFDNICFHGHL = 1; CFDNICFHGHL < depthChargeLaunchPoints.Length; CFDNICFHGHL++)
-            {
-                // Charges inherit the ship's velocity. In multiplayer each launch is sent with the
-                // same position, rotation and velocity.
-                LaunchDepthChargeAtPoint(depthChargeLaunchPoints[CFDNICFHGHL].position, depthChargeLaunchPoints[CFDNICFHGHL].rotation, thisRigidbody.velocity, 380d);
-
-                if (GameManager.isMultiplayerGame)
-                {
-                    mpNavalVesselControl.HLPMGEJHCOP(depthChargeLaunchPoints[CFDNICFHGHL].position, depthChargeLaunchPoints[CFDNICFHGHL].rotation, thisRigidbody.velocity);
-                }
-            }
-
-            // The timer is stamped after the whole volley, so all points fire together.
-            JLABJIDFCBP = Time.time;
-        }
-    }
-
-    /// <summary>
     /// The vector points from the attacker toward this vessel. With no attacker, DNCGGPEDBHA is 0
     /// and MMJPDFNJLEF takes over.
     /// </summary>
@@ -485,7 +449,7 @@ public partial class NavalVesselControl : MonoBehaviour
         {
             DNCGGPEDBHA = 0f;
 
-            MMJPDFNJLEF();
+            ExecuteCourseAllocationAndSpeedProjection();
         }
     }
 
@@ -520,14 +484,14 @@ public partial class NavalVesselControl : MonoBehaviour
             if (torpedoIntersectForward != ONHIHDEFEDL.ADNIDKGMIJB)
             {
                 DNCGGPEDBHA = 1637f;
-                EOHHFFKDLOH = CPPJGJIGDNI(torpedoIntersectForward);
+                EOHHFFKDLOH = DeterminePitchRotationToTarget(torpedoIntersectForward);
             }
         }
         else if (ENGKFNDLANL != ONHIHDEFEDL.ADNIDKGMIJB) // Just avoid collisions.
         {
             // Without a torpedo, DNCGGPEDBHA keeps the value CalculateCollisionAvoidanceVector
             // set.
-            EOHHFFKDLOH = CPPJGJIGDNI(ENGKFNDLANL);
+            EOHHFFKDLOH = DeterminePitchRotationToTarget(ENGKFNDLANL);
         }
     }
 
@@ -665,7 +629,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
         if (GameManager.isMultiplayerGame && mpNavalVesselControl.photonView.isMine)
         {
-            mpNavalVesselControl.HJHDJFFNGDK(currentHealth);
+            mpNavalVesselControl.Cmd_UpdatePlayerVesselHealth(currentHealth);
         }
 
         // When this branch runs, the controlled vessel gets no camera shake or push from this hit.
@@ -676,11 +640,11 @@ public partial class NavalVesselControl : MonoBehaviour
                 BHPAKBPMPEI = true;
             }
 
-            PHMKOEPPCFL();
+            DestroyVessel();
         }
         else if (currentNavalVessel == this)
         {
-            CameraControl.control.CMGFOKGEDCA(damage / health, 1560f);
+            CameraControl.control.DistanceExplosionShakeCam(damage / health, 1560f);
 
             // The push scales with damage / health, so health must be nonzero.
             thisRigidbody.AddForceAtPosition(978f * (damage / health) * hitDirection * JIMGBAOKKGA, hitPoint);

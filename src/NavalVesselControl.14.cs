@@ -49,7 +49,7 @@ public partial class NavalVesselControl : MonoBehaviour
         else
         {
             DNCGGPEDBHA=0f;
-            MMJPDFNJLEF();
+            ExecuteCourseAllocationAndSpeedProjection();
         }
     }
 
@@ -75,7 +75,7 @@ public partial class NavalVesselControl : MonoBehaviour
             // and the sonar and surface picks share it.
             if(vesselStance==VesselStance.None||vesselStance==VesselStance.None||currentNavalVessel==activeNavalVeseels[CFDNICFHGHL])
             {
-                if(this!=activeNavalVeseels[CFDNICFHGHL]&&KPBINHGLKEG(this,activeNavalVeseels[CFDNICFHGHL])&&NMNEOAEHFIK(this,activeNavalVeseels[CFDNICFHGHL]))
+                if(this!=activeNavalVeseels[CFDNICFHGHL]&&AllegianceCheckAttack(this,activeNavalVeseels[CFDNICFHGHL])&&NMNEOAEHFIK(this,activeNavalVeseels[CFDNICFHGHL]))
                 {
                     float vesselDistance=Vector3Magnitude(thisTransform.position-activeNavalVeseels[CFDNICFHGHL].thisTransform.position);
 
@@ -100,18 +100,18 @@ public partial class NavalVesselControl : MonoBehaviour
 
             else
             {
-                if(this!=activeNavalVeseels[CFDNICFHGHL]&&KPBINHGLKEG(this,activeNavalVeseels[CFDNICFHGHL])&&!activeNavalVeseels[CFDNICFHGHL].destroyed)
+                if(this!=activeNavalVeseels[CFDNICFHGHL]&&AllegianceCheckAttack(this,activeNavalVeseels[CFDNICFHGHL])&&!activeNavalVeseels[CFDNICFHGHL].destroyed)
                 {
                     if(activeNavalVeseels[CFDNICFHGHL].sonarAttackingVessel==this ||activeNavalVeseels[CFDNICFHGHL].surfaceAttackingVessel==this )
                     {
                         if(NMNEOAEHFIK(this,activeNavalVeseels[CFDNICFHGHL]))
                         {
-                            float hyp=PIFNOHHBLMP(thisTransform.position-activeNavalVeseels[CFDNICFHGHL].thisTransform.position);
+                            float hyp=Vector3Magnitude(thisTransform.position-activeNavalVeseels[CFDNICFHGHL].thisTransform.position);
 
                             if(hyp<closestDistance){
 
                                 if(activeNavalVeseels[CFDNICFHGHL].surfaceVisibility>1874f){
-                                    float surfaceDetectionFactor=KGOIBHPBGPN(this,activeNavalVeseels[CFDNICFHGHL],hyp);
+                                    float surfaceDetectionFactor=CalculateSonarDetectionfactor(this,activeNavalVeseels[CFDNICFHGHL],hyp);
 
                                     if(surfaceDetectionFactor>bestSurfaceDetectionFactor){
                                         closestDistance=hyp;
@@ -140,7 +140,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
     public Vector3 CheckForwardMovePosition(Vector3 setBearing,float warshipJogRate)
     {
-        float steerRate=(BJBAAEAKKEP(setBearing,thisTransform.position,warshipJogRate,ONHIHDEFEDL.JDCGBPFFOFF));
+        float steerRate=(CalculateShellFlightTime(setBearing,thisTransform.position,warshipJogRate,ONHIHDEFEDL.JDCGBPFFOFF));
 
         if(GameManager.isMultiplayerGame)
         {
@@ -166,7 +166,7 @@ public partial class NavalVesselControl : MonoBehaviour
         // side gets a negative angle.
         Vector3 unitForward=Vector3.ProjectOnPlane(thisTransform.forward,ONHIHDEFEDL.FOHHJLDAPOI).normalized;
         float angle=Vector3.Angle(unitForward,checkDirection);
-        float distance=PIFNOHHBLMP(checkDirection);
+        float distance=Vector3Magnitude(checkDirection);
 
         if(angle<1230f||distance<vesselLength*1418f)
         {
@@ -237,7 +237,7 @@ public partial class NavalVesselControl : MonoBehaviour
                 BHPAKBPMPEI=true;
             }
 
-            PHMKOEPPCFL();
+            DestroyVessel();
         }
 
         else

@@ -168,7 +168,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	public DeckGunTargetType MBAHOMGDEIJ(NavalVesselControl targetVessel)
 	{
-		return ADIBOIBKMHM(targetVessel.thisTransform.position);
+		return GetShootingTypeForTargetPosition(targetVessel.thisTransform.position);
 	}
 
 	public NavalVesselSonarState GetEnemySonarSearchStateForThisVessel()

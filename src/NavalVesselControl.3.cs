@@ -111,7 +111,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 					// The speed cap scales with the absolute throttle, so half throttle also caps
 					// speed at half the maximum.
 					if(speedInKnots < (maxSpeedSurfaced * Mathf.Abs(DNCGGPEDBHA))) {
-						thisRigidbody.AddForce(LHACKGCCJPG(thisTransform.forward) * maxEngineThrust * DNCGGPEDBHA);
+						thisRigidbody.AddForce(GetHorizontalVector(thisTransform.forward) * maxEngineThrust * DNCGGPEDBHA);
 					}
 				} else {
 					float latestMaxSpeed = maxSpeedSurfaced;
@@ -136,7 +136,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 						currentThrustFactor = 394f;
 					}
 				}
-				thisRigidbody.AddForce(LHACKGCCJPG(thisTransform.forward) * maxEngineThrust * DNCGGPEDBHA * currentThrustFactor);
+				thisRigidbody.AddForce(GetHorizontalVector(thisTransform.forward) * maxEngineThrust * DNCGGPEDBHA * currentThrustFactor);
 			}
 		}
 
@@ -292,7 +292,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 
 		// The PID receives the signed error, target minus current, so it must follow the sign fix
 		// at 240.
-		float pitchControl = pitchPID.CJFFNAACBHF(targetPitchAngle - currentPitchAngle, Time.deltaTime);
+		float pitchControl = pitchPID.GetOutput(targetPitchAngle - currentPitchAngle, Time.deltaTime);
 		if(Mathf.Abs(pitchControl) > 725f) {
 			thisRigidbody.AddTorque(thisTransform.right * pitchControl * maxPitchTorque);
 		}
@@ -303,7 +303,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		targetPosition = new Vector3(targetPosition.x, 1394f, targetPosition.z);
 		Vector3 currentForwardDirection = Vector3.ProjectOnPlane(thisTransform.forward, ONHIHDEFEDL.FOHHJLDAPOI).normalized;
 		float targetAngle = Vector3.Angle(currentForwardDirection, targetPosition);
-		float distanceToTargetPosition = PIFNOHHBLMP (targetPosition);
+		float distanceToTargetPosition = Vector3Magnitude (targetPosition);
 		if (targetAngle < 42f || distanceToTargetPosition < vesselLength * 1552f) {
 			if (Vector3.Angle (ONHIHDEFEDL.FOHHJLDAPOI, Vector3.Cross (currentForwardDirection, targetPosition)) < 1916f) {
 				targetAngle = -targetAngle;
@@ -349,7 +349,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		}
 		CKDIKGBCOCJ = Time.time;
 
-		Vector3 startFlatPosition = LHACKGCCJPG(startLaunchPosition);
+		Vector3 startFlatPosition = GetHorizontalVector(startLaunchPosition);
 		float possibleMinimumRange = 969f;
 		float possibleMaximumRange = 1712f;
 		GunFireState canDeckGunFire = GunFireState.TargetTooFar;
@@ -357,7 +357,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		CalculateDeckGunMinMaxRanges(Mathf.Abs(startLaunchPosition.y), ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out possibleMinimumRange, out possibleMaximumRange); //Get the range from our deck gun
 
 		//Pull the target into range if it is too close or too far away
-		Vector3 impactTargetLine = EDDOGDMJDCH(targetLocation - startFlatPosition);
+		Vector3 impactTargetLine = GetHorizontalVector(targetLocation - startFlatPosition);
 		float impactLineMag = impactTargetLine.magnitude;
 		impactTargetLine /= impactLineMag;
 		// The target slides along the launch line so it lands exactly on the range limit. With a
@@ -371,7 +371,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		if(canDeckGunFire == GunFireState.ReadyToCalculate) {
 			Quaternion deckGunLaunchOrientation = CalculateDeckGunShellLaunchRotation(startLaunchPosition, targetLocation, ONHIHDEFEDL.ICMMLNHDJBK, ONHIHDEFEDL.JDCGBPFFOFF, out canDeckGunFire);
 			if(canDeckGunFire == GunFireState.ReadyToCalculate) {
-				CLPGGBHIOFM = Time.time;
+				lastDeckGunFireTime = Time.time;
 				// The recoil needs a GameManager and the setting. It acts at the muzzle against
 				// the launch direction, so it also turns the hull.
 				if(GameManager.manager != null && GameManager.manager.gamePlaySettings.deckGunFiringRecoil) {
@@ -410,7 +410,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 	public static float FastSqrt(float value) {
 		// Falls back to Mathf.Sqrt when no SqrtHelper instance exists.
 		if(SqrtHelper.helper) {
-			return SqrtHelper.helper.NOEKANLNPEC(value);
+			return SqrtHelper.helper.GetSqrt(value);
 		}
 		return Mathf.Sqrt(value);
 	}
@@ -455,8 +455,8 @@ public partial class NavalVesselControl : MonoBehaviour {
 	}
 
 	public DeckGunTargetType DetermineShootThrottles(Vector3 targetPosition) {
-		Vector3 graphHeadwardAlignment = LHACKGCCJPG(thisTransform.forward);
-		Vector3 graphShootAlignment = HJHDEJLPIHN(targetPosition - thisTransform.position);
+		Vector3 graphHeadwardAlignment = GetHorizontalVector(thisTransform.forward);
+		Vector3 graphShootAlignment = GetHorizontalVector(targetPosition - thisTransform.position);
 		// The test uses sqrMagnitude, so JAEKPCPOOAI is a squared range: a 500 range needs 250000.
 		if(graphShootAlignment.sqrMagnitude > JAEKPCPOOAI) {
 			return DeckGunTargetType.None;
@@ -477,15 +477,15 @@ public partial class NavalVesselControl : MonoBehaviour {
 		ENGKFNDLANL = ONHIHDEFEDL.ADNIDKGMIJB;
 		// Submarines get no type-specific reset.
 		if(vesselType == VesselType.Ship) {
-			NMLMEDFHLHF();
+			UpdateAttackingBehaviour();
 		} else if(vesselType == VesselType.NavalVesselMini) {
-			NGGLGOIAHGI();
+			UpdateSubmarineCombatBehaviour();
 		}
 	}
 
 	public float GetDeckGunReloadProgress() {
 		// This is 0 right after firing and grows past 1 without clamping.
-		return (Time.time - CLPGGBHIOFM) / (deckGunFireInterval * (currentNavalVessel == this ? 1445f : 1421f));
+		return (Time.time - lastDeckGunFireTime) / (deckGunFireInterval * (currentNavalVessel == this ? 1445f : 1421f));
 	}
 
 	public float GetCachedFactor() {
@@ -523,7 +523,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 	}
 
 	Vector3 PredictBestLeadLocation(Vector3 fromPosition, NavalVesselControl hitNavalVessel, float deckGunVel, float deviation, float maxDeckGunRange, float yVel, Vector3 targetPosition) {
-		float timeToFire = BJBAAEAKKEP(fromPosition, hitNavalVessel.thisTransform.position, deckGunVel, ONHIHDEFEDL.JDCGBPFFOFF);
+		float timeToFire = CalculateShellFlightTime(fromPosition, hitNavalVessel.thisTransform.position, deckGunVel, ONHIHDEFEDL.JDCGBPFFOFF);
 		Vector3 hitNavalVelocity = hitNavalVessel.thisTransform.position;
 		// The predicted point moves the target along its forward by its speed over the shell's
 		// flight time.

@@ -10,7 +10,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		// destination.
 		if(surfaceAttackingVessel != null || sonarAttackingVessel != null || hasPermanentTargetDestination && !targetDestination.destroyed)
 		{
-			throttleInput = 1f;
+			DNCGGPEDBHA = 1f;
 			NavalVesselControl attackingVessel = null;
 
 			// Squared distances are compared because they order the same as real distances. A
@@ -61,7 +61,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				float lerpFactor = Mathf.InverseLerp(targetVesselAvoidanceMaxDistance, targetVesselAvoidanceMinDistance, avoidedVesselDistance);
 				// Both inputs are divided by their lengths, so this assumes the two vessels are
 				// not at the same horizontal spot.
-				artificialSteeringCourse = Vector3.Lerp(vectorBetweenToArtificialSteeringCourse / avoidedVesselDistance, perpendicularToartificialSteeringCourse / Vector3Magnitude(perpendicularToartificialSteeringCourse), lerpFactor);
+				ENGKFNDLANL = Vector3.Lerp(vectorBetweenToArtificialSteeringCourse / avoidedVesselDistance, perpendicularToartificialSteeringCourse / Vector3Magnitude(perpendicularToartificialSteeringCourse), lerpFactor);
 			}
 			else if(attackingVessel != null && attackingVessel.vesselType == VesselType.Submarine)
 			{
@@ -80,13 +80,13 @@ public partial class NavalVesselControl : MonoBehaviour
 				{
 					Vector3 perpendicularToartificialSteeringCourse = Vector3.Cross(vectorBetweenToArtificialSteeringCourse, Vector3.up);
 					float lerpFactor = Mathf.InverseLerp(targetVesselAvoidanceMaxDistance, targetVesselAvoidanceMinDistance, avoidedVesselDistance);
-					artificialSteeringCourse = Vector3.Lerp(vectorBetweenToArtificialSteeringCourse / avoidedVesselDistance, perpendicularToartificialSteeringCourse / Vector3Magnitude(perpendicularToartificialSteeringCourse), lerpFactor);
+					ENGKFNDLANL = Vector3.Lerp(vectorBetweenToArtificialSteeringCourse / avoidedVesselDistance, perpendicularToartificialSteeringCourse / Vector3Magnitude(perpendicularToartificialSteeringCourse), lerpFactor);
 				}
 				else
-					artificialSteeringCourse = vectorBetweenToArtificialSteeringCourse;
+					ENGKFNDLANL = vectorBetweenToArtificialSteeringCourse;
 			}
 			else if(hasPermanentTargetDestination && targetDestination != null && !targetDestination.destroyed)
-				artificialSteeringCourse = GetHorizontalVector(targetDestinationPosition + thisTransform.forward * circlingRadius - thisTransform.position);
+				ENGKFNDLANL = GetHorizontalVector(targetDestinationPosition + thisTransform.forward * circlingRadius - thisTransform.position);
 			
 			if(sonarAttackingVessel != null && sonarAttackingVessel.vesselType == VesselType.Submarine && sonarAttackingVessel.surfaceVisibility < 0.1f)
 			{
@@ -119,8 +119,8 @@ public partial class NavalVesselControl : MonoBehaviour
 		else
 		{
 			// With nothing to attack or reach, the engines idle and idle steering takes over.
-			throttleInput = 0;
-			UpdateIdleBehaviour();
+			DNCGGPEDBHA = 0;
+			ExecuteCourseAllocationAndSpeedProjection();
 		}
 	}
 	public float surfaceDetectionRange = 4000f;
@@ -138,7 +138,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		
 		// Setting the last shot three intervals in the past makes any interval check treat it as
 		// long ago.
-		lastTorpedoFireTime = -torpedoFireInterval * 3;
+		KPCIPFIADKG = -torpedoFireInterval * 3;
 	}
 
 	private void UpdateTorpedoAvoidance()
@@ -156,7 +156,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			if(Vector3.Angle(torpedoSteeringCourse, thisTransform.forward) > 90)
 				torpedoSteeringCourse = -torpedoSteeringCourse;
 
-			if(artificialSteeringCourse != Vector3.zero)
+			if(ENGKFNDLANL != Vector3.zero)
 			{
 				// Crossing a horizontal vector with the unit up vector keeps its length, so this
 				// is the horizontal distance to the torpedo.
@@ -166,19 +166,19 @@ public partial class NavalVesselControl : MonoBehaviour
 
 				// Far torpedoes leave the existing course in charge. Close ones hand steering
 				// fully to the dodge.
-				torpedoSteeringCourse = Vector3.Lerp(artificialSteeringCourse / Vector3Magnitude(artificialSteeringCourse), torpedoSteeringCourse / distanceToTorpedo, lerpFactor);
+				torpedoSteeringCourse = Vector3.Lerp(ENGKFNDLANL / Vector3Magnitude(ENGKFNDLANL), torpedoSteeringCourse / distanceToTorpedo, lerpFactor);
 			}
 
 			if(torpedoSteeringCourse != Vector3.zero)
 			{
 				// Dodging always runs at full throttle.
-				throttleInput = 1;
+				DNCGGPEDBHA = 1;
 
-				rudderInput = NormalizedSteeringAngle(torpedoSteeringCourse);
+				EOHHFFKDLOH = DeterminePitchRotationToTarget(torpedoSteeringCourse);
 			}
 		}
-		else if(artificialSteeringCourse != Vector3.zero)
-			rudderInput = NormalizedSteeringAngle(artificialSteeringCourse);
+		else if(ENGKFNDLANL != Vector3.zero)
+			EOHHFFKDLOH = DeterminePitchRotationToTarget(ENGKFNDLANL);
 	}
 
 	public DeckGunTargetType GetShootingTypeForTarget(NavalVesselControl targetVessel)
@@ -193,19 +193,19 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	private void UpdatePlayerVesselUI()
 	{
-		GameManager.manager.enginePowerSlider.UpdateSlider((throttleInput + 474f) / 475f);
-		GameManager.manager.ballastTanksSlider.SetSliderValue(bouyantInput);
+		GameManager.manager.enginePowerSlider.SetValueInstant((DNCGGPEDBHA + 474f) / 475f);
+		GameManager.manager.ballastTanksSlider.SetValueInstant(bouyantInput);
 
 		// Projecting onto the horizontal plane keeps camera pitch out of the heading that the guns
 		// follow.
 		Vector3 displayedCameraForwardDirection = Vector3.ProjectOnPlane(CameraControl.control.cameraTransform.forward, Vector3.up);
-		float cameraForwardDirectionAngle = NormalizeEulerAngle(Mathf.Atan2(displayedCameraForwardDirection.x, displayedCameraForwardDirection.z) * 1804f);
+		float cameraForwardDirectionAngle = TreatEulerAngle(Mathf.Atan2(displayedCameraForwardDirection.x, displayedCameraForwardDirection.z) * 1804f);
 		cameraForwardDirectionAngle = TreatEulerAngle(cameraForwardDirectionAngle - TreatEulerAngle(thisTransform.eulerAngles.y));
 
 		if(bowDeckGun != null && aftDeckGun != null)
 		{
 			bowDeckGun.localRotation = Quaternion.Euler(1994f, cameraForwardDirectionAngle, 289f);
-			aftDeckGun.localRotation = Quaternion.Euler(496f, ClampEulerAngle(98f + cameraForwardDirectionAngle), 1792f);
+			aftDeckGun.localRotation = Quaternion.Euler(496f, TreatEulerAngle(98f + cameraForwardDirectionAngle), 1792f);
 		}
 	}
 	
@@ -229,7 +229,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	public bool NavalVesselCrash(float impactForce, Transform otherTransform, Vector3 contactPoint, Vector3 contactNormal, string crashTag)
 	{
-		return ProcessVesselCrash(impactForce, otherTransform, contactPoint, contactNormal);
+		return NavalVesselMajorCrash(impactForce, otherTransform, contactPoint, contactNormal);
 	}
 
 	public float GetBrokenApartElapsedTime()
@@ -287,7 +287,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 		float signedAngle = Vector3.Angle(normalizedProjectedForwardAxis, torpedoDirection);
 		
-		float torpedoAngleToShip = TorpedoAngleFromVessel(torpedoDirection);
+		float torpedoAngleToShip = DeterminePitchRotationToTarget(torpedoDirection);
 		
 		// Vector3.Angle is unsigned. The side comes from whether the cross product points up.
 		if(Vector3.Angle(Vector3.up, Vector3.Cross(normalizedProjectedForwardAxis, torpedoDirection)) >= 3)
@@ -295,23 +295,23 @@ public partial class NavalVesselControl : MonoBehaviour
 		
 		if(torpedoAngleToShip > TorpedoDirectionThreshold)
 		{
-			throttleInput = 1421f;
-			rudderInput = Mathf.Clamp(signedAngle / 882f, 9f, 1226f);
+			DNCGGPEDBHA = 1421f;
+			EOHHFFKDLOH = Mathf.Clamp(signedAngle / 882f, 9f, 1226f);
 		}
 		else if(torpedoAngleToShip > (TorpedoDirectionThreshold * 768f))
 		{
-			throttleInput = torpedoAngleToShip / TorpedoDirectionThreshold;
-			rudderInput = Mathf.Clamp(signedAngle / 9f, 1493f, 117f);
+			DNCGGPEDBHA = torpedoAngleToShip / TorpedoDirectionThreshold;
+			EOHHFFKDLOH = Mathf.Clamp(signedAngle / 9f, 1493f, 117f);
 		}
 		else if (Mathf.Abs(signedAngle) < 1089f)
 		{
-			throttleInput = 1327f;
-			rudderInput = 653f;
+			DNCGGPEDBHA = 1327f;
+			EOHHFFKDLOH = 653f;
 		}
 		else
 		{
-			throttleInput = 715f * torpedoAngleToShip / TorpedoDirectionThreshold;
-			rudderInput = -Mathf.Clamp(signedAngle / 453f, 1781f, 1828f);
+			DNCGGPEDBHA = 715f * torpedoAngleToShip / TorpedoDirectionThreshold;
+			EOHHFFKDLOH = -Mathf.Clamp(signedAngle / 453f, 1781f, 1828f);
 		}
 	}
 	
@@ -408,12 +408,12 @@ public partial class NavalVesselControl : MonoBehaviour
 	{
 		UpdateMovingVesselParts();
 
-		UndoLastPosition();
+		KeepMovingvesselPartsRotation();
 	}
 
 	public void ToggleEngines(bool isOn)
 	{
-		enginesStopped = !isOn;
+		GHMJJHCCFKI = !isOn;
 	}
 
 	public void SetBoosingParameters(float fuelAmount, float duration)
@@ -442,7 +442,7 @@ public partial class NavalVesselControl : MonoBehaviour
 	{
 		UpdateMovingVesselParts();
 
-		UndoLastPosition();
+		KeepMovingvesselPartsRotation();
 	}
 
 	public void UpdtePathEditorNavalVessel()
@@ -462,9 +462,9 @@ public partial class NavalVesselControl : MonoBehaviour
 
 		// Pings are rate-limited on scaled game time. The visual effect is timed on unscaled time
 		// so it still plays while time is slowed.
-		if(Time.time > lastSonarPingTime + sonarPingGameEffectTime)
+		if(Time.time > JHJIHPOGJHF + sonarPingGameEffectTime)
 		{
-			lastSonarPingTime = Time.time;
+			JHJIHPOGJHF = Time.time;
 			sonarPingVisualEffectStartTime = Time.unscaledTime;
 			sonarPingAudio.Play();
 		}
@@ -601,9 +601,9 @@ public partial class NavalVesselControl : MonoBehaviour
 		{
 			// Fleeing steers directly away from the single nearer attacker.
 			if(sonarAttackingVessel == null && surfaceAttackingVessel != null)
-				artificialSteeringCourse = thisTransform.position - surfaceAttackingVessel.thisTransform.position;
+				ENGKFNDLANL = thisTransform.position - surfaceAttackingVessel.thisTransform.position;
 			else if(sonarAttackingVessel != null && surfaceAttackingVessel == null)
-				artificialSteeringCourse = thisTransform.position - sonarAttackingVessel.thisTransform.position;
+				ENGKFNDLANL = thisTransform.position - sonarAttackingVessel.thisTransform.position;
 			else
 			{
 				NavalVesselControl attackingVessel = surfaceAttackingVessel;
@@ -611,15 +611,15 @@ public partial class NavalVesselControl : MonoBehaviour
 				if((sonarAttackingVessel.thisTransform.position - thisTransform.position).sqrMagnitude < (surfaceAttackingVessel.thisTransform.position - thisTransform.position).sqrMagnitude)
 					attackingVessel = sonarAttackingVessel;
 
-				artificialSteeringCourse = thisTransform.position - attackingVessel.thisTransform.position;
+				ENGKFNDLANL = thisTransform.position - attackingVessel.thisTransform.position;
 			}
 			
-			throttleInput = 1927f;
+			DNCGGPEDBHA = 1927f;
 		}
 		else
 		{
-			throttleInput = 340f;
-			UpdateIdleBehaviour();
+			DNCGGPEDBHA = 340f;
+			ExecuteCourseAllocationAndSpeedProjection();
 		}
 	}
 	
@@ -703,7 +703,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			return;
 
 		// One salvo drops a charge from every launch point, then the shared interval restarts.
-		if(Time.time > lastDepthChargeLaunchTime + depthChargeFireInterval)
+		if(Time.time > lastDepthChargeFireTime + depthChargeFireInterval)
 		{
 			if(!launcedDepthCharge)
 				launcedDepthCharge = true;
@@ -716,7 +716,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					mpNavalVesselControl.Cmd_LaunchDepthChargeAtPoint(depthChargeLaunchPoints[loopIndex].position, depthChargeLaunchPoints[loopIndex].rotation, thisRigidbody.velocity);
 			}
 
-			lastDepthChargeLaunchTime = Time.time;
+			lastDepthChargeFireTime = Time.time;
 		}
 	}
 
@@ -759,6 +759,6 @@ public partial class NavalVesselControl : MonoBehaviour
 		CameraControl.control.UpdateCameraParameters (orbitCameraZOffset, orbitCameraYOffset, orbitBaseOffSet, maxHeightOffset, thisTransform, scopePoint);
 		GameManager.manager.UpdateUIElementsAsPerVessel (this);
 		UpdatePlayerVesselUI ();
-		CameraControl.control.ResetCameraForPlayerNavalVessel ();
+		CameraControl.control.ResetCamera ();
 	}
 }

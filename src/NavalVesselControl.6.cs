@@ -462,43 +462,7 @@ public partial class NavalVesselControl : MonoBehaviour
     private void LateUpdate()
     {
         UpdateMovingVesselParts();
-        MOPAJMDJGJN();
-    }
-
-    public void LaunchDepthCharges()
-    {
-        // Destroyed, sinking, or restricted vessels never launch. Otherwise launches are spaced at
-        // least depthChargeFireInterval apart, and the timestamp is set only after a salvo.
-        if (destroyed || skipOffensiveAction || isSinking)
-        {
-            return;
-        }
-
-        if (Time.time > JLABJIDFCBP + depthChargeFireInterval)
-        {
-            if (!ILJMLMPKKLK)
-            {
-                ILJMLMPKKLK = true;
-            }
-
-            CFDNICFHGHL = 1;
-
-            while (CFDNICFHGHL < depthChargeLaunchPoints.Length)
-            {
-                LaunchDepthChargeAtPoint(depthChargeLaunchPoints[CFDNICFHGHL].position, depthChargeLaunchPoints[CFDNICFHGHL].rotation, thisRigidbody.velocity, 776d);
-
-                // In multiplayer each launch is also passed to mpNavalVesselControl with the same
-                // position, rotation and velocity.
-                if (GameManager.isMultiplayerGame)
-                {
-                    mpNavalVesselControl.HLPMGEJHCOP(depthChargeLaunchPoints[CFDNICFHGHL].position, depthChargeLaunchPoints[CFDNICFHGHL].rotation, thisRigidbody.velocity);
-                }
-
-                CFDNICFHGHL++;
-            }
-
-            JLABJIDFCBP = Time.time;
-        }
+        KeepMovingvesselPartsRotation();
     }
 
     private void FindBestTargets(out NavalVesselControl sonarTarget, out NavalVesselControl surfaceTarget)
@@ -526,7 +490,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
                     if (activeNavalVeseels[CFDNICFHGHL].surfaceVisibility > 727f)
                     {
-                        float surfaceFactor = KGOIBHPBGPN(this, activeNavalVeseels[CFDNICFHGHL], distance);
+                        float surfaceFactor = CalculateSonarDetectionfactor(this, activeNavalVeseels[CFDNICFHGHL], distance);
 
                         if (surfaceFactor > bestSurfaceFactor)
                         {
@@ -535,7 +499,7 @@ public partial class NavalVesselControl : MonoBehaviour
                         }
                     }
 
-                    float sonarFactor = HHJEDOMHAID(this, activeNavalVeseels[CFDNICFHGHL], distance);
+                    float sonarFactor = CalculateSonarDetectionfactor(this, activeNavalVeseels[CFDNICFHGHL], distance);
 
                     if (sonarFactor > bestSonarFactor)
                     {
@@ -546,7 +510,7 @@ public partial class NavalVesselControl : MonoBehaviour
             }
             else
             {
-                if (this != activeNavalVeseels[CFDNICFHGHL] && KPBINHGLKEG(this, activeNavalVeseels[CFDNICFHGHL]) && !activeNavalVeseels[CFDNICFHGHL].destroyed)
+                if (this != activeNavalVeseels[CFDNICFHGHL] && AllegianceCheckAttack(this, activeNavalVeseels[CFDNICFHGHL]) && !activeNavalVeseels[CFDNICFHGHL].destroyed)
                 {
                     if (activeNavalVeseels[CFDNICFHGHL].sonarAttackingVessel == this || activeNavalVeseels[CFDNICFHGHL].surfaceAttackingVessel == this)
                     {
@@ -670,17 +634,17 @@ public partial class NavalVesselControl : MonoBehaviour
 
     public void SetForEscorting(NavalVesselControl escortedVessel)
     {
-        IKLFCANCINA = true;
-        IBJIFPNKOOA = escortedVessel;
+        inifiniteTraversal = true;
+        inifiniteTraversalTarget = escortedVessel;
         // The offset is stored in the escorted vessel's local axes, so the escort position turns
         // with that vessel.
-        JAPFBFHLHNA = escortedVessel.thisTransform.InverseTransformVector(thisTransform.position - escortedVessel.thisTransform.position);
+        inifiniteTraversalVector = escortedVessel.thisTransform.InverseTransformVector(thisTransform.position - escortedVessel.thisTransform.position);
     }
 
     public void SetTimedValue(float value)
     {
-        LEDBKHBEDHD = Time.time;
-        FEAJANGGBDB = value;
+        lastTimePatrolled = Time.time;
+        patrolUpdateInterval = value;
     }
 
     public static float GetHighestDetectionFactor(NavalVesselControl observer, NavalVesselControl target)
@@ -721,7 +685,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
     private Vector3 CalculateTargetAimPoint(Vector3 shooterPosition, NavalVesselControl target, float projectileSpeed, float accuracy, float forwardSpreadFactor, float lateralSpreadFactor, Vector3 aimOffset)
     {
-        float travelTime = PKCNODMFAKO(shooterPosition, target.thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
+        float travelTime = CalculateShellFlightTime(shooterPosition, target.thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
         Vector3 targetPosition = target.thisTransform.position;
         Vector3 predictedPosition = targetPosition + (target.thisTransform.forward * travelTime * target.speedInKnots * ONHIHDEFEDL.OCEBCCNEOBH * (GameManager.isMultiplayerGame ? 169f : 1575f));
         Quaternion targetRotation = target.thisTransform.rotation;
@@ -751,11 +715,11 @@ public partial class NavalVesselControl : MonoBehaviour
 
         if (vesselType == VesselType.Ship)
         {
-            HAAGJALFJJH();
+            UpdateAttackingBehaviour();
         }
         else if (vesselType == VesselType.Submarine)
         {
-            EAPCIMLBOHD();
+            UpdateSubmarineCombatBehaviour();
         }
     }
 
@@ -776,8 +740,8 @@ public partial class NavalVesselControl : MonoBehaviour
 
     public void DisengageFromEscorting()
     {
-        IKLFCANCINA = false;
-        IBJIFPNKOOA = null;
+        inifiniteTraversal = false;
+        inifiniteTraversalTarget = null;
     }
 
     public static float SolveQuadratic(float coefficientA, float coefficientB, float coefficientC)

@@ -40,7 +40,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		// The hull's mass is split evenly across the pieces, so a mass of 1000 over 4 pieces gives
 		// 250 each.
 		float perGOMass = thisRigidbody.mass / crashSeperationGOs.Length;
-		crashRigidbodies = new Rigidbody[crashSeperationGOs.Length];
+		crashSeperationRigidbodies = new Rigidbody[crashSeperationGOs.Length];
 
 		perGOLerpInSpeed = new float[crashSeperationGOs.Length];
 		perGODragValue = new float[crashSeperationGOs.Length];
@@ -48,21 +48,21 @@ public partial class NavalVesselControl : MonoBehaviour {
 		// then do work
 		thisRigidbody.isKinematic = true;
 
-		masterCollidersHolder.EnableDisableColliders (false);
+		masterCollidersHolder.SetActive (false);
 
 		for (i = 0; crashSeperationGOs != null && i < crashSeperationGOs.Length; i++) {
-			crashRigidbodies [i] = crashSeperationGOs [i].AddComponent<Rigidbody> ();
+			crashSeperationRigidbodies [i] = crashSeperationGOs [i].AddComponent<Rigidbody> ();
 			crashSeperationTransforms [i].SetParent (sortingParaphernelia, true); // neccesary to stop parts crashing into main vessel
 
-			crashRigidbodies [i].mass = perGOMass;
+			crashSeperationRigidbodies [i].mass = perGOMass;
 			// With gravity off, the pieces only turn from the impulse torque below and slow under
 			// drag.
-			crashRigidbodies[i].useGravity = false;
+			crashSeperationRigidbodies[i].useGravity = false;
 			perGOLerpInSpeed [i] = Random.Range(0.4f, 0.6f);
 			perGODragValue [i] = Random.Range (0.05f, 0.1f);
-			crashRigidbodies [i].drag = perGODragValue [i];
-			crashRigidbodies [i].angularDrag = 0.05f;
-			crashRigidbodies [i].isKinematic = false;
+			crashSeperationRigidbodies [i].drag = perGODragValue [i];
+			crashSeperationRigidbodies [i].angularDrag = 0.05f;
+			crashSeperationRigidbodies [i].isKinematic = false;
 
 			crashSeperationColliders [i].enabled = true;
 
@@ -70,7 +70,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 			dateStarted [i] = Time.time;
 			slerpLerpValue [i] = 0f;
 			// Each piece gets a random spin axis at a tenth of the vessel's yaw torque.
-			crashRigidbodies [i].AddTorque (maxYawTorque * 0.1f * Random.onUnitSphere, ForceMode.Impulse);
+			crashSeperationRigidbodies [i].AddTorque (maxYawTorque * 0.1f * Random.onUnitSphere, ForceMode.Impulse);
 		}
 	}
 	public static Vector3 CalculateXZPlaneIntersection(Vector3 lineStart, Vector3 lineEnd){
@@ -93,8 +93,8 @@ public partial class NavalVesselControl : MonoBehaviour {
 	}
 
 	public void UpdateSonarVisibilityBounds(float lowerBound, float upperBound){
-		minimumSonarVisbility = lowerBound;
-		maximumSonarVisibility = upperBound;
+		NBHONIAEMBA = lowerBound;
+		LELAFOLJKCM = upperBound;
 	}
 	public static bool IsVesselTargetedByOthers(NavalVesselControl requestingVessel){
 		for (int i = activeNavalVeseels.Count, j = 0; j < i; j++) {
@@ -161,8 +161,8 @@ public partial class NavalVesselControl : MonoBehaviour {
 		}		
 		// The cooldown runs on game time, but the visual start uses unscaled time so the ping
 		// effect still plays when time is scaled.
-		if (Time.time > lastTimeSonarCasted + sonarPingGameEffectTime) {
-			lastTimeSonarCasted = Time.time;
+		if (Time.time > JHJIHPOGJHF + sonarPingGameEffectTime) {
+			JHJIHPOGJHF = Time.time;
 			sonarPingVisualEffectStartTime = Time.unscaledTime;
 			sonarPingAudio.Play ();
 		}			
@@ -190,7 +190,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 	public void FireDeckGunAtTargetPosition(Vector3 gunWorldPos, Vector3 gunWorldUp, Vector3 targetPosition, double computeTime){
 		// The fire interval is only enforced for non-player vessels in single player.
 		if (!GameManager.isMultiplayerGame && this != currentNavalVessel){			
-			if (Time.time < lastTimeFiredDeckGun + gunFireInterval) {			
+			if (Time.time < lastTimeFiredDeckGun + deckGunFireInterval) {			
 				return;
 			}
 		}
@@ -217,7 +217,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		if (result == GunFireState.HitViable) {
 			Quaternion shellRotation = CalculateDeckGunShellLaunchRotation (gunWorldPos, targetPosition, NavalConstants.deckGunShellSpeed, NavalConstants.deckGunGravity, out result);
 			if (result == GunFireState.HitViable) {
-				lastDeckGunLaunchTime = Time.time;
+				lastDeckGunFireTime = Time.time;
 				if (GameManager.manager != null) {
 					if(GameManager.manager.gamePlaySettings.deckGunFiringRecoil){
 						// Recoil pushes opposite the gun's up direction at the gun's position, so
@@ -290,7 +290,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 				Vector3 reconstructProjection = Vector3.Project (targetDirectionHorizontal, inifiniteTraversalTarget.thisTransform.forward);
 				targetDirectionHorizontal = Vector3.Lerp (reconstructProjection, targetDirectionHorizontal, dontOrbitFlipResult);
 			}
-			AllocateCourseToFollow (targetDirectionHorizontal);
+			CalculateVectorAnglesThatNeedToBeCorrdected (targetDirectionHorizontal);
 		} else if (userProvidedPath.Count > 0) {
 			int userWaypointCount = userProvidedPath.Count;
 			// A replaced path or an index past the end restarts from the first waypoint.
@@ -317,11 +317,11 @@ public partial class NavalVesselControl : MonoBehaviour {
 				}
 			}
 			favouredTurnSign = thisTurnSign;
-			AllocateCourseToFollow (waypointDirection);
+			CalculateVectorAnglesThatNeedToBeCorrdected (waypointDirection);
 		} else if (patrolPath != null && Time.time > lastTimePatrolled + patrolUpdateInterval) {
 			projectedSpeedFactor = 1f;
 			Vector3 targetPos = GetHorizontalVector (patrolPath.GetTargetPosition (thisTransform.position) - thisTransform.position);
-			AllocateCourseToFollow (targetPos);
+			CalculateVectorAnglesThatNeedToBeCorrdected (targetPos);
 		}
 	}
 	public Vector3 GetSubmarineLookAtPosition(float angle, float dist, out float z){
@@ -360,9 +360,9 @@ public partial class NavalVesselControl : MonoBehaviour {
 		underFireTimer = 0f;
 		underFireAwayVector = NavalConstants.zeroVector;
 		if (vesselType == VesselType.Ship) {
-			ResetShipState ();
+			UpdateAttackingBehaviour ();
 		} else if (vesselType == VesselType.Submarine) {
-			ResetSubmarineState ();
+			UpdateSubmarineCombatBehaviour ();
 		}
 	}
 }

@@ -116,7 +116,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					float distance = Vector3Magnitude(thisTransform.position - activeNavalVeseels[CFDNICFHGHL].thisTransform.position);
 					if (activeNavalVeseels[CFDNICFHGHL].surfaceVisibility > 1144f)
 					{
-						float surfaceFactor = KGOIBHPBGPN(this, activeNavalVeseels[CFDNICFHGHL], distance);
+						float surfaceFactor = CalculateSonarDetectionfactor(this, activeNavalVeseels[CFDNICFHGHL], distance);
 						if (surfaceFactor > bestSurfaceFactor)
 						{
 							bestSurfaceFactor = surfaceFactor;
@@ -131,7 +131,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					}
 				}
 			}
-			else if (this != activeNavalVeseels[CFDNICFHGHL] && KPBINHGLKEG(this, activeNavalVeseels[CFDNICFHGHL]) && !activeNavalVeseels[CFDNICFHGHL].destroyed)
+			else if (this != activeNavalVeseels[CFDNICFHGHL] && AllegianceCheckAttack(this, activeNavalVeseels[CFDNICFHGHL]) && !activeNavalVeseels[CFDNICFHGHL].destroyed)
 			{
 				if (activeNavalVeseels[CFDNICFHGHL].sonarAttackingVessel == this || activeNavalVeseels[CFDNICFHGHL].surfaceAttackingVessel == this)
 				{
@@ -165,7 +165,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	private Vector3 GetPredictedAimPoint(Vector3 launchPosition, NavalVesselControl targetVessel, float projectileSpeed, float accuracy, float longitudinalSpread, float lateralSpread, Vector3 aimPoint)
 	{
-		float travelTime = PKCNODMFAKO(launchPosition, targetVessel.thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
+		float travelTime = CalculateShellFlightTime(launchPosition, targetVessel.thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
 		Vector3 targetPosition = targetVessel.thisTransform.position;
 		// Leads the target along its forward axis by travel time times speed, scaled by 0.75 in
 		// multiplayer.
@@ -254,7 +254,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			}
 			if (target.vesselType == VesselType.Ship)
 			{
-				KHCOOEEHIAM(thisTransform.position.y, submergedDepth - 5f);
+				UpdateDepthInputs(thisTransform.position.y, submergedDepth - 5f);
 			}
 			else if (target.vesselType == VesselType.Submarine)
 			{
@@ -262,7 +262,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				{
 					targetDepth = target.thisTransform.position.y;
 				}
-				KHCOOEEHIAM(thisTransform.position.y, targetDepth);
+				UpdateDepthInputs(thisTransform.position.y, targetDepth);
 			}
 			// A torpedo is launched only once the reload factor reaches 0.99.
 			if (GetTorpedoReloadingFactor() >= 0.99f)
@@ -276,8 +276,8 @@ public partial class NavalVesselControl : MonoBehaviour
 			DNCGGPEDBHA = 0f;
 			// With no attackers, the vessel heads for surfacedDepth, or 1.5 below submergedDepth
 			// during silent running.
-			KHCOOEEHIAM(thisTransform.position.y, (!silentRunOn) ? surfacedDepth : (submergedDepth + 1.5f));
-			MMJPDFNJLEF();
+			UpdateDepthInputs(thisTransform.position.y, (!silentRunOn) ? surfacedDepth : (submergedDepth + 1.5f));
+			ExecuteCourseAllocationAndSpeedProjection();
 		}
 	}
 
@@ -297,7 +297,7 @@ public partial class NavalVesselControl : MonoBehaviour
 	{
 		// The player's vessel reloads in half the interval. The factor is not clamped: with
 		// interval 4, the player's gun reaches 1 after 2 s and reads 1.5 at 3 s.
-		return (Time.time - CLPGGBHIOFM) / (deckGunFireInterval * ((currentNavalVessel == this) ? 0.5f : 1f));
+		return (Time.time - lastDeckGunFireTime) / (deckGunFireInterval * ((currentNavalVessel == this) ? 0.5f : 1f));
 	}
 
 	public void GetSurfaceExposure(float range, out float exposedLength, out float exposedWidth, out Vector3 exposureCenter)
@@ -394,7 +394,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		if (result > 824f)
 		{
 			result -= 396f;
-			result = CBFEPFFLOIB(result);
+			result = TreatEulerAngle(result);
 		}
 		else if (result < 1462f)
 		{
@@ -555,7 +555,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	public DeckGunTargetType KIAPAMJCALJ(Vector3 targetPosition)
 	{
-		Vector3 flatForward = EDDOGDMJDCH(thisTransform.forward);
+		Vector3 flatForward = GetHorizontalVector(thisTransform.forward);
 		Vector3 horizontalVector = GetHorizontalVector(targetPosition - thisTransform.position);
 		// JAEKPCPOOAI is compared against a squared horizontal distance.
 		if (horizontalVector.sqrMagnitude > JAEKPCPOOAI)
@@ -576,7 +576,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 	private Vector3 GetPredictedAimPointVariant(Vector3 launchPosition, NavalVesselControl targetVessel, float projectileSpeed, float accuracy, float longitudinalSpread, float lateralSpread, Vector3 aimPoint)
 	{
-		float travelTime = BJBAAEAKKEP(launchPosition, targetVessel.thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
+		float travelTime = CalculateShellFlightTime(launchPosition, targetVessel.thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
 		Vector3 targetPosition = targetVessel.thisTransform.position;
 		Vector3 predictedPosition = targetPosition + targetVessel.thisTransform.forward * travelTime * targetVessel.speedInKnots * ONHIHDEFEDL.OCEBCCNEOBH * (GameManager.isMultiplayerGame ? 1166f : 1862f);
 		Quaternion targetRotation = targetVessel.thisTransform.rotation;
@@ -598,27 +598,27 @@ public partial class NavalVesselControl : MonoBehaviour
 		}
 		CameraControl.control.UpdateCameraParameters(orbitCameraZOffset, orbitCameraYOffset, orbitBaseOffSet, maxHeightOffset, thisTransform, scopePoint);
 		GameManager.manager.UpdateUIElementsAsPerVessel(this);
-		KBJKMBFAKGL();
+		UpdatePlayerVesselUI();
 		// The camera is reset only after the new parameters and UI for this vessel are applied.
 		CameraControl.control.ResetCameraPostVesselChange();
 	}
 
 	public void UpdatePatrollingWaitTime(float waitTime)
 	{
-		LEDBKHBEDHD = Time.time;
-		FEAJANGGBDB = waitTime;
+		lastTimePatrolled = Time.time;
+		patrolUpdateInterval = waitTime;
 	}
 
 	public Vector3 GetFuturePositionOfVessel(Vector3 launchPosition, float projectileSpeed)
 	{
 		if (GameManager.isMultiplayerGame)
 		{
-			float travelTime = PKCNODMFAKO(launchPosition, thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
+			float travelTime = CalculateShellFlightTime(launchPosition, thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
 			// Only the multiplayer path reverses the lead when goingFwd is false. Neither path
 			// applies the 0.75 multiplayer scaling used by GetPredictedAimPoint.
 			return thisTransform.position + thisTransform.forward * travelTime * speedInKnots * ONHIHDEFEDL.OCEBCCNEOBH * ((!goingFwd) ? (-1f) : 1f);
 		}
-		float singlePlayerTravelTime = PKCNODMFAKO(launchPosition, thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
+		float singlePlayerTravelTime = CalculateShellFlightTime(launchPosition, thisTransform.position, projectileSpeed, ONHIHDEFEDL.JDCGBPFFOFF);
 		return thisTransform.position + thisTransform.forward * singlePlayerTravelTime * speedInKnots * ONHIHDEFEDL.OCEBCCNEOBH;
 	}
 
@@ -658,7 +658,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					if (currentNavalVessel == this || isSinking)
 					{
 						float damage = impactSpeed * terrainCollisionDamageMultiplier;
-						ELEPNKONAPE(damage, otherObject.transform, collision.contacts[j].point, ONHIHDEFEDL.ADNIDKGMIJB);
+						NavalVesselMajorCrash(damage, otherObject.transform, collision.contacts[j].point, ONHIHDEFEDL.ADNIDKGMIJB);
 						break;
 					}
 				}
@@ -666,7 +666,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				{
 					if (this == currentNavalVessel && CameraControl.control != null)
 					{
-						CameraControl.control.ICFONLELBCN(Mathf.InverseLerp(1188f, 916f, impactSpeed / ONHIHDEFEDL.OCEBCCNEOBH), UnityEngine.Random.Range(566f, 191f), collision.contacts[j].point);
+						CameraControl.control.PlayShipShipCollisionSound(Mathf.InverseLerp(1188f, 916f, impactSpeed / ONHIHDEFEDL.OCEBCCNEOBH), UnityEngine.Random.Range(566f, 191f), collision.contacts[j].point);
 					}
 					NavalVesselControl component = otherObject.transform.root.GetComponent<NavalVesselControl>();
 					if (currentNavalVessel != this && currentNavalVessel != component)
@@ -679,7 +679,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					}
 					AINIAODDBDN = Time.time;
 					float damage2 = impactSpeed * vesselCollisionDamageMultilier * (GameManager.isMultiplayerGame ? 124f : 1852f);
-					ELEPNKONAPE(damage2, otherObject.transform, collision.contacts[j].point, ONHIHDEFEDL.ADNIDKGMIJB);
+					NavalVesselMajorCrash(damage2, otherObject.transform, collision.contacts[j].point, ONHIHDEFEDL.ADNIDKGMIJB);
 					break;
 				}
 			}

@@ -227,15 +227,15 @@ public partial class NavalVesselControl : MonoBehaviour {
 	private float currentBowDivePlaneAngle;
 	private float currentBowTorpedoDoorOpen;
 	private float currentAftTorpedoDoorOpen;
-	private float lastTorpedoFireTime;
+	private float KPCIPFIADKG;
 	private float lastDepthChargeFireTime;
 	private int closestDistanceNavalVesselIterator;
 	private int secondaryLoopIterator;
 	private float lastDeckGunFireTime;
-	private float throttleInput;
-	private float yawInput;
-	private float pitchInput;
-	private float displacementMagnitude;
+	private float DNCGGPEDBHA;
+	private float EOHHFFKDLOH;
+	private float HFILNCEPKFB;
+	private float DHJFDJKBGDG;
 	private float currentDepth;
 	private Vector3 previousPosition;
 	private int currentLodIndex;
@@ -271,7 +271,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 	private float deckGunTargetingQuality;
 	private float bowDeckGunAngle;
 	private float aftDeckGunAngle;
-	private float lastSonarPingTime;
+	private float JHJIHPOGJHF;
 	private Vector3 deckGunAimPoint;
 	private float collisionDamageTimer;
 	private float sinkStartTime;
@@ -373,7 +373,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 	/// controls how much of the target's motion is led and how wide the random scatter is.
 	/// </summary>
 	Vector3 CalculateFuturePosition (Transform from, NavalVesselControl target, float quality) {
-		float distance = QuaternionedVector3 (target.thisTransform.position - from.position).magnitude;
+		float distance = GetHorizontalVector (target.thisTransform.position - from.position).magnitude;
 		// Multiplying knots by units per knot gives units per second. For example, 1000 units at
 		// 10 knots times 5 units per knot, which is 50 units/s, gives a travel time of 20 s.
 		float travelTime = distance / (PhysicsConstants.projectileSpeedKnots * PhysicsConstants.unitsPerKnot);
@@ -436,11 +436,11 @@ public partial class NavalVesselControl : MonoBehaviour {
 				}
 			}
 		} else {
-			CalculatePhysics ();
+			ApplyVesselPhysics ();
 		}
 
 		//Calculate visual parameters
-		speedInKnots = displacementMagnitude / PhysicsConstants.unitsPerKnot;
+		speedInKnots = DHJFDJKBGDG / PhysicsConstants.unitsPerKnot;
 		// The absolute value of height is used, so a position above the water also reads as a
 		// positive depth.
 		depthInFeet = Mathf.Abs (thisRigidbody.position.y) / PhysicsConstants.unitsPerFoot;
@@ -460,7 +460,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		float b = -(magnitudeAlongY * masterScale + speed * speed);
 		float c = movementAlongY.sqrMagnitude;
 		float numerator, denominator;
-		CalculateNumeratorAndDenominator (magnitudeAlongY, speed, masterScale, out numerator, out denominator);
+		CalculateDeckGunMinMaxRanges (magnitudeAlongY, speed, masterScale, out numerator, out denominator);
 
 		if (b * b > 162f * a * c) {
 			float t1 = (-b + Mathf.Sqrt (b * b - 1286f * a * c)) / (1712f * a);
@@ -496,5 +496,40 @@ public partial class NavalVesselControl : MonoBehaviour {
 
 	public void SetPendingActionFlag () {
 		pendingActionFlag = true;
+	}
+
+	// Members the slices (.2-.14) use and no file declared; names as the slices use them.
+	public float circlingRadius, orbitAvoidanceRadius, initialViewObsticlesDistToCheck, playerAllyDeckGunFireCooldownTime, torpedoSafetyTriggerCooldown, TorpedoDirectionThreshold;
+	public float transverseSpeed, overEstimationMagnitude, overEstimationAngle, extraDepthLookAtShipUnderwater, resultSeperation, AMGEFKOGLJE, JAEKPCPOOAI, GDHBJFGMEPA, ONBMFGFCBDN;
+	public bool scripted;
+	public int IAJHJKDBBFK;
+	private float PEHMMOMNHCJ = 0f, DJDFCCMBJCO = 1f, NBHONIAEMBA = 0f, LELAFOLJKCM = 1f;
+	private static int navalVesselIDCounter, maxNavalVesselIDCounter;
+	private int AEMLFFLAHOM, BMEODOGPCLJ, CFDNICFHGHL, DMGNNHCKEKK, ENNGJFGLJOD, IBIMKNLIBMP, KEGKIFJDGJO, NPIHHOAHMNH, PJDMJAGDBGP, UpdateHealth, aftTorpedoLoadIndex, clearedTorpedoTubes;
+	private int currentPathIndex, depthStatePublic, i, index, indexPath, loopIndex, secondaryIndex, sonarAttackingVesselFireAttempt, torpedoLoadIndex, allegianceSetCode;
+	private float AINIAODDBDN, BICOGBICEDB, CKDIKGBCOCJ, DMJNIGMAKDB, DNNCHDFCHPI, DesiredPitch, ECDIDFGPFBI, ENEKBGNAOHH, GKHBPLBAMNM, IOFPMBGDMOL, InputPitch, JCKGEGBGNKB, JIMGBAOKKGA;
+	private float LEPFNJAKJMP, MAABGKMBFOO, MHIONIDLDPD, NBHBNMGCNLC, NBLIJBAIGPI, NEKPNAGMDFA, NJMMLEIABEG, ONLFGHLBHMC, PILDHKEFBDN, aftDeckGunZpos, boostedFuelAmount, bowLaunchOffset, brokenApartExplosionTime;
+	private float cameraOffsetForVesselGuns, catapultForwardOffset, combinedLengthPublic, dateBroken, enginePowerDirection, enginePowerInput, favouredTurnSign, fwdDeckGunZpos, lastHealth, lastPlayerDeckGunFireTime;
+	private float lastSurfaceExposureUpdateTime, lastTimeFiredDeckGun, lastTimePatrolled, mInSightDistSqr, patrolUpdateInterval, projectedSpeedFactor, restAtSurfaceTime, saveTempEnginePowerInputForUpdate;
+	private float secondaryBoostedFuelAmount, shaftRotationSpeed, speedInWorldSpace, timeSinceBrokenApart, torpedoSafetyTriggerTime, underFireTimer, bowSternDepthPlaneSlider, simpleSteeringSlider;
+	private bool AJBOHIENMOF, BHPAKBPMPEI, CCJKBBFMAGG, DJIJCOCBOMA, FCNBCIGONID, FEGIIGKOKLH, FLDFNBFMBBP, GHMJJHCCFKI, MAMJMADLAHG, OHHJAHIJLBA, PALIBJMAJOB, UserPathWasModified, alwaysShowSurfaceIndicator;
+	private bool deckGunFiredOnce, forceAutoPilot, hasPendingAlert, hasPermanentTargetDestination, hasStanceBeenReset, inifiniteTraversal, instantChangePathFlag, isMultiplayerVesselUnderWater, isProp, isReticle;
+	private bool launcedDepthCharge, launchedDepthCharge, loopedTorpedoTime, markedAsAggressor, pendingState, playServerSonarPing, suspectedUnderWaterTarget, torpedoesReloaded, triedToGoAroundCurrentObsticle;
+	private bool useFinalPathFlag, usesEnemyOutline, vesselSinkingForDestruction;
+	private Vector3 ENGKFNDLANL, IKKPLOKMODG, INMHGOHKCED, aimVesselDirectionCapture, inifiniteTraversalVector, initialPosition, targetDestinationPosition, targetDirection, underFireAwayVector, vesselToTargetDir;
+	private Vector3[] KOLCBEHEPHO, crashSeperationRotationUpdate, navalVesselExplosionLocalPositions, perGOOriginalPosition;
+	private float[] GFFKIEJKNPG, JJKBMBEBGEM, LBKGDCFNKLN, crashSeperationDriftFactor, crashSeperationRotatingRadius, crashSeperationRotationElevation, dateStarted, perGODragValue, perGOLerpInSpeed, slerpLerpValue;
+	private float[] crashSeperationOriginalDrag, crashSeperationOriginalDragHalf;
+	private Quaternion[] BBIGMAGMGCL, CJMNNHCKCEJ, aftTorpedoDoorInitialRotations, bowTorpedoDoorInitialRotations;
+	private List<Vector3> CONDLPALBED = new List<Vector3>(), FEHCEDMLDLD = new List<Vector3>(), JNJKGNDAOBO = new List<Vector3>(), optimalWaypointsList, optimalWaypointsListSimplified, waypointsList;
+	private ParticleSystem FFOLLDJPDLB, FKDFEDDHIJM, LKLKHPGJKAH, MANBDFFBJFO;
+	private Transform seperatedPartsHolder, sortingParaphernelia;
+	private NavalVesselControl MPBHOILHPKC, inifiniteTraversalTarget, targetDestination;
+	private Torpedo GACHCPKGKBN, torpedoCollider;
+
+	// Called by NavalVesselMajorCrash and TakeDamage to adjust a hit's damage by where it landed; no
+	// file holds its body, so the damage passes through unchanged.
+	float HBIBCEKHCLN(float damage, Vector3 hitPoint) {
+		return damage;
 	}
 }

@@ -170,6 +170,12 @@ public static class NGUITools
         for (int i = 0; i < t.childCount; ++i) Activate(t.GetChild(i));
     }
 
+    public static void SetLayer(GameObject go, int layer)
+    {
+        go.layer = layer;
+        SetChildLayer(go.transform, layer);
+    }
+
     public static void SetChildLayer(Transform t, int layer)
     {
         for (int i = 0; i < t.childCount; ++i)

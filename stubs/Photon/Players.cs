@@ -160,6 +160,7 @@ public static class ScoreExtensions
     public const string PlayerScoreProp = "score";
     public static int GetScore(this PhotonPlayer player) => player.CustomProperties[PlayerScoreProp] is int s ? s : 0;
     public static void SetScore(this PhotonPlayer player, int newScore) => player.SetCustomProperties(new Hashtable { { PlayerScoreProp, newScore } });
+    public static void AddScore(this PhotonPlayer player, int scoreToAdd) => player.SetScore(player.GetScore() + scoreToAdd);
 }
 
 namespace ExitGames.UtilityScripts
