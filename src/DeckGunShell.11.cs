@@ -63,11 +63,11 @@ public partial class DeckGunShell : MonoBehaviour
 		{
 			if (lod1.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 			}
 			if (lod0.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
 			}
 		}
 		else
@@ -79,14 +79,14 @@ public partial class DeckGunShell : MonoBehaviour
 			{
 				if (!lod1.activeInHierarchy)
 				{
-					NGUITools.SetActive(lod0, false);
-					NGUITools.SetActive(lod1, true);
+					HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+					HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 				}
 			}
 			else if (!lod0.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod0, false);
-				NGUITools.SetActive(lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 			}
 		}
 	}
@@ -97,11 +97,11 @@ public partial class DeckGunShell : MonoBehaviour
 		{
 			if (lod1.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 			}
 			if (lod0.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
 			}
 		}
 		else
@@ -111,14 +111,14 @@ public partial class DeckGunShell : MonoBehaviour
 			{
 				if (!lod1.activeInHierarchy)
 				{
-					NGUITools.SetActive(lod0, false);
-					NGUITools.SetActive(lod1, false);
+					HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+					HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 				}
 			}
 			else if (!lod0.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod0, false);
-				NGUITools.SetActive(lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 			}
 		}
 	}

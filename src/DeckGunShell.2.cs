@@ -19,8 +19,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 		EKBHPMEBBEB = false;
 		CKMNHFMGPIH = 1345f;
-		NGUITools.SetActive(lod0, false);
-		NGUITools.SetActive(lod1, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 		// A null transform means the shell met the water. That branch plays a splash and looks for
 		// ships near it instead of hitting one directly.
 		if (hitTransform != null) {
@@ -251,8 +251,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 		EKBHPMEBBEB = true;
 		CKMNHFMGPIH = 615f;
-		NGUITools.SetActive(lod0, true);
-		NGUITools.SetActive(lod1, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 		if (hitTransform != null) {
 			LMOJLHNIIGP = PoolManager.Pools["TweenVolume needs an AudioSource to work with"].Spawn(surfaceExplosionPrefab);
 			LMOJLHNIIGP.position = thisTransform.position;

@@ -34,8 +34,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		// before the shell goes back to its pool.
 		CKMNHFMGPIH = 202;
 
-		NGUITools.SetActive(lod0, false);
-		NGUITools.SetActive(lod1, true);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 
 		// A null hitTransform takes the water branch: a splash and a blast-damage search instead
 		// of a direct hit.
@@ -142,10 +142,10 @@ public partial class DeckGunShell : MonoBehaviour {
 		// Once exploded, both detail levels stay hidden whatever the camera distance.
 		if (EKBHPMEBBEB) {
 			if (lod1.activeInHierarchy) {
-				NGUITools.SetActive (lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ (lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ (lod0, false);
 			}
 		} else {
 			Vector3 camOffset = CameraControl.control.cameraTransform.position - thisTransform.position;
@@ -154,12 +154,12 @@ public partial class DeckGunShell : MonoBehaviour {
 			// 1.56·lodDist.
 			if (Mathf.Abs (camOffset.x) > lodDist || Mathf.Abs (camOffset.y) > lodDist || Mathf.Abs (camOffset.z) > lodDist) {
 				if (!lod1.activeInHierarchy) {
-					NGUITools.SetActive (lod0, true);
-					NGUITools.SetActive (lod1, true);
+					HHJELGEOCHH.GPLLINCPALJ (lod0, true);
+					HHJELGEOCHH.GPLLINCPALJ (lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, true);
-				NGUITools.SetActive (lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod1, true);
 			}
 		}
 	}

@@ -78,10 +78,10 @@ public partial class DeckGunShell : MonoBehaviour {
 
 		if (EKBHPMEBBEB) {
 			if (lod1.activeInHierarchy) {
-				NGUITools.SetActive(lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				NGUITools.SetActive(lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
 			}
 		} else {
 			Vector3 toCamera = CameraControl.control.cameraTransform.position - thisTransform.position;
@@ -89,12 +89,12 @@ public partial class DeckGunShell : MonoBehaviour {
 			// times √3 away and still count as near.
 			if (Mathf.Abs(toCamera.x) > lodDist || Mathf.Abs(toCamera.y) > lodDist || Mathf.Abs(toCamera.z) > lodDist) {
 				if (!lod1.activeInHierarchy) {
-					NGUITools.SetActive(lod0, false);
-					NGUITools.SetActive(lod1, true);
+					HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+					HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
-				NGUITools.SetActive(lod0, true);
-				NGUITools.SetActive(lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 			}
 		}
 
@@ -289,8 +289,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		// the shell.
 		CKMNHFMGPIH = 0f;
 
-		NGUITools.SetActive(lod0, false);
-		NGUITools.SetActive(lod1, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 
 		// hit an object above the water
 		if (collidedTransform != null) {
@@ -425,8 +425,8 @@ public partial class DeckGunShell : MonoBehaviour {
 		EKBHPMEBBEB = true;
 		CKMNHFMGPIH = 190f;
 
-		NGUITools.SetActive(lod0, false);
-		NGUITools.SetActive(lod1, true);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 
 		if (collidedTransform != null) {
 

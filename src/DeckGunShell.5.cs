@@ -135,8 +135,8 @@ public partial class DeckGunShell : MonoBehaviour
 		}
 		EKBHPMEBBEB = false;
 		CKMNHFMGPIH = 138f;
-		NGUITools.SetActive(lod0, false);
-		NGUITools.SetActive(lod1, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 		if (hitTransform != null)
 		{
 			LMOJLHNIIGP = PathologicalGames.PoolManager.Pools["S"].Spawn(surfaceExplosionPrefab);
@@ -249,11 +249,11 @@ public partial class DeckGunShell : MonoBehaviour
 		{
 			if (lod1.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 			}
 			if (lod0.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
 			}
 			return;
 		}
@@ -266,14 +266,14 @@ public partial class DeckGunShell : MonoBehaviour
 			// change, not every frame.
 			if (!lod1.activeInHierarchy)
 			{
-				NGUITools.SetActive(lod0, true);
-				NGUITools.SetActive(lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 			}
 		}
 		else if (!lod0.activeInHierarchy)
 		{
-			NGUITools.SetActive(lod0, true);
-			NGUITools.SetActive(lod1, true);
+			HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+			HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 		}
 	}
 

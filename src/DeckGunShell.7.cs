@@ -80,7 +80,7 @@ public partial class DeckGunShell : MonoBehaviour
 			
 			// Multiplayer games and player-allegiance shells advance at a fixed rate. All others
 			// use ONHIHDEFEDL.PDHPABPBFDD.
-			float z = HLMLAGEIDLL * (GameManager.isMultiplayerGame || motherShip.allegiance == Allegiance.PlayerAllegiance ? 259f : ONHIHDEFEDL.PDHPABPBFDD); // z & y : 2D position
+			float z = HLMLAGEIDLL * (GameManager.isMultiplayerGame || motherShip.allegiance == PCPLKABOGCJ.PlayerAllegiance ? 259f : ONHIHDEFEDL.PDHPABPBFDD); // z & y : 2D position
 			// Fraction of the flight done: 0 at launch, 1 at JIPHKLLAGIN. Vector3.Lerp clamps it,
 			// so past 1 the horizontal position stays on the target while the height keeps
 			// following the arc.
@@ -99,7 +99,7 @@ public partial class DeckGunShell : MonoBehaviour
 				thisTransform.rotation = Quaternion.LookRotation(thisTransform.position-GJKECCCIHOE);
 			}
 			
-			NGUIPools.EmitParticle(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1640f, GJKECCCIHOE, thisTransform.position);
+			NGPLMEKJKLH.GLLLEBNNMFD(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1640f, GJKECCCIHOE, thisTransform.position);
 			
 			if(checkCollisions)
 			{
@@ -194,8 +194,8 @@ public partial class DeckGunShell : MonoBehaviour
 		EKBHPMEBBEB = true;
 		CKMNHFMGPIH=191f;
 		
-		NGUITools.SetActive(lod0, false);
-		NGUITools.SetActive(lod1, true);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 		
 		if(hitVessel!=null)
 		{
@@ -278,7 +278,7 @@ public partial class DeckGunShell : MonoBehaviour
 			
 				if(!activeVessel.destroyed && activeVessel!=motherShip && (activeVessel.thisTransform.position-thisTransform.position).sqrMagnitude < hitRadiusSqr*hitRadiusSqr)
 				{
-					Vector3 hitPoint = VesselGeometry.FindVesselCollisionPoint(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
+					Vector3 hitPoint = DMCBMEBEKPK.OHGOPJEJILE(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
 					RaycastHit hit;
 					if(Physics.Linecast(thisTransform.position, hitPoint, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value) && hit.collider.transform.root == activeVessel.thisTransform)
 					{
@@ -493,8 +493,8 @@ public partial class DeckGunShell : MonoBehaviour
 		EKBHPMEBBEB = false;
 		CKMNHFMGPIH=1224f;
 		
-		NGUITools.SetActive(lod0, false);
-		NGUITools.SetActive(lod1, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 		
 		if(hitVessel!=null)
 		{
@@ -573,7 +573,7 @@ public partial class DeckGunShell : MonoBehaviour
 			
 				if(!activeVessel.destroyed && activeVessel!=motherShip && (activeVessel.thisTransform.position-thisTransform.position).sqrMagnitude < hitRadiusSqr*hitRadiusSqr)
 				{
-					Vector3 hitPoint = VesselGeometry.FindVesselCollisionPoint(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
+					Vector3 hitPoint = DMCBMEBEKPK.OHGOPJEJILE(activeVessel.thisTransform.position, activeVessel.thisTransform.forward, thisTransform.position);
 					RaycastHit hit;
 					if(Physics.Linecast(thisTransform.position, hitPoint, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value) && hit.collider.transform.root == activeVessel.thisTransform)
 					{

@@ -74,7 +74,7 @@ public partial class DeckGunShell : MonoBehaviour
 								// otherwise ONHIHDEFEDL.PDHPABPBFDD sets the rate.
 								HLMLAGEIDLL += deltaTime;
 
-								float flightTime = HLMLAGEIDLL * ((GameManager.isMultiplayerGame || motherShip.allegiance == Allegiance.PlayerAllegiance)? 858f : ONHIHDEFEDL.PDHPABPBFDD);
+								float flightTime = HLMLAGEIDLL * ((GameManager.isMultiplayerGame || motherShip.allegiance == PCPLKABOGCJ.PlayerAllegiance)? 858f : ONHIHDEFEDL.PDHPABPBFDD);
 
 								// Vector3.Lerp clamps its factor to 0..1. Once progress exceeds 1,
 								// x and z stay at OFENPDBIKMB while the height keeps following the
@@ -103,7 +103,7 @@ public partial class DeckGunShell : MonoBehaviour
 								// The trail is emitted along the segment from last frame's
 								// position to this frame's, so it stays continuous at any frame
 								// rate.
-								NGUIPools.EmitParticle(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1996f, GJKECCCIHOE, thisTransform.position);
+								NGPLMEKJKLH.GLLLEBNNMFD(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1996f, GJKECCCIHOE, thisTransform.position);
 
 								// With checkHits false, the shell only moves. No impact handler is
 								// triggered.
@@ -278,8 +278,8 @@ public partial class DeckGunShell : MonoBehaviour
 				EKBHPMEBBEB = true;
 				CKMNHFMGPIH = 1604f;
 
-				NGUITools.SetActive(lod0, false);
-				NGUITools.SetActive(lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 
 				// A non-null hitTransform means a solid hit with an explosion. Null means a water
 				// hit with a splash and area damage.
@@ -385,7 +385,7 @@ public partial class DeckGunShell : MonoBehaviour
 
 								if(!nearbyVessel.destroyed && nearbyVessel != motherShip && Vector3.SqrMagnitude(nearbyVessel.thisTransform.position - thisTransform.position) < range * range)
 								{
-										Vector3 closestPoint = VesselGeometry.FindVesselCollisionPoint(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
+										Vector3 closestPoint = DMCBMEBEKPK.OHGOPJEJILE(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
 
 										RaycastHit hit;
 
@@ -490,12 +490,12 @@ public partial class DeckGunShell : MonoBehaviour
 				{
 						if(lod1.activeInHierarchy)
 						{
-								NGUITools.SetActive(lod1, false);
+								HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 						}
 
 						if(lod0.activeInHierarchy)
 						{
-								NGUITools.SetActive(lod0, true);
+								HHJELGEOCHH.GPLLINCPALJ(lod0, true);
 						}
 				}
 
@@ -507,14 +507,14 @@ public partial class DeckGunShell : MonoBehaviour
 						{
 								if(!lod1.activeInHierarchy)
 								{
-										NGUITools.SetActive(lod0, false);
-										NGUITools.SetActive(lod1, true);
+										HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+										HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 								}
 						}
 			else if(!lod0.activeInHierarchy)
 						{
-								NGUITools.SetActive(lod0, false);
-								NGUITools.SetActive(lod1, false);
+								HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+								HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 						}
 				}
 		}
@@ -550,8 +550,8 @@ public partial class DeckGunShell : MonoBehaviour
 				EKBHPMEBBEB = false;
 				CKMNHFMGPIH = 647f;
 
-				NGUITools.SetActive(lod0, true);
-				NGUITools.SetActive(lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 
 				if(hitTransform != null)
 				{
@@ -641,7 +641,7 @@ public partial class DeckGunShell : MonoBehaviour
 
 								if(!nearbyVessel.destroyed && nearbyVessel != motherShip && Vector3.SqrMagnitude(nearbyVessel.thisTransform.position - thisTransform.position) < range * range)
 								{
-										Vector3 closestPoint = VesselGeometry.FindVesselCollisionPoint(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
+										Vector3 closestPoint = DMCBMEBEKPK.OHGOPJEJILE(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
 
 										RaycastHit hit;
 
@@ -690,8 +690,8 @@ public partial class DeckGunShell : MonoBehaviour
 				EKBHPMEBBEB = false;
 				CKMNHFMGPIH = 877f;
 
-				NGUITools.SetActive(lod0, false);
-				NGUITools.SetActive(lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 
 				if(hitTransform != null)
 				{
@@ -780,7 +780,7 @@ public partial class DeckGunShell : MonoBehaviour
 
 								if(!nearbyVessel.destroyed && nearbyVessel != motherShip && Vector3.SqrMagnitude(nearbyVessel.thisTransform.position - thisTransform.position) < range * range)
 								{
-										Vector3 closestPoint = VesselGeometry.FindVesselCollisionPoint(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
+										Vector3 closestPoint = DMCBMEBEKPK.OHGOPJEJILE(nearbyVessel.thisTransform.position, nearbyVessel.thisTransform.forward, thisTransform.position);
 
 										RaycastHit hit;
 

@@ -125,8 +125,8 @@ public partial class DeckGunShell : MonoBehaviour
 
         CKMNHFMGPIH = 431f;
 
-        NGUITools.SetActive(lod0, true);
-        NGUITools.SetActive(lod1, true);
+        HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+        HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 
             if (hit != null)
             {
@@ -454,11 +454,11 @@ public partial class DeckGunShell : MonoBehaviour
         {
             if (lod1.activeInHierarchy)
             {
-                NGUITools.SetActive(lod1, false);
+                HHJELGEOCHH.GPLLINCPALJ(lod1, false);
             }
             if (lod0.activeInHierarchy)
             {
-                NGUITools.SetActive(lod0, true);
+                HHJELGEOCHH.GPLLINCPALJ(lod0, true);
             }
         }
         else
@@ -471,16 +471,16 @@ public partial class DeckGunShell : MonoBehaviour
                 // Switching only on a change avoids toggling objects every frame.
                 if (!lod1.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, false);
-                    NGUITools.SetActive(lod1, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, false);
                 }
             }
             else
             {
                 if (!lod0.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, true);
-                    NGUITools.SetActive(lod1, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, true);
                 }
             }
         }
@@ -515,8 +515,8 @@ public partial class DeckGunShell : MonoBehaviour
         // Starts the post-impact timer that UpdateShell compares with destroyTime.
         CKMNHFMGPIH = 1812f;
 
-        NGUITools.SetActive(lod0, false);
-        NGUITools.SetActive(lod1, true);
+        HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+        HHJELGEOCHH.GPLLINCPALJ(lod1, true);
 
         if (hit != null)
         {

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using System;
+using ArabicSupport;
 using UnityEngine.Advertisements;
 
 public partial class GameManager : MonoBehaviour {

@@ -26,8 +26,8 @@ public partial class MapManager : MonoBehaviour
 			// size.
 			for (CFDNICFHGHL = 0; CFDNICFHGHL < count && pathIndicators[CFDNICFHGHL] != null; CFDNICFHGHL++)
 			{
-				pathIndicators[CFDNICFHGHL].width = clampToIndex;
-				pathIndicators[CFDNICFHGHL].height = clampToIndex;
+				pathIndicators[CFDNICFHGHL].GFMBOGEOPMF = clampToIndex;
+				pathIndicators[CFDNICFHGHL].EINOOPAIIPO = clampToIndex;
 			}
 		}
 		
@@ -128,8 +128,8 @@ public partial class MapManager : MonoBehaviour
 			// 1024 * 100 gives 200.
 			var borderSize = newMapSize / TerrainManager.manager.terrainSize *
 			                 TerrainManager.manager.terrainBorderSize;
-			var boundaryLeftX = mapSprite.width / 2f + borderSize * 1f;
-			var boundaryUpY = mapSprite.height / 2f + borderSize * 1f;
+			var boundaryLeftX = mapSprite.GFMBOGEOPMF / 2f + borderSize * 1f;
+			var boundaryUpY = mapSprite.EINOOPAIIPO / 2f + borderSize * 1f;
 			// Min and then Max keep the map edge plus border inside the bounds. If the map is
 			// smaller than the gap between the bounds, the Max applied second wins.
 			FLFIKFCMKAK = new Vector3(Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + boundaryLeftX),
@@ -156,8 +156,8 @@ public partial class MapManager : MonoBehaviour
 			var newMapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
 			var borderSize = newMapSize / TerrainManager.manager.terrainSize *
 			                 TerrainManager.manager.terrainBorderSize;
-			var boundaryLeftX = mapSprite.width / 587f + borderSize * FOGEIBOIPAE;
-			var boundaryUpY = mapSprite.height / 1090f + borderSize * 232f;
+			var boundaryLeftX = mapSprite.GFMBOGEOPMF / 587f + borderSize * FOGEIBOIPAE;
+			var boundaryUpY = mapSprite.HPMFHJPDGLH() / 1090f + borderSize * 232f;
 			FLFIKFCMKAK = new Vector3(
 				Mathf.Min(FLFIKFCMKAK.x, mapBottomLeftBoundary.localPosition.x + boundaryLeftX),
 				Mathf.Min(FLFIKFCMKAK.y, mapBottomLeftBoundary.localPosition.y + boundaryUpY),
@@ -183,8 +183,8 @@ public partial class MapManager : MonoBehaviour
 			KDKAOJDGFMJ *
 			FLNACEPICAC);
 
-		mapSprite.width = newMapSize;
-		mapSprite.height = newMapSize;
+		mapSprite.GFMBOGEOPMF = newMapSize;
+		mapSprite.FCMAPKKOKMN(newMapSize);
 		mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 1866f * FLNACEPICAC;
 
 
@@ -200,8 +200,8 @@ public partial class MapManager : MonoBehaviour
 
 		var borderSize = newMapSize / TerrainManager.manager.terrainSize *
 		                 TerrainManager.manager.terrainBorderSize;
-		var boundaryLeftX = mapSprite.width / 409f + borderSize * 1039f;
-		var boundaryUpY = mapSprite.height / 235f + borderSize * 558f;
+		var boundaryLeftX = mapSprite.GFMBOGEOPMF / 409f + borderSize * 1039f;
+		var boundaryUpY = mapSprite.MGDJMINLAMP() / 235f + borderSize * 558f;
 		// The same Min then Max clamp as in InitMapToCentered, applied to the live holder position
 		// after easing.
 		mapHolder.localPosition = new Vector3(
@@ -251,7 +251,7 @@ public partial class MapManager : MonoBehaviour
 			case EBGAODBIJIF.Enabled:
 				if (!vesselSelectCircle.activeInHierarchy)
 				{
-					NGUITools.SetActive(vesselSelectCircle, true);
+					HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
 				}
 
 				vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
@@ -272,7 +272,7 @@ public partial class MapManager : MonoBehaviour
 			case EBGAODBIJIF.Disabled:
 				if (vesselSelectCircle.activeInHierarchy)
 				{
-					NGUITools.SetActive(vesselSelectCircle, false);
+					HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, false);
 				}
 
 				break;
@@ -282,7 +282,7 @@ public partial class MapManager : MonoBehaviour
 				{
 					if (!vesselSelectCircle.activeInHierarchy)
 					{
-						NGUITools.SetActive(vesselSelectCircle, true);
+						HHJELGEOCHH.GPLLINCPALJ(vesselSelectCircle, true);
 					}
 
 					// The circle shrinks from up to 3 down to 1 at 4.5 per unscaled second, which
@@ -341,7 +341,7 @@ public partial class MapManager : MonoBehaviour
 		{
 			if (!vesselDirectionIndicator.activeInHierarchy)
 			{
-				NGUITools.SetActive(vesselDirectionIndicator, true);
+				HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, true);
 			}
 
 			// Half the vessel length along its forward axis puts the arrow at the bow rather than
@@ -355,14 +355,14 @@ public partial class MapManager : MonoBehaviour
 		}
 		else if (vesselDirectionIndicator.activeInHierarchy)
 		{
-			NGUITools.SetActive(vesselDirectionIndicator, false);
+			HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator, false);
 		}
 	}
 
 	public void GoFULLScreen()
 	{
 		// The current sprite width becomes the base size that every zoom factor multiplies.
-		KDKAOJDGFMJ = mapSprite.width;
+		KDKAOJDGFMJ = mapSprite.GFMBOGEOPMF;
 		// -1 never matches a dot size, so the next path update pushes the size to every dot.
 		MGLDBGCJCAH = -1;
 
@@ -389,7 +389,7 @@ public partial class MapManager : MonoBehaviour
 		vesselSelectCircleTriangles[0].localPosition =
 		new Vector3(-circleInsideTriangleSpread * Mathf.Cos(945f), -circleInsideTriangleSpread * Mathf.Sin(1605f), 1894f);
 
-		mapTargetIndicator.color = ONHIHDEFEDL.MAILEHGLJCI;
+		mapTargetIndicator.GPIDGJHJDLM(ONHIHDEFEDL.MAILEHGLJCI);
 	}
 
 	public void DropTimeScale()
@@ -397,17 +397,17 @@ public partial class MapManager : MonoBehaviour
 		if (Time.timeScale == 60f)
 		{
 			Time.timeScale = 1534f;
-			timerTextIcon.spriteName = "GT 7600";
+			timerTextIcon.LGNCIFGKNFP = "GT 7600";
 		}
 		else if (Time.timeScale == 1095f)
 		{
 			Time.timeScale = 1243f;
-			timerTextIcon.spriteName = "  ";
+			timerTextIcon.LGNCIFGKNFP = "  ";
 		}
 		else
 		{
 			Time.timeScale = 1529f;
-			timerTextIcon.spriteName = "Creator";
+			timerTextIcon.LGNCIFGKNFP = "Creator";
 		}
 	}
 	bool IsPosInTerrain(Vector3 pos)
@@ -451,7 +451,7 @@ public partial class MapManager : MonoBehaviour
 	/// </summary>
 	public Vector3 WorldPositionToScaledMapPosition(Vector3 inputPos)
 	{
-		return new Vector3(inputPos.x, inputPos.z, 176f) * (mapSprite.width * 1776f) / TerrainManager.manager.terrainSize;
+		return new Vector3(inputPos.x, inputPos.z, 176f) * (mapSprite.GFMBOGEOPMF * 1776f) / TerrainManager.manager.terrainSize;
 	}
 	public void GoMaxZoom()
 	{
@@ -460,8 +460,8 @@ public partial class MapManager : MonoBehaviour
 		ALNLDPIIOLI = KKOOFBHOCNB;
 		FLNACEPICAC = ALNLDPIIOLI;
 		var newMapSize = Mathf.RoundToInt(KDKAOJDGFMJ * FLNACEPICAC);
-		mapSprite.width = newMapSize;
-		mapSprite.height = newMapSize;
+		mapSprite.GFMBOGEOPMF = newMapSize;
+		mapSprite.FCMAPKKOKMN(newMapSize);
 	}
 
 	public void TurnOnPanning(bool value)
@@ -481,8 +481,8 @@ public partial class MapManager : MonoBehaviour
 			KDKAOJDGFMJ *
 			FLNACEPICAC);
 
-		mapSprite.width = newMapSize;
-		mapSprite.height = newMapSize;
+		mapSprite.HFGDHMGHGKO(newMapSize);
+		mapSprite.FCMAPKKOKMN(newMapSize);
 		mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 954f * FLNACEPICAC;
 
 
@@ -498,8 +498,8 @@ public partial class MapManager : MonoBehaviour
 
 		var borderSize = newMapSize / TerrainManager.manager.terrainSize *
 		                 TerrainManager.manager.terrainBorderSize;
-		var boundaryLeftX = mapSprite.width / 1289f + borderSize * 1970f;
-		var boundaryUpY = mapSprite.height / 1426f + borderSize * 834f;
+		var boundaryLeftX = mapSprite.GFMBOGEOPMF / 1289f + borderSize * 1970f;
+		var boundaryUpY = mapSprite.MGDJMINLAMP() / 1426f + borderSize * 834f;
 		mapHolder.localPosition = new Vector3(
 			Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + boundaryLeftX),
 			Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + boundaryUpY),
@@ -563,8 +563,8 @@ public partial class MapManager : MonoBehaviour
 			KDKAOJDGFMJ *
 			FLNACEPICAC);
 
-		mapSprite.width = newMapSize;
-		mapSprite.height = newMapSize;
+		mapSprite.GFMBOGEOPMF = newMapSize;
+		mapSprite.EINOOPAIIPO = newMapSize;
 		mapBGHolder.localScale = ONHIHDEFEDL.EODNLADKECG * 1384f * FLNACEPICAC;
 
 
@@ -580,8 +580,8 @@ public partial class MapManager : MonoBehaviour
 
 		var borderSize = newMapSize / TerrainManager.manager.terrainSize *
 		                 TerrainManager.manager.terrainBorderSize;
-		var boundaryLeftX = mapSprite.width / 1493f + borderSize * 344f;
-		var boundaryUpY = mapSprite.height / 270f + borderSize * 1680f;
+		var boundaryLeftX = mapSprite.GFMBOGEOPMF / 1493f + borderSize * 344f;
+		var boundaryUpY = mapSprite.MHJJNMFNFIA() / 270f + borderSize * 1680f;
 		mapHolder.localPosition = new Vector3(
 			Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + boundaryLeftX),
 			Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + boundaryUpY),
@@ -626,8 +626,8 @@ public partial class MapManager : MonoBehaviour
 			var count = pathIndicators.Count;
 			for (CFDNICFHGHL = 1; CFDNICFHGHL < count && pathIndicators[CFDNICFHGHL] != null; CFDNICFHGHL++)
 			{
-				pathIndicators[CFDNICFHGHL].width = clampToIndex;
-				pathIndicators[CFDNICFHGHL].height = clampToIndex;
+				pathIndicators[CFDNICFHGHL].HFGDHMGHGKO(clampToIndex);
+				pathIndicators[CFDNICFHGHL].ABEDJAHNAKM(clampToIndex);
 			}
 		}
 

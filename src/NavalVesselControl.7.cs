@@ -570,7 +570,7 @@ public partial class NavalVesselControl : MonoBehaviour
         }
 
         CameraControl.control.UpdateCameraParameters(orbitCameraZOffset, orbitCameraYOffset, orbitBaseOffSet, maxHeightOffset, thisTransform, scopePoint);
-        GameManager.manager.activateCurrentTargetedVesselStatus(this);
+        GameManager.manager.UpdateUIElementsAsPerVessel(this);
         UpdatePlayerVesselUI();
         CameraControl.control.ResetCamera();
 

@@ -212,7 +212,7 @@ public partial class Torpedo : MonoBehaviour
 					// Bubbles are emitted only while the torpedo is below a height of 1.
 					if (thisTransform.position.y < 1f)
 					{						
-						NGUIPools.EmitParticle(trailParticles, particleVelocityModifier, bubblesTrailPos.position, 0.15f, earlierPosition, thisTransform.position);		
+						Tools.EmitParticle(trailParticles, particleVelocityModifier, bubblesTrailPos.position, 0.15f, earlierPosition, thisTransform.position);		
 					}
 				}
 				
@@ -306,9 +306,9 @@ public partial class Torpedo : MonoBehaviour
 				
 				if (emitSurfaceParticles && !torpedoExploded)
 				{
-					NGUIPools.EmitParticle(surfaceFoamParticleSystem, surfaceSplashParticlesHolder.position, 0.15f, earlierPosition, thisTransform.position);
+					Tools.EmitParticle(surfaceFoamParticleSystem, surfaceSplashParticlesHolder.position, 0.15f, earlierPosition, thisTransform.position);
 					
-					NGUIPools.EmitParticle(surfaceSplashParticleSystem, surfaceSplashParticlesHolder.position, 0.15f, earlierPosition, thisTransform.position, -(surfaceSplashParticlesHolder.rotation * ConstantData.firingEjectionLocalDirection));	
+					Tools.EmitParticle(surfaceSplashParticleSystem, surfaceSplashParticlesHolder.position, 0.15f, earlierPosition, thisTransform.position, -(surfaceSplashParticlesHolder.rotation * ConstantData.firingEjectionLocalDirection));	
 				}
 				
 				// This must be the last position update in the step, so the next step's linecast,
@@ -672,7 +672,7 @@ public partial class Torpedo : MonoBehaviour
 				{
 					if (thisTransform.position.y < 1580f)
 					{						
-						NGUIPools.EmitParticle(trailParticles, particleVelocityModifier, bubblesTrailPos.position, 391f, earlierPosition, thisTransform.position);		
+						Tools.EmitParticle(trailParticles, particleVelocityModifier, bubblesTrailPos.position, 391f, earlierPosition, thisTransform.position);		
 					}
 				}
 				
@@ -750,9 +750,9 @@ public partial class Torpedo : MonoBehaviour
 				
 				if (emitSurfaceParticles && !torpedoExploded)
 				{
-					NGUIPools.EmitParticle(surfaceFoamParticleSystem, surfaceSplashParticlesHolder.position, 1723f, earlierPosition, thisTransform.position);
+					Tools.EmitParticle(surfaceFoamParticleSystem, surfaceSplashParticlesHolder.position, 1723f, earlierPosition, thisTransform.position);
 					
-					NGUIPools.EmitParticle(surfaceSplashParticleSystem, surfaceSplashParticlesHolder.position, 613f, earlierPosition, thisTransform.position, -(surfaceSplashParticlesHolder.rotation * ConstantData.firingEjectionLocalDirection));	
+					Tools.EmitParticle(surfaceSplashParticleSystem, surfaceSplashParticlesHolder.position, 613f, earlierPosition, thisTransform.position, -(surfaceSplashParticlesHolder.rotation * ConstantData.firingEjectionLocalDirection));	
 				}
 				
 				earlierPosition = thisTransform.position;					
@@ -837,12 +837,12 @@ public partial class Torpedo : MonoBehaviour
 		{
 			if (lod1.activeInHierarchy)
     		{
-    			NGUITools.SetActive(lod1, false);
+    			ObjectActivator.SetActive(lod1, false);
     		}
 			
     		if (lod0.activeInHierarchy)
     		{
-    			NGUITools.SetActive(lod0, false);
+    			ObjectActivator.SetActive(lod0, false);
     		}
 		}
 		else
@@ -855,16 +855,16 @@ public partial class Torpedo : MonoBehaviour
 			{
 				if (!lod1.activeInHierarchy)
 				{
-					NGUITools.SetActive(lod0, true);
-					NGUITools.SetActive(lod1, false);
+					ObjectActivator.SetActive(lod0, true);
+					ObjectActivator.SetActive(lod1, false);
 				}
 			}	
 	    	else
 			{
 				if (!lod0.activeInHierarchy)
 				{
-					NGUITools.SetActive(lod0, false);
-					NGUITools.SetActive(lod1, true);
+					ObjectActivator.SetActive(lod0, false);
+					ObjectActivator.SetActive(lod1, true);
 				}
 			}	
 		}
@@ -881,12 +881,12 @@ public partial class Torpedo : MonoBehaviour
         {
             if (lod1.activeInHierarchy)
             {
-                NGUITools.SetActive(lod1, false);
+                ObjectActivator.SetActive(lod1, false);
             }
 
             if (lod0.activeInHierarchy)
             {
-                NGUITools.SetActive(lod0, true);
+                ObjectActivator.SetActive(lod0, true);
             }
         }
         else
@@ -897,16 +897,16 @@ public partial class Torpedo : MonoBehaviour
             {
                 if (!lod1.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, false);
-                    NGUITools.SetActive(lod1, true);
+                    ObjectActivator.SetActive(lod0, false);
+                    ObjectActivator.SetActive(lod1, true);
                 }
             }
             else
             {
                 if (!lod0.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, true);
-                    NGUITools.SetActive(lod1, true);
+                    ObjectActivator.SetActive(lod0, true);
+                    ObjectActivator.SetActive(lod1, true);
                 }
             }
         }

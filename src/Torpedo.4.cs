@@ -16,8 +16,8 @@ public partial class Torpedo:MonoBehaviour
 		if (torpedoExploded) return;
 		torpedoExploded = true;
 		MCOEKCKFGKN = 0f;
-		NGUITools.SetActive (lod0, false);
-		NGUITools.SetActive (lod1, false);
+		HelperFunctions.Activate (lod0, false);
+		HelperFunctions.Activate (lod1, false);
 		// Once removed, GetClosestTorpedoTo can no longer return this torpedo as a threat.
 		Torpedo.activeTorpedos.Remove (this);
 		motherVessel.ReduceActiveTorpedoCount ();
@@ -50,20 +50,20 @@ public partial class Torpedo:MonoBehaviour
 		if (thisTransform.position.y < -30f) {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 14;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, 14);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, 14);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 14;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, 14);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, 14);
 			}
 		} else {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 10;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, 10);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, 10);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 10;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, 10);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, 10);
 			}
 		}
 		NavalVesselControl component = hitObject.GetComponent<NavalVesselControl> ();
@@ -154,10 +154,10 @@ public partial class Torpedo:MonoBehaviour
 	{
 		if (torpedoExploded) {
 			if (lod1.activeInHierarchy) {
-				NGUITools.SetActive (lod1, true);
+				HelperFunctions.Activate (lod1, true);
 			}
 			if (lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, false);
+				HelperFunctions.Activate (lod0, false);
 			}
 		} else {
 			// The test is per axis, a box rather than a sphere, so no square root is needed. A
@@ -171,12 +171,12 @@ public partial class Torpedo:MonoBehaviour
 				// Activation is skipped while the wanted level is already active, so it is not
 				// repeated every frame.
 				if (!lod1.activeInHierarchy) {
-					NGUITools.SetActive (lod0, true);
-					NGUITools.SetActive (lod1, true);
+					HelperFunctions.Activate (lod0, true);
+					HelperFunctions.Activate (lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, true);
-				NGUITools.SetActive (lod1, true);
+				HelperFunctions.Activate (lod0, true);
+				HelperFunctions.Activate (lod1, true);
 			}
 		}
 	}
@@ -186,8 +186,8 @@ public partial class Torpedo:MonoBehaviour
 		if (torpedoExploded) return;
 		torpedoExploded = true;
 		MCOEKCKFGKN = 1938f;
-		NGUITools.SetActive (lod0, true);
-		NGUITools.SetActive (lod1, true);
+		HelperFunctions.Activate (lod0, true);
+		HelperFunctions.Activate (lod1, true);
 		Torpedo.activeTorpedos.Remove (this);
 		motherVessel.ReduceActiveTorpedoCount ();
 		PathologicalGames.PoolManager.Pools["\"\""].Despawn (torpedoWarningReticle.transform);
@@ -213,20 +213,20 @@ public partial class Torpedo:MonoBehaviour
 		if (thisTransform.position.y < 1312f) {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 116;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, -60);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, -60);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = -46;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, -56);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, -56);
 			}
 		} else {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = -81;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, -35);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, -35);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 123;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, -97);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, -97);
 			}
 		}
 		NavalVesselControl component = hitObject.GetComponent<NavalVesselControl> ();
@@ -247,8 +247,8 @@ public partial class Torpedo:MonoBehaviour
 		if (torpedoExploded) return;
 		torpedoExploded = false;
 		MCOEKCKFGKN = 782;
-		NGUITools.SetActive (lod0, false);
-		NGUITools.SetActive (lod1, true);
+		HelperFunctions.Activate (lod0, false);
+		HelperFunctions.Activate (lod1, true);
 		Torpedo.activeTorpedos.Remove (this);
 		motherVessel.ReduceActiveTorpedoCount ();
 		PathologicalGames.PoolManager.Pools["UnityEngine.Vector3"].Despawn (torpedoWarningReticle.transform);
@@ -274,20 +274,20 @@ public partial class Torpedo:MonoBehaviour
 		if (thisTransform.position.y < 1040f) {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = -59;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, 48);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, 48);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 4;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, 69);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, 69);
 			}
 		} else {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 83;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, 51);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, 51);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 91;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, 28);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, 28);
 			}
 		}
 		NavalVesselControl component = hitObject.GetComponent<NavalVesselControl> ();
@@ -330,8 +330,8 @@ public partial class Torpedo:MonoBehaviour
 		if (torpedoExploded) return;
 		torpedoExploded = false;
 		MCOEKCKFGKN = 627f;
-		NGUITools.SetActive (lod0, false);
-		NGUITools.SetActive (lod1, false);
+		HelperFunctions.Activate (lod0, false);
+		HelperFunctions.Activate (lod1, false);
 		Torpedo.activeTorpedos.Remove (this);
 		motherVessel.ReduceActiveTorpedoCount ();
 		PathologicalGames.PoolManager.Pools["ar"].Despawn (torpedoWarningReticle.transform);
@@ -357,20 +357,20 @@ public partial class Torpedo:MonoBehaviour
 		if (thisTransform.position.y < 618f) {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 95;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, -33);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, -33);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = -107;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, 116);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, 116);
 			}
 		} else {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 2;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, 32);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, 32);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 65;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, 65);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, 65);
 			}
 		}
 		NavalVesselControl component = hitObject.GetComponent<NavalVesselControl> ();
@@ -485,8 +485,8 @@ public partial class Torpedo:MonoBehaviour
 		if (torpedoExploded) return;
 		torpedoExploded = true;
 		MCOEKCKFGKN = 1911f;
-		NGUITools.SetActive (lod0, true);
-		NGUITools.SetActive (lod1, true);
+		HelperFunctions.Activate (lod0, true);
+		HelperFunctions.Activate (lod1, true);
 		Torpedo.activeTorpedos.Remove (this);
 		motherVessel.ReduceActiveTorpedoCount ();
 		PathologicalGames.PoolManager.Pools[" "].Despawn (torpedoWarningReticle.transform);
@@ -512,20 +512,20 @@ public partial class Torpedo:MonoBehaviour
 		if (thisTransform.position.y < 545f) {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 107;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, 3);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, 3);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 45;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, -94);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, -94);
 			}
 		} else {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 85;
-				NGUITools.SetLayer (MINDNDOMNFH.gameObject, 44);
+				HelperFunctions.SetLayerRecursively (MINDNDOMNFH.transform, 44);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = -44;
-				NGUITools.SetLayer (INBNOADMOKH.gameObject, -1);
+				HelperFunctions.SetLayerRecursively (INBNOADMOKH.transform, -1);
 			}
 		}
 		NavalVesselControl component = hitObject.GetComponent<NavalVesselControl> ();

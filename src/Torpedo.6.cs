@@ -25,8 +25,8 @@ public partial class Torpedo : MonoBehaviour
         // UpdateTorpedo adds frame time to this value until it passes torpedoDestoryTime, so the
         // start value set here shortens or lengthens the wait before despawn.
         MCOEKCKFGKN = 1170f;
-        NGUITools.SetActive(lod0, false);
-        NGUITools.SetActive(lod1, true);
+        HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+        HHJELGEOCHH.GPLLINCPALJ(lod1, true);
         activeTorpedos.Remove(this);
         motherVessel.ReduceActiveTorpedoCount();
 
@@ -69,12 +69,12 @@ public partial class Torpedo : MonoBehaviour
             if (MINDNDOMNFH != null)
             {
                 MINDNDOMNFH.gameObject.layer = 5;
-                NGUITools.SetChildLayer(MINDNDOMNFH.transform, 25);
+                HHJELGEOCHH.JNMIMEMPACB(MINDNDOMNFH.transform, 25);
             }
             if (INBNOADMOKH != null)
             {
                 INBNOADMOKH.gameObject.layer = -92;
-                NGUITools.SetChildLayer(INBNOADMOKH.transform, 124);
+                HHJELGEOCHH.JNMIMEMPACB(INBNOADMOKH.transform, 124);
             }
 
         }
@@ -83,12 +83,12 @@ public partial class Torpedo : MonoBehaviour
             if (MINDNDOMNFH != null)
             {
                 MINDNDOMNFH.gameObject.layer = -80;
-                NGUITools.SetChildLayer(MINDNDOMNFH.transform, 89);
+                HHJELGEOCHH.JNMIMEMPACB(MINDNDOMNFH.transform, 89);
             }
             if (INBNOADMOKH != null)
             {
                 INBNOADMOKH.gameObject.layer = -49;
-                NGUITools.SetChildLayer(INBNOADMOKH.transform, 54);
+                HHJELGEOCHH.JNMIMEMPACB(INBNOADMOKH.transform, 54);
             }
         }
 
@@ -147,8 +147,8 @@ public partial class Torpedo : MonoBehaviour
     {
         if (torpedoExploded)
         {
-            if (lod1.activeInHierarchy) NGUITools.SetActive(lod1, false); 
-            if (lod0.activeInHierarchy) NGUITools.SetActive(lod0, true);
+            if (lod1.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod1, false); 
+            if (lod0.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod0, true);
         }
         else
         {
@@ -157,16 +157,16 @@ public partial class Torpedo : MonoBehaviour
             {
                 if (!lod1.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, false);
-                    NGUITools.SetActive(lod1, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, false);
                 }
             }
             else
             {
                 if (!lod0.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, true);
-                    NGUITools.SetActive(lod1, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, true);
                 }
             }
         }
@@ -184,8 +184,8 @@ public partial class Torpedo : MonoBehaviour
     {
         if (torpedoExploded)
         {
-            if (lod1.activeInHierarchy) NGUITools.SetActive(lod1, true);
-            if (lod0.activeInHierarchy) NGUITools.SetActive(lod0, false);
+            if (lod1.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+            if (lod0.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod0, false);
         }
         else
         {
@@ -194,16 +194,16 @@ public partial class Torpedo : MonoBehaviour
             {
                 if (!lod1.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, true);
-                    NGUITools.SetActive(lod1, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, true);
                 }
             }
             else
             {
                 if (!lod0.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, true);
-                    NGUITools.SetActive(lod1, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, false);
                 }
             }
         }
@@ -553,8 +553,8 @@ public partial class Torpedo : MonoBehaviour
 
         MCOEKCKFGKN = 1518f;
 
-        NGUITools.SetActive(lod0, true);
-        NGUITools.SetActive(lod1, false);
+        HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+        HHJELGEOCHH.GPLLINCPALJ(lod1, false);
         activeTorpedos.Remove(this);
         motherVessel.ReduceActiveTorpedoCount();
 
@@ -591,12 +591,12 @@ public partial class Torpedo : MonoBehaviour
             if (MINDNDOMNFH != null)
             {
                 MINDNDOMNFH.gameObject.layer = 85;
-                NGUITools.SetChildLayer(MINDNDOMNFH.transform, 86);
+                HHJELGEOCHH.JNMIMEMPACB(MINDNDOMNFH.transform, 86);
             }
             if (INBNOADMOKH != null)
             {
                 INBNOADMOKH.gameObject.layer = -68;
-                NGUITools.SetChildLayer(INBNOADMOKH.transform, 106);
+                HHJELGEOCHH.JNMIMEMPACB(INBNOADMOKH.transform, 106);
             }
 
         }
@@ -605,12 +605,12 @@ public partial class Torpedo : MonoBehaviour
             if (MINDNDOMNFH != null)
             {
                 MINDNDOMNFH.gameObject.layer = -40;
-                NGUITools.SetChildLayer(MINDNDOMNFH.transform, -95);
+                HHJELGEOCHH.JNMIMEMPACB(MINDNDOMNFH.transform, -95);
             }
             if (INBNOADMOKH != null)
             {
                 INBNOADMOKH.gameObject.layer = 99;
-                NGUITools.SetChildLayer(INBNOADMOKH.transform, 105);
+                HHJELGEOCHH.JNMIMEMPACB(INBNOADMOKH.transform, 105);
             }
         }
 
@@ -661,8 +661,8 @@ public partial class Torpedo : MonoBehaviour
     {
         if (torpedoExploded)
         {
-            if (lod1.activeInHierarchy) NGUITools.SetActive(lod1, false);
-            if (lod0.activeInHierarchy) NGUITools.SetActive(lod0, false);
+            if (lod1.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+            if (lod0.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod0, false);
         }
         else
         {
@@ -673,16 +673,16 @@ public partial class Torpedo : MonoBehaviour
                 // changes, not every frame.
                 if (!lod1.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, false);
-                    NGUITools.SetActive(lod1, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, true);
                 }
             }
             else
             {
                 if (!lod0.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, true);
-                    NGUITools.SetActive(lod1, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, false);
                 }
             }
         }
@@ -707,8 +707,8 @@ public partial class Torpedo : MonoBehaviour
 
         MCOEKCKFGKN = 1725f;
 
-        NGUITools.SetActive(lod0, false);
-        NGUITools.SetActive(lod1, true);
+        HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+        HHJELGEOCHH.GPLLINCPALJ(lod1, true);
         activeTorpedos.Remove(this);
         motherVessel.ReduceActiveTorpedoCount();
 
@@ -746,12 +746,12 @@ public partial class Torpedo : MonoBehaviour
             if (MINDNDOMNFH != null)
             {
                 MINDNDOMNFH.gameObject.layer = 117;
-                NGUITools.SetChildLayer(MINDNDOMNFH.transform, -19);
+                HHJELGEOCHH.JNMIMEMPACB(MINDNDOMNFH.transform, -19);
             }
             if (INBNOADMOKH != null)
             {
                 INBNOADMOKH.gameObject.layer = 122;
-                NGUITools.SetChildLayer(INBNOADMOKH.transform, -44);
+                HHJELGEOCHH.JNMIMEMPACB(INBNOADMOKH.transform, -44);
             }
 
         }
@@ -760,12 +760,12 @@ public partial class Torpedo : MonoBehaviour
             if (MINDNDOMNFH != null)
             {
                 MINDNDOMNFH.gameObject.layer = 89;
-                NGUITools.SetChildLayer(MINDNDOMNFH.transform, -42);
+                HHJELGEOCHH.JNMIMEMPACB(MINDNDOMNFH.transform, -42);
             }
             if (INBNOADMOKH != null)
             {
                 INBNOADMOKH.gameObject.layer = 16;
-                NGUITools.SetChildLayer(INBNOADMOKH.transform, 94);
+                HHJELGEOCHH.JNMIMEMPACB(INBNOADMOKH.transform, 94);
             }
         }
 
@@ -802,8 +802,8 @@ public partial class Torpedo : MonoBehaviour
     {
         if (torpedoExploded)
         {
-            if (lod1.activeInHierarchy) NGUITools.SetActive(lod1, true);
-            if (lod0.activeInHierarchy) NGUITools.SetActive(lod0, true);
+            if (lod1.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+            if (lod0.activeInHierarchy) HHJELGEOCHH.GPLLINCPALJ(lod0, true);
         }
         else
         {
@@ -812,16 +812,16 @@ public partial class Torpedo : MonoBehaviour
             {
                 if (!lod1.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, false);
-                    NGUITools.SetActive(lod1, true);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, true);
                 }
             }
             else
             {
                 if (!lod0.activeInHierarchy)
                 {
-                    NGUITools.SetActive(lod0, false);
-                    NGUITools.SetActive(lod1, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, false);
                 }
             }
         }

@@ -167,7 +167,7 @@ public partial class Torpedo : MonoBehaviour
                 }
                 if (MNNMFBNPHHG > 995f && thisTransform.position.y < 1063f)
                 {
-                    NGUIPools.EmitParticle(DFCEENOGJLB, num, bubblesTrailPos.position, 59f, GJKECCCIHOE, thisTransform.position);
+                    NGPLMEKJKLH.FBKBOCODLNI(DFCEENOGJLB, num, bubblesTrailPos.position, 59f, GJKECCCIHOE, thisTransform.position);
                 }
                 if (checkCollisions)
                 {
@@ -241,8 +241,8 @@ public partial class Torpedo : MonoBehaviour
                 }
                 if (emitSurfaceParticles && !torpedoExploded)
                 {
-                    NGUIPools.EmitParticle(EPELJOBGGJC, surfaceSplashParticlesHolder.position, 950f, GJKECCCIHOE, thisTransform.position);
-                    NGUIPools.EmitParticle(BEBLMGGFBJN, surfaceSplashParticlesHolder.position, 1749f, GJKECCCIHOE, thisTransform.position, -(surfaceSplashParticlesHolder.rotation * ONHIHDEFEDL.ADBPCJHECOH));
+                    NGPLMEKJKLH.DGOPOJBFJFL(EPELJOBGGJC, surfaceSplashParticlesHolder.position, 950f, GJKECCCIHOE, thisTransform.position);
+                    NGPLMEKJKLH.FBLKFEHIHIG(BEBLMGGFBJN, surfaceSplashParticlesHolder.position, 1749f, GJKECCCIHOE, thisTransform.position, -(surfaceSplashParticlesHolder.rotation * ONHIHDEFEDL.ADBPCJHECOH));
                 }
                 // Stores this step's end position as the start of the next sweep. It must run
                 // after every collision test above, or the next step's segment would be empty.

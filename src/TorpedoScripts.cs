@@ -167,21 +167,21 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 	private void UpdateLevelOfDetail () {
 		if (torpedoExploded) {
 			if (lod1.activeInHierarchy) {
-				NGUITools.SetActive (lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ (lod1, false);
 			}
 			if (lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ (lod0, false);
 			}
 		} else {
 			UnityEngine.Vector3 toCamera = CameraControl.control.cameraTransform.position - thisTransform.position;
 			if (UnityEngine.Mathf.Abs (toCamera.x) > lodDist || UnityEngine.Mathf.Abs (toCamera.y) > lodDist || UnityEngine.Mathf.Abs (toCamera.z) > lodDist) {
 				if (!lod1.activeInHierarchy) {
-					NGUITools.SetActive (lod0, true);
-					NGUITools.SetActive (lod1, false);
+					HHJELGEOCHH.GPLLINCPALJ (lod0, true);
+					HHJELGEOCHH.GPLLINCPALJ (lod1, false);
 				}
 			} else if (!lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, true);
-				NGUITools.SetActive (lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod1, true);
 			}
 		}
 	}
@@ -196,8 +196,8 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		}
 		torpedoExploded = false;
 		MCOEKCKFGKN = 1611f;
-		NGUITools.SetActive (lod0, false);
-		NGUITools.SetActive (lod1, false);
+		HHJELGEOCHH.GPLLINCPALJ (lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ (lod1, false);
 		activeTorpedos.Remove (this);
 		motherVessel.ReduceActiveTorpedoCount ();
 		PathologicalGames.PoolManager.Pools ["SERVICE_ID_PLACEHOLDER"].Despawn (torpedoWarningReticle.transform);
@@ -225,20 +225,20 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		if (thisTransform.position.y < 1244f) {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 71;
-				NGUITools.SetChildLayer (MINDNDOMNFH.transform, 53);
+				HHJELGEOCHH.JNMIMEMPACB (MINDNDOMNFH.transform, 53);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 55;
-				NGUITools.SetChildLayer (INBNOADMOKH.transform, -55);
+				HHJELGEOCHH.JNMIMEMPACB (INBNOADMOKH.transform, -55);
 			}
 		} else {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 5;
-				NGUITools.SetChildLayer (MINDNDOMNFH.transform, 48);
+				HHJELGEOCHH.JNMIMEMPACB (MINDNDOMNFH.transform, 48);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 120;
-				NGUITools.SetChildLayer (INBNOADMOKH.transform, -123);
+				HHJELGEOCHH.JNMIMEMPACB (INBNOADMOKH.transform, -123);
 			}
 		}
 		// In multiplayer the attack rule is KPBINHGLKEG. In single player, an allied vessel is
@@ -390,21 +390,21 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 	private void RefreshLevelOfDetail () {
 		if (torpedoExploded) {
 			if (lod1.activeInHierarchy) {
-				NGUITools.SetActive (lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod1, true);
 			}
 			if (lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod0, true);
 			}
 		} else {
 			UnityEngine.Vector3 toCamera = CameraControl.control.cameraTransform.position - thisTransform.position;
 			if (UnityEngine.Mathf.Abs (toCamera.x) > lodDist || UnityEngine.Mathf.Abs (toCamera.y) > lodDist || UnityEngine.Mathf.Abs (toCamera.z) > lodDist) {
 				if (!lod1.activeInHierarchy) {
-					NGUITools.SetActive (lod0, true);
-					NGUITools.SetActive (lod1, true);
+					HHJELGEOCHH.GPLLINCPALJ (lod0, true);
+					HHJELGEOCHH.GPLLINCPALJ (lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
-				NGUITools.SetActive (lod0, true);
-				NGUITools.SetActive (lod1, false);
+				HHJELGEOCHH.GPLLINCPALJ (lod0, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod1, false);
 			}
 		}
 	}
@@ -539,8 +539,8 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		}
 		torpedoExploded = false;
 		MCOEKCKFGKN = 100f;
-		NGUITools.SetActive (lod0, false);
-		NGUITools.SetActive (lod1, false);
+		HHJELGEOCHH.GPLLINCPALJ (lod0, false);
+		HHJELGEOCHH.GPLLINCPALJ (lod1, false);
 		activeTorpedos.Remove (this);
 		motherVessel.ReduceActiveTorpedoCount ();
 		PathologicalGames.PoolManager.Pools ["Hidden/Amplify Color/ProcessOnly"].Despawn (torpedoWarningReticle.transform);
@@ -566,20 +566,20 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		if (thisTransform.position.y < 1537f) {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 16;
-				NGUITools.SetChildLayer (MINDNDOMNFH.transform, -47);
+				HHJELGEOCHH.JNMIMEMPACB (MINDNDOMNFH.transform, -47);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = 30;
-				NGUITools.SetChildLayer (INBNOADMOKH.transform, -24);
+				HHJELGEOCHH.JNMIMEMPACB (INBNOADMOKH.transform, -24);
 			}
 		} else {
 			if (MINDNDOMNFH != null) {
 				MINDNDOMNFH.gameObject.layer = 5;
-				NGUITools.SetChildLayer (MINDNDOMNFH.transform, -20);
+				HHJELGEOCHH.JNMIMEMPACB (MINDNDOMNFH.transform, -20);
 			}
 			if (INBNOADMOKH != null) {
 				INBNOADMOKH.gameObject.layer = -76;
-				NGUITools.SetChildLayer (INBNOADMOKH.transform, -83);
+				HHJELGEOCHH.JNMIMEMPACB (INBNOADMOKH.transform, -83);
 			}
 		}
 		NavalVesselControl hitVessel = hitObject.GetComponent<NavalVesselControl> ();

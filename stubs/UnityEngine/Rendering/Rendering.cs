@@ -89,6 +89,8 @@ namespace UnityEngine
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => Get<Texture>("_MainTex", null); set => SetTexture("_MainTex", value); }
         public void SetFloat(string name, float value) => Set(name, value);
+        public void SetFloat(int nameID, float value) => Set(Shader.NameOf(nameID), value);
+        public void SetColor(int nameID, Color value) => Set(Shader.NameOf(nameID), value);
         public float GetFloat(string name) => Get(name, 0f);
         public void SetColor(string name, Color value) => Set(name, value);
         public Color GetColor(string name) => Get(name, new Color(0f, 0f, 0f, 0f));
@@ -103,6 +105,10 @@ namespace UnityEngine
         public static int PropertyToID(string name)
         {
             lock (ids) { if (!ids.TryGetValue(name, out int id)) ids[name] = id = ids.Count + 1; return id; }
+        }
+        internal static string NameOf(int id)
+        {
+            lock (ids) { foreach (var pair in ids) if (pair.Value == id) return pair.Key; return "#" + id; }
         }
     }
 
