@@ -60,3 +60,10 @@ public class SampleData
 		this.id = id;
 	}
 }
+
+/// <summary>
+/// The value that DGFNCPNANGF holds; no file uses a member of it.
+/// </summary>
+public class CLGIFDHBNAI
+{
+}

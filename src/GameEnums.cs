@@ -224,3 +224,9 @@ public enum SliderType { None, Bouncing }
 
 // A segmented slider snaps to its steps.
 public enum SegmentType { None, Segmented }
+
+// The kind of infantry a variation is asked for; only the uncalled GetInfanteryVariation names it.
+public enum InfanteryType
+{
+	None
+}

@@ -3,7 +3,7 @@ using System.Collections;
 using ExitGames.Client.Photon;
 using System.Collections.Generic;
 
-public class MultiplayerManager : MonoBehaviour, IPunCallbacks
+public partial class MultiplayerManager : MonoBehaviour, IPunCallbacks
 {
 	public static MultiplayerManager manager = null;
 	public PluginManager pluginManager;
