@@ -27,4 +27,19 @@ public class ButtonScript : MonoBehaviour
 		originalPos = pos;
 		thisButtonLevelData = levelData;
 	}
+
+	/// <summary>
+	/// The new-mission notice (ShowMissionButtonNotifications enables the animator) ends with an
+	/// animation event that gives the map back to the menu's once-a-second step. The host plays no
+	/// clips, and a blank clip ends at once, so the notice ends on the frame it starts.
+	/// </summary>
+	void LateUpdate ()
+	{
+		MainMenuControl menu = MainMenuControl.control;
+		if (animator != null && animator.enabled && menu != null && menu.buttonAnimationPlaying)
+		{
+			animator.enabled = false;
+			menu.buttonAnimationPlaying = false;
+		}
+	}
 }

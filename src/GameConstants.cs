@@ -42,7 +42,9 @@ public static partial class G
 	// Sea water, tonnes per cubic metre: the weight of water a full ballast tank holds.
 	public static readonly float seaWaterDensity = 1.025f;
 
-	public static readonly float tonnesToKilograms = 1000f;
+	// Rigidbody mass per unit of displacement: 1, as the buoyancy and the ballast weight
+	// (NavalVesselControl.ApplyVesselPhysics) read the displacement unconverted.
+	public static readonly float tonnesToKilograms = 1f;
 
 	public static readonly Vector3 back = Vector3.back;
 

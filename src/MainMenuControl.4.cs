@@ -644,7 +644,7 @@ public partial class MainMenuControl : MonoBehaviour
 			if (this.stratLocParameters[i].stratLocId == stratLocId)
 			{
 				count = this.stratLocParameters[i].levelParameters.Count;
-				int j = 1;
+				int j = 0;
 				while (j < count)
 				{
 					if (this.stratLocParameters[i].levelParameters[j].levelType == level)

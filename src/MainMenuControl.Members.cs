@@ -108,7 +108,7 @@ public partial class MainMenuControl : MonoBehaviour
 	// The repair price is the class's full repair cost times the share of health lost.
 	int GetRepairCost (float health, float maxHealth, int repairCost)
 	{
-		return maxHealth > 0f ? Mathf.CeilToInt (repairCost * Mathf.Clamp01 (1f - health / maxHealth)) : 0;
+		return maxHealth > 0f ? Mathf.CeilToInt (Mathf.Clamp (repairCost * (maxHealth - health) / maxHealth, 0f, repairCost)) : 0;
 	}
 
 	OilFieldParameters GetOilFieldParametersFromStratLocIndex (int index)

@@ -53,7 +53,8 @@ public static class SceneObjects
 		{
 			foreach (FieldInfo f in t.GetFields(Instance))
 			{
-				if (!Serialized(f) || f.GetValue(target) != null)
+				// A reference hidden from the inspector was never set there: it stays null.
+				if (!Serialized(f) || f.GetValue(target) != null || (f.IsDefined(typeof(HideInInspector)) && typeof(Object).IsAssignableFrom(f.FieldType)))
 				{
 					continue;
 				}
@@ -140,6 +141,11 @@ public static class SceneObjects
 			GameObject holder = new GameObject(name);
 			holder.SetActive(false);
 			Component c = holder.AddComponent(type);
+			if (c is Renderer)
+			{
+				// A renderer the scene held had its material.
+				((Renderer)c).sharedMaterial = new Material((Shader)null);
+			}
 			if (IsManager(type))
 			{
 				managers[type] = c;

@@ -1,35 +1,30 @@
 // The host's part: the scenes. Each builder creates the root objects that a scene's first frame runs,
-// with the project's own components; no scene files.
+// with the project's own components; no scene files. Menu-side scenes are in Scenes.Menu.cs, the
+// loading and battle scenes in Scenes.Battle.cs, the prefabs in Prefabs.cs.
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public static void RegisterAll()
 	{
-		EngineHost.RegisterScene("Splash", BuildSplash);
-		EngineHost.RegisterScene("Menu", BuildMenu);
-		EngineHost.RegisterScene("loadingScene", BuildLoading);
-		EngineHost.RegisterScene("MP_LoadingScene", BuildLoading);
+		EngineHost.RegisterScene("Splash", Scene(BuildSplash));
+		EngineHost.RegisterScene("Menu", Scene(BuildMenu));
+		EngineHost.RegisterScene("loadingScene", Scene(BuildLoading));
+		EngineHost.RegisterScene("MP_LoadingScene", Scene(BuildLoading));
+		foreach (string battle in BattleScenes)
+		{
+			string name = battle;
+			EngineHost.RegisterScene(name, Scene(() => BuildBattle(name)));
+		}
+		Prefabs.RegisterAll();
 	}
 
-	public static GameObject Root(string name, params System.Type[] components)
+	static System.Action Scene(System.Action build)
 	{
-		return new GameObject(name, components);
-	}
-
-	static void BuildSplash()
-	{
-		Camera camera = Root("Main Camera", typeof(Camera)).GetComponent<Camera>();
-		camera.tag = "MainCamera";
-	}
-
-	static void BuildMenu()
-	{
-		Root("Main Camera", typeof(Camera)).tag = "MainCamera";
-	}
-
-	static void BuildLoading()
-	{
-		Root("Main Camera", typeof(Camera)).tag = "MainCamera";
+		return () =>
+		{
+			SceneObjects.BeginScene();
+			build();
+		};
 	}
 }

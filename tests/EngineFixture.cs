@@ -17,6 +17,28 @@ public abstract class EngineTest : IDisposable
 		EngineHost.Reset();
 	}
 
+	// Starts the program as start/ does: the scenes registered, the first (the splash) loaded.
+	protected static void StartGame()
+	{
+		Scenes.RegisterAll();
+		UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+		EngineHost.Step();
+	}
+
+	// Runs frames until the condition holds; false if it still does not after maxFrames.
+	protected static bool RunUntil(Func<bool> condition, int maxFrames)
+	{
+		for (int i = 0; i < maxFrames; i++)
+		{
+			if (condition())
+			{
+				return true;
+			}
+			EngineHost.Step();
+		}
+		return condition();
+	}
+
 	protected static void Frames(int count)
 	{
 		for (int i = 0; i < count; i++)

@@ -1,7 +1,7 @@
 // Stand-in for I2 Localization (not a rebuild): LocalizationManager and ScriptLocalization. Languages and terms
 // come from a CSV TextAsset named "I2Languages" loaded through ResourceManager (bundle managers, then Resources),
 // read with src's CSV reader. CSV layout as I2 exports it: a header "Key[,Type][,Desc],<Language [code]>...",
-// then one row per term; a language header starting with '$' is disabled.
+// then one row per term; a language header starting with '$' is disabled. Read again while no language is loaded.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,7 +20,7 @@ namespace I2.Loc
 
 		static void Initialize()
 		{
-			if (languages != null) return;
+			if (languages != null && languages.Count > 0) return;
 			languages = new List<Language>();
 			terms = new Dictionary<string, string[]>();
 			TextAsset csv = ResourceManager.mInstance.LoadFromResources<TextAsset>(SourceName);

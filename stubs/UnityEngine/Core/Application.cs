@@ -1,4 +1,6 @@
-// Stand-in for the Unity engine (not a rebuild): Application (a Linux player with no network).
+// Stand-in for the Unity engine (not a rebuild): Application. It reports a desktop player (mouse and keyboard,
+// the desktop platform the game handles input for) on a local network: the services are stand-ins in this
+// process, and web requests fail (no internet server).
 using System;
 using System.IO;
 using UnityEngine.SceneManagement;
@@ -33,7 +35,7 @@ namespace UnityEngine
                 return p;
             }
         }
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static RuntimePlatform platform => RuntimePlatform.WindowsPlayer;
         public static bool isEditor => false;
         public static bool isMobilePlatform => false;
         public static bool isPlaying => true;
@@ -41,7 +43,7 @@ namespace UnityEngine
         public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
         public static SystemLanguage systemLanguage => SystemLanguage.English;
-        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
+        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => SceneManager.GetActiveScene().name;
         public static int loadedLevel => SceneManager.GetActiveScene().buildIndex;
         public static void LoadLevel(string name) => SceneManager.LoadScene(name);
