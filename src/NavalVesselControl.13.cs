@@ -453,7 +453,7 @@ public partial class NavalVesselControl : MonoBehaviour
 				SpawnExplosion(navalVesselExplosionLocalPositions[i], delayTime);
 				// The follow-up is invoked by its method name as a string, so renaming that method
 				// stops it from running without any compile error.
-				Invoke("CDIMNPOAFLG", delayTime + offsetShake);
+				Invoke("BreakApartVessel", delayTime + offsetShake);
 			}
 			else
 			{

@@ -58,19 +58,37 @@ public static class Prefabs
 		return vesselClass >= VesselClass.TenchClass && vesselClass <= VesselClass.Submarine;
 	}
 
-	// Weapons hold the effects they spawn; effects with self-referencing fields point at themselves.
+	// Weapons hold the effects they spawn and fly on the projectile layer (10), whose hits count
+	// without an owner vessel.
 	static void Wire()
 	{
+		named["Torpedo"].layer = named["DeckGunShell"].layer = named["DepthCharge"].layer = 10;
 		Torpedo torpedo = named["Torpedo"].GetComponent<Torpedo>();
 		torpedo.surfaceExplosionPrefab = named["AboveWaterExplosion"];
 		torpedo.waterExplosionPrefab = named["UnderWaterExplosion"];
+		torpedo.parentVelocityTime = 1f;
+		torpedo.maxDamage = 60f;
+		torpedo.explosionRadius = 12f;
+		torpedo.torpedoDestoryTime = 3f;
+		torpedo.rotorSpeed = 1080f;
+		torpedo.lodDist = 300f;
 		DeckGunShell shell = named["DeckGunShell"].GetComponent<DeckGunShell>();
 		shell.DeckGunFirePrefab = named["DeckGunFire"];
 		shell.surfaceExplosionPrefab = named["AboveWaterExplosion"];
 		shell.waterSplashPrefab = named["DeckGunSplash"];
+		shell.maxDamage = 10f;
+		shell.destroyTime = 3f;
+		shell.explosionDetectionRange = 8f;
+		shell.explosionRadius = 10f;
+		shell.lodDist = 300f;
 		DepthCharge charge = named["DepthCharge"].GetComponent<DepthCharge>();
 		charge.depthChargeExplosionPrefab = named["DepthChargeExplosion"];
 		charge.splashEffectPrefab = named["DepthChargeSplash"];
+		charge.depthChargeDestoryTime = 3f;
+		charge.depthChargeLifeTime = 20f;
+		charge.objectRadius = 2f;
+		charge.minExplosionDepth = -5f;
+		charge.lodDist = 300f;
 	}
 
 	static GameObject Effect(string name, params Type[] components)
@@ -117,7 +135,8 @@ public static class Prefabs
 		v.vesselWidth = 10f;
 		v.vesselHeight = 12f;
 		v.vesselDraught = 5f;
-		BoxCollider hull = Child(root, "Hull", Vector3.zero).AddComponent<BoxCollider>();
+		v.masterCollidersHolder = Child(root, "Colliders", Vector3.zero);
+		BoxCollider hull = Child(v.masterCollidersHolder, "Hull", Vector3.zero).AddComponent<BoxCollider>();
 		hull.gameObject.layer = 15;
 		hull.size = new Vector3(v.vesselWidth, v.vesselHeight * 0.5f, v.vesselLength);
 		v.mainMeshCollider = hull;
@@ -151,6 +170,7 @@ public static class Prefabs
 		v.deckGunLaunchImpulse = 1f;
 		v.deckGunRotationSpeed = 30f;
 		v.maxDeckGunHitDistance = 1000f;
+		v.JAEKPCPOOAI = v.maxDeckGunHitDistance * v.maxDeckGunHitDistance;
 		v.torpedoAvoidanceMinDistance = 100f;
 		v.torpedoAvoidanceMaxDistance = 400f;
 		v.targetVesselAvoidanceMinDistance = 200f;

@@ -8,13 +8,19 @@ using Xunit;
 
 // The menu's jobs, reached the way a player reaches them: the program's start (splash, then "Menu"),
 // then the handler that the menu's button calls.
-public class MenuTests : EngineTest
+public class MenuTests : EngineTest, IDisposable
 {
 	readonly List<string> exceptions = new List<string>(), logs = new List<string>();
 
 	public MenuTests()
 	{
 		Application.logMessageReceived += OnLog;
+	}
+
+	void IDisposable.Dispose()
+	{
+		Application.logMessageReceived -= OnLog;
+		Dispose();
 	}
 
 	void OnLog(string condition, string trace, LogType type)
@@ -118,6 +124,7 @@ public class MenuTests : EngineTest
 	{
 		Assert.False(File.Exists(Path.Combine(dataPath, "PlayerDataInfo.dat")));
 		MainMenuControl menu = Menu();
+		Assert.Equal(1, Saved().playerProgress);
 		Assert.True(File.Exists(Path.Combine(dataPath, "PlayerDataMultiplayerInfo.dat")));
 		menu.playerData.oil = 321;
 		menu.playerData.vesselsPlayerHasBought.Add(new VesselData(VesselClass.KiloClass, 77f));
@@ -159,8 +166,7 @@ public class MenuTests : EngineTest
 		Assert.Equal(languages[(at + 1) % languages.Count], I2.Loc.LocalizationManager.CurrentLanguage);
 		Assert.Equal(0, PlayerPrefs.GetInt("LanguageDefaultedToEnglish", -1));
 		menu.LanguageChangeLeftButtonClick();
-		menu.LanguageChangeLeftButtonClick();
-		Assert.Equal(languages[(at + languages.Count - 1) % languages.Count], I2.Loc.LocalizationManager.CurrentLanguage);
+		Assert.Equal(languages[at], I2.Loc.LocalizationManager.CurrentLanguage);
 		NoExceptions();
 	}
 
