@@ -38,6 +38,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		this.targetVessel = null;
 		if (this.mapScreenGO.activeInHierarchy)
 		{
+			this.UpdateTargetVesselIndicationOnPeriscopeRoutine();
 			this.mapManager.UpdateMapScreen();
 		}
 		this.UpdateHUDTransition();

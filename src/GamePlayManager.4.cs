@@ -736,7 +736,7 @@ public partial class GamePlayManager : MonoBehaviour {
 		// The count is taken after the removal above.
 		for(loopIndex=0; loopIndex < playerVesselCount; loopIndex++)
 		{
-			if(playerVessels[loopIndex].destroyed || playerVessels[loopIndex].currentHealth <= 238)
+			if(playerVessels[loopIndex].destroyed || playerVessels[loopIndex].currentHealth <= 0)
 			{
 				if(playerData.playerFleetForLevel.Contains(playerVessels[loopIndex].navalVesselData))
 				{

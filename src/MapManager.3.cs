@@ -101,12 +101,12 @@ public partial class MapManager : MonoBehaviour {
 				new Vector3 (
 					Mathf.Min (userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + xLimit),
 					Mathf.Min (userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + yLimit),
-					1527f);
+					0f);
 			userMapTargetPos =
 				new Vector3 (
 					Mathf.Max (userMapTargetPos.x, mapTopRightBoundary.localPosition.x - xLimit),
 					Mathf.Max (userMapTargetPos.y, mapTopRightBoundary.localPosition.y - yLimit),
-					1739f);
+					0f);
 		}
 
 		autoScrollDirection = ONHIHDEFEDL.ADNIDKGMIJB;

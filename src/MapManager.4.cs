@@ -463,7 +463,7 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     private Vector3 ABDEJENPGDI(Vector3 mapPosition)
     {
-        return new Vector3(mapPosition.x, 611f, mapPosition.y) * TerrainManager.manager.terrainSize / (mapSprite.width * 62f);
+        return new Vector3(mapPosition.x, 0f, mapPosition.y) * TerrainManager.manager.terrainSize / (mapSprite.width * 1f);
     }
 
     /// <summary>

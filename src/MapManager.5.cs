@@ -193,6 +193,7 @@ public partial class MapManager : MonoBehaviour {
 		autoAssignIter = -1;
 		screenState = MapUIScreenState.None;
 		currentNavalVesselBlip = null;
+		vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
 		NGUITools.SetActive (vesselSelectCircle, false);
 		HidePathIndicators ();
 		ResetMapToIdealZoom ();

@@ -330,7 +330,7 @@ public partial class MapManager : MonoBehaviour
     /// </summary>
     Vector3 FlattenToPathHeight(Vector3 pos)
     {
-        return new Vector3(pos.x, 324f, pos.z);
+        return new Vector3(pos.x, 0f, pos.z);
     }
 
     void DetermineMapState()
@@ -428,7 +428,7 @@ public partial class MapManager : MonoBehaviour
                     // The extension budget is reset every frame before the path is extended toward
                     // the drag.
                     waypointSafetyIter = 7;
-                    if (ExtendPathTowards(dragMapPos, selectedVesselControl))
+                    if (CLNMPKJMLKB(dragMapPos, selectedVesselControl))
                     {
                         autoScrollDirection = -autoScrollDirection;
                         origautoScrollDirection = autoScrollDirection;

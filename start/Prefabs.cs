@@ -36,7 +36,8 @@ public static class Prefabs
 		named["NavalVesselMPDistIndicator"] = Effect("NavalVesselMPDistIndicator", typeof(NavalVesselMPDistIndicator));
 		named["TorpedoWarning"] = Effect("TorpedoWarning", typeof(TorpedoWarning));
 		named["SonarExplosionBlip"] = Effect("SonarExplosionBlip", typeof(SonarExplosionBlip), typeof(UISprite));
-		named["ConversationHolder"] = Effect("ConversationHolder", typeof(ConversationHolder));
+		named["PathIndicator"] = Effect("PathIndicator", typeof(UISprite));
+		named["ConversationHolder"] = Effect("ConversationHolder", typeof(ConversationHolder), typeof(TypewriterEffect));
 		Wire();
 		EngineHost.RegisterResource("UnderWaterPlants", Effect("UnderWaterPlants"));
 		foreach (VesselClass vesselClass in Enum.GetValues(typeof(VesselClass)))
@@ -76,6 +77,7 @@ public static class Prefabs
 		shell.DeckGunFirePrefab = named["DeckGunFire"];
 		shell.surfaceExplosionPrefab = named["AboveWaterExplosion"];
 		shell.waterSplashPrefab = named["DeckGunSplash"];
+		shell.surfaceExplosionClips = shell.vesselExplosionClips = shell.waterExplosionClips = new[] { AudioClip.Create("ShellExplosion", 44100, 1, 44100, false) };
 		shell.maxDamage = 10f;
 		shell.destroyTime = 3f;
 		shell.explosionDetectionRange = 8f;
@@ -98,6 +100,15 @@ public static class Prefabs
 		{
 			root.AddComponent(type);
 		}
+		ConversationHolder holder = root.GetComponent<ConversationHolder>();
+		if (holder != null)
+		{
+			// The bubble's label types its text out and tells the bubble when it is done.
+			holder.conversationText = root.GetComponent<UILabel>();
+			holder.thisTypeWriter = root.GetComponent<TypewriterEffect>();
+			holder.thisTypeWriter.mLabel = holder.conversationText;
+			holder.thisTypeWriter.onFinished.Add(new EventDelegate(holder, "TypeWriterFinish"));
+		}
 		Complete(root);
 		return root;
 	}
@@ -108,7 +119,7 @@ public static class Prefabs
 	{
 		bool submarine = IsSubmarine(vesselClass);
 		GameObject root = EngineHost.CreatePrefab((submarine ? "Submarine_" : "Ship_") + vesselClass);
-		root.layer = 15;
+		root.layer = 8;
 		Rigidbody body = root.AddComponent<Rigidbody>();
 		body.useGravity = false;
 		body.drag = 0.1f;
@@ -137,7 +148,7 @@ public static class Prefabs
 		v.vesselDraught = 5f;
 		v.masterCollidersHolder = Child(root, "Colliders", Vector3.zero);
 		BoxCollider hull = Child(v.masterCollidersHolder, "Hull", Vector3.zero).AddComponent<BoxCollider>();
-		hull.gameObject.layer = 15;
+		hull.gameObject.layer = 8;
 		hull.size = new Vector3(v.vesselWidth, v.vesselHeight * 0.5f, v.vesselLength);
 		v.mainMeshCollider = hull;
 		v.vesselSubColliders = new Collider[] { hull };
@@ -188,7 +199,7 @@ public static class Prefabs
 			v.lodGroups[i] = Child(root, "LOD" + i, Vector3.zero);
 		}
 		v.distanceBetweenZParticles = v.distanceBetweenXParticles = 4f;
-		v.particleCollisionLayer = 1 << 15;
+		v.particleCollisionLayer = 1 << 8;
 		v.exposureData = Exposure(v);
 		v.IAJHJKDBBFK = 3;
 		v.scopePoint = Child(root, "ScopePoint", new Vector3(0f, v.vesselHeight, 10f)).transform;
@@ -205,6 +216,11 @@ public static class Prefabs
 		v.rearCrashDetectionPoint = Child(v.crashDetectionTransformsHolder.gameObject, "Rear", new Vector3(0f, 0f, -v.vesselLength * 0.5f)).transform;
 		v.rearCrashDetectionPoint.localRotation = Quaternion.Euler(0f, 180f, 0f);
 		v.navalVesselExplosionPoints = new[] { Child(root, "ExplosionPoint", Vector3.zero).transform };
+		v.bowDeckGun = Child(root, "BowDeckGun", new Vector3(0f, 4f, v.vesselLength * 0.3f)).transform;
+		v.aftDeckGun = Child(root, "AftDeckGun", new Vector3(0f, 4f, -v.vesselLength * 0.3f)).transform;
+		v.bowDeckGunParticles = Child(v.bowDeckGun.gameObject, "BowDeckGunParticles", Vector3.zero).transform;
+		v.aftDeckGunParticles = Child(v.aftDeckGun.gameObject, "AftDeckGunParticles", Vector3.zero).transform;
+		v.deckGunShellPrefab = named["DeckGunShell"];
 		if (submarine)
 		{
 			v.bowTorpedoLaunchPoints = new[] { Child(root, "BowTorpedoLaunch", new Vector3(0f, -1f, v.vesselLength * 0.5f)).transform };
@@ -216,10 +232,7 @@ public static class Prefabs
 		else
 		{
 			v.depthChargeLaunchPoints = new[] { Child(root, "DepthChargeLaunch", new Vector3(0f, 2f, -v.vesselLength * 0.5f)).transform };
-			v.bowDeckGun = Child(root, "BowDeckGun", new Vector3(0f, 4f, v.vesselLength * 0.3f)).transform;
-			v.aftDeckGun = Child(root, "AftDeckGun", new Vector3(0f, 4f, -v.vesselLength * 0.3f)).transform;
 			v.depthChargePrefab = named["DepthCharge"];
-			v.deckGunShellPrefab = named["DeckGunShell"];
 		}
 		v.PostExplosionSurfacePrefab = named["PostExplosionSurface"];
 		v.aboveWaterExplosionPrefab = named["AboveWaterExplosion"];

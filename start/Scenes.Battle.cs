@@ -1,5 +1,4 @@
 // The host's part: the loading scenes and the battle scenes.
-using System;
 using System.Collections.Generic;
 using PathologicalGames;
 using UnityEngine;
@@ -19,10 +18,14 @@ public static partial class Scenes
 
 	// The story missions of the campaign (storyMissionId 1-16) and how many variants each generated
 	// mission type has (LevelParameters.noOfVariants may not exceed it).
-	public const int StoryMissionCount = 16, MissionVariants = 3;
+	const int StoryMissionCount = 16, MissionVariants = 3;
 
 	// The seabed lies this deep; the battle area is a square this wide around the origin.
 	const float SeaBedDepth = -150f, AreaSize = 8000f;
+
+	// The HUD sits on the UI layer, away from the sea.
+	const int UiLayer = 5;
+	static readonly Vector3 UiOrigin = new Vector3(0f, 10000f, 0f);
 
 	static void BuildLoading()
 	{
@@ -45,7 +48,7 @@ public static partial class Scenes
 			camera.torpedoPathResolution = 20;
 			camera.deckGunPathResolution = 20;
 			camera.isAboveWater = true;
-			camera.lowQualityLayers = new Renderer[] { Part(go, "LowQualityLayer", 8) };
+			camera.lowQualityLayers = new Renderer[] { Part(go, "LowQualityLayer", 4) };
 			camera.aquasLensEffectsScript = Lens(go);
 		}, typeof(Camera), typeof(AudioListener), typeof(CameraControl), typeof(AQUAS_LensEffects));
 		SceneObjects.Create("Terrain", go =>
@@ -63,6 +66,9 @@ public static partial class Scenes
 			terrain.baseMapDisance = 1000f;
 			terrain.maxdepth = -SeaBedDepth;
 			terrain.underWaterPlantsResourceLocation = "UnderWaterPlants";
+			terrain.mapMinZoom = 1f;
+			terrain.mapMidZoom = 2f;
+			terrain.mapMaxZoom = 4f;
 		}, typeof(Terrain), typeof(BoxCollider), typeof(TerrainManager));
 		SceneObjects.Create("GameManager", BuildHud, typeof(GameManager));
 		List<LevelData> story = new List<LevelData>();
@@ -112,11 +118,39 @@ public static partial class Scenes
 	{
 		GameManager hud = go.GetComponent<GameManager>();
 		hud.thisTransform = go.transform;
+		// The UI camera looks at the HUD, one unit to a pixel; the map's frame fills the screen and
+		// takes the touches on the UI layer; the map and its blips move inside it.
+		Camera ui = new GameObject("UICamera").AddComponent<Camera>();
+		ui.orthographic = true;
+		ui.orthographicSize = UnityEngine.Screen.height * 0.5f;
+		ui.transform.position = UiOrigin - new Vector3(0f, 0f, 100f);
+		hud.uiCamera = ui;
+		hud.uiLayer = 1 << UiLayer;
 		GameObject map = new GameObject("MapManager");
 		map.transform.SetParent(go.transform, false);
-		hud.mapManager = map.AddComponent<MapManager>();
-		hud.mapManager.manager = hud;
-		hud.mapManager.vesselSelectCircleTriangles = Points(map, "VesselSelectTriangle", 3, 0f);
+		MapManager mapManager = hud.mapManager = map.AddComponent<MapManager>();
+		mapManager.manager = hud;
+		mapManager.uiCamera = ui;
+		mapManager.uiLayer = hud.uiLayer;
+		BoxCollider frame = new GameObject("MapFrame").AddComponent<BoxCollider>();
+		frame.gameObject.layer = UiLayer;
+		frame.transform.position = UiOrigin;
+		frame.size = new Vector3(UnityEngine.Screen.width, UnityEngine.Screen.height, 1f);
+		mapManager.mapCollider = frame;
+		mapManager.mapFrameHolder = frame.transform;
+		mapManager.mapBottomLeftBoundary = Points(frame.gameObject, "BottomLeft", 1, 0f)[0];
+		mapManager.mapBottomLeftBoundary.localPosition = new Vector3(-frame.size.x, -frame.size.y, 0f) * 0.5f;
+		mapManager.mapTopRightBoundary = Points(frame.gameObject, "TopRight", 1, 0f)[0];
+		mapManager.mapTopRightBoundary.localPosition = new Vector3(frame.size.x, frame.size.y, 0f) * 0.5f;
+		mapManager.mapHolder = Points(frame.gameObject, "Map", 1, 0f)[0];
+		mapManager.mapSprite = mapManager.mapHolder.gameObject.AddComponent<UISprite>();
+		mapManager.mapSprite.width = mapManager.mapSprite.height = 2048;
+		hud.blipsHolder = mapManager.mapHolder;
+		mapManager.pathHolder = Points(mapManager.mapHolder.gameObject, "Path", 1, 0f)[0];
+		mapManager.vesselPathIndicatorPrefab = Prefabs.Get("PathIndicator");
+		hud.enginePowerSlider = Slider(go, ui);
+		hud.ballastTanksSlider = Slider(go, ui);
+		mapManager.vesselSelectCircleTriangles = Points(map, "VesselSelectTriangle", 3, 0f);
 		hud.gameHUD1GO = Screen("HUD1", true, out hud.hud1Panel);
 		hud.gameHUD2GO = Screen("HUD2", true, out hud.hud2Panel);
 		hud.pauseScreenGO = Screen("PauseScreen", false, out hud.pauseScreenPanel);
@@ -158,7 +192,7 @@ public static partial class Scenes
 	{
 		AQUAS_LensEffects lens = camera.GetComponent<AQUAS_LensEffects>();
 		lens.gameObjects.mainCamera = camera;
-		lens.gameObjects.waterPlanes.Add(Part(null, "SeaSurface", 8).gameObject);
+		lens.gameObjects.waterPlanes.Add(Part(null, "SeaSurface", 4).gameObject);
 		lens.gameObjects.waterLens = Part(camera, "WaterLens", 0).gameObject;
 		lens.gameObjects.airLens = Part(camera, "AirLens", 0).gameObject;
 		lens.gameObjects.oceanAboveWaterSoundHolder = Part(camera, "OceanAboveWater", 0).gameObject;
@@ -169,6 +203,20 @@ public static partial class Scenes
 			lens.soundEffects.sounds[i] = AudioClip.Create("OceanSound" + i, 44100, 1, 44100, false);
 		}
 		return lens;
+	}
+
+	// A vertical HUD slider whose knob swings 100 pixels either way.
+	static InputSlider Slider(GameObject hud, Camera ui)
+	{
+		InputSlider slider = Points(hud, "Slider", 1, 0f)[0].gameObject.AddComponent<InputSlider>();
+		slider.uiCamera = ui;
+		slider.uiLayer = 1 << UiLayer;
+		slider.swing = 100f;
+		slider.movementSpeed = 10f;
+		slider.sliderDirection = SliderDirection.Vertical;
+		slider.sliderParent = slider.transform;
+		slider.sliderHolder = Points(slider.gameObject, "Knob", 1, 0f)[0];
+		return slider;
 	}
 
 	static GameObject Screen(string name, bool active, out UIPanel panel)
@@ -192,8 +240,8 @@ public static partial class Scenes
 	}
 
 	// One mission as the scene holds it (inactive until GamePlayManager picks it): the player's
-	// start points, the enemy fleet ahead of them, and its checkpoints: the briefing, then every
-	// enemy sunk. Convoy levels also hold the convoy's start and its path.
+	// start points, the enemy fleet ahead of them, the convoy's start and path, and its checkpoints:
+	// the briefing, then every enemy sunk (the tutorial first has a conversation and a speed order).
 	static LevelData Level(string name, LevelType type, int variant)
 	{
 		VesselClass[] enemies = Enemies(type, variant);
@@ -223,22 +271,45 @@ public static partial class Scenes
 			data.convoyEscortLocation = convoyStart;
 			PatrolPath escortPath = new GameObject("EscortPath").AddComponent<PatrolPath>();
 			escortPath.transform.SetParent(level.transform, false);
-			CheckPoint briefing = level.AddComponent<CheckPoint>();
-			briefing.checkPointType = CheckPointType.MessageTriggered;
-			briefing.messageType = MessageType.SlidingMessage;
-			briefing.hasCheckPointMessage = true;
-			briefing.messageAuthor = Author.Admiral;
-			briefing.checkPointMessageId = name;
+			escortPath.patrolPoints = Points(escortPath.gameObject, "EscortWaypoint", 3, 0f);
+			for (int i = 0; i < 3; i++)
+			{
+				escortPath.patrolPoints[i].localPosition = new Vector3(0f, 0f, 1500f * i);
+			}
+			List<CheckPoint> checkPoints = new List<CheckPoint>();
+			if (type == LevelType.StoryMission && variant == 1)
+			{
+				// The tutorial: the admiral's word, then the order to get under way.
+				checkPoints.Add(Message(level, name + "_Conversation", MessageType.ConversationMessage));
+				CheckPoint underWay = level.AddComponent<CheckPoint>();
+				underWay.checkPointType = CheckPointType.SpeedCrossTrigger;
+				underWay.triggerSpeed = 5f;
+				checkPoints.Add(underWay);
+			}
+			checkPoints.Add(Message(level, name, MessageType.SlidingMessage));
 			CheckPoint sunk = level.AddComponent<CheckPoint>();
 			sunk.checkPointType = CheckPointType.NAmongMVesselsDead;
 			sunk.vesselDeathTransforms = data.enemyFleetLocations;
 			sunk.nValue = enemies.Length;
-			data.checkPoints = new[] { briefing, sunk };
+			checkPoints.Add(sunk);
+			data.checkPoints = checkPoints.ToArray();
 			data.failureCheckPoint = level.AddComponent<CheckPoint>();
 			data.failureCheckPoint.isfailureCheckPoint = true;
 		}, typeof(LevelData));
 		go.SetActive(false);
 		return go.GetComponent<LevelData>();
+	}
+
+	// A checkpoint that passes once its message has been read (a sliding message at once).
+	static CheckPoint Message(GameObject level, string messageId, MessageType messageType)
+	{
+		CheckPoint message = level.AddComponent<CheckPoint>();
+		message.checkPointType = CheckPointType.MessageTriggered;
+		message.messageType = messageType;
+		message.hasCheckPointMessage = true;
+		message.messageAuthor = Author.Admiral;
+		message.checkPointMessageId = messageId;
+		return message;
 	}
 
 	// The enemy fleet of a mission: a convoy ambush leads with its merchant, submarine hunts and

@@ -54,6 +54,7 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         static bool fill;
+        static InterstitialAd() => UnityEngine.EngineHost.Resetting += () => fill = false;
         bool loaded, destroyed;
         public event EventHandler<EventArgs> OnAdClosed;
 
@@ -87,6 +88,12 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdClosed;
 
         RewardBasedVideoAd() { }
+
+        static RewardBasedVideoAd() => UnityEngine.EngineHost.Resetting += () =>
+        {
+            Instance.loaded = false;
+            Instance.OnAdLoaded = null; Instance.OnAdFailedToLoad = null; Instance.OnAdStarted = null; Instance.OnAdRewarded = null; Instance.OnAdClosed = null;
+        };
 
         // Test hook: only a test calls this; the video is loaded and the next Show pays its reward.
         public static void TestLoadAndReward()

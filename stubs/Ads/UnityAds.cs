@@ -13,6 +13,7 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         static bool ready;
+        static Advertisement() => EngineHost.Resetting += () => ready = false;
 
         // Test hook: only a test calls this; the next Show then finishes (once).
         public static void TestSetReady(bool isReady) => ready = isReady;

@@ -7,6 +7,7 @@ public enum AndroidDialogResult { YES, NO, CLOSED }
 public class AndroidDialog
 {
     static readonly List<AndroidDialog> open = new List<AndroidDialog>();
+    static AndroidDialog() => UnityEngine.EngineHost.Resetting += open.Clear;
     public readonly string Title, Message;
     public event Action<AndroidDialogResult> ActionComplete;
 

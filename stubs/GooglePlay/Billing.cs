@@ -31,6 +31,14 @@ public class AndroidInAppPurchaseManager : Singleton<AndroidInAppPurchaseManager
 {
     static readonly HashSet<string> paid = new HashSet<string>();
 
+    static AndroidInAppPurchaseManager() => UnityEngine.EngineHost.Resetting += () =>
+    {
+        ActionBillingSetupFinished = ActionRetrieveProducsFinished = ActionProductPurchased = ActionProductConsumed = null;
+        paid.Clear();
+        Instance.Inventory.Purchases.Clear();
+        Instance.IsConnected = Instance.IsInventoryLoaded = false;
+    };
+
     public static event Action<BillingResult> ActionBillingSetupFinished;
     public static event Action<BillingResult> ActionRetrieveProducsFinished;
     public static event Action<BillingResult> ActionProductPurchased;

@@ -23,6 +23,7 @@ public class GooglePlayerTemplate { }
 
 public class GooglePlayConnection : Singleton<GooglePlayConnection>
 {
+    static GooglePlayConnection() => EngineHost.Resetting += () => { ActionConnectionResultReceived = null; ActionConnectionStateChanged = null; };
     public static event Action<GooglePlayConnectionResult> ActionConnectionResultReceived;
     public static event Action<GPConnectionState> ActionConnectionStateChanged;
     public static GPConnectionState State { get; private set; }
@@ -93,6 +94,10 @@ public class GP_SnapshotConflict
 
 public class GooglePlaySavedGamesManager : Singleton<GooglePlaySavedGamesManager>
 {
+    static GooglePlaySavedGamesManager() => EngineHost.Resetting += () =>
+    {
+        ActionConflict = null; ActionAvailableGameSavesLoaded = null; ActionGameSaveLoaded = null; ActionGameSaveResult = null;
+    };
     public static event Action<GP_SnapshotConflict> ActionConflict;
     public static event Action<GooglePlayResult> ActionAvailableGameSavesLoaded;
     public static event Action<GP_SpanshotLoadResult> ActionGameSaveLoaded;

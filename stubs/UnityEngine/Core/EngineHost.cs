@@ -24,6 +24,8 @@ namespace UnityEngine
 
         public static float FrameTime = 1f / 60f;
         public static event Action<float> PhysicsStep;
+        // Raised by Reset: the service stand-ins drop the ended program's subscribers and test settings.
+        internal static event Action Resetting;
 
         internal static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         internal static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
@@ -97,6 +99,7 @@ namespace UnityEngine
             destroys.Clear(); loads.Clear(); scenes.Clear(); resources.Clear(); Resources.placeholders.Clear();
             active = new SceneData("", -1); building = null; quit = false; FrameTime = 1f / 60f;
             Time.Reset(); Input.Reset(); PlayerPrefs.Reset(); version++;
+            Resetting?.Invoke();
         }
 
         internal static void Register(GameObject go) { objects.Add(go); version++; }

@@ -1,0 +1,368 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// A battle as the program reaches it: the mission handed over the way the menu's LoadMission does
+// (player data, settings, then "loadingScene"), the scene start/ builds, and the HUD handlers.
+public abstract class BattleTest : EngineTest, IDisposable
+{
+	protected readonly List<string> exceptions = new List<string>();
+
+	protected BattleTest()
+	{
+		Application.logMessageReceived += OnLog;
+	}
+
+	void IDisposable.Dispose()
+	{
+		Application.logMessageReceived -= OnLog;
+		Dispose();
+	}
+
+	void OnLog(string condition, string trace, LogType type)
+	{
+		if (type == LogType.Exception)
+		{
+			exceptions.Add(condition + "\n" + trace);
+		}
+	}
+
+	protected static GameManager Hud => GameManager.manager;
+	protected static GamePlayManager Battle => GamePlayManager.manager;
+	protected static NavalVesselControl Player => NavalVesselControl.currentNavalVessel;
+
+	// A new game's data (the menu's own defaults) playing the given mission with the given fleet.
+	protected static PlayerData NewGame(LevelType type, int variant, params VesselClass[] fleet)
+	{
+		GameObject holder = new GameObject("defaults");
+		holder.SetActive(false);
+		MainMenuControl menu = holder.AddComponent<MainMenuControl>();
+		PlayerData data = menu.GetPlayerDefaultData();
+		GameGlobals.gameplaySettings = menu.GetDefaultGameplaySettings();
+		GameGlobals.graphicsSettings = null;
+		GameGlobals.graphicsSettings = menu.GetDefaultGraphicSettingsData();
+		UnityEngine.Object.DestroyImmediate(holder);
+		Play(data, type, variant, fleet);
+		return data;
+	}
+
+	protected static void Play(PlayerData data, LevelType type, int variant, params VesselClass[] fleet)
+	{
+		data.currentlyPlayingLevel = new GameLevelData { levelType = type, variant = variant, stratLocId = 1 };
+		data.playerFleetForLevel.Clear();
+		foreach (VesselClass vesselClass in fleet)
+		{
+			VesselData vessel = new VesselData(vesselClass, 100f);
+			data.vesselsPlayerHasBought.Add(vessel);
+			data.playerFleetForLevel.Add(vessel);
+		}
+	}
+
+	// LoadMission's hand-over, then frames until both fleets are out and the player's vessel has the camera.
+	protected static void LoadMission(PlayerData data)
+	{
+		GameGlobals.activePlayerData = data;
+		SceneManager.LoadScene("loadingScene");
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "0_SeaportTutorial" && Player != null && Player.navalVesselBlip != null, 60));
+		Frames(30);
+	}
+
+	protected static void StartMission(LevelType type, int variant, params VesselClass[] fleet)
+	{
+		Scenes.RegisterAll();
+		LoadMission(NewGame(type, variant, fleet));
+	}
+
+	// The enemies hold their fire (as a level's IgnoreAll stance has them do).
+	protected static void HoldFire()
+	{
+		foreach (NavalVesselControl enemy in Battle.enemyVessels)
+		{
+			enemy.vesselStance = VesselStance.IgnoreAll;
+		}
+	}
+
+	protected static void PlaceAhead(NavalVesselControl vessel, float distance)
+	{
+		vessel.thisTransform.position = Player.thisTransform.position + Player.thisTransform.forward * distance;
+	}
+
+	// A crash into the seabed: the damage path every hit takes, from a source (the terrain) that always counts.
+	protected static bool Crash(NavalVesselControl vessel, float damage)
+	{
+		return vessel.NavalVesselMajorCrash(damage, TerrainManager.manager.thisTransform, vessel.thisTransform.position, Vector3.zero);
+	}
+
+	// The program's start as far as the menu: splash, then "Menu" with the player's data loaded.
+	protected static PlayerData FromMenu()
+	{
+		GameGlobals.graphicsSettings = null;
+		StartGame();
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu" && PluginManager.manager != null && PluginManager.manager.playerdata != null, 600));
+		Frames(5);
+		MainMenuControl menu = UnityEngine.Object.FindObjectOfType<MainMenuControl>();
+		GameGlobals.gameplaySettings = menu.gameplaySettingData;
+		GameGlobals.graphicsSettings = menu.graphicSettingData;
+		return PluginManager.manager.playerdata;
+	}
+
+	protected PlayerData Saved()
+	{
+		using (FileStream file = File.OpenRead(Path.Combine(dataPath, "PlayerDataInfo.dat")))
+		{
+			return (PlayerData)new BinaryFormatter().Deserialize(file);
+		}
+	}
+}
+
+public class BattleTests : BattleTest
+{
+	[Fact]
+	public void MissionFromTheMenuSpawnsBothFleetsAndEndsBackInTheMenu()
+	{
+		PlayerData data = FromMenu();
+		Assert.Equal(1, data.playerProgress);
+		data.currentlyPlayingLevel = new GameLevelData { levelType = LevelType.StoryMission, variant = 1 };
+		LoadMission(data);
+		Assert.Single(Battle.playerVessels);
+		Assert.NotEmpty(Battle.enemyVessels);
+		Assert.Equal(VesselClass.FlowerClass, Player.vesselClass);
+		Assert.True(Hud.conversationScreenGO.activeInHierarchy);
+		Hud.ConversationSkipOrCloseButtonClicked();
+		Hud.ConversationSkipOrCloseButtonClicked();
+		Frames(5);
+		Crash(Player, 150f);
+		Assert.True(RunUntil(() => Hud.gameLostScreenPanel.gameObject.activeInHierarchy, 600));
+		Hud.MainMenuButtonClicked();
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
+		Frames(30);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void EnginePowerAndRudderMoveAndTurnTheVessel()
+	{
+		StartMission(LevelType.StoryMission, 2);
+		HoldFire();
+		Vector3 start = Player.thisTransform.position;
+		float heading = Player.thisTransform.eulerAngles.y;
+		Input.SetKey(KeyCode.Space, true);
+		Input.SetAxis("Horizontal", 1f);
+		Frames(400);
+		Assert.True(Player.speedInKnots > 5f);
+		Assert.True(Vector3.Distance(start, Player.thisTransform.position) > 50f);
+		Assert.InRange(GameGlobals.ClampAngle(Player.thisTransform.eulerAngles.y - heading), 5f, 180f);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void TorpedoesFromTheHudDamageThenSinkTheTarget()
+	{
+		StartMission(LevelType.StoryMission, 10);
+		HoldFire();
+		Assert.Equal(VesselType.Submarine, Player.vesselType);
+		NavalVesselControl target = Battle.enemyVessels[0];
+		PlaceAhead(target, 200f);
+		Hud.FireTorpedoButtonClicked();
+		Assert.True(RunUntil(() => target.currentHealth < 100f, 600));
+		Assert.Equal(40f, target.currentHealth, 3);
+		Assert.True(RunUntil(() => Player.GetTorpedoReloadingFactor() >= 1f, 600));
+		PlaceAhead(target, 200f);
+		Hud.FireTorpedoButtonClicked();
+		Assert.True(RunUntil(() => target.destroyed, 600));
+		Assert.DoesNotContain(target, NavalVesselControl.activeNavalVeseels);
+		Assert.True(RunUntil(() => target.brokenApart, 600));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void DeckGunShellHitsTheTarget()
+	{
+		StartMission(LevelType.StoryMission, 2);
+		HoldFire();
+		NavalVesselControl target = Battle.enemyVessels[0];
+		PlaceAhead(target, 250f);
+		Frames(2);
+		Hud.FireDeckGunButtonClicked();
+		Assert.True(RunUntil(() => target.currentHealth < 100f, 600));
+		Assert.Equal(90f, target.currentHealth, 3);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void DepthChargesDamageASubmarineBelowTheStern()
+	{
+		StartMission(LevelType.BreakOutMission, 1, VesselClass.FlowerClass);
+		HoldFire();
+		NavalVesselControl submarine = Battle.enemyVessels.Find(v => v.vesselType == VesselType.Submarine);
+		submarine.thisTransform.position = Player.thisTransform.position - Player.thisTransform.forward * Player.vesselLength * 0.5f + Vector3.down * 12f;
+		Hud.LaunchDepthChargeButtonClicked();
+		Assert.True(RunUntil(() => submarine.currentHealth < 100f, 600));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void SonarPingAndSilentRunning()
+	{
+		StartMission(LevelType.StoryMission, 2);
+		Assert.True(Player.GetSonarPingReloadingFactor() >= 1f);
+		Hud.SonarPingButtonClicked();
+		Frames(1);
+		Assert.True(Player.GetSonarPingReloadingFactor() < 0.1f);
+		Assert.True(Player.sonarDetectionMulti > 3f);
+
+		StartMission(LevelType.StoryMission, 10);
+		float range = Player.CalculateSonarDetectionRange();
+		Hud.SilentRunButtonClicked();
+		Assert.True(Player.silentRunOn);
+		Assert.False(Hud.torpedoButton.activeInHierarchy);
+		Assert.Equal(range * 0.25f, Player.CalculateSonarDetectionRange(), 3);
+		Hud.SilentRunButtonClicked();
+		Assert.False(Player.silentRunOn);
+		Assert.True(Hud.torpedoButton.activeInHierarchy);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void BinocularsZoomAndClose()
+	{
+		StartMission(LevelType.StoryMission, 2);
+		Camera camera = CameraControl.control.thisCamera;
+		float normal = camera.fieldOfView;
+		Hud.ScopeButtonClicked();
+		Assert.True(Hud.scopingPanelGO.activeInHierarchy);
+		Assert.False(Hud.gameHUD1GO.activeInHierarchy);
+		Assert.Equal(Player.scopeZoomLevels[0].x, camera.fieldOfView, 3);
+		Hud.Zoom4xButtonClicked();
+		Frames(120);
+		Assert.Equal(Player.scopeZoomLevels[2].x, camera.fieldOfView, 3);
+		Hud.ScopeButtonClicked();
+		Assert.False(Hud.scopingPanelGO.activeInHierarchy);
+		Assert.Equal(normal, camera.fieldOfView, 3);
+		Assert.Empty(exceptions);
+	}
+
+	static void Touch(Vector3 position, TouchPhase phase)
+	{
+		Input.SetTouches(new Touch { position = position, phase = phase });
+		Frames(1);
+	}
+
+	[Fact]
+	public void TacticalMapSelectsTheVesselAndPlotsTheCourseItSails()
+	{
+		StartMission(LevelType.StoryMission, 2);
+		HoldFire();
+		GraphicsManager.settings.isTouchDevice = true;
+		Hud.MapButtonClicked();
+		Assert.True(Hud.mapScreenGO.activeInHierarchy);
+		Assert.Equal(0f, Time.timeScale);
+		Frames(30);
+		Vector3 blip = Hud.uiCamera.WorldToScreenPoint(Player.navalVesselBlip.thisTransform.position);
+		Touch(blip, TouchPhase.Began);
+		Touch(blip, TouchPhase.Ended);
+		Frames(30);
+		Assert.Equal(MapUIScreenState.VesselSelected, Hud.mapManager.screenState);
+		Touch(blip, TouchPhase.Began);
+		for (int i = 1; i <= 20; i++)
+		{
+			Touch(blip + Vector3.up * 10f * i, TouchPhase.Moved);
+		}
+		Touch(blip + Vector3.up * 200f, TouchPhase.Ended);
+		Assert.True(Player.userProvidedPathFlag);
+		Vector3 end = Player.userProvidedPath[Player.userProvidedPath.Count - 1];
+		Assert.True(end.z > 500f && Mathf.Abs(end.x) < 1f);
+		Hud.MapBackButtonClicked();
+		Assert.False(Hud.mapScreenGO.activeInHierarchy);
+		Assert.NotEqual(0f, Time.timeScale);
+		Frames(300);
+		Assert.True(Player.thisTransform.position.z > 30f);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void PauseSpeedRestartAndBackToTheMenu()
+	{
+		StartMission(LevelType.StoryMission, 2);
+		float speed = Time.timeScale;
+		Input.SetKey(KeyCode.Escape, true);
+		Frames(1);
+		Input.SetKey(KeyCode.Escape, false);
+		Frames(1);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(RunUntil(() => Hud.pauseScreenPanel.alpha == 1f, 120));
+		Hud.ResumeButtonClicked();
+		Assert.Equal(speed, Time.timeScale);
+		Assert.True(RunUntil(() => Hud.hud1Panel.alpha == 1f, 120));
+		Hud.TimeMultiButtonClicked();
+		Assert.Equal(speed == 2f ? 4f : 2f, Time.timeScale);
+		GamePlayManager first = Battle;
+		Hud.RestartButtonClicked();
+		Assert.True(RunUntil(() => Battle != first && Player != null && Player.navalVesselBlip != null, 60));
+		Hud.MenuButtonClicked();
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void VictoryIsCountedRewardedAndSavedOnContinue()
+	{
+		PlayerData data = FromMenu();
+		data.playerProgress = 17;
+		Play(data, LevelType.ConquerStrategicLocation, 1, VesselClass.FlowerClass, VesselClass.TenchClass);
+		GameLevelData level = data.currentlyPlayingLevel;
+		data.currentLevelsData.Add(level);
+		LoadMission(data);
+		HoldFire();
+		Crash(Battle.playerVessels[0], 30f);
+		Crash(Battle.playerVessels[1], 150f);
+		foreach (NavalVesselControl enemy in Battle.enemyVessels)
+		{
+			Crash(enemy, 150f);
+		}
+		Assert.True(RunUntil(() => Hud.gameWonScreenPanel.gameObject.activeInHierarchy && Hud.gameWonScreenPanel.alpha == 1f, 600));
+		Hud.ContinueButtonClicked();
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
+		PlayerData saved = Saved();
+		Assert.Equal(1, saved.playCount);
+		Assert.Equal(Battle == null ? 2 : 2, (int)saved.totalEnemyShipDestoryed);
+		Assert.DoesNotContain(saved.currentLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 1);
+		Assert.Contains(saved.historicLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 1);
+		Assert.Equal(70f, saved.playerFleetForLevel.Find(v => v.vesselClass == VesselClass.FlowerClass).vesselHealth, 3);
+		Assert.DoesNotContain(saved.playerFleetForLevel, v => v.vesselClass == VesselClass.TenchClass);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void TutorialConversationAndCheckPointsLeadToTheNextStoryMission()
+	{
+		StartMission(LevelType.StoryMission, 1);
+		CheckPoint[] checkPoints = Battle.currentLevelData.checkPoints;
+		Assert.True(Hud.conversationScreenGO.activeInHierarchy);
+		Assert.Equal(0f, Time.timeScale);
+		Hud.ConversationSkipOrCloseButtonClicked();
+		Assert.True(Hud.tapToSkipConversationText.enabled);
+		Hud.ConversationSkipOrCloseButtonClicked();
+		Frames(2);
+		Assert.True(checkPoints[0].isTriggered);
+		Assert.False(Hud.conversationScreenGO.activeInHierarchy);
+		Assert.NotEqual(0f, Time.timeScale);
+		Input.SetKey(KeyCode.Space, true);
+		Assert.True(RunUntil(() => checkPoints[1].isTriggered, 900));
+		Assert.True(RunUntil(() => checkPoints[2].isTriggered, 10));
+		Input.SetKey(KeyCode.Space, false);
+		GamePlayManager first = Battle;
+		foreach (NavalVesselControl enemy in Battle.enemyVessels)
+		{
+			Crash(enemy, 150f);
+		}
+		Assert.True(RunUntil(() => Battle != first && Battle != null && Player != null, 600));
+		Assert.Equal(2, GameGlobals.activePlayerData.playerProgress);
+		Assert.Equal(2, GameGlobals.activePlayerData.currentlyPlayingLevel.variant);
+		Assert.Empty(exceptions);
+	}
+}
