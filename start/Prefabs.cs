@@ -46,15 +46,18 @@ public static class Prefabs
 			{
 				continue;
 			}
+			// The loaders pick the folder by their own list of submarine classes, so each class answers
+			// under both names.
 			GameObject vessel = Vessel(vesselClass, false), networked = Vessel(vesselClass, true);
-			string folder = IsSubmarine(vesselClass) ? "Submarines/Submarine_" : "Ships/Ship_";
-			EngineHost.RegisterResource(folder + vesselClass, vessel);
-			EngineHost.RegisterResource((IsSubmarine(vesselClass) ? "MP_Submarine_" : "MP_Ship_") + vesselClass, networked);
+			EngineHost.RegisterResource("Ships/Ship_" + vesselClass, vessel);
+			EngineHost.RegisterResource("Submarines/Submarine_" + vesselClass, vessel);
+			EngineHost.RegisterResource("MP_Ship_" + vesselClass, networked);
+			EngineHost.RegisterResource("MP_Submarine_" + vesselClass, networked);
 		}
 	}
 
 	// The submarine classes of the enum (TenchClass .. Submarine); every other class is a ship.
-	public static bool IsSubmarine(VesselClass vesselClass)
+	static bool IsSubmarine(VesselClass vesselClass)
 	{
 		return vesselClass >= VesselClass.TenchClass && vesselClass <= VesselClass.Submarine;
 	}
@@ -190,7 +193,7 @@ public static class Prefabs
 		v.sonarPingGameEffectTime = 10f;
 		v.exposureResolution = 1f;
 		v.terrainCollisionDamageMultiplier = v.vesselCollisionDamageMultilier = 1f;
-		v.scopeZoomLevels = new[] { new Vector3(0f, 0f, 60f), new Vector3(0f, 0f, 30f), new Vector3(0f, 0f, 15f) };
+		v.scopeZoomLevels = new[] { new Vector3(30f, 0.3f, 5000f), new Vector3(15f, 0.3f, 5000f), new Vector3(7.5f, 0.3f, 5000f) };
 		v.initialViewObsticlesDistToCheck = 150f;
 		v.lodGroupDistances = new[] { 150f, 600f, 3000f };
 		v.lodGroups = new GameObject[3];

@@ -236,10 +236,10 @@ public class BattleTests : BattleTest
 		Hud.ScopeButtonClicked();
 		Assert.True(Hud.scopingPanelGO.activeInHierarchy);
 		Assert.False(Hud.gameHUD1GO.activeInHierarchy);
-		Assert.Equal(Player.scopeZoomLevels[0].x, camera.fieldOfView, 3);
+		Assert.Equal(30f, camera.fieldOfView, 3);
 		Hud.Zoom4xButtonClicked();
 		Frames(120);
-		Assert.Equal(Player.scopeZoomLevels[2].x, camera.fieldOfView, 3);
+		Assert.Equal(7.5f, camera.fieldOfView, 3);
 		Hud.ScopeButtonClicked();
 		Assert.False(Hud.scopingPanelGO.activeInHierarchy);
 		Assert.Equal(normal, camera.fieldOfView, 3);
