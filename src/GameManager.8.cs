@@ -363,6 +363,10 @@ public partial class GameManager : MonoBehaviour
 		{
 			NavalVesselControl.activeNavalVeseels.Clear();
 		}
+		else
+		{
+			NavalVesselControl.activeNavalVeseels = new List<NavalVesselControl>();
+		}
 
 		if (Torpedo.activeTorpedos != null)
 		{

@@ -110,6 +110,10 @@ public static partial class Scenes
 			gameplay.oilWellRing.SetActive(false);
 			gameplay.oilWellRingTransform = gameplay.oilWellRing.transform;
 		}, typeof(GamePlayManager));
+		if (name.StartsWith("MP_"))
+		{
+			BuildMultiplayer();
+		}
 	}
 
 	// The HUD as the scene holds it: the screens that start hidden are hidden, each panel sits on
@@ -118,6 +122,7 @@ public static partial class Scenes
 	{
 		GameManager hud = go.GetComponent<GameManager>();
 		hud.thisTransform = go.transform;
+		hud.animationSmoothing = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 		// The UI camera looks at the HUD, one unit to a pixel; the map's frame fills the screen and
 		// takes the touches on the UI layer; the map and its blips move inside it.
 		Camera ui = new GameObject("UICamera").AddComponent<Camera>();

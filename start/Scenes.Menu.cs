@@ -68,6 +68,7 @@ public static partial class Scenes
 			m.animationDuration = 1f;
 			m.animationCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 			MapData(m);
+			MultiplayerMenu(m);
 		}, typeof(MainMenuControl));
 	}
 

@@ -184,13 +184,15 @@ public static class PhotonNetwork
             return false;
         }
         state = ClientState.Leaving;
-        Later(() =>
+        // Leaving goes from the game server back to the master: answered a frame later than a request,
+        // so a scene loaded with the leave has gone before the room has.
+        Later(() => Later(() =>
         {
             if (state != ClientState.Leaving) return;
             state = ClientState.ConnectedToMaster;
             LeaveRoomNow();
             ToMaster();
-        });
+        }));
         return true;
     }
 
