@@ -8,29 +8,8 @@ using Xunit;
 
 // A battle as the program reaches it: the mission handed over the way the menu's LoadMission does
 // (player data, settings, then "loadingScene"), the scene start/ builds, and the HUD handlers.
-public abstract class BattleTest : EngineTest, IDisposable
+public abstract class BattleTest : EngineTest
 {
-	protected readonly List<string> exceptions = new List<string>();
-
-	protected BattleTest()
-	{
-		Application.logMessageReceived += OnLog;
-	}
-
-	void IDisposable.Dispose()
-	{
-		Application.logMessageReceived -= OnLog;
-		Dispose();
-	}
-
-	void OnLog(string condition, string trace, LogType type)
-	{
-		if (type == LogType.Exception)
-		{
-			exceptions.Add(condition + "\n" + trace);
-		}
-	}
-
 	protected static GameManager Hud => GameManager.manager;
 	protected static GamePlayManager Battle => GamePlayManager.manager;
 	protected static NavalVesselControl Player => NavalVesselControl.currentNavalVessel;
@@ -140,7 +119,7 @@ public class BattleTests : BattleTest
 		Hud.MainMenuButtonClicked();
 		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
 		Frames(30);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -156,7 +135,7 @@ public class BattleTests : BattleTest
 		Assert.True(Player.speedInKnots > 5f);
 		Assert.True(Vector3.Distance(start, Player.thisTransform.position) > 50f);
 		Assert.InRange(GameGlobals.ClampAngle(Player.thisTransform.eulerAngles.y - heading), 5f, 180f);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -176,7 +155,7 @@ public class BattleTests : BattleTest
 		Assert.True(RunUntil(() => target.destroyed, 600));
 		Assert.DoesNotContain(target, NavalVesselControl.activeNavalVeseels);
 		Assert.True(RunUntil(() => target.brokenApart, 600));
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -190,7 +169,7 @@ public class BattleTests : BattleTest
 		Hud.FireDeckGunButtonClicked();
 		Assert.True(RunUntil(() => target.currentHealth < 100f, 600));
 		Assert.Equal(90f, target.currentHealth, 3);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -202,7 +181,7 @@ public class BattleTests : BattleTest
 		submarine.thisTransform.position = Player.thisTransform.position - Player.thisTransform.forward * Player.vesselLength * 0.5f + Vector3.down * 12f;
 		Hud.LaunchDepthChargeButtonClicked();
 		Assert.True(RunUntil(() => submarine.currentHealth < 100f, 600));
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -224,7 +203,7 @@ public class BattleTests : BattleTest
 		Hud.SilentRunButtonClicked();
 		Assert.False(Player.silentRunOn);
 		Assert.True(Hud.torpedoButton.activeInHierarchy);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -243,7 +222,7 @@ public class BattleTests : BattleTest
 		Hud.ScopeButtonClicked();
 		Assert.False(Hud.scopingPanelGO.activeInHierarchy);
 		Assert.Equal(normal, camera.fieldOfView, 3);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	static void Touch(Vector3 position, TouchPhase phase)
@@ -281,7 +260,7 @@ public class BattleTests : BattleTest
 		Assert.NotEqual(0f, Time.timeScale);
 		Frames(300);
 		Assert.True(Player.thisTransform.position.z > 30f);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -305,7 +284,7 @@ public class BattleTests : BattleTest
 		Assert.True(RunUntil(() => Battle != first && Player != null && Player.navalVesselBlip != null, 60));
 		Hud.MenuButtonClicked();
 		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -334,7 +313,7 @@ public class BattleTests : BattleTest
 		Assert.Contains(saved.historicLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 1);
 		Assert.Equal(70f, saved.playerFleetForLevel.Find(v => v.vesselClass == VesselClass.FlowerClass).vesselHealth, 3);
 		Assert.DoesNotContain(saved.playerFleetForLevel, v => v.vesselClass == VesselClass.TenchClass);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -363,6 +342,6 @@ public class BattleTests : BattleTest
 		Assert.True(RunUntil(() => Battle != first && Battle != null && Player != null, 600));
 		Assert.Equal(2, GameGlobals.activePlayerData.playerProgress);
 		Assert.Equal(2, GameGlobals.activePlayerData.currentlyPlayingLevel.variant);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 }

@@ -21,7 +21,7 @@ public class CombatTests : BattleTest
 		Frames(2);
 		Assert.False(target.NavalVesselMajorCrash(10f, boat.transform, target.thisTransform.position, Vector3.zero));
 		Assert.Equal(70f, target.currentHealth, 3);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -38,7 +38,7 @@ public class CombatTests : BattleTest
 		Assert.False(Crash(target, 10f));
 		Assert.Equal(-1f, target.currentHealth, 3);
 		Assert.True(RunUntil(() => target.brokenApart, 600));
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -63,7 +63,7 @@ public class CombatTests : BattleTest
 		Assert.Equal(2, history.Count);
 		Assert.Equal(2, history.Find(l => l.levelType == LevelType.ConvoyAmbush).variant);
 		Assert.Equal(LevelType.ConvoyAmbush, history[history.Count - 1].levelType);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 
 	[Fact]
@@ -87,6 +87,6 @@ public class CombatTests : BattleTest
 		Assert.Contains(saved.vesselsPlayerHasBought, v => v.vesselClass == VesselClass.TenchClass && v.vesselHealth == 100f);
 		Assert.True(saved.tuteBreakOutMission);
 		Assert.Equal(1, saved.playCount);
-		Assert.Empty(exceptions);
+		NoExceptions();
 	}
 }

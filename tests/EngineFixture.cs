@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -9,9 +10,11 @@ using Xunit;
 public abstract class EngineTest : IDisposable
 {
 	protected readonly string dataPath;
+	protected readonly List<string> logs = new List<string>(), exceptions = new List<string>();
 
 	protected EngineTest()
 	{
+		Application.logMessageReceived += OnLog;
 		dataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath);
 		EngineHost.Reset();
@@ -47,8 +50,23 @@ public abstract class EngineTest : IDisposable
 		}
 	}
 
-	public void Dispose()
+	void OnLog(string condition, string trace, LogType type)
 	{
+		logs.Add(condition);
+		if (type == LogType.Exception)
+		{
+			exceptions.Add(condition + "\n" + trace);
+		}
+	}
+
+	protected void NoExceptions()
+	{
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+
+	public virtual void Dispose()
+	{
+		Application.logMessageReceived -= OnLog;
 		EngineHost.Reset();
 		if (Directory.Exists(dataPath))
 		{

@@ -8,30 +8,8 @@ using Xunit;
 
 // The menu's jobs, reached the way a player reaches them: the program's start (splash, then "Menu"),
 // then the handler that the menu's button calls.
-public class MenuTests : EngineTest, IDisposable
+public class MenuTests : EngineTest
 {
-	readonly List<string> exceptions = new List<string>(), logs = new List<string>();
-
-	public MenuTests()
-	{
-		Application.logMessageReceived += OnLog;
-	}
-
-	void IDisposable.Dispose()
-	{
-		Application.logMessageReceived -= OnLog;
-		Dispose();
-	}
-
-	void OnLog(string condition, string trace, LogType type)
-	{
-		logs.Add(condition);
-		if (type == LogType.Exception)
-		{
-			exceptions.Add(condition + "\n" + trace);
-		}
-	}
-
 	// A player past the tutorial: home and location 1 held, oil field 1, a damaged Tench and a Flower.
 	static PlayerData Veteran()
 	{
@@ -97,11 +75,6 @@ public class MenuTests : EngineTest, IDisposable
 		SceneManager.LoadScene("Menu");
 		Frames(3);
 		return MainMenuControl.control;
-	}
-
-	void NoExceptions()
-	{
-		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
 	[Fact]
@@ -273,7 +246,6 @@ public class MenuTests : EngineTest, IDisposable
 		Assert.True(EngineHost.QuitRequested);
 		NoExceptions();
 	}
-
 
 	// The rules the jobs rest on.
 

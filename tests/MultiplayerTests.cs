@@ -8,36 +8,15 @@ using Xunit;
 
 // Multiplayer (job 24), from the program's start through the menu's multiplayer handlers, on the
 // Photon stand-in: a server in this process where the local player is the only one in any room.
-public class MultiplayerTests : EngineTest, IDisposable
+public class MultiplayerTests : EngineTest
 {
-	readonly List<string> exceptions = new List<string>();
-
-	public MultiplayerTests()
-	{
-		Application.logMessageReceived += OnLog;
-	}
-
 	// The game's statics would start fresh with the next process; the next test starts one.
-	void IDisposable.Dispose()
+	public override void Dispose()
 	{
-		Application.logMessageReceived -= OnLog;
-		Dispose();
+		base.Dispose();
 		GameManager.isMultiplayerGame = false;
 		MultiplayerManager.connectionInitiated = false;
 		MultiplayerManager.maxRoomCount = 0;
-	}
-
-	void OnLog(string condition, string trace, LogType type)
-	{
-		if (type == LogType.Exception)
-		{
-			exceptions.Add(condition + "\n" + trace);
-		}
-	}
-
-	void NoExceptions()
-	{
-		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
 	static string Scene => SceneManager.GetActiveScene().name;

@@ -11,35 +11,8 @@ using Xunit;
 // The outside services' jobs (cloud save, billing, ads), reached from the program's start through the
 // handlers a player reaches, on the stand-ins: sign-in not connected, billing unpaid, ads not ready,
 // unless the test itself sets a stand-in's test hook.
-public class ServiceTests : EngineTest, IDisposable
+public class ServiceTests : EngineTest
 {
-	readonly List<string> exceptions = new List<string>(), logs = new List<string>();
-
-	public ServiceTests()
-	{
-		Application.logMessageReceived += OnLog;
-	}
-
-	void IDisposable.Dispose()
-	{
-		Application.logMessageReceived -= OnLog;
-		Dispose();
-	}
-
-	void OnLog(string condition, string trace, LogType type)
-	{
-		logs.Add(condition);
-		if (type == LogType.Exception)
-		{
-			exceptions.Add(condition + "\n" + trace);
-		}
-	}
-
-	void NoExceptions()
-	{
-		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
-	}
-
 	// A player past the tutorial (so sign-in is tried at start) with a damaged Tench and a Flower.
 	void SaveVeteran(int oil)
 	{
@@ -191,7 +164,6 @@ public class ServiceTests : EngineTest, IDisposable
 		Assert.False(game.disableAdsButtonVictory.activeSelf);
 		NoExceptions();
 	}
-
 
 	// The rules the jobs rest on.
 
