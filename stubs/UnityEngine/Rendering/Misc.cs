@@ -39,6 +39,3 @@ namespace UnityEngine.UI
     public class InputField : MonoBehaviour { public string text = ""; }
 }
 
-namespace UnityEngine.EventSystems { }
-namespace UnityEngine.StylizedWater { }
-namespace UnityEngine.StylizedWaterShader { }
