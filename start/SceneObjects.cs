@@ -84,27 +84,6 @@ public static class SceneObjects
 		return false;
 	}
 
-	// A blank asset: through its simplest constructor, with default arguments (a material without a shader ...).
-	static Object Blank(Type type)
-	{
-		ConstructorInfo simplest = null;
-		foreach (ConstructorInfo c in type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-		{
-			if (simplest == null || c.GetParameters().Length < simplest.GetParameters().Length)
-			{
-				simplest = c;
-			}
-		}
-		ParameterInfo[] parameters = simplest.GetParameters();
-		object[] arguments = new object[parameters.Length];
-		for (int i = 0; i < parameters.Length; i++)
-		{
-			Type p = parameters[i].ParameterType;
-			arguments[i] = p == typeof(int) ? 1 : p.IsValueType ? Activator.CreateInstance(p) : null;
-		}
-		return (Object)simplest.Invoke(arguments);
-	}
-
 	static object Placeholder(Type type, string name)
 	{
 		if (type == typeof(string))
@@ -163,7 +142,7 @@ public static class SceneObjects
 			{
 				return null;
 			}
-			Object asset = Blank(type);
+			Object asset = Resources.Blank(type);
 			asset.name = name;
 			return asset;
 		}

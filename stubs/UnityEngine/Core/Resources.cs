@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not a rebuild): Resources, serving assets registered with EngineHost.RegisterResource.
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -21,11 +21,24 @@ namespace UnityEngine
             }
             if (systemTypeInstance.IsAbstract || Array.IndexOf(placeholderTypes, systemTypeInstance.Name) < 0) return null;
             if (placeholders.TryGetValue((path, systemTypeInstance), out var p)) return p;
-            Object o;
-            try { o = (Object)Activator.CreateInstance(systemTypeInstance, true); }
-            catch (MissingMethodException) { o = (Object)RuntimeHelpers.GetUninitializedObject(systemTypeInstance); }
+            Object o = Blank(systemTypeInstance);
             o.name = path;
             return placeholders[(path, systemTypeInstance)] = o;
+        }
+        // A blank asset (missing art): through its simplest constructor, with default arguments (a material without a shader ...).
+        internal static Object Blank(Type type)
+        {
+            ConstructorInfo simplest = null;
+            foreach (ConstructorInfo c in type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if (simplest == null || c.GetParameters().Length < simplest.GetParameters().Length) simplest = c;
+            ParameterInfo[] parameters = simplest.GetParameters();
+            object[] arguments = new object[parameters.Length];
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                Type p = parameters[i].ParameterType;
+                arguments[i] = p == typeof(int) ? 1 : p.IsValueType ? Activator.CreateInstance(p) : null;
+            }
+            return (Object)simplest.Invoke(arguments);
         }
         public static ResourceRequest LoadAsync(string path)
         {
