@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -89,13 +88,6 @@ public abstract class BattleTest : EngineTest
 		return PluginManager.manager.playerdata;
 	}
 
-	protected PlayerData Saved()
-	{
-		using (FileStream file = File.OpenRead(Path.Combine(dataPath, "PlayerDataInfo.dat")))
-		{
-			return (PlayerData)new BinaryFormatter().Deserialize(file);
-		}
-	}
 }
 
 public class BattleTests : BattleTest

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -40,6 +42,48 @@ public abstract class EngineTest : IDisposable
 			EngineHost.Step();
 		}
 		return condition();
+	}
+
+	// A new game's data: the menu's own defaults.
+	protected static PlayerData DefaultPlayerData()
+	{
+		GameObject holder = new GameObject("defaults");
+		holder.SetActive(false);
+		PlayerData data = holder.AddComponent<MainMenuControl>().GetPlayerDefaultData();
+		UnityEngine.Object.DestroyImmediate(holder);
+		return data;
+	}
+
+	// A save file in the test's data folder, as the game writes it.
+	protected void Write(string file, object data)
+	{
+		Directory.CreateDirectory(dataPath);
+		using (FileStream stream = File.Create(Path.Combine(dataPath, file)))
+		{
+			new BinaryFormatter().Serialize(stream, data);
+		}
+	}
+
+	protected T Saved<T>(string file)
+	{
+		using (FileStream stream = File.OpenRead(Path.Combine(dataPath, file)))
+		{
+			return (T)new BinaryFormatter().Deserialize(stream);
+		}
+	}
+
+	protected PlayerData Saved()
+	{
+		return Saved<PlayerData>("PlayerDataInfo.dat");
+	}
+
+	// Starts the program and runs until the menu has loaded the player's data (and `also` holds).
+	protected static MainMenuControl Menu(Func<bool> also, int maxFrames)
+	{
+		StartGame();
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu" && MainMenuControl.control && MainMenuControl.control.loadingofplayerDataDone && also(), maxFrames));
+		Frames(2);
+		return MainMenuControl.control;
 	}
 
 	protected static void Frames(int count)

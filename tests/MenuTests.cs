@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -13,10 +12,7 @@ public class MenuTests : EngineTest
 	// A player past the tutorial: home and location 1 held, oil field 1, a damaged Tench and a Flower.
 	static PlayerData Veteran()
 	{
-		GameObject holder = new GameObject("defaults");
-		holder.SetActive(false);
-		PlayerData data = holder.AddComponent<MainMenuControl>().GetPlayerDefaultData();
-		UnityEngine.Object.DestroyImmediate(holder);
+		PlayerData data = DefaultPlayerData();
 		data.playerProgress = 17;
 		data.dollars = 5000;
 		data.oil = 1000;
@@ -32,20 +28,9 @@ public class MenuTests : EngineTest
 
 	void Save(PlayerData data)
 	{
-		Directory.CreateDirectory(dataPath);
-		using (FileStream file = File.Create(Path.Combine(dataPath, "PlayerDataInfo.dat")))
-		{
-			new BinaryFormatter().Serialize(file, data);
-		}
+		Write("PlayerDataInfo.dat", data);
 	}
 
-	PlayerData Saved()
-	{
-		using (FileStream file = File.OpenRead(Path.Combine(dataPath, "PlayerDataInfo.dat")))
-		{
-			return (PlayerData)new BinaryFormatter().Deserialize(file);
-		}
-	}
 
 	// Starts the program (with this save, if any) and runs until the menu has started.
 	MainMenuControl Menu(PlayerData save = null)
@@ -54,10 +39,7 @@ public class MenuTests : EngineTest
 		{
 			Save(save);
 		}
-		StartGame();
-		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu" && MainMenuControl.control && MainMenuControl.control.loadingofplayerDataDone, 600));
-		Frames(2);
-		return MainMenuControl.control;
+		return Menu(() => true, 600);
 	}
 
 	// A left click at a map point, as the desktop player's mouse gives it to the menu's Update.

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -24,14 +22,10 @@ public class MultiplayerTests : EngineTest
 	// A player past the tutorial; with `mp`, also the multiplayer save (nickname asked, gift taken ...).
 	void Save(int oil, PlayerDataMultiplayer mp = null)
 	{
-		GameObject holder = new GameObject("defaults");
-		holder.SetActive(false);
-		PlayerData data = holder.AddComponent<MainMenuControl>().GetPlayerDefaultData();
-		UnityEngine.Object.DestroyImmediate(holder);
+		PlayerData data = DefaultPlayerData();
 		data.playerProgress = 17;
 		data.oil = oil;
 		data.playerStratLocs.Add(new StratLocData { stratLocId = 0, lastTribunetime = DateTime.Now });
-		Directory.CreateDirectory(dataPath);
 		Write("PlayerDataInfo.dat", data);
 		if (mp != null)
 		{
@@ -39,30 +33,12 @@ public class MultiplayerTests : EngineTest
 		}
 	}
 
-	void Write(string file, object data)
-	{
-		using (FileStream stream = File.Create(Path.Combine(dataPath, file)))
-		{
-			new BinaryFormatter().Serialize(stream, data);
-		}
-	}
-
-	T Saved<T>(string file)
-	{
-		using (FileStream stream = File.OpenRead(Path.Combine(dataPath, file)))
-		{
-			return (T)new BinaryFormatter().Deserialize(stream);
-		}
-	}
 
 	int SavedOil => Saved<PlayerData>("PlayerDataInfo.dat").oil;
 
 	static MainMenuControl Menu()
 	{
-		StartGame();
-		Assert.True(RunUntil(() => Scene == "Menu" && MainMenuControl.control && MainMenuControl.control.loadingofplayerDataDone, 900));
-		Frames(2);
-		return MainMenuControl.control;
+		return Menu(() => true, 900);
 	}
 
 	// The multiplayer button; the menu goes on by itself once the lobby is joined.

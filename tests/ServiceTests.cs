@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -16,10 +14,7 @@ public class ServiceTests : EngineTest
 	// A player past the tutorial (so sign-in is tried at start) with a damaged Tench and a Flower.
 	void SaveVeteran(int oil)
 	{
-		GameObject holder = new GameObject("defaults");
-		holder.SetActive(false);
-		PlayerData data = holder.AddComponent<MainMenuControl>().GetPlayerDefaultData();
-		UnityEngine.Object.DestroyImmediate(holder);
+		PlayerData data = DefaultPlayerData();
 		data.playerProgress = 17;
 		data.dollars = 5000;
 		data.oil = oil;
@@ -28,28 +23,14 @@ public class ServiceTests : EngineTest
 		data.playerStratLocs.Add(new StratLocData { stratLocId = 1, lastTribunetime = DateTime.Now });
 		data.vesselsPlayerHasBought.Add(new VesselData(VesselClass.TenchClass, 40f));
 		data.vesselsPlayerHasBought.Add(new VesselData(VesselClass.FlowerClass, 100f));
-		Directory.CreateDirectory(dataPath);
-		using (FileStream file = File.Create(Path.Combine(dataPath, "PlayerDataInfo.dat")))
-		{
-			new BinaryFormatter().Serialize(file, data);
-		}
+		Write("PlayerDataInfo.dat", data);
 	}
 
-	PlayerData Saved()
-	{
-		using (FileStream file = File.OpenRead(Path.Combine(dataPath, "PlayerDataInfo.dat")))
-		{
-			return (PlayerData)new BinaryFormatter().Deserialize(file);
-		}
-	}
 
 	// Starts the program and runs until the menu is up and the plugins have started (billing connected).
 	static MainMenuControl Menu()
 	{
-		StartGame();
-		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu" && MainMenuControl.control && MainMenuControl.control.loadingofplayerDataDone && AndroidInAppPurchaseManager.Client.IsConnected, 900));
-		Frames(2);
-		return MainMenuControl.control;
+		return Menu(() => AndroidInAppPurchaseManager.Client.IsConnected, 900);
 	}
 
 	// Opens the map and taps the frontier's conquest mission, then the brief's OK.
