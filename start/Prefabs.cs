@@ -280,57 +280,48 @@ public static class Prefabs
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.GetValue(behaviour) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(HideInInspector)) || Array.IndexOf(leftEmpty, f.FieldType) >= 0)
+					if (!SceneObjects.Serialized(f) || f.GetValue(behaviour) != null || f.IsDefined(typeof(HideInInspector)) || Array.IndexOf(leftEmpty, f.FieldType) >= 0)
 					{
 						continue;
 					}
-					Type type = f.FieldType;
-					object value = null;
-					if (f.Name.StartsWith("this") && (type == typeof(GameObject) || root.GetComponent(type) != null))
-					{
-						// The prefab's own parts: its transform, sprite, collider ...
-						value = type == typeof(GameObject) ? (object)root : root.GetComponent(type);
-					}
-					else if (type == typeof(string))
-					{
-						value = "";
-					}
-					else if (type.IsArray)
-					{
-						value = Array.CreateInstance(type.GetElementType(), 0);
-					}
-					else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-					{
-						value = Activator.CreateInstance(type);
-					}
-					else if (type == typeof(AnimationCurve))
-					{
-						value = new AnimationCurve();
-					}
-					else if (type == typeof(GameObject))
-					{
-						value = Child(root, f.Name, Vector3.zero);
-					}
-					else if (type == typeof(Transform))
-					{
-						value = Child(root, f.Name, Vector3.zero).transform;
-					}
-					else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-					{
-						Component part = Child(root, f.Name, Vector3.zero).AddComponent(type);
-						if (part is Renderer)
-						{
-							((Renderer)part).sharedMaterial = new Material((Shader)null);
-						}
-						value = part;
-					}
-					else if (!type.IsValueType && type.GetConstructor(Type.EmptyTypes) != null && (typeof(Object).IsAssignableFrom(type) || type.IsDefined(typeof(SerializableAttribute), false)) && !type.IsAbstract)
-					{
-						value = Activator.CreateInstance(type);
-					}
-					f.SetValue(behaviour, value);
+					f.SetValue(behaviour, SceneObjects.EmptyValue(f.FieldType) ?? Part(root, f.Name, f.FieldType));
 				}
 			}
 		}
+	}
+
+	static object Part(GameObject root, string name, Type type)
+	{
+		if (name.StartsWith("this") && (type == typeof(GameObject) || root.GetComponent(type) != null))
+		{
+			// The prefab's own parts: its transform, sprite, collider ...
+			return type == typeof(GameObject) ? (object)root : root.GetComponent(type);
+		}
+		if (type == typeof(AnimationCurve))
+		{
+			return new AnimationCurve();
+		}
+		if (type == typeof(GameObject))
+		{
+			return Child(root, name, Vector3.zero);
+		}
+		if (type == typeof(Transform))
+		{
+			return Child(root, name, Vector3.zero).transform;
+		}
+		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+		{
+			Component part = Child(root, name, Vector3.zero).AddComponent(type);
+			if (part is Renderer)
+			{
+				((Renderer)part).sharedMaterial = new Material((Shader)null);
+			}
+			return part;
+		}
+		if (!type.IsValueType && type.GetConstructor(Type.EmptyTypes) != null && (typeof(Object).IsAssignableFrom(type) || type.IsDefined(typeof(SerializableAttribute), false)) && !type.IsAbstract)
+		{
+			return Activator.CreateInstance(type);
+		}
+		return null;
 	}
 }

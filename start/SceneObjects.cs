@@ -63,7 +63,7 @@ public static class SceneObjects
 		}
 	}
 
-	static bool Serialized(FieldInfo f)
+	internal static bool Serialized(FieldInfo f)
 	{
 		if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute)))
 		{
@@ -84,7 +84,8 @@ public static class SceneObjects
 		return false;
 	}
 
-	static object Placeholder(Type type, string name)
+	// What the serializer leaves in a string, array or list field: empty, not null (null for other types).
+	internal static object EmptyValue(Type type)
 	{
 		if (type == typeof(string))
 		{
@@ -97,6 +98,16 @@ public static class SceneObjects
 		if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 		{
 			return Activator.CreateInstance(type);
+		}
+		return null;
+	}
+
+	static object Placeholder(Type type, string name)
+	{
+		object empty = EmptyValue(type);
+		if (empty != null)
+		{
+			return empty;
 		}
 		if (type == typeof(GameObject))
 		{
