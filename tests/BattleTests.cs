@@ -75,6 +75,18 @@ public abstract class BattleTest : EngineTest
 		return vessel.NavalVesselMajorCrash(damage, TerrainManager.manager.thisTransform, vessel.thisTransform.position, Vector3.zero);
 	}
 
+	// Every enemy sunk: the won screen, then Continue back to the menu.
+	protected static void WinAndContinue()
+	{
+		foreach (NavalVesselControl enemy in Battle.enemyVessels)
+		{
+			Crash(enemy, 150f);
+		}
+		Assert.True(RunUntil(() => Hud.gameWonScreenPanel.gameObject.activeInHierarchy && Hud.gameWonScreenPanel.alpha == 1f, 600));
+		Hud.ContinueButtonClicked();
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
+	}
+
 	// The program's start as far as the menu: splash, then "Menu" with the player's data loaded.
 	protected static PlayerData FromMenu()
 	{
@@ -291,16 +303,10 @@ public class BattleTests : BattleTest
 		HoldFire();
 		Crash(Battle.playerVessels[0], 30f);
 		Crash(Battle.playerVessels[1], 150f);
-		foreach (NavalVesselControl enemy in Battle.enemyVessels)
-		{
-			Crash(enemy, 150f);
-		}
-		Assert.True(RunUntil(() => Hud.gameWonScreenPanel.gameObject.activeInHierarchy && Hud.gameWonScreenPanel.alpha == 1f, 600));
-		Hud.ContinueButtonClicked();
-		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
+		WinAndContinue();
 		PlayerData saved = Saved();
 		Assert.Equal(1, saved.playCount);
-		Assert.Equal(Battle == null ? 2 : 2, (int)saved.totalEnemyShipDestoryed);
+		Assert.Equal(2, (int)saved.totalEnemyShipDestoryed);
 		Assert.DoesNotContain(saved.currentLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 1);
 		Assert.Contains(saved.historicLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 1);
 		Assert.Equal(70f, saved.playerFleetForLevel.Find(v => v.vesselClass == VesselClass.FlowerClass).vesselHealth, 3);

@@ -52,13 +52,7 @@ public class CombatTests : BattleTest
 		data.currentLevelsData.Add(data.currentlyPlayingLevel);
 		LoadMission(data);
 		HoldFire();
-		foreach (NavalVesselControl enemy in Battle.enemyVessels)
-		{
-			Crash(enemy, 150f);
-		}
-		Assert.True(RunUntil(() => Hud.gameWonScreenPanel.gameObject.activeInHierarchy, 600));
-		Hud.ContinueButtonClicked();
-		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
+		WinAndContinue();
 		List<GameLevelData> history = Saved().historicLevelsData;
 		Assert.Equal(2, history.Count);
 		Assert.Equal(2, history.Find(l => l.levelType == LevelType.ConvoyAmbush).variant);
@@ -75,13 +69,7 @@ public class CombatTests : BattleTest
 		Play(data, LevelType.StoryMission, 14);
 		LoadMission(data);
 		HoldFire();
-		foreach (NavalVesselControl enemy in Battle.enemyVessels)
-		{
-			Crash(enemy, 150f);
-		}
-		Assert.True(RunUntil(() => Hud.gameWonScreenPanel.gameObject.activeInHierarchy, 600));
-		Hud.ContinueButtonClicked();
-		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 10));
+		WinAndContinue();
 		PlayerData saved = Saved();
 		Assert.Equal(owned + 2, saved.vesselsPlayerHasBought.Count);
 		Assert.Contains(saved.vesselsPlayerHasBought, v => v.vesselClass == VesselClass.TenchClass && v.vesselHealth == 100f);
