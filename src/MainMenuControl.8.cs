@@ -98,9 +98,7 @@ public partial class MainMenuControl : MonoBehaviour
 
         mpSelectionScreenOilIndicator.text = playerData.oil.ToString();
         Tier1ButtonTapped();
-        // Invoke looks the method up by this string, so renaming CenterNewBuyShip without changing
-        // the literal fails at runtime, not at compile time.
-        Invoke("CenterNewBuyShip", 0.1f);
+        Invoke("AlineNewBuyShipAtCenter", 0.1f);
     }
 
 

@@ -97,7 +97,7 @@ public abstract class EngineTest : IDisposable
 	void OnLog(string condition, string trace, LogType type)
 	{
 		logs.Add(condition);
-		if (type == LogType.Exception)
+		if (type == LogType.Exception || type == LogType.Error)
 		{
 			exceptions.Add(condition + "\n" + trace);
 		}
