@@ -572,7 +572,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				this.somebuttonClicked = true;
 				this.SwitchOffButtons(new Vector3(1f, 1f, 1f));
-				this.LoadMission();
+				this.LoadMissionWithTransition();
 				this.LoadButton.SetActive(false);
 				this.PopupOpen = false;
 				this.mapAndCloud.SetActive(false);
@@ -582,7 +582,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				this.somebuttonClicked = true;
 				this.SwitchOffButtons(new Vector3(1f, 1f, 1f));
-				this.LoadMission();
+				this.LoadMissionWithTransition();
 				this.LoadButton.SetActive(false);
 				this.PopupOpen = false;
 				this.mapAndCloud.SetActive(false);
@@ -595,7 +595,7 @@ public partial class MainMenuControl : MonoBehaviour
 				{
 					this.somebuttonClicked = true;
 					this.SwitchOffButtons(new Vector3(1f, 1f, 1f));
-					this.LoadMission();
+					this.LoadMissionWithTransition();
 					this.LoadButton.SetActive(false);
 					this.PopupOpen = false;
 					this.mapAndCloud.SetActive(false);

@@ -140,6 +140,14 @@ public partial class MainMenuControl : MonoBehaviour
 		return ReturnStratLocCordinate ((int)stratLocId);
 	}
 
+	// The brief's select-fleet step: the tapped mission's fleet slots, then the vessel section with
+	// the icons of its fleet type; the section's start button (LoadButton) then calls LoadMission.
+	void LoadMissionWithTransition ()
+	{
+		CallVesselIcons ();
+		instantiateVesselHolder (new Vector3 (1, 1, 1));
+	}
+
 	void SwitchOffButtons (Vector3 scale)
 	{
 		foreach (Transform button in topBottomScaleDownButtons)

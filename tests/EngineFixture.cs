@@ -54,6 +54,23 @@ public abstract class EngineTest : IDisposable
 		return data;
 	}
 
+	// A player past the tutorial: home and location 1 held, oil field 1, a damaged Tench and a Flower.
+	protected static PlayerData Veteran()
+	{
+		PlayerData data = DefaultPlayerData();
+		data.playerProgress = 17;
+		data.dollars = 5000;
+		data.oil = 1000;
+		data.tuteStratLoc.lastTribunetime = DateTime.Now;
+		data.tuteOilField.lastTribunetime = DateTime.Now;
+		data.playerStratLocs.Add(new StratLocData { stratLocId = 0, lastTribunetime = DateTime.Now });
+		data.playerStratLocs.Add(new StratLocData { stratLocId = 1, lastTribunetime = DateTime.Now });
+		data.playerOilFields.Add(new OilFieldData { oilFieldId = 1, lastTribunetime = DateTime.Now });
+		data.vesselsPlayerHasBought.Add(new VesselData(VesselClass.TenchClass, 40f));
+		data.vesselsPlayerHasBought.Add(new VesselData(VesselClass.FlowerClass, 100f));
+		return data;
+	}
+
 	// A save file in the test's data folder, as the game writes it.
 	protected void Write(string file, object data)
 	{
@@ -84,6 +101,47 @@ public abstract class EngineTest : IDisposable
 		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Menu" && MainMenuControl.control && MainMenuControl.control.loadingofplayerDataDone && also(), maxFrames));
 		Frames(2);
 		return MainMenuControl.control;
+	}
+
+	// A left click at a map point, as the desktop player's mouse gives it to the menu's Update.
+	protected static void ClickOnMap(MainMenuControl menu, Transform target)
+	{
+		Vector3 screen = menu.mapCamera.WorldToScreenPoint(target.position);
+		Input.SetMouse(screen, 0, true);
+		Frames(1);
+		Input.SetMouse(screen, 0, false);
+		Frames(1);
+	}
+
+	// Starts the program with this save, opens the map, taps the frontier's conquest mission, then the
+	// brief's select-fleet button: the vessel section opens.
+	protected MainMenuControl OpenFleetSelection(PlayerData save)
+	{
+		Write("PlayerDataInfo.dat", save);
+		MainMenuControl menu = Menu(() => true, 600);
+		menu.PlayButton();
+		Frames(120);
+		ButtonScript mission = menu.allMissionButton.Find(b => b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation);
+		ClickOnMap(menu, mission.transform);
+		Assert.Same(mission.thisButtonLevelData, menu.playerData.currentlyPlayingLevel);
+		Assert.True(menu.PopUpMissonBriefing.activeSelf);
+		menu.OkPlayMissionBrief();
+		Frames(1);
+		Assert.True(menu.vesselSectionScreen.activeInHierarchy);
+		return menu;
+	}
+
+	// In the vessel section that the brief's select-fleet button opens: taps on the icons of these
+	// classes (one vessel each into a slot), then the start button once the section shows it.
+	protected static void StartWithFleet(MainMenuControl menu, params VesselClass[] fleet)
+	{
+		foreach (VesselClass vesselClass in fleet)
+		{
+			menu.VesselIconButton(menu.listOfVesselIcon.Find(i => i.vesselIconGameObject.activeSelf && i.playerVesselsOfcertainClass.vesselClass == vesselClass).gameObject);
+		}
+		Frames(1);
+		Assert.True(menu.LoadButton.activeSelf);
+		menu.LoadMission();
 	}
 
 	protected static void Frames(int count)

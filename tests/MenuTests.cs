@@ -9,23 +9,6 @@ using Xunit;
 // then the handler that the menu's button calls.
 public class MenuTests : EngineTest
 {
-	// A player past the tutorial: home and location 1 held, oil field 1, a damaged Tench and a Flower.
-	static PlayerData Veteran()
-	{
-		PlayerData data = DefaultPlayerData();
-		data.playerProgress = 17;
-		data.dollars = 5000;
-		data.oil = 1000;
-		data.tuteStratLoc.lastTribunetime = DateTime.Now;
-		data.tuteOilField.lastTribunetime = DateTime.Now;
-		data.playerStratLocs.Add(new StratLocData { stratLocId = 0, lastTribunetime = DateTime.Now });
-		data.playerStratLocs.Add(new StratLocData { stratLocId = 1, lastTribunetime = DateTime.Now });
-		data.playerOilFields.Add(new OilFieldData { oilFieldId = 1, lastTribunetime = DateTime.Now });
-		data.vesselsPlayerHasBought.Add(new VesselData(VesselClass.TenchClass, 40f));
-		data.vesselsPlayerHasBought.Add(new VesselData(VesselClass.FlowerClass, 100f));
-		return data;
-	}
-
 	void Save(PlayerData data)
 	{
 		Write("PlayerDataInfo.dat", data);
@@ -40,16 +23,6 @@ public class MenuTests : EngineTest
 			Save(save);
 		}
 		return Menu(() => true, 600);
-	}
-
-	// A left click at a map point, as the desktop player's mouse gives it to the menu's Update.
-	static void ClickOnMap(MainMenuControl menu, Transform target)
-	{
-		Vector3 screen = menu.mapCamera.WorldToScreenPoint(target.position);
-		Input.SetMouse(screen, 0, true);
-		Frames(1);
-		Input.SetMouse(screen, 0, false);
-		Frames(1);
 	}
 
 	MainMenuControl Reload()
@@ -126,32 +99,29 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void CampaignMissionFromTheMapSpendsItsOilAndLoadsTheMission()
+	public void CampaignMissionFromTheMapPlaysWithTheChosenFleetAndSpendsItsOil()
 	{
-		MainMenuControl menu = Menu(Veteran());
-		menu.PlayButton();
-		Frames(120);
-		ButtonScript mission = menu.allMissionButton.Find(b => b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation);
-		ClickOnMap(menu, mission.transform);
-		Assert.Same(mission.thisButtonLevelData, menu.playerData.currentlyPlayingLevel);
-		Assert.True(menu.PopUpMissonBriefing.activeSelf);
-		menu.OkPlayMissionBrief();
-		Frames(1);
-		Assert.Equal("loadingScene", SceneManager.GetActiveScene().name);
+		MainMenuControl menu = OpenFleetSelection(Veteran());
+		Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+		Assert.False(menu.LoadButton.activeSelf);
+		Assert.Equal(1000, Saved().oil);
+		StartWithFleet(menu, VesselClass.TenchClass, VesselClass.FlowerClass);
 		Assert.Equal(1000 - 50, Saved().oil);
 		Assert.Equal(2, Saved().currentlyPlayingLevel.stratLocId);
+		Assert.True(RunUntil(() => GamePlayManager.manager && NavalVesselControl.currentNavalVessel != null && GamePlayManager.manager.enemyVessels.Count > 0, 600));
+		List<NavalVesselControl> fleet = GamePlayManager.manager.playerVessels;
+		Assert.Equal(2, fleet.Count);
+		Assert.Contains(fleet, v => v.vesselClass == VesselClass.TenchClass);
+		Assert.Contains(fleet, v => v.vesselClass == VesselClass.FlowerClass);
+		Assert.Contains(NavalVesselControl.currentNavalVessel, fleet);
 		NoExceptions();
 	}
 
 	[Fact]
 	public void RepairInAFleetSlotCostsDollarsAndRestoresHealth()
 	{
-		PlayerData veteran = Veteran();
-		veteran.currentlyPlayingLevel = new GameLevelData { stratLocId = 2, levelType = LevelType.ConquerStrategicLocation, variant = 1 };
-		MainMenuControl menu = Menu(veteran);
+		MainMenuControl menu = OpenFleetSelection(Veteran());
 		int dollars = menu.playerData.dollars;
-		menu.BuyVesselsVesseLSelection();
-		menu.backToVesselSection();
 		VesselIconButtonScript tench = menu.listOfVesselIcon.Find(i => i.playerVesselsOfcertainClass.vesselClass == VesselClass.TenchClass);
 		menu.AddVesselToRepairSlot(tench.gameObject);
 		VesselHolderScript slot = menu.VesselHolder.Find(h => h.playerVesselsOfcertainClass.vesselClass == VesselClass.TenchClass);

@@ -33,17 +33,12 @@ public class ServiceTests : EngineTest
 		return Menu(() => AndroidInAppPurchaseManager.Client.IsConnected, 900);
 	}
 
-	// Opens the map and taps the frontier's conquest mission, then the brief's OK.
+	// Opens the map and taps the frontier's conquest mission, then the brief's select-fleet button.
 	static void PlayMission(MainMenuControl menu)
 	{
 		menu.PlayButton();
 		Frames(120);
-		Transform mission = menu.allMissionButton.Find(b => b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation).transform;
-		Vector3 screen = menu.mapCamera.WorldToScreenPoint(mission.position);
-		Input.SetMouse(screen, 0, true);
-		Frames(1);
-		Input.SetMouse(screen, 0, false);
-		Frames(1);
+		ClickOnMap(menu, menu.allMissionButton.Find(b => b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation).transform);
 		Assert.True(menu.PopUpMissonBriefing.activeSelf);
 		menu.OkPlayMissionBrief();
 	}
@@ -51,6 +46,7 @@ public class ServiceTests : EngineTest
 	static GameManager Battle(MainMenuControl menu)
 	{
 		PlayMission(menu);
+		StartWithFleet(menu, VesselClass.TenchClass, VesselClass.FlowerClass);
 		Assert.True(RunUntil(() => GameManager.manager && GamePlayManager.manager, 600));
 		return GameManager.manager;
 	}
@@ -121,6 +117,7 @@ public class ServiceTests : EngineTest
 		Assert.Equal(10 + 50, menu.playerData.oil);
 		Assert.False(menu.PopUpdontHaveEnoughtOil.activeSelf);
 		menu.OkPlayMissionBrief();
+		StartWithFleet(menu, VesselClass.FlowerClass);
 		Frames(1);
 		Assert.Equal("loadingScene", SceneManager.GetActiveScene().name);
 		Assert.Equal(60 - 50, Saved().oil);
