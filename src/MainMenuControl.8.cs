@@ -263,6 +263,7 @@ public partial class MainMenuControl : MonoBehaviour
         CreateCrossLevelButtons();
         GetOilFields();
         BBPGJADEHJE();
+        SetRemainingPlayerFleetToBoughtFleetBecauseNotUsed();
         CallVesselIcons();
         DefaultSettingGUI();
         RefreshActiveVesselHolders();

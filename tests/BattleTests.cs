@@ -292,25 +292,25 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
-	public void VictoryIsCountedRewardedAndSavedOnContinue()
+	public void VictoryFromTheMapIsCountedRewardedAndItsSurvivorsReturnToTheFleet()
 	{
-		PlayerData data = FromMenu();
-		data.playerProgress = 17;
-		Play(data, LevelType.ConquerStrategicLocation, 1, VesselClass.FlowerClass, VesselClass.TenchClass);
-		GameLevelData level = data.currentlyPlayingLevel;
-		data.currentLevelsData.Add(level);
-		LoadMission(data);
+		MainMenuControl menu = OpenFleetSelection(Veteran());
+		StartWithFleet(menu, VesselClass.FlowerClass, VesselClass.TenchClass);
+		Assert.True(RunUntil(() => Battle && Player != null && Player.navalVesselBlip != null, 600));
+		Frames(30);
 		HoldFire();
-		Crash(Battle.playerVessels[0], 30f);
-		Crash(Battle.playerVessels[1], 150f);
+		Crash(Battle.playerVessels.Find(v => v.vesselClass == VesselClass.FlowerClass), 30f);
+		Crash(Battle.playerVessels.Find(v => v.vesselClass == VesselClass.TenchClass), 150f);
 		WinAndContinue();
+		Frames(5);
 		PlayerData saved = Saved();
 		Assert.Equal(1, saved.playCount);
 		Assert.Equal(2, (int)saved.totalEnemyShipDestoryed);
-		Assert.DoesNotContain(saved.currentLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 1);
-		Assert.Contains(saved.historicLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 1);
-		Assert.Equal(70f, saved.playerFleetForLevel.Find(v => v.vesselClass == VesselClass.FlowerClass).vesselHealth, 3);
-		Assert.DoesNotContain(saved.playerFleetForLevel, v => v.vesselClass == VesselClass.TenchClass);
+		Assert.Contains(saved.historicLevelsData, l => l.levelType == LevelType.ConquerStrategicLocation && l.stratLocId == 2);
+		Assert.Contains(saved.playerStratLocs, l => l.stratLocId == 2);
+		Assert.Empty(saved.playerFleetForLevel);
+		Assert.Equal(70f, saved.vesselsPlayerHasBought.Find(v => v.vesselClass == VesselClass.FlowerClass).vesselHealth, 3);
+		Assert.DoesNotContain(saved.vesselsPlayerHasBought, v => v.vesselClass == VesselClass.TenchClass);
 		NoExceptions();
 	}
 
