@@ -263,7 +263,10 @@ public partial class MainMenuControl : MonoBehaviour
         CreateCrossLevelButtons();
         GetOilFields();
         BBPGJADEHJE();
-        SetRemainingPlayerFleetToBoughtFleetBecauseNotUsed();
+        if (playerData.playerFleetForLevel.Count > 0)
+        {
+            SetRemainingPlayerFleetToBoughtFleetBecauseNotUsed();
+        }
         CallVesselIcons();
         DefaultSettingGUI();
         RefreshActiveVesselHolders();
