@@ -113,12 +113,9 @@ public abstract class EngineTest : IDisposable
 		Frames(1);
 	}
 
-	// Starts the program with this save, opens the map, taps the frontier's conquest mission, then the
-	// brief's select-fleet button: the vessel section opens.
-	protected MainMenuControl OpenFleetSelection(PlayerData save)
+	// Opens the map, taps the frontier's conquest mission, then the brief's select-fleet button.
+	protected static void PlayMission(MainMenuControl menu)
 	{
-		Write("PlayerDataInfo.dat", save);
-		MainMenuControl menu = Menu(() => true, 600);
 		menu.PlayButton();
 		Frames(120);
 		ButtonScript mission = menu.allMissionButton.Find(b => b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation);
@@ -126,6 +123,14 @@ public abstract class EngineTest : IDisposable
 		Assert.Same(mission.thisButtonLevelData, menu.playerData.currentlyPlayingLevel);
 		Assert.True(menu.PopUpMissonBriefing.activeSelf);
 		menu.OkPlayMissionBrief();
+	}
+
+	// Starts the program with this save and plays the frontier's mission as far as its vessel section.
+	protected MainMenuControl OpenFleetSelection(PlayerData save)
+	{
+		Write("PlayerDataInfo.dat", save);
+		MainMenuControl menu = Menu(() => true, 600);
+		PlayMission(menu);
 		Frames(1);
 		Assert.True(menu.vesselSectionScreen.activeInHierarchy);
 		return menu;

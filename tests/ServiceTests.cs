@@ -33,16 +33,6 @@ public class ServiceTests : EngineTest
 		return Menu(() => AndroidInAppPurchaseManager.Client.IsConnected, 900);
 	}
 
-	// Opens the map and taps the frontier's conquest mission, then the brief's select-fleet button.
-	static void PlayMission(MainMenuControl menu)
-	{
-		menu.PlayButton();
-		Frames(120);
-		ClickOnMap(menu, menu.allMissionButton.Find(b => b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation).transform);
-		Assert.True(menu.PopUpMissonBriefing.activeSelf);
-		menu.OkPlayMissionBrief();
-	}
-
 	static GameManager Battle(MainMenuControl menu)
 	{
 		PlayMission(menu);
