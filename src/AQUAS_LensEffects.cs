@@ -418,6 +418,11 @@ public class AQUAS_LensEffects : MonoBehaviour
 		// soundEffects.sounds needs at least four clips: the below-water loop, the air lens
 		// one-shot, the water lens one-shot and the above-water loop.
 		globalFog = gameObjects.mainCamera.GetComponent<GlobalFog>();
+		bloom = gameObjects.mainCamera.GetComponent<Bloom>();
+		blur = gameObjects.mainCamera.GetComponent<BlurOptimized>();
+		vignette = gameObjects.mainCamera.GetComponent<VignetteAndChromaticAberration>();
+		noise = gameObjects.mainCamera.GetComponent<NoiseAndGrain>();
+		rays = gameObjects.mainCamera.GetComponent<SunShafts>();
 		soundHolder1 = gameObjects.waterLens.GetComponent<AudioSource>();
 		soundHolder2 = gameObjects.airLens.GetComponent<AudioSource>();
 		waterSoundsA = gameObjects.oceanAboveWaterSoundHolder.GetComponent<AudioSource>();
@@ -569,7 +574,7 @@ public class AQUAS_LensEffects : MonoBehaviour
 						if(this.transform.position.y < gameObjects.waterPlanes[i].transform.position.y)
 						{
 							// Assign material reference for the water plane
-							planeMaterial = gameObjects.waterPlanes[0].GetComponent<Renderer>().material;
+							planeMaterial = gameObjects.waterPlanes[i].GetComponent<Renderer>().material;
 							currentWaterPlaneIndex = i;
 							return true;
 						}
