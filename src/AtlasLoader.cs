@@ -18,7 +18,7 @@ public class AtlasLoader : MonoBehaviour {
 	private UIAtlas atlasLoaded;
 	private int i;
 
-	private float loadTime;
+	private float loadTime = float.NegativeInfinity;
 
 	void OnEnable () {
 		if(Time.time > loadTime+1 && atlasPath != null && atlasPath != string.Empty){
