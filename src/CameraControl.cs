@@ -755,8 +755,8 @@ public class CameraControl : MonoBehaviour {
 			RaycastHit myRaycastHitTop, myRaycastHitBottom;
 			
 			// Both rays start cameraCollisionCheckDistance above the camera and point down. The
-			// first tests the collision layers and the second the ground layer. Neither result is
-			// checked for a hit before its fields are read below.
+			// first tests the collision layers and the second the ground layer. Only the first
+			// result's collider is checked for a hit before its fields are read below.
 			Physics.Raycast(cameraTransform.position + ConstantManager.verticalVector3 * cameraCollisionCheckDistance,
 			                -ConstantManager.verticalVector3, out myRaycastHitTop, Mathf.Infinity, cameraCollisionLayers.value);
 			
@@ -769,7 +769,7 @@ public class CameraControl : MonoBehaviour {
 			if(myRaycastHitBottom.point.y >= cameraTransform.position.y ||
 			   Physics.CheckSphere(cameraTransform.position, clippingNearDistance, cameraCollisionLayers.value))
 			{
-				if(myRaycastHitTop.collider.gameObject.layer == 9)
+				if(myRaycastHitTop.collider != null && myRaycastHitTop.collider.gameObject.layer == 9)
 				{
 					if(Physics.Raycast(cameraTransform.position + ConstantManager.verticalVector3 * cameraCollisionCheckDistance,
 					                   -ConstantManager.verticalVector3,
