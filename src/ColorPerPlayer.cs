@@ -166,7 +166,7 @@ public class ColorPerPlayer : Photon.PunBehaviour {
         if ((!isInitialized && ExitGames.UtilityScripts.PlayerRoomIndexing.instance != null))
         {
             ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged += RefreshShown;
-            isInitialized = false;
+            isInitialized = true;
         }
     }
 
@@ -214,6 +214,13 @@ public class ColorPerPlayer : Photon.PunBehaviour {
             // Removing a handler that was never added does nothing to a C# event. So this is
             // harmless when Init never got to subscribe.
             ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= Refresh;
+            ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= RefreshShown;
+            ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= RefreshHidden;
+            ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= RefreshHiddenOrClear;
+            ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= RefreshHiddenOrShowGrey;
+            ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= RefreshShownOrHide;
+            ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= RefreshShownOrClear;
+            ExitGames.UtilityScripts.PlayerRoomIndexing.instance.OnRoomIndexingChanged -= RefreshShownOrHideGrey;
         }
         // Cleared so that the next OnEnable subscribes again.
         isInitialized = false;
