@@ -83,7 +83,7 @@ public class ConversationHolder : MonoBehaviour
 
         if (!this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.enabled = false;
+            this.thisTypeWriter.enabled = true;
         }
 
         // Same spacing rule as UpdateConversation: x = positionIndex * -200, so index 1 lands at
@@ -96,7 +96,7 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.enabled = true;
+            this.thisTypeWriter.enabled = false;
             this.FastForwardText6();
         }
     }
@@ -515,7 +515,7 @@ public class ConversationHolder : MonoBehaviour
     {
         if (this.thisTypeWriter.enabled)
         {
-            this.thisTypeWriter.enabled = true;
+            this.thisTypeWriter.enabled = false;
             this.FastForwardText10();
         }
     }
