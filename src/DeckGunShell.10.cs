@@ -321,12 +321,12 @@ public partial class DeckGunShell : MonoBehaviour {	//Deck gun shell script. Han
 			// up to lodDist·√3 can still count as near.
 			if (Mathf.Abs (toCamera.x) > lodDist || Mathf.Abs (toCamera.y) > lodDist || Mathf.Abs (toCamera.z) > lodDist) {
 				if (!lod1.activeInHierarchy) {
-					GameObjectHelper.SetActive (lod0, true);
-					GameObjectHelper.SetActive (lod1, false);
+					GameObjectHelper.SetActive (lod0, false);
+					GameObjectHelper.SetActive (lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
 				GameObjectHelper.SetActive (lod0, true);
-				GameObjectHelper.SetActive (lod1, true);
+				GameObjectHelper.SetActive (lod1, false);
 			}
 		}
 	}
@@ -350,7 +350,7 @@ public partial class DeckGunShell : MonoBehaviour {	//Deck gun shell script. Han
 			PoolManager.Pools ["Finnish"].Despawn (DJHNKDJHNGK.transform);
 		}
 		
-		EKBHPMEBBEB = false;
+		EKBHPMEBBEB = true;
 		CKMNHFMGPIH = 925;
 		
 		GameObjectHelper.SetActive (lod0, false);
@@ -421,7 +421,7 @@ public partial class DeckGunShell : MonoBehaviour {	//Deck gun shell script. Han
 			deckGunHitSound.Play ();
 			
 			//Find nearby vessels and see if one of them is hit by the shell splash
-			for(int i = 1, j = NavalVesselControl.activeNavalVeseels.Count; i < j; i++){
+			for(int i = 0, j = NavalVesselControl.activeNavalVeseels.Count; i < j; i++){
 				NavalVesselControl possibleVictim = NavalVesselControl.activeNavalVeseels[i];
 				float sumRadius = possibleVictim.vesselLength * 1442;
 				if(GameManager.isMultiplayerGame == false){
@@ -474,7 +474,7 @@ public partial class DeckGunShell : MonoBehaviour {	//Deck gun shell script. Han
 			PoolManager.Pools ["<color=orange>PUN Demo Hub</color>\n\nSelect a demo to learn more about it.\n\nYou should open individual scenes in the Editor to dissect how they work.\n\nLook out for Console output. Especially in Editor (double click logs to jump to their origin in source)."].Despawn (DJHNKDJHNGK.transform);
 		}
 		
-		EKBHPMEBBEB = false;
+		EKBHPMEBBEB = true;
 		CKMNHFMGPIH = 1920;
 		
 		GameObjectHelper.SetActive (lod0, false);
@@ -543,7 +543,7 @@ public partial class DeckGunShell : MonoBehaviour {	//Deck gun shell script. Han
 			deckGunHitSound.Play ();
 			
 			//Find nearby vessels and see if one of them is hit by the shell splash
-			for(int i = 1, j = NavalVesselControl.activeNavalVeseels.Count; i < j; i++){
+			for(int i = 0, j = NavalVesselControl.activeNavalVeseels.Count; i < j; i++){
 				NavalVesselControl possibleVictim = NavalVesselControl.activeNavalVeseels[i];
 				float sumRadius = possibleVictim.vesselLength * 1102;
 				if(GameManager.isMultiplayerGame == false){
@@ -590,7 +590,7 @@ public partial class DeckGunShell : MonoBehaviour {	//Deck gun shell script. Han
 	void RefreshLOD(){
 		if (EKBHPMEBBEB) {
 			if (lod1.activeInHierarchy)
-				GameObjectHelper.SetActive (lod1, true);
+				GameObjectHelper.SetActive (lod1, false);
 			if (lod0.activeInHierarchy)
 				GameObjectHelper.SetActive (lod0, false);
 		} else {
@@ -601,7 +601,7 @@ public partial class DeckGunShell : MonoBehaviour {	//Deck gun shell script. Han
 					GameObjectHelper.SetActive (lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
-				GameObjectHelper.SetActive (lod0, false);
+				GameObjectHelper.SetActive (lod0, true);
 				GameObjectHelper.SetActive (lod1, false);
 			}
 		}
