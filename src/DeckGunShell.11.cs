@@ -85,7 +85,7 @@ public partial class DeckGunShell : MonoBehaviour
 			}
 			else if (!lod0.activeInHierarchy)
 			{
-				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
 				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 			}
 		}
