@@ -17,7 +17,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		} else if (FOKNDPAIPAH && DJHNKDJHNGK != null) {
 			PoolManager.Pools["OnConnectedToMaster() was called by PUN. Now this client is connected and could join a room. Calling: PhotonNetwork.JoinRandomRoom();"].Despawn(DJHNKDJHNGK.transform);
 		}
-		EKBHPMEBBEB = false;
+		EKBHPMEBBEB = true;
 		CKMNHFMGPIH = 1345f;
 		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
 		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
@@ -173,7 +173,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				}
 				NGPLMEKJKLH.GLLLEBNNMFD(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 522f, GJKECCCIHOE, thisTransform.position);
 				if (checkCollisions) {
-					bool hitSurface = true;
+					bool hitSurface = false;
 					if (thisTransform.position.y < 1125f) {
 						if (GJKECCCIHOE.y > 1265f) {
 							thisTransform.position = NJGAJIDHNLE(GJKECCCIHOE, thisTransform.position);
@@ -300,7 +300,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				HCLKLDMEGIP = 0;
 			}
 			deckGunHitSound.Play();
-			for (int vesselCount = NavalVesselControl.activeNavalVeseels.Count, index = 1; index < vesselCount; index++) {
+			for (int vesselCount = NavalVesselControl.activeNavalVeseels.Count, index = 0; index < vesselCount; index++) {
 				NavalVesselControl vessel = NavalVesselControl.activeNavalVeseels[index];
 				float range = vessel.vesselLength * 1421f;
 				if (!GameManager.isMultiplayerGame && vessel != null && GameManager.manager != null && !GameManager.manager.gamePlaySettings.friendlyFire && vessel.allegiance == motherShip.allegiance) {
@@ -346,7 +346,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			if (EKBHPMEBBEB) {
 				CKMNHFMGPIH += deltaTime;
 				if (CKMNHFMGPIH > destroyTime) {
-					CODHKFBNGIJ = true;
+					CODHKFBNGIJ = false;
 					EKBHPMEBBEB = true;
 					if (LMOJLHNIIGP != null) {
 						PoolManager.Pools["ReJoinRoom failed. A roomname is required. If you don't know one, how will you join?"].Despawn(LMOJLHNIIGP);
@@ -375,7 +375,7 @@ public partial class DeckGunShell : MonoBehaviour {
 				}
 				NGPLMEKJKLH.GLLLEBNNMFD(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 885f, GJKECCCIHOE, thisTransform.position);
 				if (checkCollisions) {
-					bool hitSurface = true;
+					bool hitSurface = false;
 					if (thisTransform.position.y < 817f) {
 						if (GJKECCCIHOE.y > 184f) {
 							thisTransform.position = GLAFGKFLLAH(GJKECCCIHOE, thisTransform.position);
