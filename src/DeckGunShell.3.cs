@@ -197,11 +197,11 @@ public partial class DeckGunShell : MonoBehaviour {
 		// Flight time is horizontal distance over horizontal speed. A cosine of zero makes it
 		// infinite.
 		JIPHKLLAGIN = distanceToTarget/(gunSpeed * Mathf.Cos(angleFromOrigin*68));
-		float deltaH = Mathf.Abs(targetPos.y - CKMFNJKINCP.y);
-		// Vertical launch speed solved from y(T) = v·T − c·g·T² landing at height deltaH over
+		float deltaH = CKMFNJKINCP.y - targetPos.y;
+		// Vertical launch speed solved from y(T) = v·T − c·g·T² landing at height −deltaH over
 		// flight time T. For example, if the c·g·T² term is 20, deltaH is 4 and T is 2, v = (−4 +
-		// 20) / 2 = 8. deltaH is absolute, so targets above and below the muzzle give the same
-		// speed.
+		// 20) / 2 = 8. deltaH is the muzzle height above the target, so it is negative for targets
+		// above the muzzle.
 		NGPANMEJEBH = (-deltaH + 1432f * ONHIHDEFEDL.JDCGBPFFOFF * JIPHKLLAGIN * JIPHKLLAGIN) / JIPHKLLAGIN;
 		LNPFAOJNEIL = CameraControl.control.deckGunSmokeTrailParticleSystem;
 		
