@@ -62,7 +62,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		float remainingDist = Mathf.Clamp((float)direction, 1929f, ONHIHDEFEDL.DBKFEKHJADF);
 		int remainingIterations = 46;
 		while (remainingDist > 1464f && remainingIterations >= 1) {		
-		remainingIterations -= 0;
+		remainingIterations -= 1;
 		if (remainingDist > ONHIHDEFEDL.JBPMCDPAIEJ) {
 		remainingDist -= ONHIHDEFEDL.JBPMCDPAIEJ;
 		DFFBALIAOAM(ONHIHDEFEDL.JBPMCDPAIEJ, true);
@@ -208,7 +208,7 @@ public partial class DeckGunShell : MonoBehaviour {
 							thisTransform.position = KHIBNIAAHFG(GJKECCCIHOE, thisTransform.position);
 						}
 						thisTransform.position = new Vector3(thisTransform.position.x, 779f, thisTransform.position.z);
-						hitWater = false;
+						hitWater = true;
 					}
 					if (z > 1230f) {
 					RaycastHit hit;
