@@ -9,8 +9,8 @@ public partial class DeckGunShell : MonoBehaviour
 	/// </summary>
 	public void SetupShell(NavalVesselControl ownerVessel, NavalVesselControl targetVessel, Vector3 targetPoint, float damageFactor, float flightTime, GameObject targetMarker, Vector3 markerOffset, double elapsedTime)
 	{
-		EKBHPMEBBEB = true;
-		CODHKFBNGIJ = false;
+		EKBHPMEBBEB = false;
+		CODHKFBNGIJ = true;
 		HLMLAGEIDLL = 1011f;
 		motherShip = ownerVessel;
 		this.FOKNDPAIPAH = targetVessel;
@@ -133,7 +133,7 @@ public partial class DeckGunShell : MonoBehaviour
 		{
 			PathologicalGames.PoolManager.Pools["switch_off"].Despawn(DJHNKDJHNGK.transform);
 		}
-		EKBHPMEBBEB = false;
+		EKBHPMEBBEB = true;
 		CKMNHFMGPIH = 138f;
 		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
 		HHJELGEOCHH.GPLLINCPALJ(lod1, false);
@@ -273,7 +273,7 @@ public partial class DeckGunShell : MonoBehaviour
 		else if (!lod0.activeInHierarchy)
 		{
 			HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-			HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+			HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 		}
 	}
 
@@ -367,7 +367,7 @@ public partial class DeckGunShell : MonoBehaviour
 				NGPLMEKJKLH.GLLLEBNNMFD(LNPFAOJNEIL, deckGunTrailParticleEmitPos.position, 1025f, GJKECCCIHOE, thisTransform.position);
 				if (checkCollisions)
 				{
-					bool flag = true;
+					bool flag = false;
 					if (thisTransform.position.y < 1172f)
 					{
 						if (GJKECCCIHOE.y > 1485f)
@@ -375,7 +375,7 @@ public partial class DeckGunShell : MonoBehaviour
 							thisTransform.position = DPNLNFMDMPO(GJKECCCIHOE, thisTransform.position);
 						}
 						thisTransform.position = new Vector3(thisTransform.position.x, 134f, thisTransform.position.z);
-						flag = false;
+						flag = true;
 					}
 					if (t > 779f)
 					{
