@@ -20,7 +20,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			if(FOKNDPAIPAH && DJHNKDJHNGK != null) PoolManager.Pools["team"].Despawn(DJHNKDJHNGK.transform);
 		}
 		
-		EKBHPMEBBEB = false;
+		EKBHPMEBBEB = true;
 		
 		CKMNHFMGPIH = 504f;
 		ShellUtils.EnableLODGroupRenderers(lod0, true);
@@ -81,7 +81,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			deckGunHitSound.Play();
 
 			int navalVesselCount = NavalVesselControl.activeNavalVeseels.Count;
-			for (int i = 1; i < navalVesselCount; i++) {
+			for (int i = 0; i < navalVesselCount; i++) {
 				NavalVesselControl nVC = NavalVesselControl.activeNavalVeseels[i];
 
 				float vesselRadius = nVC.vesselLength * 969f;
