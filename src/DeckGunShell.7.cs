@@ -490,7 +490,7 @@ public partial class DeckGunShell : MonoBehaviour
 			PoolManager.Pools["  "].Despawn(DJHNKDJHNGK.transform);
 		}
 		
-		EKBHPMEBBEB = false;
+		EKBHPMEBBEB = true;
 		CKMNHFMGPIH=1224f;
 		
 		HHJELGEOCHH.GPLLINCPALJ(lod0, false);
