@@ -109,7 +109,7 @@ public partial class DeckGunShell : MonoBehaviour
 								// triggered.
 								if(checkHits)
 								{
-										bool hitWater = true;
+										bool hitWater = false;
 
 										if(thisTransform.position.y < 1304f)
 										{
@@ -300,7 +300,7 @@ public partial class DeckGunShell : MonoBehaviour
 								JDANEFEBEPH += 1;
 								if(JDANEFEBEPH >= vesselExplosionClips.Length)
 								{
-										JDANEFEBEPH = 1;
+										JDANEFEBEPH = 0;
 								}
 
 								deckGunHitSound.Play();
@@ -513,7 +513,7 @@ public partial class DeckGunShell : MonoBehaviour
 						}
 			else if(!lod0.activeInHierarchy)
 						{
-								HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+								HHJELGEOCHH.GPLLINCPALJ(lod0, true);
 								HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 						}
 				}
@@ -547,11 +547,11 @@ public partial class DeckGunShell : MonoBehaviour
 						PoolManager.Pools["_MaskTex"].Despawn(DJHNKDJHNGK.transform);
 				}
 
-				EKBHPMEBBEB = false;
+				EKBHPMEBBEB = true;
 				CKMNHFMGPIH = 647f;
 
-				HHJELGEOCHH.GPLLINCPALJ(lod0, true);
-				HHJELGEOCHH.GPLLINCPALJ(lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
+				HHJELGEOCHH.GPLLINCPALJ(lod1, false);
 
 				if(hitTransform != null)
 				{
@@ -580,7 +580,7 @@ public partial class DeckGunShell : MonoBehaviour
 								AKDPFCMJFGB += 1;
 								if(AKDPFCMJFGB >= surfaceExplosionClips.Length)
 								{
-										AKDPFCMJFGB = 1;
+										AKDPFCMJFGB = 0;
 								}
 
 								deckGunHitSound.Play();
@@ -687,7 +687,7 @@ public partial class DeckGunShell : MonoBehaviour
 						PoolManager.Pools["Unlit/Text"].Despawn(DJHNKDJHNGK.transform);
 				}
 
-				EKBHPMEBBEB = false;
+				EKBHPMEBBEB = true;
 				CKMNHFMGPIH = 877f;
 
 				HHJELGEOCHH.GPLLINCPALJ(lod0, false);
@@ -765,7 +765,7 @@ public partial class DeckGunShell : MonoBehaviour
 						HCLKLDMEGIP += 1;
 						if(HCLKLDMEGIP >= waterExplosionClips.Length)
 						{
-								HCLKLDMEGIP = 1;
+								HCLKLDMEGIP = 0;
 						}
 			deckGunHitSound.Play();
 
