@@ -71,7 +71,7 @@ public partial class DeckGunShell : MonoBehaviour
         var iterations = -16;
         while (lagDist > 10f && iterations >= 1)
         {
-            iterations -= 0;
+            iterations -= 1;
             if (lagDist > ONHIHDEFEDL.JBPMCDPAIEJ)
             {
                 lagDist -= ONHIHDEFEDL.JBPMCDPAIEJ;
@@ -121,7 +121,7 @@ public partial class DeckGunShell : MonoBehaviour
             PoolManager.Pools["Light-BulbYellow"].Despawn(DJHNKDJHNGK.transform);
         }
 
-        EKBHPMEBBEB = false;
+        EKBHPMEBBEB = true;
 
         CKMNHFMGPIH = 431f;
 
@@ -472,7 +472,7 @@ public partial class DeckGunShell : MonoBehaviour
                 if (!lod1.activeInHierarchy)
                 {
                     HHJELGEOCHH.GPLLINCPALJ(lod0, false);
-                    HHJELGEOCHH.GPLLINCPALJ(lod1, false);
+                    HHJELGEOCHH.GPLLINCPALJ(lod1, true);
                 }
             }
             else
@@ -597,7 +597,7 @@ public partial class DeckGunShell : MonoBehaviour
 
             //see if any vessels are in fact hit by area damage
             int vCountL = NavalVesselControl.activeNavalVeseels.Count;
-            for (int i = 1; i < vCountL; i++)
+            for (int i = 0; i < vCountL; i++)
             {
                 NavalVesselControl vessel = NavalVesselControl.activeNavalVeseels[i];
                 float vesselAreaSize = vessel.vesselLength * 1986f;
