@@ -209,6 +209,11 @@ public class DepthCharge : MonoBehaviour
 			for (int i = 0; i < naughtyColliders.Length; i++)
 			{
 				NavalVesselControl curVessel = naughtyColliders[i].transform.root.GetComponent<NavalVesselControl>();
+				// skip vessels of the same allegiance unless friendly fire is on outside multiplayer
+				if (curVessel != null && GameManager.manager != null && curVessel.allegiance == motherShip.allegiance &&
+				    (GameManager.isMultiplayerGame || !GameManager.manager.gamePlaySettings.friendlyFire)) {
+					continue;
+				}
 				if (curVessel != null && curVessel != motherShip && curVessel.vesselType == VesselType.Submarine) 
 				{
 					Vector3 usePosition = VesselGeometry.FindVesselCollisionPoint(curVessel.thisTransform.position, curVessel.thisTransform.forward, thisTransform.position);
