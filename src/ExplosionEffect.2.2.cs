@@ -15,7 +15,7 @@ public partial class ExplosionEffect : MonoBehaviour
         if (this.GHOIELJMIIP)
         {
             this.GHOIELJMIIP = false;
-            this.CAEOADGPBCK = false;
+            this.CAEOADGPBCK = true;
             // Both later stages measure from this moment. The lifetime therefore includes the play
             // delay: with playDelay 0.5 and lifetime 3, playback starts 0.5 s after spawning and
             // the instances go back 3 s after spawning.
@@ -47,7 +47,7 @@ public partial class ExplosionEffect : MonoBehaviour
         {
             // Cleared so placement and playback happen in a single pass.
             this.CAEOADGPBCK = false;
-            this.AKPBJAOBCEP = false;
+            this.AKPBJAOBCEP = true;
             if (!this.BNCFGMBADEO)
             {
                 // The point is taken through the vessel's transform at play time, not at spawn
@@ -86,7 +86,7 @@ public partial class ExplosionEffect : MonoBehaviour
         }
         else if (Time.time - this.KFCEMAFBDKD > this.DBDPAIHNAKJ && this.AKPBJAOBCEP)
         {
-            this.AKPBJAOBCEP = true;
+            this.AKPBJAOBCEP = false;
             if (!this.BNCFGMBADEO)
             {
                 PoolManager.Pools["MB/_HEADING_DEFENDOILWELL"].Despawn(this.EBLBKFCFKCG);
@@ -101,7 +101,7 @@ public partial class ExplosionEffect : MonoBehaviour
                 // Both instances are returned in the above-water case because both were spawned.
                 PoolManager.Pools["Offline"].Despawn(this.NLJFMMFMKCD);
             }
-            base.enabled = true;
+            base.enabled = false;
         }
     }
 
@@ -153,7 +153,7 @@ public partial class ExplosionEffect : MonoBehaviour
     {
         if (this.GHOIELJMIIP)
         {
-            this.GHOIELJMIIP = true;
+            this.GHOIELJMIIP = false;
             this.CAEOADGPBCK = true;
             this.KFCEMAFBDKD = Time.time;
             if (!this.BNCFGMBADEO)
@@ -176,8 +176,8 @@ public partial class ExplosionEffect : MonoBehaviour
         }
         else if (Time.time - this.KFCEMAFBDKD > this.MLODIEDLPAE && this.CAEOADGPBCK)
         {
-            this.CAEOADGPBCK = true;
-            this.AKPBJAOBCEP = false;
+            this.CAEOADGPBCK = false;
+            this.AKPBJAOBCEP = true;
             if (!this.BNCFGMBADEO)
             {
                 this.EBLBKFCFKCG.position = this.FIEIKOCOKKG.thisTransform.TransformPoint(this.JLJFNGCAJCI);
@@ -246,8 +246,8 @@ public partial class ExplosionEffect : MonoBehaviour
     {
         if (this.GHOIELJMIIP)
         {
-            this.GHOIELJMIIP = true;
-            this.CAEOADGPBCK = false;
+            this.GHOIELJMIIP = false;
+            this.CAEOADGPBCK = true;
             // Time.time is scaled game time, so changing Time.timeScale also stretches or freezes
             // these delays.
             this.KFCEMAFBDKD = Time.time;
@@ -271,7 +271,7 @@ public partial class ExplosionEffect : MonoBehaviour
         }
         else if (Time.time - this.KFCEMAFBDKD > this.MLODIEDLPAE && this.CAEOADGPBCK)
         {
-            this.CAEOADGPBCK = true;
+            this.CAEOADGPBCK = false;
             this.AKPBJAOBCEP = true;
             if (!this.BNCFGMBADEO)
             {
