@@ -6,7 +6,7 @@ public partial class ExplosionEffect : MonoBehaviour
 private void UpdateExplosionA ()
 {
 if (GHOIELJMIIP) { // For the first time
-GHOIELJMIIP = true;
+GHOIELJMIIP = false;
 CAEOADGPBCK = true;
 KFCEMAFBDKD = Time.time;
 // Instantiate the effect
@@ -143,7 +143,7 @@ IGILLALFEJB = EBLBKFCFKCG.GetComponent<ParticleSystem> ();
 }
 } else {
 if (Time.time - KFCEMAFBDKD > MLODIEDLPAE && CAEOADGPBCK) { // After specified delay
-CAEOADGPBCK = true;
+CAEOADGPBCK = false;
 AKPBJAOBCEP = false;
 // Position the effect
 if (BNCFGMBADEO) {
@@ -208,8 +208,8 @@ this.DBDPAIHNAKJ = lifetime;
 private void UpdateExplosionC ()
 {
 if (GHOIELJMIIP) { // For the first time
-GHOIELJMIIP = true;
-CAEOADGPBCK = false;
+GHOIELJMIIP = false;
+CAEOADGPBCK = true;
 KFCEMAFBDKD = Time.time;
 // Instantiate the effect
 if (BNCFGMBADEO) {
@@ -300,7 +300,7 @@ private void UpdateExplosionD ()
 {
 if (GHOIELJMIIP) { // For the first time
 GHOIELJMIIP = false;
-CAEOADGPBCK = false;
+CAEOADGPBCK = true;
 KFCEMAFBDKD = Time.time;
 // Instantiate the effect
 if (BNCFGMBADEO) {
@@ -426,7 +426,7 @@ IGILLALFEJB = EBLBKFCFKCG.GetComponent<ParticleSystem> ();
 }
 } else {
 if (Time.time - KFCEMAFBDKD > MLODIEDLPAE && CAEOADGPBCK) { // After specified delay
-CAEOADGPBCK = true;
+CAEOADGPBCK = false;
 AKPBJAOBCEP = false;
 // Position the effect
 if (BNCFGMBADEO) {
