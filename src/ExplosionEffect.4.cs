@@ -64,7 +64,7 @@ public class ExplosionEffect : MonoBehaviour {
 		// chosen kind. Later calls place and play them once timeBeforeEffectBegins has passed,
 		// then despawn them after timeBeforeDestroyEffect.
 		if(firstFrame){
-			firstFrame = true;
+			firstFrame = false;
 			madeExplosion = false;
 			timeTriggered = Time.time;
 			
@@ -93,7 +93,7 @@ public class ExplosionEffect : MonoBehaviour {
 			// The comparison is strict and only runs on a call after the spawn, so even a zero
 			// delay plays no earlier than the next call. Example: triggered at 10.0 with a 0.5
 			// delay, the effect plays on the first call after 10.5.
-			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (madeExplosion)){
+			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (!madeExplosion)){
 				madeExplosion = true;				
 				canDespawn = true;
 				
@@ -190,7 +190,7 @@ public class ExplosionEffect : MonoBehaviour {
 		// Same three-step sequence as MakeMainExplosion, with its own pools, offsets and sound
 		// picks.
 		if(firstFrame){
-			firstFrame = true;
+			firstFrame = false;
 			madeExplosion = true;
 			timeTriggered = Time.time;
 			
@@ -211,8 +211,8 @@ public class ExplosionEffect : MonoBehaviour {
 			}
 		}else{
 			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (madeExplosion)){
-				madeExplosion = true;
-				canDespawn = false;
+				madeExplosion = false;
+				canDespawn = true;
 				
 				if (surfaceExplosion){
 					if (postExplosionSplash){
@@ -258,7 +258,7 @@ public class ExplosionEffect : MonoBehaviour {
 						PoolManager.Pools[", "].Despawn(mainExplosionTransform);
 					}
 					
-					this.enabled = true;
+					this.enabled = false;
 				}
 			}
 		}
@@ -266,13 +266,12 @@ public class ExplosionEffect : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Same inputs as Projectile_Initialization, but firstFrame is left false.
-	/// MakeMainExplosion_PosBefore therefore skips the spawn step and uses timeTriggered and the
-	/// transforms left from an earlier spawn.
+	/// Same inputs as Projectile_Initialization. Setting firstFrame makes the next
+	/// MakeMainExplosion_PosBefore call take the spawn step.
 	/// </summary>
 	public void Projectile_Initialization_PosBefore(NavalVesselControl firingShip,Vector3 worldPosition,bool postExplosionSplash,bool surfaceExplosion,float timeBeforeEffectBegins,float timeBeforeDestroyEffect){
 		this.enabled = true;
-		firstFrame = false;
+		firstFrame = true;
 		controlScript = firingShip;
 		this.worldPosition = worldPosition;
 		
@@ -314,7 +313,7 @@ public class ExplosionEffect : MonoBehaviour {
 		}else{
 			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (madeExplosion)){
 				madeExplosion = false;
-				canDespawn = false;
+				canDespawn = true;
 				
 				if (surfaceExplosion){
 					if (postExplosionSplash){
@@ -368,7 +367,7 @@ public class ExplosionEffect : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Same inputs as Projectile_Initialization_PosBefore, with firstFrame also left false. Pairs
+	/// Same inputs as Projectile_Initialization_PosBefore, but firstFrame is left false. Pairs
 	/// with MakeMainExplosion_PosBefore2.
 	/// </summary>
 	public void Projectile_Initialization_PosBefore2(NavalVesselControl firingShip,Vector3 worldPosition,bool postExplosionSplash,bool surfaceExplosion,float timeBeforeEffectBegins,float timeBeforeDestroyEffect){
@@ -415,8 +414,8 @@ public class ExplosionEffect : MonoBehaviour {
 			}
 		}else{
 			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (madeExplosion)){
-				madeExplosion = true;
-				canDespawn = false;
+				madeExplosion = false;
+				canDespawn = true;
 				
 				if (surfaceExplosion){
 					if (postExplosionSplash){
@@ -492,7 +491,7 @@ public class ExplosionEffect : MonoBehaviour {
 				mainExplosionParticleSystem = mainExplosionTransform.GetComponent<ParticleSystem>();
 			}
 		}else{
-			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (madeExplosion)){
+			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (!madeExplosion)){
 				madeExplosion = true;
 				canDespawn = true;
 				
@@ -568,7 +567,7 @@ public class ExplosionEffect : MonoBehaviour {
 		// Same three-step sequence as MakeMainExplosion, with its own pools, offsets and sound
 		// picks.
 		if(firstFrame){
-			firstFrame = true;
+			firstFrame = false;
 			madeExplosion = false;
 			timeTriggered = Time.time;
 			
@@ -588,9 +587,9 @@ public class ExplosionEffect : MonoBehaviour {
 				mainExplosionParticleSystem = mainExplosionTransform.GetComponent<ParticleSystem>();
 			}
 		}else{
-			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (madeExplosion)){
+			if (((Time.time - timeTriggered) > timeBeforeEffectBegins) && (!madeExplosion)){
 				madeExplosion = true;
-				canDespawn = false;
+				canDespawn = true;
 				
 				if (surfaceExplosion){
 					if (postExplosionSplash){
