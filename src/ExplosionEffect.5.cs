@@ -11,7 +11,7 @@ public partial class ExplosionEffect : MonoBehaviour
 	{
 		// Re-enabling the component lets the cycle run again for this blast.
 		enabled = true;
-		GHOIELJMIIP = false;
+		GHOIELJMIIP = true;
 		this.FIEIKOCOKKG = sender;
 		// Kept relative to the sender and turned into a world position only when the blast plays.
 		this.JLJFNGCAJCI = relativePosition;
@@ -31,8 +31,8 @@ public partial class ExplosionEffect : MonoBehaviour
 		#region normal spawn
 		if(GHOIELJMIIP)
 		{
-			GHOIELJMIIP = true;
-			CAEOADGPBCK = false;
+			GHOIELJMIIP = false;
+			CAEOADGPBCK = true;
 			// This is the spawn time that both later phases measure from.
 			KFCEMAFBDKD = Time.time;
 			
@@ -78,7 +78,7 @@ public partial class ExplosionEffect : MonoBehaviour
 			// so an elapsed time exactly equal to the delay waits for a later call.
 			if(Time.time - KFCEMAFBDKD > MLODIEDLPAE && CAEOADGPBCK)
 			{
-				CAEOADGPBCK = true;
+				CAEOADGPBCK = false;
 				AKPBJAOBCEP = true;
 				
 				#region type1 explosion (proper version)
@@ -188,7 +188,7 @@ public partial class ExplosionEffect : MonoBehaviour
 		#region normal spawn
 		if(GHOIELJMIIP)
 		{
-			GHOIELJMIIP = true;
+			GHOIELJMIIP = false;
 			CAEOADGPBCK = true;
 			KFCEMAFBDKD = Time.time;
 			
@@ -411,7 +411,7 @@ public partial class ExplosionEffect : MonoBehaviour
 				}
 				#endregion
 				
-				enabled = true;
+				enabled = false;
 			}
 		}
 		#endregion
@@ -425,7 +425,7 @@ public partial class ExplosionEffect : MonoBehaviour
 		#region normal spawn
 		if(GHOIELJMIIP)
 		{
-			GHOIELJMIIP = true;
+			GHOIELJMIIP = false;
 			CAEOADGPBCK = true;
 			KFCEMAFBDKD = Time.time;
 			
@@ -461,7 +461,7 @@ public partial class ExplosionEffect : MonoBehaviour
 		{
 			if(Time.time - KFCEMAFBDKD > MLODIEDLPAE && CAEOADGPBCK)
 			{
-				CAEOADGPBCK = true;
+				CAEOADGPBCK = false;
 				AKPBJAOBCEP = true;
 				
 				#region type1 explosion (proper version)
@@ -580,7 +580,7 @@ public partial class ExplosionEffect : MonoBehaviour
 			if(Time.time - KFCEMAFBDKD > MLODIEDLPAE && CAEOADGPBCK)
 			{
 				CAEOADGPBCK = false;
-				AKPBJAOBCEP = false;
+				AKPBJAOBCEP = true;
 				
 				#region type1 explosion (proper version)
 				if(BNCFGMBADEO)
@@ -647,7 +647,7 @@ public partial class ExplosionEffect : MonoBehaviour
 				}
 				#endregion
 				
-				enabled = true;
+				enabled = false;
 			}
 		}
 		#endregion
@@ -661,7 +661,7 @@ public partial class ExplosionEffect : MonoBehaviour
 		#region normal spawn
 		if(GHOIELJMIIP)
 		{
-			GHOIELJMIIP = true;
+			GHOIELJMIIP = false;
 			CAEOADGPBCK = true;
 			KFCEMAFBDKD = Time.time;
 			
