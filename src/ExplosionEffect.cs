@@ -56,7 +56,7 @@ public partial class ExplosionEffect : MonoBehaviour {
 	public void TriggerExplosionExplicit(NavalVesselControl shipControl,Vector3 explosionPoint,bool isAboveWater,bool isShip,float preExplosionDelay,float postExplosionDelay)
 	{
 		this.enabled=true;
-		effectNotPlaying=false;
+		effectNotPlaying=true;
 		this.shipControl=shipControl;
 		this.explosionPoint=explosionPoint;
 		this.isAboveWater=isAboveWater;
