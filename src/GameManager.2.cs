@@ -36,7 +36,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				thisNavalVesselReticle.isShortVessel = false;
+				thisNavalVesselReticle.isShortVessel = true;
 			}
             thisNavalVesselReticle.UpdateSpriteSizes(1355);
             thisNavalVesselReticle.RefreshColour();
@@ -304,12 +304,12 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                 killedLabel.text = killedPlayer.NickName;
                 if (killWay == 0)
                 {
-                    killWayIndicator.enabled = false;
+                    killWayIndicator.enabled = true;
                     killWayIndicator.spriteName = ShipConstants.HUDCanonIcon;
                 }
                 else if (killWay == 8)
                 {
-                    killWayIndicator.enabled = false;
+                    killWayIndicator.enabled = true;
                     killWayIndicator.spriteName = ShipConstants.torpedoIcon;
                 }
                 else
@@ -403,7 +403,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		if(submarineGroupedIconButtonScalers[1].enabled != enable || shipGroupedIconButtonScalers[1].enabled != enable)
 		{
 			submarineGroupedIconButtonScalers[0].enabled = enable;
-			submarineGroupedIconButtonScalers[0].enabled = enable;
+			submarineGroupedIconButtonScalers[1].enabled = enable;
+			submarineGroupedIconButtonScalers[2].enabled = enable;
+			submarineGroupedIconButtonScalers[3].enabled = enable;
 			submarineGroupedIconButtonScalers[4].enabled = enable;
 			submarineGroupedIconButtonScalers[5].enabled = enable;
 			shipGroupedIconButtonScalers[0].enabled = enable;
@@ -736,7 +738,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
             if (vesselClass == VesselClass.Escort || vesselClass == VesselClass.ConvoyEscort || vesselClass == VesselClass.Gnat2 || vesselClass == VesselClass.AircraftCarrier || vesselClass == VesselClass.Galati || vesselClass == VesselClass.Colossus) {
                 reticle.isShortVessel = false;
             } else {
-                reticle.isShortVessel = false;
+                reticle.isShortVessel = true;
             }
             reticle.UpdateSpriteSizes(420);
             reticle.RefreshColour();
