@@ -16,6 +16,10 @@ public class GameManager : MonoBehaviour
 		WWW request = new WWW ("http://203.0.113.10/usermanagement/pinecrest/navalgame/helpflags");
 		// Waits for the download to finish before its text is read.
 		yield return request;
+		if (!string.IsNullOrEmpty(request.error) || string.IsNullOrEmpty(request.text)) {
+			print (request.error);
+			yield break;
+		}
 		string valued = request.text;
 		// JsonUtility rejects single-quoted JSON, so every single quote becomes a double quote,
 		// even ones inside values.
@@ -23,6 +27,9 @@ public class GameManager : MonoBehaviour
 		print (valued);
 
 		_clone = JsonUtility.FromJson<IBDNGADBDHJ>(valued);
+		if (_clone == null) {
+			yield break;
+		}
 
 		print (_clone.BPCMIPDFBHA);
 		print (_clone.MPMIHIAHAIN);
