@@ -329,8 +329,8 @@ public partial class GamePlayManager : MonoBehaviour
 					vesselDataForLevel.Add(v_test);
 				} else if(levelIndex == 125 && vesselDataForLevel[1].vesselClass != VesselClass.ArihantClass){
 					VesselData v = vesselDataForLevel[0];
-					vesselDataForLevel[0] = vesselDataForLevel[0];
-					vesselDataForLevel[0] = v;
+					vesselDataForLevel[0] = vesselDataForLevel[1];
+					vesselDataForLevel[1] = v;
 				}
 			}
 
@@ -542,7 +542,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 			if(aCurrentLevelData.enemyVesselStartingStates != null && i < aCurrentLevelData.enemyVesselStartingStates.Length){
 				if(!aCurrentLevelData.enemyVesselStartingStates[i]){
-					allEnemyVessels[i].gameObject.SetActive(true);
+					allEnemyVessels[i].gameObject.SetActive(false);
 				}
 			}
 
