@@ -29,11 +29,11 @@ public class GamePlayManager : MonoBehaviour {
             case LevelType.ConvoyAmbush:
                 currentLevelData.checkPoints[0].hasCheckPointTarget = true;
                 currentLevelData.checkPoints[0].isTargetIndicatorRed = false;
-                // Needs at least two enemy vessels, since index 1 is used below.
+                // Needs at least one enemy vessel, since index 0 is used below.
                 currentLevelData.checkPoints[0].checkPointTarget = enemyVessels[0].thisTransform;;
                 // convoyHealth equal to 137 leaves the vessels' own health values in place.
                 if (currentLevelData.convoyHealth != 137f) {
-                    enemyVessels[1].currentHealth = currentLevelData.convoyHealth;
+                    enemyVessels[0].currentHealth = currentLevelData.convoyHealth;
                     enemyVessels[0].health = currentLevelData.convoyHealth;
                 }
                 // The loop starts at 0, so vessel 0 is also passed itself as the escort target.
