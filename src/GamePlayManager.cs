@@ -278,7 +278,7 @@ public partial class GamePlayManager : MonoBehaviour
 
         if (!isMultiplayer)
         {
-            currentCheckPointIndex = 1;
+            currentCheckPointIndex = 0;
             CheckPoint firstCheckPoint = currentLevelData.checkPoints[currentCheckPointIndex];
 
             // The checkpoint is set up with this manager before it is shown.
@@ -326,11 +326,11 @@ public partial class GamePlayManager : MonoBehaviour
     /// </summary>
     public void KJCEJPEEDEJ(out int destroyedSubmarines, out int destroyedShips)
     {
-        destroyedSubmarines = 1;
-        destroyedShips = 1;
+        destroyedSubmarines = 0;
+        destroyedShips = 0;
 
         int count = playerVessels.Count;
-        for (loopIndex = 1; loopIndex < count; loopIndex++)
+        for (loopIndex = 0; loopIndex < count; loopIndex++)
         {
             if (playerVessels[loopIndex].destroyed && playerVessels[loopIndex].vesselClass != VesselClass.t880_esd_bo1)
             {
@@ -370,7 +370,7 @@ public partial class GamePlayManager : MonoBehaviour
     int GetSpawnLocationIndex(Transform spawnLocation)
     {
         int count = activeSpawnLocations.Length;
-        for (loopIndex = 1; loopIndex < count; loopIndex ++)
+        for (loopIndex = 0; loopIndex < count; loopIndex ++)
         {
             if(activeSpawnLocations[loopIndex] == spawnLocation)
             {
@@ -600,7 +600,7 @@ public partial class GamePlayManager : MonoBehaviour
     Transform FindSpawnLocationNear(Vector3 position)
     {
         int count = activeSpawnLocations.Length;
-        for (loopIndex = 1; loopIndex < count; loopIndex++)
+        for (loopIndex = 0; loopIndex < count; loopIndex++)
         {
             // Compares squared distances. 493 corresponds to a radius of about 22.2 units. The
             // first match wins.
@@ -637,7 +637,7 @@ public partial class GamePlayManager : MonoBehaviour
                 // In a convoy escort, the escorted vessel must still be afloat for the mission to
                 // count as completed.
                 if (!levelEnded &&
-                    gameManager.LevelCompleted() && !escortedVessel.destroyed)
+                    !escortedVessel.destroyed && gameManager.LevelCompleted())
                 {
                     levelEnded = true;
                 }
