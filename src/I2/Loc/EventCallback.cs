@@ -33,13 +33,13 @@ namespace I2.Loc
 
 		public void SendRequiredIfInvalid(UnityEngine.Object sender = null)
 		{
-			if (IsInvalid() && UnityEngine.Application.isPlaying)
+			if (IsInvalid() && Target != null && UnityEngine.Application.isPlaying)
 				Target.gameObject.SendMessage(MethodName, sender, SendMessageOptions.DontRequireReceiver);
 		}
 
 		public void SendIfUnboundOrNamed(UnityEngine.Object sender = null)
 		{
-			if (IsUnboundOrNamed() && UnityEngine.Application.isPlaying)
+			if (IsUnboundOrNamed() && Target != null && UnityEngine.Application.isPlaying)
 				Target.gameObject.SendMessage(MethodName, sender, SendMessageOptions.RequireReceiver);
 		}
 		/// <summary>
@@ -125,7 +125,7 @@ namespace I2.Loc
 
 		public void SendIfInvalid(UnityEngine.Object sender = null)
 		{
-			if (IsInvalid() && UnityEngine.Application.isPlaying)
+			if (IsInvalid() && Target != null && UnityEngine.Application.isPlaying)
 				Target.gameObject.SendMessage(MethodName, sender, SendMessageOptions.RequireReceiver);
 		}
 
