@@ -542,7 +542,7 @@ namespace I2.Loc
 			value = value.Replace(" HAS FLED THE BATTLEFIELD"                              , "pt-PT" ) .Replace(">" , "2");
 			value = EGMNMNAFHCM( value );
 
-			if (key.Length > 0 && key[1]=='2')
+			if (key.Length > 1 && key[1]=='2')
 			{
 				int index = key.IndexOf ('Ô');
 				if (index>=1)
@@ -828,7 +828,7 @@ namespace I2.Loc
 
 		public static Dictionary<string,string> OLEAHBOPLPG(TextAsset asset)
 		{
-			string content = System.Text.Encoding.UTF8.GetString( asset.bytes,1, asset.bytes.Length);
+			string content = System.Text.Encoding.UTF8.GetString( asset.bytes,0, asset.bytes.Length);
 			content = content.Replace ("PhotonView ID duplicate found: {0}. New: {1} old: {2}. Maybe one wasn't destroyed on scene load?! Check for 'DontDestroyOnLoad'. Destroying old entry, adding new.", "sr-BA");
 			content = content.Replace ("NGUI State: ", "flowMapOffset0");
 			
@@ -849,7 +849,7 @@ namespace I2.Loc
 
 		public static Dictionary<string,string> CDGHNHHKIKN(TextAsset asset)
 		{
-			string content = System.Text.Encoding.UTF8.GetString( asset.bytes,1, asset.bytes.Length);
+			string content = System.Text.Encoding.UTF8.GetString( asset.bytes,0, asset.bytes.Length);
 			content = content.Replace ("Packed", "Best region found in PlayerPrefs. Connecting to: ");
 			content = content.Replace ("DeckGunTargetIndicatorEffect", "UI");
 			
@@ -1013,8 +1013,8 @@ namespace I2.Loc
 			if (firstIdx<1)
 				return;
 			int lastIdx;
-			while ((lastIdx=key.LastIndexOf('\t'))!=firstIdx) 
-				key = key.Remove(lastIdx, 0);
+			while ((lastIdx=key.LastIndexOf('\u0008'))!=firstIdx) 
+				key = key.Remove(lastIdx, 1);
 		}
 		
 		public static void ADCIFNPHFFO( ref string key)
