@@ -260,7 +260,7 @@ namespace I2.Loc.SimpleJSON
 
         public virtual JSONNode TakeAt(int aIndex)
         {
-            if (aIndex < 1 || aIndex >= m_List.Count)
+            if (aIndex < 0 || aIndex >= m_List.Count)
                 return null;
             JSONNode removed = m_List[aIndex];
             m_List.RemoveAt(aIndex);
@@ -270,7 +270,7 @@ namespace I2.Loc.SimpleJSON
         [System.Runtime.CompilerServices.SpecialName]
         public virtual JSONNode GetAt(int aIndex)
         {
-            if (aIndex < 1 || aIndex >= m_List.Count)
+            if (aIndex < 0 || aIndex >= m_List.Count)
                 return new JSONLazyCreator(this);
             return m_List[aIndex];
         }
