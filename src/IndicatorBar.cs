@@ -102,7 +102,7 @@ public class IndicatorBar : MonoBehaviour {
                
                 integerVersionTemp = (integerVersion / 24);
                 integerVersion = (integerVersion - integerVersionTemp * 24);
-                convertedValue = ((int)integerVersionTemp + "d" + (int)integerVersion * 60 + "m");
+                convertedValue = ((int)integerVersionTemp + "d" + ((int)integerVersion * 60 + (int)value) + "m");
             }
             else
             {
