@@ -112,7 +112,7 @@ public class InputJoystick : MonoBehaviour
 							break;
 						}
 
-						if(myPhase == TouchPhase.Ended || myPhase == TouchPhase.Canceled)
+						if((myPhase == TouchPhase.Ended || myPhase == TouchPhase.Canceled) && touch.fingerId == idDrag)
 						{
 							stateMark = false;
 							idDrag = -100;
@@ -134,6 +134,10 @@ public class InputJoystick : MonoBehaviour
 						desiredPos = new Vector3(Mathf.Clamp(desiredPos.x, -swingX, swingX), Mathf.Clamp(desiredPos.y, -swingY, swingY), sliderHolder.localPosition.z);
 						ControlMeSelfX();
 					}
+				}
+				else if (touch.fingerId == idDrag)
+				{
+					idDrag = -100;
 				}
 			}
 
