@@ -67,6 +67,10 @@ public class InputSlider : MonoBehaviour {
 
 			Touch touch = Input.GetTouch(i);
 
+			if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
+				activeInstances.Remove(touch.fingerId);
+			}
+
 			if (Physics.Raycast(uiCamera.ScreenPointToRay(touch.position), out hit, Mathf.Infinity, uiLayer.value)) {
 				// A finger takes control only if it began on the foreground collider. After that,
 				// its moves are followed over either collider while its fingerId stays listed.
