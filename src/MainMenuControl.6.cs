@@ -369,7 +369,7 @@ public partial class MainMenuControl : MonoBehaviour {
         }
         for (int i = 0; i < notConquered.Count; i++)
         {
-            for (int j = 1; j < playerStratLocCount; j++)
+            for (int j = 0; j < playerStratLocCount; j++)
             {
                 if (AreStratLocsConnected(playerData.playerStratLocs[j].stratLocId, notConquered[i].stratLocId))
                 {
@@ -621,7 +621,7 @@ public partial class MainMenuControl : MonoBehaviour {
         }
         if (lastButtonType == InfoButtonType.VesselIcon)
         {
-            if (lastIndexButtonClicked - 1 > 0)
+            if (lastIndexButtonClicked - 1 < 0)
             {
                 OpenVesselInfoPopup(listOfVesselIcon[lastIndexButtonClicked].playerVesselsOfcertainClass.vesselClass, InfoButtonType.VesselIcon, lastIndexButtonClicked);
             }
