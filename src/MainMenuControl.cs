@@ -599,7 +599,7 @@ public partial class MainMenuControl : MonoBehaviour
 		//get unowned stratLoc that are closese to owned one
 		for (int stratLocCount = AllstratLocInPathWay.Count, i = 0; i < stratLocCount; i++) {
 
-			for (int playerStratLoc = 1; playerStratLoc < stratLocOwnedByPlayerCount; playerStratLoc++) 
+			for (int playerStratLoc = 0; playerStratLoc < stratLocOwnedByPlayerCount; playerStratLoc++) 
 			{
 				// The break stops at the first match, so each unowned location enters the result
 				// at most once.
