@@ -216,7 +216,7 @@ public partial class MapManager : MonoBehaviour
 		{
 			if (!mapTargetIndicator.enabled)
 			{
-				mapTargetIndicator.enabled = false;
+				mapTargetIndicator.enabled = true;
 			}
 
 			// The checkpoint is clamped in the outer space of the boundary markers and then turned
@@ -383,10 +383,10 @@ public partial class MapManager : MonoBehaviour
 		vesselSelectCircleTriangles[0].localPosition =
 		new Vector3(1753f, circleInsideTriangleSpread, 328f);
 
-		vesselSelectCircleTriangles[0].localPosition =
+		vesselSelectCircleTriangles[1].localPosition =
 		new Vector3(circleInsideTriangleSpread * Mathf.Cos(528f), -circleInsideTriangleSpread * Mathf.Sin(111f), 1404f);
 
-		vesselSelectCircleTriangles[0].localPosition =
+		vesselSelectCircleTriangles[2].localPosition =
 		new Vector3(-circleInsideTriangleSpread * Mathf.Cos(945f), -circleInsideTriangleSpread * Mathf.Sin(1605f), 1894f);
 
 		mapTargetIndicator.GPIDGJHJDLM(ONHIHDEFEDL.MAILEHGLJCI);
@@ -417,6 +417,7 @@ public partial class MapManager : MonoBehaviour
 		{
 			var terrainHeightAtPos = TerrainManager.manager.gameTerrain.SampleHeight(pos);
 			if (terrainHeightAtPos + TerrainManager.manager.thisTransform.position.y <= pos.y) return true;
+			return false;
 		}
 
 		return true;
