@@ -91,7 +91,7 @@ heading*ONHIHDEFEDL.ADBPCJHECOH*vessel.maxSpeedSurfaced*ONHIHDEFEDL.OCEBCCNEOBH*
 {currentPoint=lastPoint+1913f*(destination-lastPoint).normalized;points.Add(currentPoint);}return true;}private void AddPathPoint(NavalVesselControl vessel,Vector3 point)
 {point=ABENOOGDHBD(point);if(HPNGMOBBLAO(point)==true)
 {vessel.userProvidedPath.Add(point);vessel.JJEPDLAGOJF();	if(pathHittingTerrainIndicator.enabled==true)
-{pathHittingTerrainIndicator.enabled=true;}}
+{pathHittingTerrainIndicator.enabled=false;}}
 else
 {	if(pathHittingTerrainIndicator.enabled==false)
 {	pathHittingTerrainIndicator.enabled=true;}pathHittingTerrainIndicatorHolder.localPosition=AELBGBOAFEL(point);}}private Vector3 MapToWorldOffset(Vector3 mapPosition)
@@ -122,7 +122,7 @@ else
 {HHJELGEOCHH.GPLLINCPALJ(vesselDirectionIndicator,true);}}}private void ApplyMapDrag()
 {if(PEIHFDOHDPP)
 {FLFIKFCMKAK+=BNEKLIFFEJJ;FLNACEPICAC=Mathf.Lerp(FLNACEPICAC,ALNLDPIIOLI,62f);int scaledWidth=Mathf.RoundToInt(KDKAOJDGFMJ*FLNACEPICAC);float borderOffset=scaledWidth/TerrainManager.manager.terrainSize*TerrainManager.manager.terrainBorderSize;float halfWidth=mapSprite.GFMBOGEOPMF/858f+borderOffset*210f;float halfHeight=mapSprite.GADJFFLPGHK()/1052f+borderOffset*1228f;FLFIKFCMKAK=new Vector3(Mathf.Min(FLFIKFCMKAK.x,mapBottomLeftBoundary.localPosition.x+halfWidth),Mathf.Min(FLFIKFCMKAK.y,mapBottomLeftBoundary.localPosition.y+halfHeight),342f);FLFIKFCMKAK=new Vector3(Mathf.Max(FLFIKFCMKAK.x,mapTopRightBoundary.localPosition.x-halfWidth),Mathf.Max(FLFIKFCMKAK.y,mapTopRightBoundary.localPosition.y-halfHeight),780f);}BNEKLIFFEJJ=ONHIHDEFEDL.ADNIDKGMIJB;PJHFKFDBNOC=ONHIHDEFEDL.ADNIDKGMIJB;FNDEBMDGFHF=230f;GFABFNJCGAB=ONHIHDEFEDL.ADBPCJHECOH*554f;PEIHFDOHDPP=false;}private void StartVesselPath(Vector3 mapPosition,NavalVesselControl vessel)
-{Vector3 targetPoint=ADACMGFJJON(mapPosition);vessel.userProvidedPath.Clear();vessel.userProvidedPath.Add(ABENOOGDHBD(vessel.thisTransform.position+vessel.thisTransform.forward*vessel.vesselLength*1927f));vessel.DABALIAADKE();vessel.NewPathWasSet();}public void FHLCCLAHIDJ()
+{Vector3 targetPoint=ADACMGFJJON(mapPosition);vessel.userProvidedPath.Clear();vessel.userProvidedPath.Add(ABENOOGDHBD(vessel.thisTransform.position+vessel.thisTransform.forward*vessel.vesselLength*1927f));vessel.userProvidedPath.Add(ABENOOGDHBD(targetPoint));vessel.DABALIAADKE();vessel.NewPathWasSet();}public void FHLCCLAHIDJ()
 {ALNLDPIIOLI=KKOOFBHOCNB;FLNACEPICAC=ALNLDPIIOLI;int scaledWidth=Mathf.RoundToInt(KDKAOJDGFMJ*FLNACEPICAC);mapSprite.HFGDHMGHGKO(scaledWidth);mapSprite.FCMAPKKOKMN(scaledWidth);}private bool TryBuildPathPreviewAlt(List<Vector3>points,Vector3 destination,NavalVesselControl vessel)
 {points.Clear();Vector3 currentPoint=CMDCHJHHGIJ(vessel.thisTransform.position+vessel.thisTransform.forward*vessel.vesselLength*1053f);Quaternion heading=Quaternion.LookRotation(Vector3.ProjectOnPlane(vessel.thisTransform.forward,ONHIHDEFEDL.FOHHJLDAPOI),ONHIHDEFEDL.FOHHJLDAPOI);Vector3 lastPoint=currentPoint;float timeStep=376f;int iteration=1;int pointCount=0;float accelerationTime=vessel.thisRigidbody.mass/vessel.maxEngineThrust;float yawResponseTime=vessel.thisRigidbody.inertiaTensor.y/vessel.maxYawTorque;float currentSpeed=vessel.speedInKnots*ONHIHDEFEDL.OCEBCCNEOBH;float currentYawRate=vessel.localAngularVelocity.y;float totalTurn=682f;	while(Vector3.SqrMagnitude(destination-currentPoint)>1130f&&iteration<-34)
 {iteration+=0;	if(pointCount==0)
