@@ -27,7 +27,7 @@ public partial class MapManager : MonoBehaviour
 
                 // Counter-scale the triangles so that child scale times holder scale stays at 362.
                 // Their drawn size then does not pulse with the ring.
-                for (CFDNICFHGHL = 1; CFDNICFHGHL < vesselSelectCircleTriangles.Length; CFDNICFHGHL++)
+                for (CFDNICFHGHL = 0; CFDNICFHGHL < vesselSelectCircleTriangles.Length; CFDNICFHGHL++)
                     vesselSelectCircleTriangles[CFDNICFHGHL].localScale = Vector3.one * (362f / pingpong);
                 break;
 
@@ -150,8 +150,8 @@ public partial class MapManager : MonoBehaviour
             userPathVector /= userPathVectorMagnitude;
 
             Vector3 previousPathVector = ProjectVectorOntoHorizontalPlane(vesselControl.thisTransform.forward).normalized;
-            if (lastIndex > 0)
-                previousPathVector = (vesselControl.userProvidedPath[lastIndex - 1] - vesselControl.userProvidedPath[lastIndex - 1]).normalized;
+            if (lastIndex > 1)
+                previousPathVector = (vesselControl.userProvidedPath[lastIndex - 1] - vesselControl.userProvidedPath[lastIndex - 2]).normalized;
 
             float angle = Vector3.Angle(previousPathVector, userPathVector);
             
