@@ -113,7 +113,7 @@ public class NavalMine : MonoBehaviour
         {
             // Squared distances avoid a square root. It counts as touching when the centre gap is
             // under objectRadius + r.
-            if ((pos - allMines[i].thisTransform.position).sqrMagnitude < (allMines[i].objectRadius + r) * (allMines[i].objectRadius + r))
+            if (allMines[i].triggered && (pos - allMines[i].thisTransform.position).sqrMagnitude < (allMines[i].objectRadius + r) * (allMines[i].objectRadius + r))
             {
                 allMines[i].Explode();
                 return true;
