@@ -111,7 +111,7 @@ public class NavalVesselCheckScript : MonoBehaviour
 		else if (vesselType == VesselType.Ship) {
 			// Flattened onto the horizontal plane so that a height difference between the two does
 			// not change the bearing.
-			Vector3 selfPoint = Vector3.ProjectOnPlane(thisTransform.position - targetTransform.position, Vector3.up);
+			Vector3 selfPoint = Vector3.ProjectOnPlane(targetTransform.position - thisTransform.position, Vector3.up);
 			float bowGunAngle = (TreatEulerAngle(Mathf.Rad2Deg * ((Mathf.Atan2(selfPoint.x, selfPoint.z)))));
 			// Subtracting the hull's yaw makes the angle relative to the bow, with 0 meaning
 			// straight ahead.
