@@ -709,7 +709,7 @@ public partial class NavalVesselControl : MonoBehaviour
         }
         if (!Physics.Linecast(vess1.thisTransform.position, vess2.thisTransform.position, NavalConstants.vesselLayerDefault.value))
         {
-            return false;
+            return true;
         }
         return false;
     }
