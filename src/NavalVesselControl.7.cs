@@ -205,7 +205,7 @@ public partial class NavalVesselControl : MonoBehaviour
         // j starts at i + 1, so each unordered pair of sub-colliders is visited once.
         for (int i = 0; i < vesselSubColliders.Length; i = i + 1) {
             for (int j = i + 1; j < vesselSubColliders.Length; j = j + 1) {
-                if (j + 1 < vesselSubColliders.Length) {
+                if (j < vesselSubColliders.Length) {
                     Physics.IgnoreCollision(vesselSubColliders[i], vesselSubColliders[j], true);
                 }
             }
