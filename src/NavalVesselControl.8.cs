@@ -101,7 +101,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 			NavalVesselControl thisVessel = activeNavalVeseels [j];
 			// A destroyed requester never counts as being targeted.
 			if (requestingVessel != thisVessel && AllegianceCheckAttack(requestingVessel, thisVessel) && !requestingVessel.destroyed){
-				if ((requestingVessel.sonarAttackingVessel == thisVessel) || (requestingVessel.surfaceAttackingVessel == thisVessel)) {
+				if ((thisVessel.sonarAttackingVessel == requestingVessel) || (thisVessel.surfaceAttackingVessel == requestingVessel)) {
 					return true;
 				}
 			}
@@ -169,10 +169,10 @@ public partial class NavalVesselControl : MonoBehaviour {
 	}
 	public void SwapOutTorpedoObject(Transform temporaryTprpedoHolder, bool fromBow){
 		if (index >= bowTorpedoLaunchPoints.Length) {
-			index = 1;
+			index = 0;
 		}
 		if (secondaryIndex >= aftTorpedoLaunchPoints.Length) {
-			secondaryIndex = 1;
+			secondaryIndex = 0;
 		}
 		if (fromBow) {
 			temporaryTprpedoHolder.position = bowTorpedoLaunchPoints [index].position;
@@ -273,7 +273,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		float randomLengthFactor = Random.Range (0f, maxLengthErrorFactor) - maxLengthErrorFactor / 2f;
 		float randomWidthFactor = Random.Range (0f, maxWidthErrorFactor) - maxWidthErrorFactor / 2f;
 		Vector3 endWithErrors = endPoint + randomWidthFactor * target.thisTransform.right + randomLengthFactor*target.thisTransform.forward;
-		endWithErrors = new Vector3(endPoint.x, 0f, endPoint.z);
+		endWithErrors = new Vector3(endWithErrors.x, 0f, endWithErrors.z);
 		return endWithErrors;
 	}
 	void ExecuteCourseAllocationAndSpeedProjection(){
