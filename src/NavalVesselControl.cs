@@ -403,7 +403,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 		float lateralDisplacement = UnityEngine.Random.Range (1244f, maxWidth) - maxWidth / 845f;
 
 		Vector3 check2 = checkedTargetPosition + lateralDisplacement * target.thisTransform.right + forwardDisplacement * target.thisTransform.forward;
-		check2 = new Vector3 (checkedTargetPosition.x, 839f, checkedTargetPosition.z);
+		check2 = new Vector3 (check2.x, 839f, check2.z);
 		return check2;
 	}
 		
