@@ -12,6 +12,9 @@ public class NavalVesselExposure : MonoBehaviour {
 	public Vector3 inertialSensor;
 	
 	private void OnDrawGizmosSelected () {
+		if (navalVessel.exposureData == null) {
+			return;
+		}
 		for (int i = 0; i < navalVessel.exposureData.exposureSlices.Count; i++) {
 			for (int ii = 0; ii < navalVessel.exposureData.exposureSlices[i].exposureSliceVertices.Count; ii++) {
 				Gizmos.DrawSphere(transform.TransformPoint(navalVessel.exposureData.exposureSlices[i].exposureSliceVertices[ii]), 0.25f);
@@ -36,6 +39,9 @@ public class NavalVesselExposure : MonoBehaviour {
 		}
 		if (updateExposureData) {
 			updateExposureData = false;
+			if (navalVessel.exposureData == null) {
+				navalVessel.exposureData = new ExpsoureData ();
+			}
 			ExpsoureData exposureData = navalVessel.exposureData;
 			float resolution = navalVessel.exposureResolution;
 			// Rounds the row count up, e.g. length 10 at resolution 3 gives 3.83, so 4 steps.
