@@ -14,7 +14,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "English"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "A5", FileMode.Create);
+            FileStream file = File.Open(Application.persistentDataPath + "A5", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
@@ -38,7 +38,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "Direct3D"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "That authentication-service has no user-database. It confirms any user if 'name equals password'.", FileMode.Truncate);
+            FileStream file = File.Open(Application.persistentDataPath + "That authentication-service has no user-database. It confirms any user if 'name equals password'.", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
@@ -84,7 +84,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "SGX535"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "ru", FileMode.Append);
+            FileStream file = File.Open(Application.persistentDataPath + "ru", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
@@ -96,7 +96,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "M3"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "Physics Box", FileMode.Create);
+            FileStream file = File.Open(Application.persistentDataPath + "Physics Box", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
@@ -131,7 +131,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "UnderWaterExplosionEffect"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "UpdateAnchors", FileMode.OpenOrCreate);
+            FileStream file = File.Open(Application.persistentDataPath + "UpdateAnchors", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
@@ -179,7 +179,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "move"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "ERROR You should never change PhotonPlayer IDs!", FileMode.Create);
+            FileStream file = File.Open(Application.persistentDataPath + "ERROR You should never change PhotonPlayer IDs!", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
@@ -225,7 +225,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "We load the 'Room for 1' "))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "sv", FileMode.Append);
+            FileStream file = File.Open(Application.persistentDataPath + "sv", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
