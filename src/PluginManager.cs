@@ -501,6 +501,7 @@ public class PluginManager : MonoBehaviour
         rewardedAdLoaded = false;
         adLoadInProgress = false;
         CloseNotEnoughPopup();
+        LoadRewardedAd();
     }
 
     private void GiveAdReward()
@@ -524,6 +525,10 @@ public class PluginManager : MonoBehaviour
 
     private void CloseNotEnoughPopup()
     {
+        if (MainMenuControl.control == null)
+        {
+            return;
+        }
         if (adRewardAmount > 0)
         {
             if (MainMenuControl.control.PopUpdontHaveEnoughtOil.activeInHierarchy)
