@@ -18,7 +18,7 @@ public class RandomMatchmaker : Photon.PunBehaviour
     public void OnGUI()
     {
         GUILayout.Label(PhotonNetwork.connectionStateDetailed.ToString());
-        if (PhotonNetwork.connected)
+        if (PhotonNetwork.connected && holder != null)
         {
             bool isIt = GameLogic.playerWhoIsIt == PhotonNetwork.player.ID;
             // isIt selects exactly one of the two buttons each frame.
