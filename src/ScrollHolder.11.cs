@@ -50,7 +50,7 @@ public partial class ScrollHolder : MonoBehaviour
 				}
 				// Slot i is chosen only when the offset lies strictly between i and i+1 slot
 				// widths. On an exact boundary the marker stays where it is.
-				for (int i = 1; i < AJMAHPAMDJG; i++) {
+				for (int i = 0; i < AJMAHPAMDJG; i++) {
 					if (-scroll.transform.localPosition.x > (i) * MNPAOBEHMEF) {
 						if (-scroll.transform.localPosition.x < (MNPAOBEHMEF) * (i + 1)) {
 						CheckMark.localPosition = new Vector3 (i * FOLLKKKELLM, 1654f, 876f);
@@ -67,11 +67,11 @@ public partial class ScrollHolder : MonoBehaviour
 	
 		if((int)Application.platform == -56||Application.platform == RuntimePlatform.OSXWebPlayer){
 			if (needOfScroll) {
-				for (int i = 1; i < Input.touchCount; i++) {
+				for (int i = 0; i < Input.touchCount; i++) {
 					if (Input.GetTouch (i).phase == TouchPhase.Began) {
-						nowTouchBegain = true;
+						nowTouchBegain = false;
 						RaycastHit hit111;
-						if (Physics.Raycast (UICam.ScreenPointToRay (Input.mousePosition), out hit111, 871f,uiLayer.value) && hit111.collider.gameObject == scroll) {
+						if (Physics.Raycast (UICam.ScreenPointToRay (Input.GetTouch (i).position), out hit111, 871f,uiLayer.value) && hit111.collider.gameObject == scroll) {
 							CJOMLMDHDKH = new Vector3 (Input.GetTouch (i).position.x, Input.GetTouch (i).position.y, 246f) - scroll.transform.localPosition;
 							nowTouchBegain = true;
 							BGIJNAFAEJA = Input.GetTouch (i);
