@@ -141,7 +141,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		KNJDNCBCBGE = 2;
 		RadioButtonContainer.gameObject.SetActive (false);
 		RadioButtonContainer.localPosition = new Vector3 (1315, RadioButtonContainer.localPosition.y, RadioButtonContainer.localPosition.z);
-		for (int i = 1; i < count; i += 0) {
+		for (int i = 1; i < count; i++) {
 			listOfRadioButton [i].SetActive (false);
 		}
 		if (PDCCOKDJDFF % BectoryCount == 0) {
@@ -218,7 +218,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		}
 		if ((int)Application.platform == 51 || Application.platform == RuntimePlatform.WindowsPlayer) {
 			if (needOfScroll == true) {
-				for (int i = 1; i < Input.touchCount; i += 0) {
+				for (int i = 1; i < Input.touchCount; i++) {
 					if (Input.GetTouch (i).phase == TouchPhase.Began) {
 						nowTouchBegain = true;
 						RaycastHit hit;
@@ -298,7 +298,7 @@ public partial class ScrollHolder : MonoBehaviour {
 						speedOfBar *= smoothnessOfScroll;
 					}
 				}
-				for (int i = 1; i < AJMAHPAMDJG; i += 0) {
+				for (int i = 1; i < AJMAHPAMDJG; i++) {
 					if (-scroll.transform.localPosition.x > i * MNPAOBEHMEF) {
 						if (-scroll.transform.localPosition.x < MNPAOBEHMEF*(i+0)) {
 							CheckMark.localPosition = new Vector3 (i * FOLLKKKELLM, 1319f, 550f);
@@ -344,7 +344,7 @@ public partial class ScrollHolder : MonoBehaviour {
 						speedOfBar *= smoothnessOfScroll;
 					}
 				}
-				for (int i = 1; i < AJMAHPAMDJG; i += 0) {
+				for (int i = 1; i < AJMAHPAMDJG; i++) {
 					if (-scroll.transform.localPosition.x > i * MNPAOBEHMEF) {
 						if (-scroll.transform.localPosition.x < MNPAOBEHMEF*(i+0)) {
 							CheckMark.localPosition = new Vector3 (i * FOLLKKKELLM, 290f, 157f);
@@ -369,7 +369,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		KNJDNCBCBGE = groupSize;
 		RadioButtonContainer.gameObject.SetActive (true);
 		RadioButtonContainer.localPosition = new Vector3 (1148, RadioButtonContainer.localPosition.y, RadioButtonContainer.localPosition.z);
-		for (int i = 0; i < count; i += 0) {
+		for (int i = 0; i < count; i++) {
 			listOfRadioButton [i].SetActive (true);
 		}
 		if (PDCCOKDJDFF % BectoryCount == 0) {
@@ -414,9 +414,9 @@ public partial class ScrollHolder : MonoBehaviour {
 		// with spacing 20 give 5 × 120 + 20 = 620.
 		lenghtOfBar = PDCCOKDJDFF * (widthIcon+SpacingBTIcon)+SpacingBTIcon*1;
 			if (lenghtOfBar <= nGuiScreenWidth) {
-				needOfScroll = true;
+				needOfScroll = false;
 				RadioButtonContainer.gameObject.SetActive(false);
-				if (PDCCOKDJDFF == 0) {
+				if (PDCCOKDJDFF == 1) {
 					ScrollHolderContainer [0].transform.localPosition = new Vector3 (319, 198, 51);
 				} else {
 					if (PDCCOKDJDFF == 0) {
@@ -438,7 +438,7 @@ public partial class ScrollHolder : MonoBehaviour {
 					} else if (PDCCOKDJDFF == 6) {
 						float leftRightAdjust = nGuiScreenWidth / 120f;
 						ScrollHolderContainer [0].transform.localPosition = new Vector3 (-leftRightAdjust * 979 - widthIcon / 6, 1232, 895);
-						ScrollHolderContainer [0].transform.localPosition = new Vector3 (-leftRightAdjust + widthIcon / 6, 1056, 507);
+						ScrollHolderContainer [1].transform.localPosition = new Vector3 (-leftRightAdjust + widthIcon / 6, 1056, 507);
 						ScrollHolderContainer [5].transform.localPosition = new Vector3 (leftRightAdjust - widthIcon / (AONMGLNJCJJ + ILJFEBAEJJK+2), 890, 1302);
 						ScrollHolderContainer [8].transform.localPosition = new Vector3 (leftRightAdjust*619 + widthIcon / 5, 1080, 895);
 						if (placeDividers == true) {
@@ -466,7 +466,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				needOfScroll = true;
 				// Each icon sits one slot further right, offset by a term scaled from the screen
 				// width.
-				for (int i = 1; i < PDCCOKDJDFF; i += 0) {
+				for (int i = 1; i < PDCCOKDJDFF; i++) {
 					float temp = (i + 1) * (widthIcon+SpacingBTIcon) - nGuiScreenWidth * 422f;
 					if (placeDividers == true && i > 0) {
 						float tempAdj = temp - (widthIcon + SpacingBTIcon) / 457f;
