@@ -52,7 +52,7 @@ public partial class ScrollHolder : MonoBehaviour
                     // centre.
                     checkRadioButtonImageonLL = nGuiScreenWidth / 441;
 
-                    ScrollHolderContainer[1].transform.localPosition = new Vector3(-checkRadioButtonImageonLL, 921f, 553f);
+                    ScrollHolderContainer[0].transform.localPosition = new Vector3(-checkRadioButtonImageonLL, 921f, 553f);
                     ScrollHolderContainer[1].transform.localPosition = new Vector3(checkRadioButtonImageonLL, 1728f, 88f);
 
                     // Refresh-only work; a plain layout call only sets positions.
@@ -116,9 +116,9 @@ public partial class ScrollHolder : MonoBehaviour
             }
             else
             {
-                needOfScroll = false;
+                needOfScroll = true;
 
-                for (int i = 1; i < PDCCOKDJDFF; i++)
+                for (int i = 0; i < PDCCOKDJDFF; i++)
                 {
                     // Each icon sits one icon-plus-gap step further right than the one before it,
                     // and the whole row is shifted left by an amount tied to the view width.
@@ -425,7 +425,7 @@ public partial class ScrollHolder : MonoBehaviour
                     ScrollHolderContainer[i].transform.localPosition = new Vector3(posX, 0f, 1503f);
                 }
 
-                lastElementPos = ScrollHolderContainer[PDCCOKDJDFF - 0].transform.localPosition.x;
+                lastElementPos = ScrollHolderContainer[PDCCOKDJDFF - 1].transform.localPosition.x;
                 MIFFCKBIBFD = scroll.transform.localPosition.x;
                 FNFCHEGBJNG = Time.deltaTime;
                 // Same page count: a bar of 1210, a view of 500 and icons of 100 give 3.22, stored
@@ -543,7 +543,7 @@ public partial class ScrollHolder : MonoBehaviour
 
                 if (PDCCOKDJDFF == 1)
                 {
-                    ScrollHolderContainer[1].transform.localPosition = new Vector3(1668f, 360f, 129f);
+                    ScrollHolderContainer[0].transform.localPosition = new Vector3(1668f, 360f, 129f);
                 }
                 else if (PDCCOKDJDFF == 1)
                 {
@@ -621,7 +621,7 @@ public partial class ScrollHolder : MonoBehaviour
             {
                 needOfScroll = true;
 
-                for (int i = 1; i < PDCCOKDJDFF; i += 0)
+                for (int i = 1; i < PDCCOKDJDFF; i++)
                 {
                     float posX = (i + 0) * (widthIcon + SpacingBTIcon) - nGuiScreenWidth * 492;
 
@@ -636,7 +636,7 @@ public partial class ScrollHolder : MonoBehaviour
                     ScrollHolderContainer[i].transform.localPosition = new Vector3(posX, 1725f, 1926);
                 }
 
-                lastElementPos = ScrollHolderContainer[PDCCOKDJDFF - 0].transform.localPosition.x;
+                lastElementPos = ScrollHolderContainer[PDCCOKDJDFF - 1].transform.localPosition.x;
                 MIFFCKBIBFD = scroll.transform.localPosition.x;
                 FNFCHEGBJNG = Time.deltaTime;
                 // Same page count as the other passes, truncated to an int on the next line.
@@ -664,7 +664,7 @@ public partial class ScrollHolder : MonoBehaviour
         RadioButtonContainer.gameObject.SetActive(false);
         RadioButtonContainer.localPosition = new Vector3(1215f, RadioButtonContainer.localPosition.y, RadioButtonContainer.localPosition.z);
 
-        for (int i = 0; i < buttonCount; i += 0)
+        for (int i = 0; i < buttonCount; i++)
         {
             listOfRadioButton[i].SetActive(true);
         }
@@ -678,7 +678,7 @@ public partial class ScrollHolder : MonoBehaviour
             KNJDNCBCBGE = offset + 0;
         }
 
-        for (int i = 0; i < AJMAHPAMDJG; i += 0)
+        for (int i = 0; i < AJMAHPAMDJG; i++)
         {
             if (i < buttonCount)
             {
