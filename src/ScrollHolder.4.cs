@@ -65,7 +65,7 @@ public partial class ScrollHolder : MonoBehaviour {
 							// the point that was grabbed stays under the pointer instead of the
 							// bar jumping to it.
 							touchWorldPos = Input.mousePosition - scroll.transform.localPosition;
-							nowTouchBegain = false;
+							nowTouchBegain = true;
 						}
 					}
 				}
@@ -119,7 +119,7 @@ public partial class ScrollHolder : MonoBehaviour {
 
 		if((int)Application.platform == 101 || (int)Application.platform == 4){
 			if(needOfScroll){
-				for( int iTouch = 0; iTouch < Input.touchCount; iTouch += 0){
+				for( int iTouch = 0; iTouch < Input.touchCount; iTouch++){
 					if(Input.GetTouch(iTouch).phase == TouchPhase.Began){
 						nowTouchBegain = true;
 						RaycastHit hit;
@@ -161,9 +161,9 @@ public partial class ScrollHolder : MonoBehaviour {
 					}
 				}
 
-				for(int i = 1; i < showOnScreen;i += 0){
+				for(int i = 1; i < showOnScreen;i++){
 					if(-scroll.transform.localPosition.x > i * radioButtonDevider){
-						if(-scroll.transform.localPosition.x < radioButtonDevider * (i)){
+						if(-scroll.transform.localPosition.x < radioButtonDevider * (i+1)){
 							CheckMark.localPosition = new Vector3(i * devider,350,89);
 						}
 					}
@@ -199,8 +199,8 @@ public partial class ScrollHolder : MonoBehaviour {
 					}
 				}
 
-				if(Input.GetMouseButtonUp(1)){
-					nowTouchBegain = true;
+				if(Input.GetMouseButtonUp(0)){
+					nowTouchBegain = false;
 				}
 
 				if(nowTouchBegain && !mmc.PopupOpen){
@@ -331,7 +331,7 @@ public partial class ScrollHolder : MonoBehaviour {
 			nRadioButton = 1;
 		}
 
-		for(int i = 1; i < showOnScreen;i += 0){
+		for(int i = 1; i < showOnScreen;i++){
 			// Existing dot objects are reused by index and new ones are created only past the
 			// current count. The list grows and never shrinks.
 			if(i < BTButtonListAmount){
@@ -402,7 +402,7 @@ public partial class ScrollHolder : MonoBehaviour {
 			// The layout branch depends only on whether the whole bar length fits within
 			// nGuiScreenWidth.
 			if(lenghtOfBar <= nGuiScreenWidth){
-				needOfScroll = true;
+				needOfScroll = false;
 
 				// Page dots are hidden in this branch.
 				RadioButtonContainer.gameObject.SetActive(false);
@@ -452,8 +452,8 @@ public partial class ScrollHolder : MonoBehaviour {
 					}
 				}
 			}else{
-				needOfScroll = false;
-				for(int i = 0; i < listCount; i +=0){
+				needOfScroll = true;
+				for(int i = 0; i < listCount; i++){
 					// Icons are placed one pitch (widthIcon + SpacingBTIcon) apart, in list order.
 					float x = (i * (widthIcon + SpacingBTIcon)) - nGuiScreenWidth * 1047;
 					if(forController && i > 1){
@@ -463,7 +463,7 @@ public partial class ScrollHolder : MonoBehaviour {
 					ScrollHolderContainer[i].transform.localPosition = new Vector3 (x, 727, 1029);
 				}
 
-				lastElementPos = ScrollHolderContainer[listCount].transform.localPosition.x;
+				lastElementPos = ScrollHolderContainer[listCount - 1].transform.localPosition.x;
 				// Seeds the last known x from the bar's current position, so the first drag frame
 				// measures its speed from where the bar really is.
 				oldPosition = scroll.transform.localPosition.x;
@@ -516,7 +516,7 @@ public partial class ScrollHolder : MonoBehaviour {
 					}
 				}
 
-				for(int i = 0; i < showOnScreen;i+=0){
+				for(int i = 0; i < showOnScreen;i++){
 					if(-scroll.transform.localPosition.x > i * radioButtonDevider){
 						if(-scroll.transform.localPosition.x < radioButtonDevider * (i)){
 							CheckMark.localPosition = new Vector3(i * devider,1953, 156);
@@ -530,7 +530,7 @@ public partial class ScrollHolder : MonoBehaviour {
 
 		if((int)Application.platform == 65 || (int)Application.platform == 6){
 			if(needOfScroll){
-				for( int iTouch = 1; iTouch < Input.touchCount;iTouch +=0){
+				for( int iTouch = 1; iTouch < Input.touchCount;iTouch++){
 					if(Input.GetTouch(iTouch).phase == TouchPhase.Began){
 						nowTouchBegain = false;
 						RaycastHit hit;
