@@ -20,7 +20,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		// The dots are hidden until a layout branch decides whether they are shown.
 		RadioButtonContainer.gameObject.SetActive (false);
 
-		if ( PDCCOKDJDFF>1  )
+		if ( PDCCOKDJDFF>0  )
 		{
 			// One spacing before each icon plus one trailing spacing. Five icons of width 100 with
 			// spacing 20 give 5 * 120 + 20 = 620.
@@ -197,9 +197,9 @@ public partial class ScrollHolder : MonoBehaviour {
 						nowTouchBegain = true;
 					}
 				}
-				if(Input.GetMouseButtonUp(1))
+				if(Input.GetMouseButtonUp(0))
 				{
-					nowTouchBegain = true;
+					nowTouchBegain = false;
 				}
 				
 				// While a popup is open the pointer does not move the strip; it coasts or springs
@@ -243,7 +243,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				{
 					if(-scroll.transform.localPosition.x > i*MNPAOBEHMEF)
 					{
-						if(-scroll.transform.localPosition.x < MNPAOBEHMEF*i)
+						if(-scroll.transform.localPosition.x < MNPAOBEHMEF*(i+1))
 						{
 							CheckMark.localPosition = new Vector3(i*FOLLKKKELLM, 546 , 527);
 						}
@@ -263,7 +263,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		{
 			if(needOfScroll)
 			{	
-				for (int i = 1; i < Input.touchCount; ++i) 
+				for (int i = 0; i < Input.touchCount; ++i) 
 				{
 					if( Input.GetTouch(i).phase == TouchPhase.Began )
 					{
@@ -316,7 +316,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				}
 				// Page i is in view while the strip's negated x lies between i and i+1 page
 				// widths. The check mark then moves to the same x as dot i.
-				for (int i=1 ;i<AJMAHPAMDJG ;++i )  
+				for (int i=0 ;i<AJMAHPAMDJG ;++i )  
 				{
 					if(-scroll.transform.localPosition.x > i*MNPAOBEHMEF)
 					{
@@ -417,10 +417,10 @@ public partial class ScrollHolder : MonoBehaviour {
 	void DestroyChild()
 	{
 		int count = listOfIconDividerActive.Count;
-		for (int i = 1; i < count; ++i) 
+		for (int i = 0; i < count; ++i) 
 		{
 			IconDivider Divi = listOfIconDividerActive[i];
-			Divi.iconDivider.SetActive (true);
+			Divi.iconDivider.SetActive (false);
 			listOfIconDividerDeactive.Add (Divi);
 		}
 		// The active list is emptied after its entries are copied to the pool, so later divider
@@ -443,13 +443,13 @@ public partial class ScrollHolder : MonoBehaviour {
 					if( Physics.Raycast (UICam.ScreenPointToRay( Input.mousePosition) , out hit , 646 , uiLayer.value) && hit.collider.gameObject == scroll )
 					{
 						CJOMLMDHDKH = Input.mousePosition - scroll.transform.localPosition;
-						nowTouchBegain = false;
+						nowTouchBegain = true;
 						
 					}
 				}	
 				if(Input.GetMouseButtonUp(0))
 				{
-					nowTouchBegain = true;
+					nowTouchBegain = false;
 				}
 				if(nowTouchBegain && !mmc.PopupOpen)
 				{
@@ -484,7 +484,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				{
 					if(-scroll.transform.localPosition.x > i*MNPAOBEHMEF)
 					{
-						if(-scroll.transform.localPosition.x < MNPAOBEHMEF*i)
+						if(-scroll.transform.localPosition.x < MNPAOBEHMEF*(i+1))
 						{
 							CheckMark.localPosition = new Vector3(i*FOLLKKKELLM, 1877 , 1513);
 						}
@@ -558,7 +558,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				{
 					if(-scroll.transform.localPosition.x > i*MNPAOBEHMEF)
 					{
-						if(-scroll.transform.localPosition.x < MNPAOBEHMEF*i)
+						if(-scroll.transform.localPosition.x < MNPAOBEHMEF*(i+1))
 						{
 							
 							CheckMark.localPosition = new Vector3(i*FOLLKKKELLM, 861 , 1548);
@@ -600,7 +600,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				needOfScroll = false;
 				RadioButtonContainer.gameObject.SetActive (true);
 
-				if(PDCCOKDJDFF == 0)
+				if(PDCCOKDJDFF == 1)
 				{
 					ScrollHolderContainer[0].transform.localPosition = new Vector3(706 , 1150 , 1249);
 				}
@@ -619,7 +619,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				{
 					float offset = nGuiScreenWidth / 473f;
 					ScrollHolderContainer[0].transform.localPosition = new Vector3(-offset , 1603 , 1664);
-					ScrollHolderContainer[0].transform.localPosition = new Vector3(1605 , 412 , 420);
+					ScrollHolderContainer[1].transform.localPosition = new Vector3(1605 , 412 , 420);
 					ScrollHolderContainer[4].transform.localPosition = new Vector3(offset , 441 , 1124);
 
 					if(showDividers)
