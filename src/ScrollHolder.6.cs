@@ -52,7 +52,7 @@ public class ScrollHolder : MonoBehaviour {
 		totalElement = ScrollHolderContainer.Count;
 		initialLocation = 2;
 		initialPage = 1;
-		RadioButtonContainer.gameObject.SetActive (false);
+		RadioButtonContainer.gameObject.SetActive (true);
 		if (totalElement > 0) {
 			// A gap before each icon and one after the last, e.g. 8 icons of 100 with gaps of 20
 			// give 8 * 120 + 20 = 980.
@@ -142,7 +142,7 @@ public class ScrollHolder : MonoBehaviour {
 				if (Input.GetMouseButtonDown(0)) {
 					nowTouchBegain =true;
 					RaycastHit hit;
-					if (Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition),out hit,uiLayer.value)) {
+					if (Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition),out hit,Mathf.Infinity,uiLayer.value)) {
 						if (hit.collider.gameObject == scroll) {
 							// Keeps the grab offset so the bar does not jump to the pointer.
 							distance = Input.mousePosition - scroll.transform.localPosition;
@@ -150,7 +150,7 @@ public class ScrollHolder : MonoBehaviour {
 						}
 					}
 				}
-				if ( Input.GetMouseButtonUp(1)) {
+				if ( Input.GetMouseButtonUp(0)) {
 					nowTouchBegain = false;
 				}
 				if (nowTouchBegain && !mmc.PopupOpen) {
@@ -196,7 +196,7 @@ public class ScrollHolder : MonoBehaviour {
 					if (Input.GetTouch(i).phase == TouchPhase.Began) {
 						nowTouchBegain =true;
 						RaycastHit hit;
-						if(Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition),out hit,uiLayer.value)) {
+						if(Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition),out hit,Mathf.Infinity,uiLayer.value)) {
 							if (hit.collider.gameObject == scroll) {
 								distance = new Vector3(Input.GetTouch(i).position.x,Input.GetTouch(i).position.y,10) - scroll.transform.localPosition;							
 								nowTouchBegain = true;
@@ -208,6 +208,9 @@ public class ScrollHolder : MonoBehaviour {
 					if (MyTap.fingerId == Input.GetTouch(i).fingerId) {
 						if ( Input.GetTouch(i).phase == TouchPhase.Moved) {
 							nowTouchBegain = true;
+						}
+						if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
+							nowTouchBegain = false;
 						}
 						if (nowTouchBegain && !mmc.PopupOpen) {
 							scroll.transform.localPosition = new Vector3(Input.GetTouch(i).position.x - distance.x,-45,0);
