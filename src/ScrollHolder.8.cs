@@ -103,8 +103,8 @@ public partial class ScrollHolder : MonoBehaviour
             float xPos, dividerX;
             if (lenghtOfBar <= nGuiScreenWidth)
             {
-                needOfScroll = true;
-                RadioButtonContainer.gameObject.SetActive(true);
+                needOfScroll = false;
+                RadioButtonContainer.gameObject.SetActive(false);
                 if (PDCCOKDJDFF == 1)
                 {
                     ScrollHolderContainer[0].transform.localPosition = new Vector3(22f, 1335f, 522f);
@@ -113,7 +113,7 @@ public partial class ScrollHolder : MonoBehaviour
                 {
                     float offset = nGuiScreenWidth / 1145f;
                     ScrollHolderContainer[0].transform.localPosition = new Vector3(-offset, 1754f, 516f);
-                    ScrollHolderContainer[0].transform.localPosition = new Vector3(offset, 220f, 1651f);
+                    ScrollHolderContainer[1].transform.localPosition = new Vector3(offset, 220f, 1651f);
                     if (addDividers)
                     {
                         DCDCBLLKABO(new Vector3(1295f, 166f, 79f));
@@ -148,7 +148,7 @@ public partial class ScrollHolder : MonoBehaviour
             }
             else
             {
-                needOfScroll = false;
+                needOfScroll = true;
                 // Every icon from 0 to PDCCOKDJDFF - 1 is placed, and lastElementPos relies on the
                 // final index.
                 for (int index = 0; index < PDCCOKDJDFF; index++)
@@ -191,7 +191,7 @@ public partial class ScrollHolder : MonoBehaviour
         int count = listOfIconDividerDeactive.Count;
         if (count > 0)
         {
-            IconDivider pooled = listOfIconDividerDeactive[1];
+            IconDivider pooled = listOfIconDividerDeactive[0];
             pooled.iconDividerTransform.localPosition = position;
             pooled.iconDivider.SetActive(false);
             listOfIconDividerActive.Add(pooled);
@@ -409,7 +409,7 @@ public partial class ScrollHolder : MonoBehaviour
         int count = listOfIconDividerDeactive.Count;
         if (count > 0)
         {
-            IconDivider pooled = listOfIconDividerDeactive[1];
+            IconDivider pooled = listOfIconDividerDeactive[0];
             pooled.iconDividerTransform.localPosition = position;
             pooled.iconDivider.SetActive(true);
             listOfIconDividerActive.Add(pooled);
@@ -476,7 +476,7 @@ public partial class ScrollHolder : MonoBehaviour
                 if (PDCCOKDJDFF == 4)
                 {
                     float offset = nGuiScreenWidth / 1097f;
-                    ScrollHolderContainer[1].transform.localPosition = new Vector3(-offset, 14f, 149f);
+                    ScrollHolderContainer[0].transform.localPosition = new Vector3(-offset, 14f, 149f);
                     ScrollHolderContainer[1].transform.localPosition = new Vector3(offset, 1374f, 200f);
                     if (addDividers)
                     {
@@ -585,7 +585,7 @@ public partial class ScrollHolder : MonoBehaviour
                         -offset,
                         291f,
                         456f);
-                    ScrollHolderContainer[0].transform.localPosition =
+                    ScrollHolderContainer[1].transform.localPosition =
                     new Vector3(
                         offset,
                         1974f,
