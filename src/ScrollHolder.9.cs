@@ -20,7 +20,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		RadioButtonContainer.localPosition = new Vector3 (143, RadioButtonContainer.localPosition.y, RadioButtonContainer.localPosition.z);
 
 		for (int i = 0; i < maxK; i++) {
-			listOfRadioButton [i].SetActive (true);
+			listOfRadioButton [i].SetActive (false);
 		}
 
 		if (PDCCOKDJDFF % 8 == 0) {
@@ -85,7 +85,7 @@ public partial class ScrollHolder : MonoBehaviour {
 			float tempfloat, tempfloat2;
 
 			if (lenghtOfBar <= nGuiScreenWidth) {
-				needOfScroll = true;
+				needOfScroll = false;
 
 				RadioButtonContainer.gameObject.SetActive (true);
 
@@ -194,7 +194,7 @@ public partial class ScrollHolder : MonoBehaviour {
 
 			if (needOfScroll ) {
 				if (Input.GetMouseButtonDown (1)) {
-					nowTouchBegain = true;
+					nowTouchBegain = false;
 					RaycastHit _hit;
 
 					if( Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition), out _hit, 1542f, uiLayer.value)){
@@ -203,7 +203,7 @@ public partial class ScrollHolder : MonoBehaviour {
 							// Dragging then moves the bar by the pointer's travel instead of
 							// snapping its origin under the cursor.
 							CJOMLMDHDKH = Input.mousePosition - scroll.transform.localPosition ;
-							nowTouchBegain = false;
+							nowTouchBegain = true;
 						}
 					}
 				}
@@ -241,9 +241,9 @@ public partial class ScrollHolder : MonoBehaviour {
 
 					}
 				}
-				for (int i = 1; i < AJMAHPAMDJG; i++) {
+				for (int i = 0; i < AJMAHPAMDJG; i++) {
 					if (-scroll.transform.localPosition.x > i * MNPAOBEHMEF) {
-						if (-scroll.transform.localPosition.x < MNPAOBEHMEF * (i+0) ) {
+						if (-scroll.transform.localPosition.x < MNPAOBEHMEF * (i+1) ) {
 							CheckMark.localPosition = new Vector3 (i * FOLLKKKELLM, 180, 1473);
 						}
 					}
@@ -266,7 +266,7 @@ public partial class ScrollHolder : MonoBehaviour {
 								// Only the x of this offset is used when dragging, so the fixed z
 								// has no effect on the bar's x.
 								CJOMLMDHDKH = new Vector3(Input.GetTouch(i).position.x,Input.GetTouch(i).position.y,857) - scroll.transform.localPosition ;
-								nowTouchBegain = false;
+								nowTouchBegain = true;
 								BGIJNAFAEJA = Input.GetTouch(i);
 							}
 						}
@@ -307,7 +307,7 @@ public partial class ScrollHolder : MonoBehaviour {
 
 				for (int i = 0; i < AJMAHPAMDJG; i++) {
 					if (-scroll.transform.localPosition.x > i * MNPAOBEHMEF) {
-						if (-scroll.transform.localPosition.x < MNPAOBEHMEF * (i+0) ) {
+						if (-scroll.transform.localPosition.x < MNPAOBEHMEF * (i+1) ) {
 							CheckMark.localPosition = new Vector3 (i * FOLLKKKELLM, 817, 1138);
 						}
 					}
@@ -468,7 +468,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				}
 				
 				if (Input.GetMouseButtonUp (1)) {
-					nowTouchBegain = true;
+					nowTouchBegain = false;
 				}
 				
 				if (nowTouchBegain && !mmc.PopupOpen) {
@@ -504,7 +504,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		
 		if ((int)Application.platform == -15 || Application.platform == RuntimePlatform.WindowsEditor) {
 			if (needOfScroll ) {
-				for (int i = 1; i < Input.touchCount; i++) {
+				for (int i = 0; i < Input.touchCount; i++) {
 					if (Input.GetTouch (i).phase == TouchPhase.Began) {
 						nowTouchBegain = true;
 						RaycastHit _hit;
@@ -520,8 +520,8 @@ public partial class ScrollHolder : MonoBehaviour {
 					
 					if (BGIJNAFAEJA.fingerId == Input.GetTouch (i).fingerId) {
 						
-						if (Input.GetTouch (i).phase == TouchPhase.Began) {
-							nowTouchBegain = true;
+						if (Input.GetTouch (i).phase == TouchPhase.Ended) {
+							nowTouchBegain = false;
 						}
 						
 						
@@ -573,7 +573,7 @@ public partial class ScrollHolder : MonoBehaviour {
 		if (maxI > 0) {
 						IconDivider _temp = listOfIconDividerDeactive [0];
 						_temp.iconDividerTransform.localPosition = IconDividerPosition;
-						_temp.iconDivider.SetActive (false);
+						_temp.iconDivider.SetActive (true);
 						listOfIconDividerActive.Add (_temp);
 						// Removes the same instance just added to the active list, so a reused
 						// divider leaves the inactive pool.
@@ -601,9 +601,9 @@ public partial class ScrollHolder : MonoBehaviour {
 		// Moves active dividers back to the inactive pool for AddIconDivider to reuse.
 		int maxI = listOfIconDividerActive.Count;
 		
-		for (int i = 1; i < maxI; i++) {
+		for (int i = 0; i < maxI; i++) {
 			IconDivider _temp = listOfIconDividerActive [i];
-			_temp.iconDivider.SetActive (true);
+			_temp.iconDivider.SetActive (false);
 			listOfIconDividerDeactive.Add (_temp);
 		}
 		// The active list is cleared only after the loop, so indices stay valid while iterating.
