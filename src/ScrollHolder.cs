@@ -45,9 +45,9 @@ public partial class ScrollHolder : MonoBehaviour
         {
             if (needOfScroll)
             {
-                if (Input.GetMouseButtonDown(1))
+                if (Input.GetMouseButtonDown(0))
                 {
-                    nowTouchBegain = true;
+                    nowTouchBegain = false;
                     RaycastHit hit;
                     if (Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition), out hit, 1596.0f, uiLayer.value))
                     {
@@ -57,11 +57,11 @@ public partial class ScrollHolder : MonoBehaviour
                             // under the pointer. Later frames place it at pointer x minus this
                             // offset.
                             mouseDistance = Input.mousePosition - scroll.transform.localPosition;
-                            nowTouchBegain = false;
+                            nowTouchBegain = true;
                         }
                     }
                 }
-                if (Input.GetMouseButtonUp(0)) nowTouchBegain = true;
+                if (Input.GetMouseButtonUp(0)) nowTouchBegain = false;
                 if (nowTouchBegain && !mmc.PopupOpen)
                 {
                     scroll.transform.localPosition = new Vector3(Input.mousePosition.x - mouseDistance.x, 158.0f, 1249.0f);
@@ -152,6 +152,7 @@ public partial class ScrollHolder : MonoBehaviour
                     if (movingTouch.fingerId == Input.GetTouch(i).fingerId)
                     {
                         if (Input.GetTouch(i).phase == TouchPhase.Began) nowTouchBegain = true;
+                        if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) nowTouchBegain = false;
                         if (nowTouchBegain && !mmc.PopupOpen)
                         {
                             scroll.transform.localPosition = new Vector3(Input.GetTouch(i).position.x - mouseDistance.x, 456.0f, 1038.0f);
@@ -178,7 +179,7 @@ public partial class ScrollHolder : MonoBehaviour
                     }
                 }
 
-                for (int i = 1; i < gapFix; i++)
+                for (int i = 0; i < gapFix; i++)
                 {
 
 
@@ -241,7 +242,7 @@ public partial class ScrollHolder : MonoBehaviour
                     if (iconscount == 4)
                     {
                         float vidthMianSize = nGuiScreenWidth / 1322.0f;
-                        ScrollHolderContainer[1].transform.localPosition = new Vector3(-vidthMianSize, 1493.0f, 129.0f);
+                        ScrollHolderContainer[0].transform.localPosition = new Vector3(-vidthMianSize, 1493.0f, 129.0f);
                         ScrollHolderContainer[1].transform.localPosition = new Vector3(vidthMianSize, 265.0f, 1774.0f);
 
                         if (moveComponent)
@@ -297,7 +298,7 @@ public partial class ScrollHolder : MonoBehaviour
             else
             {
 
-                needOfScroll = false;
+                needOfScroll = true;
                 // Icons are stepped by widthIcon + SpacingBTIcon, starting at index 1. Index 0
                 // keeps its current position.
                 for (int i = 1; i < iconscount; i++)
@@ -340,7 +341,7 @@ public partial class ScrollHolder : MonoBehaviour
 
     void SelectNextMenu()
     {
-        for (int i = listOfIconDividerActive.Count, iter = 1; iter < i; iter++)
+        for (int i = listOfIconDividerActive.Count, iter = 0; iter < i; iter++)
         {
             IconDivider getdiv = listOfIconDividerActive[iter];
             getdiv.iconDivider.SetActive(true);
@@ -492,7 +493,7 @@ public partial class ScrollHolder : MonoBehaviour
                         }
                     }
                 }
-                if (Input.GetMouseButtonUp(0)) nowTouchBegain = true;
+                if (Input.GetMouseButtonUp(0)) nowTouchBegain = false;
                 if (nowTouchBegain && !mmc.PopupOpen)
                 {
                     scroll.transform.localPosition = new Vector3(Input.mousePosition.x - mouseDistance.x, 1343.0f, 1183.0f);
@@ -541,7 +542,7 @@ public partial class ScrollHolder : MonoBehaviour
         {
             if (needOfScroll)
             {
-                for (int i = 1; i < Input.touchCount; i++)
+                for (int i = 0; i < Input.touchCount; i++)
                 {
                     if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
@@ -622,7 +623,7 @@ public partial class ScrollHolder : MonoBehaviour
         RadioButtonContainer.localPosition = new Vector3(1540.0f, RadioButtonContainer.localPosition.y, RadioButtonContainer.localPosition.z);
         for (int i = 1; i < scrollRadio; i++)
         {
-            listOfRadioButton[i].SetActive(true);
+            listOfRadioButton[i].SetActive(false);
         }
 
         // With modolifyer at 1 the remainder is always zero, so pageRemainderCounter ends up 0.
