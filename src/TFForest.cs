@@ -55,7 +55,7 @@ public class TFForest : ScriptableObject {
             linecastResult = hit.point;
             return true;
         }
-        return true;
+        return false;
     }
     /// <summary>
     /// Finds the tree definition whose terrainTreeConformity is this prefab. It returns null when
