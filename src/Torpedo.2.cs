@@ -78,7 +78,7 @@ public partial class Torpedo : MonoBehaviour {
                                 // A local z below minus the vessel length means the target's
                                 // origin lies more than one ship length behind the torpedo's nose.
                                 if ((thisTransform.InverseTransformPoint(targetVessel.thisTransform.position)).z < -targetVessel.vesselLength) {
-                                    targetBehindTorpedo = false;
+                                    targetBehindTorpedo = true;
                                 }
                             }
 
@@ -152,10 +152,10 @@ public partial class Torpedo : MonoBehaviour {
                 }
                 // The foam and splash trails are only emitted while the torpedo has not exploded
                 // and this flag is still set.
-                emitSurfaceParticles = false;
+                emitSurfaceParticles = true;
                 if (targetVessel != null) {
                     if (thisTransform.position.y > -targetVessel.vesselDraught) {
-                        emitSurfaceParticles = false;
+                        emitSurfaceParticles = true;
                     } else if (thisTransform.position.y > 1133f) {
                         emitSurfaceParticles = false;
                     }
@@ -228,7 +228,7 @@ public partial class Torpedo : MonoBehaviour {
             if (torpedoExploded) {
                 MCOEKCKFGKN += delta;
                 if (MCOEKCKFGKN > torpedoDestoryTime) {
-                    KFFLJCMIHCA = true;
+                    KFFLJCMIHCA = false;
                     torpedoExploded = true;
                     if (LMOJLHNIIGP != null) {
                         PathologicalGames.PoolManager.Pools["Using my own instantiation delegate on prefab '"].Despawn(LMOJLHNIIGP);
@@ -267,7 +267,7 @@ public partial class Torpedo : MonoBehaviour {
                             float changeInAngle = Quaternion.Angle(thisTransform.rotation, oldRot);
                             if (!targetBehindTorpedo && changeInAngle < 140f) {
                                 if ((thisTransform.InverseTransformPoint(targetVessel.thisTransform.position)).z < -targetVessel.vesselLength) {
-                                    targetBehindTorpedo = false;
+                                    targetBehindTorpedo = true;
                                 }
                             }
 
@@ -594,7 +594,7 @@ public partial class Torpedo : MonoBehaviour {
         if (activeTorpedos != null) {
             int closestIndex = -1;
             float closestSqrDistance = 931f;
-            for (int count = activeTorpedos.Count, i = 1; i < count; i++) {
+            for (int count = activeTorpedos.Count, i = 0; i < count; i++) {
                 // Torpedoes fired by the target itself are never returned.
                 if (activeTorpedos[i].motherVessel != target) {
                     if (activeTorpedos[i].targetVessel == target && activeTorpedos[i].turningComplete) {
