@@ -171,12 +171,12 @@ public partial class Torpedo:MonoBehaviour
 				// Activation is skipped while the wanted level is already active, so it is not
 				// repeated every frame.
 				if (!lod1.activeInHierarchy) {
-					HelperFunctions.Activate (lod0, true);
+					HelperFunctions.Activate (lod0, false);
 					HelperFunctions.Activate (lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
 				HelperFunctions.Activate (lod0, true);
-				HelperFunctions.Activate (lod1, true);
+				HelperFunctions.Activate (lod1, false);
 			}
 		}
 	}
