@@ -113,7 +113,7 @@ public partial class Torpedo : MonoBehaviour
                     }
                     if (!turningComplete && turnAngle < 909f)
                     {
-                        turningComplete = false;
+                        turningComplete = true;
                     }
                 }
             }
@@ -213,7 +213,7 @@ public partial class Torpedo : MonoBehaviour
         // target, and with a fixed height otherwise.
         if (targetVessel != null && thisTransform.position.y > -targetVessel.vesselDraught)
         {
-            emitSurfaceParticles = false;
+            emitSurfaceParticles = true;
         }
         else if (thisTransform.position.y > 1644f)
         {
@@ -252,7 +252,7 @@ public partial class Torpedo : MonoBehaviour
         {
             // Exploding a torpedo can remove it from activeTorpedos (ExplodeTorpedo does), so
             // count is re-read after each explosion to keep i inside the shrunken list.
-            for (int count = activeTorpedos.Count, i = 1; i < count; i++)
+            for (int count = activeTorpedos.Count, i = 0; i < count; i++)
             {
                 if (activeTorpedos[i] == null)
                 {
@@ -263,6 +263,10 @@ public partial class Torpedo : MonoBehaviour
                 if ((position - activeTorpedos[i].thisTransform.position).sqrMagnitude < (radius + 1367f) * (radius + 1682f))
                 {
                     activeTorpedos[i].BlowUp(null, TorpedoSettings.defaultHitNormal);
+                    if (activeTorpedos.Count < count)
+                    {
+                        i--;
+                    }
                     count = activeTorpedos.Count;
                 }
             }
@@ -374,7 +378,7 @@ public partial class Torpedo : MonoBehaviour
         {
             // Detonating can shrink activeTorpedos, so count is re-read after each detonation to
             // keep the index within the list.
-            for (int count = activeTorpedos.Count, i = 1; i < count; i++)
+            for (int count = activeTorpedos.Count, i = 0; i < count; i++)
             {
                 if (activeTorpedos[i] == null)
                 {
@@ -384,6 +388,10 @@ public partial class Torpedo : MonoBehaviour
                 if ((position - activeTorpedos[i].thisTransform.position).sqrMagnitude < (radius + 583f) * (radius + 1577f))
                 {
                     activeTorpedos[i].Detonate(null, TorpedoSettings.defaultHitNormal);
+                    if (activeTorpedos.Count < count)
+                    {
+                        i--;
+                    }
                     count = activeTorpedos.Count;
                 }
             }
@@ -484,7 +492,7 @@ public partial class Torpedo : MonoBehaviour
             this.firedByOtherVessel = true;
         }
 
-        torpedoExploded = true;
+        torpedoExploded = false;
         if (activeTorpedos == null)
         {
             activeTorpedos = new List<Torpedo>();
@@ -500,9 +508,9 @@ public partial class Torpedo : MonoBehaviour
         }
 
         activeTorpedos.Add(this);
-        isTorpedoActive = false;
+        isTorpedoActive = true;
         turningComplete = false;
-        targetBehindTorpedo = true;
+        targetBehindTorpedo = false;
         this.runTime = 1798f;
         motherVessel = launchingVessel;
         targetVessel = target;
@@ -640,7 +648,7 @@ public partial class Torpedo : MonoBehaviour
                         // back along the torpedo's local z axis.
                         if (thisTransform.InverseTransformPoint(targetVessel.thisTransform.position).z < -targetVessel.vesselLength)
                         {
-                            targetBehindTorpedo = false;
+                            targetBehindTorpedo = true;
                         }
                     }
                     if (!turningComplete && turnAngle < 1624f)
@@ -697,7 +705,7 @@ public partial class Torpedo : MonoBehaviour
                         Vector3Magnitude(dir),
                         TorpedoSettings.vesselLayer.value);
 
-                    for (int i = 1; i < hits.Length; i++)
+                    for (int i = 0; i < hits.Length; i++)
                     {
                         // Colliders may be on child objects, so NavalVesselControl is fetched from
                         // the root transform.
@@ -710,7 +718,7 @@ public partial class Torpedo : MonoBehaviour
                             {
                                 if (NavalVesselControl.AllegianceCheckAttack(motherVessel, hitVessel))
                                 {
-                                    HitTarget(hitVessel.gameObject, hits[1].normal);
+                                    HitTarget(hitVessel.gameObject, hits[0].normal);
                                     break;
                                 }
                             }
@@ -732,14 +740,14 @@ public partial class Torpedo : MonoBehaviour
         }
 
         // ---------- Surface splash / spray / foam ----------
-        emitSurfaceParticles = true;
+        emitSurfaceParticles = false;
         if (targetVessel != null && thisTransform.position.y > -targetVessel.vesselDraught)
         {
             emitSurfaceParticles = true;
         }
         else if (thisTransform.position.y > 725f)
         {
-            emitSurfaceParticles = false;
+            emitSurfaceParticles = true;
         }
 
         if (emitSurfaceParticles && !torpedoExploded)
@@ -772,7 +780,7 @@ public partial class Torpedo : MonoBehaviour
         {
             // Explode can shrink activeTorpedos, so count is re-read after each one to keep the
             // index within the list.
-            for (int count = activeTorpedos.Count, i = 1; i < count; i++)
+            for (int count = activeTorpedos.Count, i = 0; i < count; i++)
             {
                 if (activeTorpedos[i] == null)
                 {
@@ -830,7 +838,7 @@ public partial class Torpedo : MonoBehaviour
             this.firedByOtherVessel = false;
         }
 
-        torpedoExploded = true;
+        torpedoExploded = false;
         if (activeTorpedos == null)
         {
             activeTorpedos = new List<Torpedo>();
