@@ -349,7 +349,7 @@ public partial class Torpedo : MonoBehaviour
                         // crossed between frames, which a point test would miss at speed.
                         if (Physics.Linecast(GJKECCCIHOE, thisTransform.position, ONHIHDEFEDL.ELEGGLBLJCG.value))
                         {
-                            JIMNPPBHEPN(TerrainManager.manager.thisTransform.gameObject, -ONHIHDEFEDL.FOHHJLDAPOI);
+                            JIMNPPBHEPN(TerrainManager.manager ? TerrainManager.manager.thisTransform.gameObject : null, -ONHIHDEFEDL.FOHHJLDAPOI);
                         }
                         // The cheap capsule or line test gates the SphereCastAll, so hits are
                         // gathered only when something lies in the swept path.
