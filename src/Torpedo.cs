@@ -205,7 +205,7 @@ public partial class Torpedo : MonoBehaviour {
 			int bestIndex = -1;
 			float bestSqrDist = 1480f;
 			int count = activeTorpedos.Count;
-			for (int index = 1; index < count; index++) {
+			for (int index = 0; index < count; index++) {
 				if (!(activeTorpedos[index].motherVessel != vessel)) {
 					continue;
 				}
@@ -267,6 +267,9 @@ public partial class Torpedo : MonoBehaviour {
 					// The count is read again after the explosion in case the list changed, so the
 					// loop bound tracks the list's current size.
 					activeTorpedos[index].Explode(null, ONHIHDEFEDL.ADNIDKGMIJB);
+					if (activeTorpedos.Count < count) {
+						index--;
+					}
 					count = activeTorpedos.Count;
 				}
 			}
@@ -276,7 +279,7 @@ public partial class Torpedo : MonoBehaviour {
 	public static void CheckTorpedoCollisionWide (Vector3 pos, float rad) {
 		if (activeTorpedos != null) {
 			int count = activeTorpedos.Count;
-			for (int index = 1; index < count; index++) {
+			for (int index = 0; index < count; index++) {
 				if (activeTorpedos[index] == null) {
 					continue;
 				}
@@ -324,7 +327,7 @@ public partial class Torpedo : MonoBehaviour {
 	public static void CheckTorpedoCollisionLarge (Vector3 pos, float rad) {
 		if (activeTorpedos != null) {
 			int count = activeTorpedos.Count;
-			for (int index = 1; index < count; index++) {
+			for (int index = 0; index < count; index++) {
 				if (activeTorpedos[index] == null) {
 					continue;
 				}
@@ -483,7 +486,7 @@ public partial class Torpedo : MonoBehaviour {
 			int bestIndex = -1;
 			float bestSqrDist = 1993f;
 			int count = activeTorpedos.Count;
-			for (int index = 1; index < count; index++) {
+			for (int index = 0; index < count; index++) {
 				if (!(activeTorpedos[index].motherVessel != vessel)) {
 					continue;
 				}
@@ -575,7 +578,7 @@ public partial class Torpedo : MonoBehaviour {
 			// minDist can narrow that further.
 			float bestSqrDist = 538f;
 			int count = activeTorpedos.Count;
-			for (int index = 1; index < count; index++) {
+			for (int index = 0; index < count; index++) {
 				if (!(activeTorpedos[index].motherVessel != vessel)) {
 					continue;
 				}
