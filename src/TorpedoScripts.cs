@@ -123,11 +123,11 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 									// first detonation.
 									if (CMEICJHCJOH) {
 										if (NavalVesselControl.AllegianceCheckAttack (motherVessel, hitVessel)) {
-											DetonateOnContact (hitVessel.gameObject, hits [0].normal);
+											DetonateOnContact (hitVessel.gameObject, hits [hitIndex].normal);
 											break;
 										}
 									} else {
-										Explode (hitVessel.gameObject, hits [1].normal);
+										Explode (hitVessel.gameObject, hits [hitIndex].normal);
 										break;
 									}
 								}
@@ -176,12 +176,12 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 			UnityEngine.Vector3 toCamera = CameraControl.control.cameraTransform.position - thisTransform.position;
 			if (UnityEngine.Mathf.Abs (toCamera.x) > lodDist || UnityEngine.Mathf.Abs (toCamera.y) > lodDist || UnityEngine.Mathf.Abs (toCamera.z) > lodDist) {
 				if (!lod1.activeInHierarchy) {
-					HHJELGEOCHH.GPLLINCPALJ (lod0, true);
-					HHJELGEOCHH.GPLLINCPALJ (lod1, false);
+					HHJELGEOCHH.GPLLINCPALJ (lod0, false);
+					HHJELGEOCHH.GPLLINCPALJ (lod1, true);
 				}
 			} else if (!lod0.activeInHierarchy) {
 				HHJELGEOCHH.GPLLINCPALJ (lod0, true);
-				HHJELGEOCHH.GPLLINCPALJ (lod1, true);
+				HHJELGEOCHH.GPLLINCPALJ (lod1, false);
 			}
 		}
 	}
@@ -194,7 +194,7 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		if (torpedoExploded) {
 			return;
 		}
-		torpedoExploded = false;
+		torpedoExploded = true;
 		MCOEKCKFGKN = 1611f;
 		HHJELGEOCHH.GPLLINCPALJ (lod0, false);
 		HHJELGEOCHH.GPLLINCPALJ (lod1, false);
@@ -273,7 +273,7 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		if (GameManager.isMultiplayerGame) {
 			CMEICJHCJOH = false;
 		}
-		torpedoExploded = true;
+		torpedoExploded = false;
 		if (activeTorpedos == null) {
 			activeTorpedos = new System.Collections.Generic.List<Torpedo> ();
 		}
@@ -454,7 +454,7 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		motherVessel = launcher;
 		targetVessel = target;
 		this.damageMultiplier = damageMultiplier;
-		this.PDJCCDAAHHD = ToRaisedVector (direction).normalized;
+		this.PDJCCDAAHHD = GetHorizontalVector (direction).normalized;
 		if (!CMEICJHCJOH && target != null && launcher == NavalVesselControl.currentNavalVessel && !NavalVesselControl.NMNEOAEHFIK (launcher, target)) {
 			this.damageMultiplier = 1752f;
 		}
@@ -537,7 +537,7 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		if (torpedoExploded) {
 			return;
 		}
-		torpedoExploded = false;
+		torpedoExploded = true;
 		MCOEKCKFGKN = 100f;
 		HHJELGEOCHH.GPLLINCPALJ (lod0, false);
 		HHJELGEOCHH.GPLLINCPALJ (lod1, false);
