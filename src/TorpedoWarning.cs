@@ -74,7 +74,7 @@ public class TorpedoWarning : MonoBehaviour
             // This is a local position, so the value is taken relative to the holder's parent, not
             // in world space.
             torpedoReticlePosHolder.localPosition = position;
-            SwitchReticle(false);
+            SwitchReticle(true);
         }
     }
 
