@@ -112,6 +112,7 @@ public class TypewriterEffect : MonoBehaviour
         mActive = true;
         current = this;
         mWaitForScroll = true;
+        mNextChar = 0f;
     }
 
     void OnDisable()
