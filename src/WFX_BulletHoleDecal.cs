@@ -53,6 +53,10 @@ public class WFX_BulletHoleDecal : MonoBehaviour {
       }
       yield return null;
     }
+    if (deactivate)
+      gameObject.SetActive(false);
+    else
+      Destroy(gameObject);
   }
 
   /// <summary>
