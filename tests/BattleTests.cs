@@ -315,6 +315,22 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
+	public void ConvoyEscortIsNotWonOnceTheEscortedVesselHasSunk()
+	{
+		StartMission(LevelType.ConvoyEscort, 1, VesselClass.FlowerClass);
+		HoldFire();
+		NavalVesselControl convoy = Battle.playerVessels[Battle.playerVessels.Count - 1];
+		Assert.NotSame(Player, convoy);
+		Crash(convoy, 150f);
+		foreach (NavalVesselControl enemy in Battle.enemyVessels)
+		{
+			Crash(enemy, 150f);
+		}
+		Assert.False(RunUntil(() => Hud.gameWonScreenPanel.gameObject.activeInHierarchy, 600));
+		NoExceptions();
+	}
+
+	[Fact]
 	public void TutorialConversationAndCheckPointsLeadToTheNextStoryMission()
 	{
 		StartMission(LevelType.StoryMission, 1);

@@ -118,6 +118,21 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
+	public void AFrontierOfOneLocationOffersItsNeighboursForConquest()
+	{
+		PlayerData save = Veteran();
+		save.playerStratLocs.RemoveAt(0);
+		MainMenuControl menu = Menu(save);
+		menu.PlayButton();
+		Frames(120);
+		List<int> offered = menu.allMissionButton.FindAll(b => b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation).ConvertAll(b => b.thisButtonLevelData.stratLocId);
+		Assert.Contains(0, offered);
+		Assert.Contains(2, offered);
+		Assert.Contains(menu.playerData.currentLevelsData, level => level.stratLocId == 2);
+		NoExceptions();
+	}
+
+	[Fact]
 	public void RepairInAFleetSlotCostsDollarsAndRestoresHealth()
 	{
 		MainMenuControl menu = OpenFleetSelection(Veteran());
