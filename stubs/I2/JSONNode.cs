@@ -42,14 +42,6 @@ namespace I2.Loc.SimpleJSON
 			set { Value = value ? "true" : "false"; }
 		}
 
-		// The accessor names src's string node (HFNMJHAJBBE) calls as methods.
-		public int NFBHDJHHAID() { return AsInt; }
-		public void CLJEBIAIOHG(int value) { AsInt = value; }
-		public float FCMLOCPPMJE() { return AsFloat; }
-		public double GBHKNCEPKIE() { return AsDouble; }
-		public double JDODGOJEMGK() { return AsDouble; }
-		public void LAJFJCCFOEL(double value) { AsDouble = value; }
-
 		public static string Escape(string aText)
 		{
 			StringBuilder result = new StringBuilder();

@@ -256,11 +256,11 @@ namespace I2.Loc.SimpleJSON
 		public virtual void CEAGHANEKKJ(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(AsInt);
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)0);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
@@ -272,7 +272,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.LAJFJCCFOEL(GBHKNCEPKIE());
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
@@ -299,7 +299,7 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
@@ -307,15 +307,15 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)3);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.LAJFJCCFOEL(AsDouble);
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
-				writer.Write(GBHKNCEPKIE());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -342,19 +342,19 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.AsFloat = FCMLOCPPMJE();
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.LAJFJCCFOEL(JDODGOJEMGK());
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(JDODGOJEMGK());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -373,7 +373,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void JGOJMNAMFCF(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(AsInt);
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
@@ -381,7 +381,7 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.AsFloat = FCMLOCPPMJE();
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
@@ -389,11 +389,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.LAJFJCCFOEL(AsDouble);
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
-				writer.Write(JDODGOJEMGK());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -416,7 +416,7 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
@@ -432,7 +432,7 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
-				writer.Write(JDODGOJEMGK());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -450,11 +450,11 @@ namespace I2.Loc.SimpleJSON
 		public virtual void JEOIKIANNDO(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(AsInt);
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
@@ -462,11 +462,11 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.LAJFJCCFOEL(AsDouble);
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)7);
@@ -492,15 +492,15 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
-			probe.AsFloat = FCMLOCPPMJE();
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
@@ -527,11 +527,11 @@ namespace I2.Loc.SimpleJSON
 		public virtual void ONJBKDKICIO(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.AsInt = NFBHDJHHAID();
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
@@ -539,7 +539,7 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
@@ -547,7 +547,7 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(GBHKNCEPKIE());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -566,7 +566,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void NNOMCGMDHDE(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.AsInt = NFBHDJHHAID();
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
@@ -578,15 +578,15 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.AsDouble = GBHKNCEPKIE();
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)6);
-				writer.Write(GBHKNCEPKIE());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -604,7 +604,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void CBMAMABHKDH(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(AsInt);
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
@@ -612,19 +612,19 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.AsFloat = FCMLOCPPMJE();
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)2);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.LAJFJCCFOEL(AsDouble);
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
-				writer.Write(GBHKNCEPKIE());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -643,7 +643,7 @@ namespace I2.Loc.SimpleJSON
 		public virtual void DBABLHNHIMD(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(NFBHDJHHAID());
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
@@ -659,11 +659,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.AsDouble = GBHKNCEPKIE();
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)3);
-				writer.Write(JDODGOJEMGK());
+				writer.Write(AsDouble);
 				return;
 			}
 
@@ -682,11 +682,11 @@ namespace I2.Loc.SimpleJSON
 		public virtual void JPKLMCFJCAA(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(NFBHDJHHAID());
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
@@ -694,11 +694,11 @@ namespace I2.Loc.SimpleJSON
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)1);
-				writer.Write(FCMLOCPPMJE());
+				writer.Write(AsFloat);
 				return;
 			}
 
-			probe.LAJFJCCFOEL(JDODGOJEMGK());
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)8);
@@ -721,15 +721,15 @@ namespace I2.Loc.SimpleJSON
 		public virtual void ANBIGCHJPFG(System.IO.BinaryWriter writer)
 		{
 			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
-			probe.CLJEBIAIOHG(AsInt);
+			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)5);
-				writer.Write(NFBHDJHHAID());
+				writer.Write(AsInt);
 				return;
 			}
 
-			probe.AsFloat = FCMLOCPPMJE();
+			probe.AsFloat = AsFloat;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
@@ -737,11 +737,11 @@ namespace I2.Loc.SimpleJSON
 				return;
 			}
 
-			probe.LAJFJCCFOEL(AsDouble);
+			probe.AsDouble = AsDouble;
 			if (probe.m_Data == m_Data)
 			{
 				writer.Write((byte)4);
-				writer.Write(JDODGOJEMGK());
+				writer.Write(AsDouble);
 				return;
 			}
 
