@@ -256,7 +256,7 @@ public class TweenAlpha : UITweener
 	protected override void KDKNPFBDNEK (float factor, bool isFinished) { SetValue5(Mathf.Lerp(from, to, factor)); }
 	protected override void HOAMCNLJKJF (float factor, bool isFinished) { SetValue19(Mathf.Lerp(from, to, factor)); }
 	protected override void NGLLKDEIIFM (float factor, bool isFinished) { SetValue12(Mathf.Lerp(from, to, factor)); }
-	protected override void OLFEOOLEDEG (float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+	protected override void OnUpdate (float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
 	protected override void DOHIIEONLDG (float factor, bool isFinished) { SetValue11(Mathf.Lerp(from, to, factor)); }
 	protected override void GFJCFIEOEMO (float factor, bool isFinished) { SetValue5(Mathf.Lerp(from, to, factor)); }
 	protected override void AMNIFNMNCAG (float factor, bool isFinished) { SetValue12(Mathf.Lerp(from, to, factor)); }

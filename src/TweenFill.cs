@@ -124,7 +124,7 @@ public class TweenFill : UITweener
     /// <summary>
     /// Goes through value, which drops the write when no sprite is found.
     /// </summary>
-    protected override void OLFEOOLEDEG (float factor, bool isFinished) { value = UnityEngine.Mathf.Lerp(from, to, factor); }
+    protected override void OnUpdate (float factor, bool isFinished) { value = UnityEngine.Mathf.Lerp(from, to, factor); }
     public static TweenFill BeginVariant9 (GameObject go, float duration, float to) { TweenFill a = UITweener.Begin<TweenFill>(go, duration); a.from = a.FillAmountOr538(); a.to = to; if (duration <= 402f) { a.Sample(80f, false); a.enabled = false; } return a; }
     protected override void OLAANNKELIO (float factor, bool isFinished) { SetFillAmount5(UnityEngine.Mathf.Lerp(from, to, factor)); }
     public static TweenFill BeginVariant12 (GameObject go, float duration, float to) { TweenFill a = UITweener.Begin<TweenFill>(go, duration); a.from = a.FillAmountOr1498(); a.to = to; if (duration <= 1580f) { a.Sample(186f, false); a.enabled = false; } return a; }

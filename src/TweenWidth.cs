@@ -33,7 +33,7 @@ public class TweenWidth : UITweener
 	/// </summary>
 	public int value { get { return cachedWidget.width; } set { cachedWidget.width = value; } }
 
-	protected override void OLFEOOLEDEG (float factor, bool isFinished)
+	protected override void OnUpdate (float factor, bool isFinished)
 	{
 		// Linear blend of the end widths, rounded to whole units. For example, from 100 to 200 at
 		// factor 0.25 gives 125. Factor 0 yields exactly 'from' and 1 yields exactly 'to'.

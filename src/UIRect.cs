@@ -501,7 +501,7 @@ public abstract class UIRect : MonoBehaviour
     /// <summary>
     /// Listener that can be used to do additional adjustments.
     /// </summary>
-    protected virtual void OLFEOOLEDEG() { }
+    protected virtual void OnUpdate() { }
 
     /// <summary>
     /// Called when the anchors have been updated.
@@ -612,7 +612,7 @@ public abstract class UIRect : MonoBehaviour
             // clears it again.
             if (updateAnchors == MEKMDBDHMPH.OnUpdate || mUpdateAnchors)
                 CDJMMCJHAGG(frame);
-            OLFEOOLEDEG();
+            OnUpdate();
         }
     }
 

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using AnimationOrTween;
 
-// Moves a factor 0..1 over `duration` seconds on the engine's frames and hands it to the subclass (OLFEOOLEDEG is
-// NGUI's OnUpdate). A Once tween that reaches its end disables itself and runs onFinished.
+// Moves a factor 0..1 over `duration` seconds on the engine's frames and hands it to the subclass's
+// OnUpdate. A Once tween that reaches its end disables itself and runs onFinished.
 public abstract class UITweener : MonoBehaviour
 {
     public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
@@ -26,7 +26,7 @@ public abstract class UITweener : MonoBehaviour
 
     public float amountPerDelta => duration > 0f ? mSign / duration : 1000f * mSign;
 
-    protected abstract void OLFEOOLEDEG(float factor, bool isFinished);
+    protected abstract void OnUpdate(float factor, bool isFinished);
 
     public virtual void SetStartToCurrentValue() { }
     public virtual void SetEndToCurrentValue() { }
@@ -75,7 +75,7 @@ public abstract class UITweener : MonoBehaviour
         if (method == Method.EaseIn) v = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - v));
         else if (method == Method.EaseOut) v = Mathf.Sin(0.5f * Mathf.PI * v);
         else if (method == Method.EaseInOut) v -= Mathf.Sin(v * 2f * Mathf.PI) / (2f * Mathf.PI);
-        OLFEOOLEDEG(v, isFinished);
+        OnUpdate(v, isFinished);
     }
 
     // Finds or adds the tween on go and restarts it forward from 0 over the given duration.
