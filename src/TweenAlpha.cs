@@ -86,7 +86,7 @@ public class TweenAlpha : UITweener
 	/// </summary>
 	float ReadAlpha (float fallback)
 	{
-		if (mRect != null) return mRect.LCOMJCFGAHH;
+		if (mRect != null) return mRect.alpha;
 		if (mSr != null) return mSr.color.a;
 		return mMat != null ? mMat.color.a : fallback;
 	}
@@ -98,7 +98,7 @@ public class TweenAlpha : UITweener
 	{
 		if (mRect != null)
 		{
-			mRect.LCOMJCFGAHH = val;
+			mRect.alpha = val;
 		}
 		else if (mSr != null)
 		{

@@ -10,7 +10,7 @@ public abstract class UIRect : MonoBehaviour
     /// OnStart = once on start.
     /// </summary>
 
-    public MEKMDBDHMPH updateAnchors = MEKMDBDHMPH.OnUpdate;
+    public AnchorUpdate updateAnchors = AnchorUpdate.OnUpdate;
 
     /// <summary>
     /// Target used to anchor the left side.
@@ -62,31 +62,31 @@ public abstract class UIRect : MonoBehaviour
     [NonSerialized]
     public float finalAlpha = 1f;
 
-    public abstract float LCOMJCFGAHH { get; set; }
+    public abstract float alpha { get; set; }
 
     /// <summary>
     /// Game object gets cached at the first request.
     /// </summary>
 
-    public GameObject JNBMNLEDGFF { get { if (mGo == null) mGo = gameObject; return mGo; } }
+    public GameObject cachedGameObject { get { if (mGo == null) mGo = gameObject; return mGo; } }
 
     /// <summary>
     /// Transform gets cached at the first request.
     /// </summary>
 
-    public Transform AMAGNKDMAAI { get { if (mTrans == null) mTrans = transform; return mTrans; } }
+    public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
 
     /// <summary>
     /// Camera used to draw widgets using this panel.
     /// </summary>
 
-    public Camera JHBFGGFCPEI { get { if (!mAnchorsCached) ResetAnchors(); return mCam; } }
+    public Camera anchorCamera { get { if (!mAnchorsCached) ResetAnchors(); return mCam; } }
 
     /// <summary>
     /// Whether this panel has been anchored to specific scene widgets.
     /// </summary>
 
-    public bool IHIOIAGKLAB
+    public bool isFullyAnchored
     {
         get
         {
@@ -100,16 +100,16 @@ public abstract class UIRect : MonoBehaviour
     /// Whether there are any anchors set for the widget.
     /// </summary>
 
-    public virtual bool GKLJAKDHPCK { get { return leftAnchor.target || rightAnchor.target; } }
+    public virtual bool isAnchoredHorizontally { get { return leftAnchor.target || rightAnchor.target; } }
 
-    public virtual bool FLGMLLCINFJ { get { return bottomAnchor.target || topAnchor.target; } }
+    public virtual bool isAnchoredVertically { get { return bottomAnchor.target || topAnchor.target; } }
 
-    public virtual bool OHFDIIFLLIM { get { return true; } }
+    public virtual bool canBeAnchored { get { return true; } }
 
     /// <summary>
     /// Parent rectangle, if any.
     /// </summary>
-    public UIRect LLMJDACPEOM
+    public UIRect parent
     {
         get
         {
@@ -118,7 +118,7 @@ public abstract class UIRect : MonoBehaviour
             if (!mParentFound)
             {
                 mParentFound = true;
-                mParent = NGUITools.FindInParents<UIRect>(AMAGNKDMAAI.parent);
+                mParent = NGUITools.FindInParents<UIRect>(cachedTransform.parent);
             }
             return mParent;
         }
@@ -128,18 +128,18 @@ public abstract class UIRect : MonoBehaviour
     /// Root rectangle (usually the panel) that's used to anchor the widget, if any.
     /// </summary>
 
-    public UIRoot NAJMNIACKFA
+    public UIRoot root
     {
         get
         {
             // Rects with a parent always return the parent's root. Only the topmost rect runs and
             // caches its own lookup.
-            if (LLMJDACPEOM != null)
-                return mParent.NAJMNIACKFA;
+            if (parent != null)
+                return mParent.root;
             if (!mRootSet)
             {
                 mRootSet = true;
-                mRoot = NGUITools.FindInParents<UIRoot>(AMAGNKDMAAI);
+                mRoot = NGUITools.FindInParents<UIRoot>(cachedTransform);
             }
             return mRoot;
         }
@@ -149,32 +149,32 @@ public abstract class UIRect : MonoBehaviour
     /// Whether this anchored rectangle should be repositioned.
     /// </summary>
 
-    public bool PNCEAEEBBEI
+    public bool isAnchored
     {
         get
         {
-            // True when any side has a target, gated by the virtual OHFDIIFLLIM.
+            // True when any side has a target, gated by the virtual canBeAnchored.
             return (leftAnchor.target ||
                 rightAnchor.target ||
                 topAnchor.target ||
-                bottomAnchor.target) && OHFDIIFLLIM;
+                bottomAnchor.target) && canBeAnchored;
         }
     }
 
     /// <summary>
     /// Distance from the camera to the plane of this rectangle.
     /// </summary>
-    protected float MPNIMFFIEAE
+    protected float cameraRayDistance
     {
         get
         {
             // Returns 0 when this rect has no camera.
-            if (JHBFGGFCPEI == null) return 0f;
+            if (anchorCamera == null) return 0f;
             // Perspective camera: cast the camera's forward ray onto the rect's plane, whose
             // normal is the rect's back direction.
             if (!mCam.orthographic)
             {
-                Transform t = AMAGNKDMAAI;
+                Transform t = cachedTransform;
                 Transform ct = mCam.transform;
                 Plane p = new Plane(t.rotation * Vector3.back, t.position);
                 Ray r = new Ray(ct.position, ct.rotation * Vector3.forward);
@@ -214,36 +214,36 @@ public abstract class UIRect : MonoBehaviour
     {
         // With a camera, the sides come from NGUITools.GetSides. Without one, all four
         // entries are the rect's own position.
-        if (JHBFGGFCPEI != null)
-            return NGUITools.GetSides(mCam, MPNIMFFIEAE, relativeTo);
+        if (anchorCamera != null)
+            return NGUITools.GetSides(mCam, cameraRayDistance, relativeTo);
 
-        Vector3 pos = AMAGNKDMAAI.position;
+        Vector3 pos = cachedTransform.position;
         for (int i = 0; i < 4; ++i)
-            OHEIGDEACNF[i] = pos;
+            mSides[i] = pos;
         if (relativeTo != null)
             for (int i = 0; i < 4; ++i)
-                OHEIGDEACNF[i] = relativeTo.InverseTransformPoint(OHEIGDEACNF[i]);
+                mSides[i] = relativeTo.InverseTransformPoint(mSides[i]);
         // Returns the shared static buffer. Callers must copy the values before the next GetSides
         // call that takes this path.
-        return OHEIGDEACNF;
+        return mSides;
     }
 
     /// <summary>
     /// One buffer shared by every UIRect. It is overwritten on each call that has no camera.
     /// </summary>
-    protected static Vector3[] OHEIGDEACNF = new Vector3[4];
+    protected static Vector3[] mSides = new Vector3[4];
 
     /// <summary>
     /// Convenience function that returns the anchor target's position in local coordinates.
     /// </summary>
 
-    protected Vector3 PPMFICIAJEO(AnchorPoint anchor, Transform trans)
+    protected Vector3 GetLocalPos(AnchorPoint anchor, Transform trans)
     {
         // Falls back to the current local position unless both this rect and the anchor have a
         // camera. targetCam is only set for a non-null target, so target is read only in that
         // case.
-        if (JHBFGGFCPEI == null || anchor.targetCam == null)
-            return AMAGNKDMAAI.localPosition;
+        if (anchorCamera == null || anchor.targetCam == null)
+            return cachedTransform.localPosition;
 
         Rect rect = anchor.targetCam.rect;
         Vector3 pos = anchor.targetCam.WorldToViewportPoint(anchor.target.position);
@@ -382,7 +382,7 @@ public abstract class UIRect : MonoBehaviour
     public void SetAnchor(float left, int leftOffset, float bottom, int bottomOffset, float right, int rightOffset, float top, int topOffset)
     {
         // Anchors to this rect's own parent transform, which is null for a root object.
-        Transform t = AMAGNKDMAAI.parent;
+        Transform t = cachedTransform.parent;
         leftAnchor.target = t;
         rightAnchor.target = t;
         topAnchor.target = t;
@@ -428,7 +428,7 @@ public abstract class UIRect : MonoBehaviour
         topAnchor.rect = topAnchor.target ? topAnchor.target.GetComponent<UIRect>() : null;
         // Uses the camera for this object's layer. Anchor targets may be on other layers and get
         // their own camera below.
-        mCam = NGUITools.FindCameraForLayer(JNBMNLEDGFF.layer);
+        mCam = NGUITools.FindCameraForLayer(cachedGameObject.layer);
         FindCameraFor(leftAnchor);
         FindCameraFor(bottomAnchor);
         FindCameraFor(rightAnchor);
@@ -455,7 +455,7 @@ public abstract class UIRect : MonoBehaviour
     private void FindCameraFor(AnchorPoint ap)
     {
         // A target with a UIRect is measured through its own sides, so it gets no camera. A plain
-        // transform gets the camera for its layer. PPMFICIAJEO returns the current local position
+        // transform gets the camera for its layer. GetLocalPos returns the current local position
         // whenever targetCam is null.
         if (ap.target == null || ap.rect != null)
         {
@@ -475,7 +475,7 @@ public abstract class UIRect : MonoBehaviour
         // The parent is found again straight away. The children lists change only when the parent
         // really differs, so an unchanged parent is never added twice.
         mParentFound = false;
-        UIRect p = NGUITools.FindInParents<UIRect>(AMAGNKDMAAI.parent);
+        UIRect p = NGUITools.FindInParents<UIRect>(cachedTransform.parent);
         if (mParent != p)
         {
             if (mParent) mParent.mChildren.Remove(this);
@@ -491,7 +491,7 @@ public abstract class UIRect : MonoBehaviour
     /// Unity stores enum fields by their integer value, so reordering these members changes what
     /// saved objects load as.
     /// </summary>
-    public enum MEKMDBDHMPH
+    public enum AnchorUpdate
     {
         OnEnable,
         OnUpdate,
@@ -506,7 +506,7 @@ public abstract class UIRect : MonoBehaviour
     /// <summary>
     /// Called when the anchors have been updated.
     /// </summary>
-    protected abstract void JBGLILOIKOC();
+    protected abstract void OnAnchor();
 
     public abstract void SetRect(float x, float y, float width, float height);
 
@@ -514,13 +514,13 @@ public abstract class UIRect : MonoBehaviour
     /// Abstract Start functionality that must be defined.
     /// </summary>
 
-    protected abstract void EJCAJCFBAGJ();
+    protected abstract void OnStart();
 
     public abstract float CalculateFinalAlpha(int frameID);
 
-    public abstract UnityEngine.Vector3[] LCGPKJEJDID { get; }
+    public abstract UnityEngine.Vector3[] localCorners { get; }
 
-    public abstract UnityEngine.Vector3[] IJNDEEHMCKE { get; }
+    public abstract UnityEngine.Vector3[] worldCorners { get; }
 
     protected virtual void OnEnable()
     {
@@ -530,7 +530,7 @@ public abstract class UIRect : MonoBehaviour
 
         // Only OnEnable mode drops the anchor caches here. The other modes keep whatever
         // ResetAnchors last built.
-        if (updateAnchors == UIRect.MEKMDBDHMPH.OnEnable)
+        if (updateAnchors == UIRect.AnchorUpdate.OnEnable)
         {
             mAnchorsCached = false;
             mUpdateAnchors = true;
@@ -553,7 +553,7 @@ public abstract class UIRect : MonoBehaviour
         mChanged = true;
         mRootSet = false;
         mParentFound = false;
-        if (LLMJDACPEOM != null)
+        if (parent != null)
             mParent.mChildren.Add(this);
     }
 
@@ -586,11 +586,11 @@ public abstract class UIRect : MonoBehaviour
 
     protected void Start()
     {
-        // mStarted is set before FBHFNDHBNGJ so a later OnEnable re-registers. EJCAJCFBAGJ runs
+        // mStarted is set before FBHFNDHBNGJ so a later OnEnable re-registers. OnStart runs
         // last, once the parent link is in place.
         mStarted = true;
         FBHFNDHBNGJ();
-        EJCAJCFBAGJ();
+        OnStart();
     }
 
     /// <summary>
@@ -610,7 +610,7 @@ public abstract class UIRect : MonoBehaviour
             // In OnUpdate mode the pass runs every frame. In OnEnable and OnStart modes it runs
             // only while mUpdateAnchors is set, by ResetAnchors or UpdateAnchors, and CDJMMCJHAGG
             // clears it again.
-            if (updateAnchors == MEKMDBDHMPH.OnUpdate || mUpdateAnchors)
+            if (updateAnchors == AnchorUpdate.OnUpdate || mUpdateAnchors)
                 CDJMMCJHAGG(frame);
             OnUpdate();
         }
@@ -636,7 +636,7 @@ public abstract class UIRect : MonoBehaviour
         {
             left = true;
             // Update the target rect first so its sides are current for this frame when
-            // JBGLILOIKOC reads them. The frame check keeps each target to one anchor pass per
+            // OnAnchor reads them. The frame check keeps each target to one anchor pass per
             // frame, however many rects anchor to it.
             if (leftAnchor.rect != null && leftAnchor.rect.mUpdateFrame != frame)
                 leftAnchor.rect.Update();
@@ -663,9 +663,9 @@ public abstract class UIRect : MonoBehaviour
                 topAnchor.rect.Update();
         }
 
-        // JBGLILOIKOC runs only if at least one side has a target. The flags record presence only.
+        // OnAnchor runs only if at least one side has a target. The flags record presence only.
         if (left || bottom || right || top)
-            JBGLILOIKOC();
+            OnAnchor();
     }
 
     /// <summary>
@@ -675,10 +675,10 @@ public abstract class UIRect : MonoBehaviour
     public void UpdateAnchors()
     {
         // Should we update from anchors?
-        if (PNCEAEEBBEI)
+        if (isAnchored)
         {
             // Clearing the frame stamp forces a pass even if one already ran this frame. Nothing
-            // happens without a target or when OHFDIIFLLIM is false.
+            // happens without a target or when canBeAnchored is false.
             mUpdateFrame = -1;
             mUpdateAnchors = true;
             CDJMMCJHAGG(UnityEngine.Time.frameCount);

@@ -249,7 +249,7 @@ public static class NGUIMath
         foreach (UIWidget w in content.GetComponentsInChildren<UIWidget>())
         {
             if (!w.enabled) continue;
-            foreach (Vector3 corner in w.IJNDEEHMCKE)
+            foreach (Vector3 corner in w.worldCorners)
             {
                 Vector3 p = relativeTo.InverseTransformPoint(corner);
                 if (!any) { b = new Bounds(p, Vector3.zero); any = true; }

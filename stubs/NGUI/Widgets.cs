@@ -13,8 +13,7 @@ public class UIWidget : UIRect
     public int height { get => mHeight; set { if (mHeight != value) { mHeight = value; mChanged = true; } } }
     public int depth { get => mDepth; set { if (mDepth != value) { mDepth = value; mChanged = true; } } }
     public Color color { get => mColor; set { if (mColor != value) { mColor = value; mChanged = true; } } }
-    public float alpha { get => mColor.a; set { if (mColor.a != value) { mColor.a = value; mChanged = true; } } }
-    public override float LCOMJCFGAHH { get => alpha; set => alpha = value; }
+    public override float alpha { get => mColor.a; set { if (mColor.a != value) { mColor.a = value; mChanged = true; } } }
 
     public void SetDirty() { mChanged = true; }
     public void AdjustDepth(int delta) { depth += delta; }
@@ -33,14 +32,14 @@ public class UIWidget : UIRect
 
     public override float CalculateFinalAlpha(int frameID)
     {
-        UIRect p = LLMJDACPEOM;
+        UIRect p = parent;
         finalAlpha = (p != null ? p.CalculateFinalAlpha(frameID) : 1f) * mColor.a;
         return finalAlpha;
     }
 
     // Corners in NGUI order: bottom-left, top-left, top-right, bottom-right.
-    public override Vector3[] LCGPKJEJDID => Corners(0f, 0f, mWidth, mHeight, null);
-    public override Vector3[] IJNDEEHMCKE => Corners(0f, 0f, mWidth, mHeight, AMAGNKDMAAI);
+    public override Vector3[] localCorners => Corners(0f, 0f, mWidth, mHeight, null);
+    public override Vector3[] worldCorners => Corners(0f, 0f, mWidth, mHeight, cachedTransform);
 
     internal static Vector3[] Corners(float cx, float cy, float w, float h, Transform toWorld)
     {
@@ -53,7 +52,7 @@ public class UIWidget : UIRect
     // Midpoints of the left, top, right and bottom edges.
     public override Vector3[] GetSides(Transform relativeTo)
     {
-        Vector3[] c = IJNDEEHMCKE;
+        Vector3[] c = worldCorners;
         Vector3[] s = { (c[0] + c[1]) * 0.5f, (c[1] + c[2]) * 0.5f, (c[2] + c[3]) * 0.5f, (c[3] + c[0]) * 0.5f };
         if (relativeTo != null) for (int i = 0; i < 4; ++i) s[i] = relativeTo.InverseTransformPoint(s[i]);
         return s;
@@ -61,7 +60,7 @@ public class UIWidget : UIRect
 
     public Bounds CalculateBounds(Transform relativeParent)
     {
-        Vector3[] c = IJNDEEHMCKE;
+        Vector3[] c = worldCorners;
         Bounds b = new Bounds();
         for (int i = 0; i < 4; ++i)
         {
@@ -74,22 +73,22 @@ public class UIWidget : UIRect
     // x, y: the bottom-left corner in the parent's space.
     public override void SetRect(float x, float y, float width, float height)
     {
-        Vector3 lp = AMAGNKDMAAI.localPosition;
-        AMAGNKDMAAI.localPosition = new Vector3(x + width * 0.5f, y + height * 0.5f, lp.z);
+        Vector3 lp = cachedTransform.localPosition;
+        cachedTransform.localPosition = new Vector3(x + width * 0.5f, y + height * 0.5f, lp.z);
         this.width = Mathf.RoundToInt(width);
         this.height = Mathf.RoundToInt(height);
     }
 
-    protected override void JBGLILOIKOC()
+    protected override void OnAnchor()
     {
-        Vector3 lp = AMAGNKDMAAI.localPosition;
+        Vector3 lp = cachedTransform.localPosition;
         AnchorTo(this, lp.x - mWidth * 0.5f, lp.y - mHeight * 0.5f, mWidth, mHeight);
     }
 
     // Moves each anchored edge to its target's edge (relative 0..1 between the target's sides) plus the offset.
     internal static void AnchorTo(UIRect r, float x, float y, float w, float h)
     {
-        Transform parent = r.AMAGNKDMAAI.parent;
+        Transform parent = r.cachedTransform.parent;
         float l = Edge(r.leftAnchor, parent, x, true), rt = Edge(r.rightAnchor, parent, x + w, true);
         float b = Edge(r.bottomAnchor, parent, y, false), t = Edge(r.topAnchor, parent, y + h, false);
         r.SetRect(l, b, rt - l, t - b);
@@ -105,7 +104,7 @@ public class UIWidget : UIRect
         return (horizontal ? p.x : p.y) + a.absolute;
     }
 
-    protected override void EJCAJCFBAGJ() { }
+    protected override void OnStart() { }
 }
 
 public class UIBasicSprite : UIWidget
@@ -159,8 +158,7 @@ public class UIPanel : UIRect
     // How far a sliding panel has come in, 0..1; a panel that does not slide stays at 1.
     public float currXPos = 1f;
 
-    public float alpha { get => mAlpha; set { float v = Mathf.Clamp01(value); if (mAlpha != v) { mAlpha = v; mChanged = true; } } }
-    public override float LCOMJCFGAHH { get => alpha; set => alpha = value; }
+    public override float alpha { get => mAlpha; set { float v = Mathf.Clamp01(value); if (mAlpha != v) { mAlpha = v; mChanged = true; } } }
 
     // Centre x, y and size z, w of the clip area.
     public Vector4 clipRange { get => mClip; set { mClip = value; mChanged = true; } }
@@ -168,23 +166,23 @@ public class UIPanel : UIRect
 
     public override float CalculateFinalAlpha(int frameID)
     {
-        UIRect p = LLMJDACPEOM;
+        UIRect p = parent;
         finalAlpha = (p != null ? p.CalculateFinalAlpha(frameID) : 1f) * mAlpha;
         return finalAlpha;
     }
 
-    public override Vector3[] LCGPKJEJDID { get { Vector4 r = finalClipRegion; return UIWidget.Corners(r.x, r.y, r.z, r.w, null); } }
-    public override Vector3[] IJNDEEHMCKE { get { Vector4 r = finalClipRegion; return UIWidget.Corners(r.x, r.y, r.z, r.w, AMAGNKDMAAI); } }
+    public override Vector3[] localCorners { get { Vector4 r = finalClipRegion; return UIWidget.Corners(r.x, r.y, r.z, r.w, null); } }
+    public override Vector3[] worldCorners { get { Vector4 r = finalClipRegion; return UIWidget.Corners(r.x, r.y, r.z, r.w, cachedTransform); } }
 
     public override void SetRect(float x, float y, float width, float height) { clipRange = new Vector4(x + width * 0.5f, y + height * 0.5f, width, height); }
 
-    protected override void JBGLILOIKOC()
+    protected override void OnAnchor()
     {
         Vector4 r = finalClipRegion;
         UIWidget.AnchorTo(this, r.x - r.z * 0.5f, r.y - r.w * 0.5f, r.z, r.w);
     }
 
-    protected override void EJCAJCFBAGJ() { }
+    protected override void OnStart() { }
 }
 
 public class UIRoot : MonoBehaviour
