@@ -536,7 +536,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 	}
 
-	// Copied from DeckGunShell.7.cs (left out of the build), field names as in this file.
+	// Copied from DeckGunShell.LaunchParameters.cs (left out of the build), field names as in this file.
 	public void UpdateDeckGunShellParameters(NavalVesselControl motherVessel, NavalVesselControl foeVessel, Vector3 shipTarget, float shellDamageMultiplier, float launchVelocity, GameObject crosshairIndicator, Vector3 launchPosition, double throwOffset)
 	{
 		exploded = false;
@@ -585,7 +585,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 	}
 
-	// Copied from DeckGunShell.6.cs (left out of the build), names as in this file.
+	// Copied from DeckGunShell.FlightAndLod.cs (left out of the build), names as in this file.
 	void UpdateShellFlight(float deltaTime, bool updateCollisionCheck) {
 		if(surfaceExplosion != null && exploded && !surfaceExplosionParticles.isPlaying) {
 			PathologicalGames.PoolManager.Pools["AboveWaterExplosionEffect"].Despawn(surfaceExplosion);
@@ -674,7 +674,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 	}
 
-	// Copied from DeckGunShell.4.cs (left out of the build), names as in this file.
+	// Copied from DeckGunShell.Explode.cs (left out of the build), names as in this file.
 	public void Explode (Transform collidedTransform, Vector3 explosionDir) {
 		if (exploded) {
 			return;
@@ -767,7 +767,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 	}
 
-	// Copied from DeckGunShell.6.cs (left out of the build), names as in this file.
+	// Copied from DeckGunShell.FlightAndLod.cs (left out of the build), names as in this file.
 	void UpdateLODVisibility() {
 		if(exploded) {
 			if(lod1.activeInHierarchy) {
