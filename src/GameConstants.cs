@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The game's constants that no file of src declared. New values join G (ExplosionEffect.7.cs);
+// The game's constants that no file of src declared. New values join G (G.DataAndConstants.cs);
 // the holders below keep the names the decompiled files read them under and take every value
 // from G, so each constant has one definition.
 
