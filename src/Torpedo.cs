@@ -689,7 +689,7 @@ public partial class Torpedo : MonoBehaviour {
 	Transform explosionEffectAboveWater, explosionEffectUnderWater;
 	ParticleSystem aboveWaterExplosionParticles, underWaterExplosionParticles;
 	float explodedTimer, DMHNLHGDFAE;
-	// Copied from Torpedo.3.cs (left out of the build), names as in this file.
+	// Copied from Torpedo.ThreatSearch.cs (left out of the build), names as in this file.
     void Update()
 	{
 		UpdateTorpedo(Time.deltaTime, true);
@@ -895,7 +895,7 @@ public partial class Torpedo : MonoBehaviour {
         return null;
     }
 
-	// Copied from Torpedo.4.cs (left out of the build), names as in this file.
+	// Copied from Torpedo.Explode.cs (left out of the build), names as in this file.
 	public void Explode (GameObject hitObject, Vector3 impactVelocity)
 	{
 		if (torpedoExploded) return;
@@ -957,7 +957,7 @@ public partial class Torpedo : MonoBehaviour {
 		}
 	}
 
-	// Copied from Torpedo.7.cs (left out of the build), names as in this file.
+	// Copied from Torpedo.LaunchParameters.cs (left out of the build), names as in this file.
     public void UpdateTorpedoParameters(NavalVesselControl motherVessel, NavalVesselControl targetVessel, float torpedoDepth, Vector3 dir, float yaw, double shipSpeed)
     {
         lowDetailExplosion = motherVessel != NavalVesselControl.currentNavalVessel;
@@ -1014,12 +1014,12 @@ public partial class Torpedo : MonoBehaviour {
         }
     }
 
-	// Copied from TorpedoScripts.cs (left out of the build), names as in this file.
+	// Copied from Torpedo.LaunchVariants.cs (left out of the build), names as in this file.
 	public static UnityEngine.Vector3 GetHorizontalVector (UnityEngine.Vector3 vector) {
 		return new UnityEngine.Vector3 (vector.x, 0f, vector.z);
 	}
 
-	// Copied from Torpedo.6.cs (left out of the build), names as in this file.
+	// Copied from Torpedo.Detonation.cs (left out of the build), names as in this file.
     public static float Vector3Distance(Vector3 a, Vector3 b)
     {
         if (SqrtHelper.helper)
