@@ -926,7 +926,7 @@ public partial class MapManager : MonoBehaviour
         isVesselSelectable = false;
     }
 
-    // From MapManager.6.cs, which stays out of the build; DetermineMapState shows the plotted path with it.
+    // From MapManager.FrameUpdate.cs, which stays out of the build; DetermineMapState shows the plotted path with it.
     void UpdateMapPath(NavalVesselControl nvControl)
     {
         //first see if map size has changed
