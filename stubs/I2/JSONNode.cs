@@ -1,4 +1,4 @@
-// Stand-in for I2 Localization's SimpleJSON (not a rebuild): JSONNode, the base of src's JSONArray and string node (HFNMJHAJBBE).
+// Stand-in for I2 Localization's SimpleJSON (not a rebuild): JSONNode, the base of src's JSONArray and string node (JSONData).
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

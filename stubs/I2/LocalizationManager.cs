@@ -29,7 +29,7 @@ namespace I2.Loc
 				Debug.LogWarning("I2 Localization: no '" + SourceName + "' CSV text in Resources; no languages loaded.");
 				return;
 			}
-			List<string[]> rows = NBKBKPBMAAI.LLCLGNKJKGH(csv.text.Replace("\r\n", "\n"), ',');
+			List<string[]> rows = LocalizationReader.ReadCSV(csv.text.Replace("\r\n", "\n"), ',');
 			if (rows.Count == 0) return;
 			string[] header = rows[0];
 			for (int col = 1; col < header.Length; col++)

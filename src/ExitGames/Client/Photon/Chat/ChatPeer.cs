@@ -7,7 +7,7 @@ namespace ExitGames.Client.Photon.Chat
     /// protocol and swaps in the Unity web-socket implementation when one is compiled in. Requests
     /// go out through OpCustom as byte-keyed parameter dictionaries.
     /// </summary>
-    public class ICDGKOJCIPB : PhotonPeer
+    public class ChatPeer : PhotonPeer
     {
         /// <summary>
         /// Host used by GetNameServerAddress for every transport. Only the scheme prefix and the
@@ -804,7 +804,7 @@ namespace ExitGames.Client.Photon.Chat
         /// The static constructor runs before the first instance is created or the table is read,
         /// so every address builder sees a filled table.
         /// </summary>
-        static ICDGKOJCIPB()
+        static ChatPeer()
         {
             ProtocolToNameServerPort = new System.Collections.Generic.Dictionary<ConnectionProtocol, int>();
             ProtocolToNameServerPort[ConnectionProtocol.Udp] = 5058;
@@ -822,7 +822,7 @@ namespace ExitGames.Client.Photon.Chat
         /// ConfigUnitySockets runs after the base constructor has set the protocol and before any
         /// Connect call, so the socket type is in place for the first connection.
         /// </summary>
-        public ICDGKOJCIPB(IPhotonPeerListener listener, ConnectionProtocol protocol) : base(listener, protocol)
+        public ChatPeer(IPhotonPeerListener listener, ConnectionProtocol protocol) : base(listener, protocol)
         {
             this.ConfigUnitySockets();
         }

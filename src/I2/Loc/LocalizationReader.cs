@@ -10,13 +10,13 @@ namespace I2.Loc
 	/// Holds no fields. Every member is static and works only on its arguments and the files they
 	/// name.
 	/// </summary>
-	public class NBKBKPBMAAI
+	public class LocalizationReader
 	{
 		/// <summary>
 		/// Splits the whole text into rows of cells, and ReadQuotedRow moves index forward. Empty
 		/// text gives an empty list.
 		/// </summary>
-		public static List<string[]> LLCLGNKJKGH( string text, char separator = ',' )
+		public static List<string[]> ReadCSV( string text, char separator = ',' )
 		{
 			int index = 0;
 

@@ -5,7 +5,7 @@ namespace I2.Loc.SimpleJSON
 	/// <summary>
 	/// Represenation of a string value in the JSON file
 	/// </summary>
-	public class HFNMJHAJBBE : JSONNode
+	public class JSONData : JSONNode
 	{
 		/// <summary>
 		/// This is the raw, unquoted text of the node. Reads return m_Data as stored, and writes
@@ -33,7 +33,7 @@ namespace I2.Loc.SimpleJSON
 		/// <summary>
 		/// Stores the given string as is, including null or empty.
 		/// </summary>
-		public HFNMJHAJBBE(string value)
+		public JSONData(string value)
 		{
 			m_Data = value;
 		}
@@ -43,7 +43,7 @@ namespace I2.Loc.SimpleJSON
 		/// inherited AsInt member, so the stored text is whatever that member produces from
 		/// the int.
 		/// </summary>
-		public HFNMJHAJBBE(int value)
+		public JSONData(int value)
 		{
 			AsInt = value;
 		}
@@ -52,7 +52,7 @@ namespace I2.Loc.SimpleJSON
 		/// Goes through the inherited AsFloat member, so the stored text depends on that
 		/// member's float handling, not on this class.
 		/// </summary>
-		public HFNMJHAJBBE(float value)
+		public JSONData(float value)
 		{
 			AsFloat = value;
 		}
@@ -61,7 +61,7 @@ namespace I2.Loc.SimpleJSON
 		/// Goes through the inherited AsDouble member, so the stored text depends on that
 		/// member's double handling, not on this class.
 		/// </summary>
-		public HFNMJHAJBBE(double value)
+		public JSONData(double value)
 		{
 			AsDouble = value;
 		}
@@ -70,7 +70,7 @@ namespace I2.Loc.SimpleJSON
 		/// Goes through the inherited AsBool member, so the stored text depends on that
 		/// member's bool handling, not on this class.
 		/// </summary>
-		public HFNMJHAJBBE(bool value)
+		public JSONData(bool value)
 		{
 			AsBool = value;
 		}
@@ -198,7 +198,7 @@ namespace I2.Loc.SimpleJSON
 			// A separate scratch node is used so that the trial conversions never overwrite this
 			// node's own text. It starts from string.Empty rather than null so the comparisons
 			// below always have a value on the probe side.
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			// The first match wins, and int is tried before float, double and bool. If a text
 			// passes more than one check, reordering these blocks changes which tag and payload
 			// size are written.
@@ -255,7 +255,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void CEAGHANEKKJ(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -294,7 +294,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void FNDJKJCKKND(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -333,7 +333,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void APLLEKDHKAJ(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -372,7 +372,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void JGOJMNAMFCF(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -411,7 +411,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void HMBNPONFKEN(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -449,7 +449,7 @@ namespace I2.Loc.SimpleJSON
 		}
 		public virtual void JEOIKIANNDO(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -487,7 +487,7 @@ namespace I2.Loc.SimpleJSON
 		}
 		public virtual void OILMPPECOEN(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -526,7 +526,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void ONJBKDKICIO(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -565,7 +565,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void NNOMCGMDHDE(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -603,7 +603,7 @@ namespace I2.Loc.SimpleJSON
 		}
 		public virtual void CBMAMABHKDH(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -642,7 +642,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void DBABLHNHIMD(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -681,7 +681,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void JPKLMCFJCAA(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
@@ -720,7 +720,7 @@ namespace I2.Loc.SimpleJSON
 
 		public virtual void ANBIGCHJPFG(System.IO.BinaryWriter writer)
 		{
-			HFNMJHAJBBE probe = new HFNMJHAJBBE(string.Empty);
+			JSONData probe = new JSONData(string.Empty);
 			probe.AsInt = AsInt;
 			if (probe.m_Data == m_Data)
 			{
