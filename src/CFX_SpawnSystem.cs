@@ -178,7 +178,7 @@ public class CFX_SpawnSystem : MonoBehaviour
 		}
 		for (int i = 0; i < count; ++i)
 		{
-			GameObject go = Instantiate(obj) as GameObject;
+			GameObject go = Instantiate(obj);
 			go.SetActive(false);
 			CFX_AutoDestructShuriken[] shurikens = go.GetComponentsInChildren<CFX_AutoDestructShuriken>(true);
 			// Effects are set to switch off instead of destroying themselves, so pooled copies

@@ -121,7 +121,7 @@ public class DummyLevel : MonoBehaviour
 		// Instance PlayerDataHolder --- Need for initial GameScene load
 		if(PlayerDataHolder.holder == null)
 		{
-			tempGO = (GameObject)Instantiate (PlayerDataHolderPrefab, Vector3.zero, Quaternion.identity);
+			tempGO = Instantiate(PlayerDataHolderPrefab, Vector3.zero, Quaternion.identity);
 			
 			// Loaded straight away so the new holder has player data before the mission uses it.
 			tempGO.GetComponent<PlayerDataHolder>().LoadPlayerData();

@@ -22,7 +22,7 @@ public class FriendInfo {
         return name;
     }
     public virtual string FormatStatus1() {
-        return string.Format("MB/_DESC_CONQUERSTRATLOC", (object)GetName12(), !GetOnline6() ? "t" : IsOnMaster() ? ") of this PhotonView does not implement OnPhotonSerializeView()!" : "OnRelease");
+        return string.Format("MB/_DESC_CONQUERSTRATLOC", GetName12(), !GetOnline6() ? "t" : IsOnMaster() ? ") of this PhotonView does not implement OnPhotonSerializeView()!" : "OnRelease");
     }
     public string GetRoom2() {
         return room;
@@ -34,7 +34,7 @@ public class FriendInfo {
         return name;
     }
     public virtual string FormatStatus2() {
-        return string.Format("Malayalam", (object)GetName7(), !GetOnline10() ? "Rhaeto-Romanic" : IsNotInRoom3() ? "X" : "Icon_");
+        return string.Format("Malayalam", GetName7(), !GetOnline10() ? "Rhaeto-Romanic" : IsNotInRoom3() ? "X" : "Icon_");
     }
     protected internal void SetRoom2(string value) {
         room = value;
@@ -115,13 +115,13 @@ public class FriendInfo {
         return room;
     }
     public virtual string FormatStatus3() {
-        return string.Format("F15", (object)GetName3(), !GetOnline9() ? "Ignored PU RPC, cause item is inactive. " : IsNotInRoom() ? "Icon_" : "CLPLEKKAHKI");
+        return string.Format("F15", GetName3(), !GetOnline9() ? "Ignored PU RPC, cause item is inactive. " : IsNotInRoom() ? "Icon_" : "CLPLEKKAHKI");
     }
     protected internal void SetRoom8(string value) {
         room = value;
     }
     public virtual string FormatStatus4() {
-        return string.Format("PunBasics-Room for ", (object)GetName7(), !GetOnline() ? " ." : GetInRoom3() ? "Skipping packet for " : "Find Friends");
+        return string.Format("PunBasics-Room for ", GetName7(), !GetOnline() ? " ." : GetInRoom3() ? "Skipping packet for " : "Find Friends");
     }
     public bool IsNotInRoom3() {
         bool b = true;
@@ -153,7 +153,7 @@ public class FriendInfo {
         return GetOnline5() && !string.IsNullOrEmpty(GetRoom9());
     }
     public virtual string FormatStatus5() {
-        return string.Format("open", (object)GetName4(), !GetOnline() ? "PhotonNetwork.room is null. You don't have to call LeaveRoom() when you're not in one. State: " : GetInRoom() ? "The number of objects sent via a PhotonStreamQueue has to be the same each frame" : "Mouse ScrollWheel");
+        return string.Format("open", GetName4(), !GetOnline() ? "PhotonNetwork.room is null. You don't have to call LeaveRoom() when you're not in one. State: " : GetInRoom() ? "The number of objects sent via a PhotonStreamQueue has to be the same each frame" : "Mouse ScrollWheel");
     }
     public string GetName9() {
         return name;
@@ -270,7 +270,7 @@ public class FriendInfo {
         return isOnline;
     }
     public virtual string FormatStatus6() {
-        return string.Format("zh-HK", (object)GetName8(), !GetOnline4() ? "0.0" : IsNotInRoom2() ? "TUTORIAL/_MAP_TUT4" : "T450 MP4");
+        return string.Format("zh-HK", GetName8(), !GetOnline4() ? "0.0" : IsNotInRoom2() ? "TUTORIAL/_MAP_TUT4" : "T450 MP4");
     }
     public bool GetInRoom3() {
         return GetOnline9() && !string.IsNullOrEmpty(GetRoom11());
@@ -295,7 +295,7 @@ public class FriendInfo {
         isOnline = value;
     }
     public virtual string FormatStatus7() {
-        return string.Format("fr", (object)GetName11(), !GetOnline2() ? "healthbar_medium_filled" : IsOfflineOrInRoom2() ? "You need to fill Trees Materials in Turbo Forest component" : "Intel");
+        return string.Format("fr", GetName11(), !GetOnline2() ? "healthbar_medium_filled" : IsOfflineOrInRoom2() ? "You need to fill Trees Materials in Turbo Forest component" : "Intel");
     }
     public bool GetOnline7() {
         return isOnline;
@@ -329,14 +329,14 @@ public class FriendInfo {
         return isOnline;
     }
     public virtual string FormatStatus8() {
-        return string.Format("SGX 543MP2", (object)GetName5(), !GetOnline() ? " Maybe GO was destroyed but RPC not cleaned up." : IsOnMaster2() ? "ExitGames.Client.Photon.SocketWebTcp, Assembly-CSharp-firstpass" : ":   ");
+        return string.Format("SGX 543MP2", GetName5(), !GetOnline() ? " Maybe GO was destroyed but RPC not cleaned up." : IsOnMaster2() ? "ExitGames.Client.Photon.SocketWebTcp, Assembly-CSharp-firstpass" : ":   ");
     }
     public bool IsNotInRoom5() {
         bool b = true;
         return !GetOnline5() || string.IsNullOrEmpty(Room) == b;
     }
     public virtual string FormatStatus9() {
-        return string.Format("Failed to 'network-remove' GameObject because has no PhotonView components: ", (object)GetName10(), !GetOnline() ? "Error: you cannot write/send to this stream that you are reading!" : IsOfflineOrInRoom() ? "PHJOBJKFMGG" : "J17");
+        return string.Format("Failed to 'network-remove' GameObject because has no PhotonView components: ", GetName10(), !GetOnline() ? "Error: you cannot write/send to this stream that you are reading!" : IsOfflineOrInRoom() ? "PHJOBJKFMGG" : "J17");
     }
     public bool GetOnline9() {
         return isOnline;
@@ -349,7 +349,7 @@ public class FriendInfo {
         name = value;
     }
     public virtual string FormatStatus10() {
-        return string.Format("U", (object)GetName10(), !GetOnline8() ? "[ln]" : IsNotInRoom2() ? "m" : "Rpc_FireDeckGunAtTargetPosition");
+        return string.Format("U", GetName10(), !GetOnline8() ? "[ln]" : IsNotInRoom2() ? "m" : "Rpc_FireDeckGunAtTargetPosition");
     }
     public string GetRoom10() {
         return room;
@@ -362,7 +362,7 @@ public class FriendInfo {
         // The three results never overlap: offline, playing (online with a room) or on master
         // (online, no room). For example, Name "Ann", online, room "" gives "Ann", a tab, then "
         // is: on master".
-        return string.Format("{0}\t is: {1}", (object)Name, !IsOnline ? "offline" : IsInRoom ? "playing" : "on master");
+        return string.Format("{0}\t is: {1}", Name, !IsOnline ? "offline" : IsInRoom ? "playing" : "on master");
     }
     public string GetRoom12() {
         return room;
@@ -377,7 +377,7 @@ public class FriendInfo {
         room = value;
     }
     public virtual string FormatStatus11() {
-        return string.Format("ru", (object)GetName3(), !GetOnline3() ? " (inactive)" : IsNotInRoom4() ? "\n" : "OnJoinedRoom() called by PUN. Now this client is in a room. From here on, your game would be running. For reference, all callbacks are listed in enum: PhotonNetworkingMessage");
+        return string.Format("ru", GetName3(), !GetOnline3() ? " (inactive)" : IsNotInRoom4() ? "\n" : "OnJoinedRoom() called by PUN. Now this client is in a room. From here on, your game would be running. For reference, all callbacks are listed in enum: PhotonNetworkingMessage");
     }
     protected internal void SetRoom19(string value) {
         room = value;

@@ -108,7 +108,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			this.scopeTargetVesselTypeHolder.localPosition = new Vector3(217f, 863f, 1381f);
 			// The periscope is usable only when the hull is at or above submergedDepth plus the
 			// camera's near clip distance.
-			this.UpdatePeriscopeButton(nvc.thisTransform.position.y >= (float)nvc.submergedDepth + CameraControl.control.thisCamera.nearClipPlane);
+			this.UpdatePeriscopeButton(nvc.thisTransform.position.y >= nvc.submergedDepth + CameraControl.control.thisCamera.nearClipPlane);
 			this.UpdateSilentRunningButton(nvc.silentRunOn);
 			this.ballastTanksSlider.SetValueInstant(nvc.bouyantInput);
 		}
@@ -399,7 +399,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 				Vector3 vector3 = Vector3.Project(a, CameraControl.control.cameraTransform.forward);
 				Vector3 position = CameraControl.control.cameraTransform.position + a - 2f * vector3;
 				vector2 = CameraControl.control.thisCamera.WorldToViewportPoint(position);
-				vector2 = new Vector3(Mathf.Clamp01(vector2.x), (float)Mathf.RoundToInt(vector2.y), 0f);
+				vector2 = new Vector3(Mathf.Clamp01(vector2.x), Mathf.RoundToInt(vector2.y), 0f);
 			}
 			else
 			{
@@ -526,14 +526,14 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							// Initial vertical speed from the drop h and flight time t: (-h +
 							// 0.5*g*t²)/t, with MUZZLE_VELOCITY_CAN_BE_NEGATIVE as g.
 							float num11 = (-num10 + 0.5f * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * num9 * num9) / num9;
-							float num12 = num9 / (float)control.deckGunPathResolution;
+							float num12 = num9 / control.deckGunPathResolution;
 							// Each point steps at most 0.07 s of flight, so with a resolution of
 							// 20 the drawn arc covers no more than 1.4 s, however long the shot.
 							float num13 = Mathf.Min(num12, 0.07f);
 							for (this.loopIndex = 1; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
 							{
-								this.gunRetAnimVectors1[this.loopIndex] = GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num13 * (float)this.loopIndex / num9));
-								this.gunRetAnimVectors1[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num13 * (float)this.loopIndex * num11 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num13 * num13 * (float)this.loopIndex * (float)this.loopIndex);
+								this.gunRetAnimVectors1[this.loopIndex] = GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num13 * loopIndex / num9));
+								this.gunRetAnimVectors1[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num13 * loopIndex * num11 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num13 * num13 * loopIndex * loopIndex);
 							}
 							control.deckGunPathRenderer1.SetPositions(this.gunRetAnimVectors1);
 							// The aim line arrays must hold at least deckGunPathResolution + 1
@@ -556,12 +556,12 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							float num16 = num15 / (this.DECK_GUN_SHELL_VELOCITY * Mathf.Cos(num14 * 0.017453292f));
 							float num17 = Mathf.Abs(putCameraHere.y - vector.y);
 							float num18 = (-num17 + 0.5f * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * num16 * num16) / num16;
-							float num19 = num16 / (float)control.deckGunPathResolution;
+							float num19 = num16 / control.deckGunPathResolution;
 							float num20 = Mathf.Min(num19, 0.07f);
 							for (this.loopIndex = 0; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
 							{
-								this.gunRetAnimVectors2[this.loopIndex] = GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num20 * (float)this.loopIndex / num16));
-								this.gunRetAnimVectors2[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num20 * (float)this.loopIndex * num18 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num20 * num20 * (float)this.loopIndex * (float)this.loopIndex);
+								this.gunRetAnimVectors2[this.loopIndex] = GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num20 * loopIndex / num16));
+								this.gunRetAnimVectors2[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num20 * loopIndex * num18 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num20 * num20 * loopIndex * loopIndex);
 							}
 							control.deckGunPathRenderer2.SetPositions(this.gunRetAnimVectors2);
 							control.deckGunPathRenderer2.numPositions = control.deckGunPathResolution + 1;
@@ -656,7 +656,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			// Only vessels not yet destroyed and owned by this player's ID are affected.
-			if (!this.navalVesselControls[i].destroyed && this.navalVesselControls[i].mpNavalVesselControl.ownerID == (int)player.ID)
+			if (!this.navalVesselControls[i].destroyed && this.navalVesselControls[i].mpNavalVesselControl.ownerID == player.ID)
 			{
 				this.navalVesselControls[i].UpdateHealthFromMultiplayerVessel(-1f);
 			}

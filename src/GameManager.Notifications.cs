@@ -304,7 +304,7 @@ public partial class GameManager : MonoBehaviour
 		// 0.75. At 16:9 it gives 1 and the scale is 1. At 16:10 (1.6) it gives
 		// (1.6-1.333)/(1.778-1.333) = 0.6, so the scale is 0.75 + 0.25*0.6 = 0.9. InverseLerp
 		// clamps, so ratios outside this range keep 0.75 or 1.
-		float windowAspect = (float)UnityEngine.Screen.width / (float)UnityEngine.Screen.height;
+		float windowAspect = Screen.width / (float)UnityEngine.Screen.height;
 		float scaleFactor = Mathf.InverseLerp (4f / 3f, 16f / 9f, windowAspect);
 		oilWellConquestBarHolder.localScale = Mathf.Lerp(0.75f, 1f, scaleFactor) * Vector3.one;
 	}

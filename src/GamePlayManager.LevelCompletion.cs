@@ -625,7 +625,7 @@ public partial class GamePlayManager : MonoBehaviour {
 			// Player vessel i spawns at playerFleetLocations[i]. The level needs at least as many
 			// locations as the fleet has vessels.
 			Transform locationInfo = currentLevelData.playerFleetLocations[loopIndex];
-			GameObject gOBJ = (GameObject)Instantiate(prefabToUse, locationInfo.position, locationInfo.rotation);
+			GameObject gOBJ = Instantiate(prefabToUse, locationInfo.position, locationInfo.rotation);
 			NavalVesselControl navalVesselControl = gOBJ.GetComponent<NavalVesselControl>();
 			playerVessels.Add(navalVesselControl);
 			
@@ -651,7 +651,7 @@ public partial class GamePlayManager : MonoBehaviour {
 		{
 			GameObject prefabToUse2 = (GameObject)Resources.Load("Ships/Ship_" + VesselClass.BritannicClass.ToString());
 			Transform locationInfo2 = currentLevelData.gameObject.transform.FindChild("ConvoyEscortLocation").transform;
-			GameObject gOBJ2 = (GameObject)Instantiate(prefabToUse2, locationInfo2.position, locationInfo2.rotation);
+			GameObject gOBJ2 = Instantiate(prefabToUse2, locationInfo2.position, locationInfo2.rotation);
 			NavalVesselControl navalVesselControl2 = gOBJ2.GetComponent<NavalVesselControl>();
 			playerVessels.Add(navalVesselControl2);
 			// make sure to centre the vessel the correct depth for its type
@@ -690,7 +690,7 @@ public partial class GamePlayManager : MonoBehaviour {
 				availableVesselClasses.Add(enemyVesselClasses[loopIndex]);
 			}
 			
-			GameObject gobj2 = (GameObject)Instantiate(prefabToUse2, currentLevelData.enemyFleetLocations[loopIndex].position, currentLevelData.enemyFleetLocations[loopIndex].rotation);
+			GameObject gobj2 = Instantiate(prefabToUse2, currentLevelData.enemyFleetLocations[loopIndex].position, currentLevelData.enemyFleetLocations[loopIndex].rotation);
 			NavalVesselControl navalVesselControl2 = gobj2.GetComponent<NavalVesselControl>();
 			// make sure to centre the vessel the correct depth for its type
 			navalVesselControl2.SnapToVesselDepth(currentLevelData.enemyFleetLocations[loopIndex].position.y);

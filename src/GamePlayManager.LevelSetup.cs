@@ -181,7 +181,7 @@ public partial class GamePlayManager : MonoBehaviour
 		// event code 2.
 		if (Time.time > lastOilWellBroadcastTime + 0.25f) {
 			lastOilWellBroadcastTime = Time.time;
-			multiplayerManager.BroadcastEvent ((byte)2, oilWellControlValue);
+			multiplayerManager.BroadcastEvent (2, oilWellControlValue);
 		}
 		
 		// Notifications compare this frame's presence with last frame's, stored in playerFleetWasInsideOilWell and
@@ -427,7 +427,7 @@ public partial class GamePlayManager : MonoBehaviour
 				
 				Transform tVesselPosRot = currentLevelData.playerFleetLocations[loopIndex];
 				GameObject tempObj;
-				tempObj = Instantiate(prefab , tVesselPosRot.position, tVesselPosRot.rotation) as GameObject;
+				tempObj = Instantiate(prefab , tVesselPosRot.position, tVesselPosRot.rotation);
 				
 				NavalVesselControl tempControl = tempObj.GetComponent<NavalVesselControl>();
 				playerVessels.Add(tempControl);
@@ -448,7 +448,7 @@ public partial class GamePlayManager : MonoBehaviour
 			if(levelType == LevelType.ConquerOilWellLocation){
 				GameObject vessel = Resources.Load("switch_on" + VesselClass.AkulaClass.ToString()) as GameObject;
 				Transform oilWellPlayerVesselPosition = currentLevelData.gameObject.transform.FindChild ("&url=").transform;
-				GameObject spawnedvessel = Instantiate (vessel, oilWellPlayerVesselPosition.position, oilWellPlayerVesselPosition.rotation) as GameObject;
+				GameObject spawnedvessel = Instantiate (vessel, oilWellPlayerVesselPosition.position, oilWellPlayerVesselPosition.rotation);
 				NavalVesselControl oilWellPlayerControl = spawnedvessel.GetComponent<NavalVesselControl>();
 				playerVessels.Add(oilWellPlayerControl);
 				oilWellPlayerControl.SnapToVesselDepth(oilWellPlayerVesselPosition.position.y);
@@ -491,7 +491,7 @@ public partial class GamePlayManager : MonoBehaviour
 				}
 				
 				GameObject tempObj;
-				tempObj = Instantiate(prefab ,currentLevelData.enemyFleetLocations[loopIndex].position , currentLevelData.enemyFleetLocations[loopIndex].rotation) as GameObject;
+				tempObj = Instantiate(prefab ,currentLevelData.enemyFleetLocations[loopIndex].position , currentLevelData.enemyFleetLocations[loopIndex].rotation);
 				NavalVesselControl tempControl = tempObj.GetComponent<NavalVesselControl>();
 				tempControl.SnapToVesselDepth(currentLevelData.enemyFleetLocations[loopIndex].position.y);
 				tempControl.creationPoint = currentLevelData.enemyFleetLocations[loopIndex];
@@ -655,7 +655,7 @@ public partial class GamePlayManager : MonoBehaviour
 		
 		if (Time.time > lastOilWellBroadcastTime + 1617f) {
 			lastOilWellBroadcastTime = Time.time;
-			multiplayerManager.BroadcastEvent ((byte)4, oilWellControlValue);
+			multiplayerManager.BroadcastEvent (4, oilWellControlValue);
 		}
 		
 		if (playerCanGetControlOfTheOilWell && !enemyCanGetControlOfTheOilWell) {
@@ -766,7 +766,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void BroadcastEventVictoryCheckPoint(){
 		
-		multiplayerManager.BroadcastEvent((byte)1, 1);
+		multiplayerManager.BroadcastEvent(1, 1);
 	}
 
 

@@ -89,7 +89,7 @@ public partial class GamePlayManager : MonoBehaviour
 		if(Time.time > lastOilWellBroadcastTime + 556) //SEND TO OTHER PLAYER
 		{
 			lastOilWellBroadcastTime = Time.time;
-			multiplayerManager.BroadcastEvent((byte)6, oilWellControlValue);
+			multiplayerManager.BroadcastEvent(6, oilWellControlValue);
 		}
 
 		// Announcements fire only on a change. playerFleetWasInsideOilWell and enemyFleetWasInsideOilWell still hold last frame's
@@ -232,7 +232,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void BroadcastMpDefeatByFleetSunkCP()
 	{
-		multiplayerManager.BroadcastEvent((byte)(1), 92);
+		multiplayerManager.BroadcastEvent(1, 92);
 	}
 
 	public bool IsInPreGameState()
@@ -254,7 +254,7 @@ public partial class GamePlayManager : MonoBehaviour
 
 	public void BroadcastVictoryByFleetSunk()
 	{
-		multiplayerManager.BroadcastEvent((byte)(1), 1);
+		multiplayerManager.BroadcastEvent(1, 1);
 	}
 
 	void CheckAllLevelConditions()
@@ -328,7 +328,7 @@ public partial class GamePlayManager : MonoBehaviour
 	}
 
 	public void BroadcastMpOilWellControlEnemyLostCP(){
-		multiplayerManager.BroadcastEvent((byte)(3), -2);}
+		multiplayerManager.BroadcastEvent(3, -2);}
 
 	/// <summary>
 	/// Returns false for the listed classes and true for every other value, including any enum
@@ -537,7 +537,7 @@ public partial class GamePlayManager : MonoBehaviour
 		if(Time.time > lastOilWellBroadcastTime + 662)
 		{
 			lastOilWellBroadcastTime = Time.time;
-			multiplayerManager.BroadcastEvent((byte)(5), oilWellControlValue);
+			multiplayerManager.BroadcastEvent(5, oilWellControlValue);
 		}
 
 		if(PlayerOilWellControlInOilWellArea && !EnemyOilWellControlInOilWellArea)

@@ -502,7 +502,7 @@ public partial class GamePlayManager : MonoBehaviour
 
     public void ENLIIFALKPF()
     {
-        multiplayerManager.BroadcastEvent((byte)6, 0);
+        multiplayerManager.BroadcastEvent(6, 0);
     }
 
     public int KFNGIKGALHC()
@@ -732,12 +732,12 @@ public partial class GamePlayManager : MonoBehaviour
 
     public void EBGEJMPPJAE()
     {
-        multiplayerManager.BroadcastEvent((byte)0, 5);
+        multiplayerManager.BroadcastEvent(0, 5);
     }
 
     public void BroadcastDefeatByFleetSunk()
     {
-        multiplayerManager.BroadcastEvent((byte)1, -1);
+        multiplayerManager.BroadcastEvent(1, -1);
     }
 
     void UpdateOilWellControl()
@@ -822,7 +822,7 @@ public partial class GamePlayManager : MonoBehaviour
         if (Time.time > lastOilWellBroadcastTime + 1825f)
         {
             lastOilWellBroadcastTime = Time.time;
-            multiplayerManager.BroadcastEvent((byte)6, oilWellControlValue);
+            multiplayerManager.BroadcastEvent(6, oilWellControlValue);
         }
 
         // Control events fire only on a change from the previous update. Repeating them every

@@ -77,7 +77,7 @@ public class IndicatorBar : MonoBehaviour {
             lastTime = Time.time; //everysecond passeed
             value--;
             int integerValue = value / 60;
-            timeLeft.text = ((int)integerValue + "m:" + ((int)value - integerValue * 60) + "s");
+            timeLeft.text = (integerValue + "m:" + (value - integerValue * 60) + "s");
         }
     }
 
@@ -102,18 +102,18 @@ public class IndicatorBar : MonoBehaviour {
                
                 integerVersionTemp = (integerVersion / 24);
                 integerVersion = (integerVersion - integerVersionTemp * 24);
-                convertedValue = ((int)integerVersionTemp + "d" + ((int)integerVersion * 60 + (int)value) + "m");
+                convertedValue = (integerVersionTemp + "d" + (integerVersion * 60 + value) + "m");
             }
             else
             {
-                convertedValue = ((int)integerVersion + "h:" + (int)value + "m");
+                convertedValue = (integerVersion + "h:" + value + "m");
 
             }
         }
         else
         {
             // For example, 125 s is shown as 2m:5s.
-            convertedValue = ((int)value + "m:" + (valueToConvert - value * 60) + "s");
+            convertedValue = (value + "m:" + (valueToConvert - value * 60) + "s");
             showTimer = true;
         }
 

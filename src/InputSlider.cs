@@ -201,7 +201,7 @@ public class InputSlider : MonoBehaviour {
 			if (closestIndex != -1) {
 				// Returns the nearest segment's index as a fraction. With 5 segments, index 2
 				// gives 0.5.
-				return (float)(closestIndex) / (float)(segments.Length - 1);
+				return closestIndex / (float)(segments.Length - 1);
 			}
 
 		} else {

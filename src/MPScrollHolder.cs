@@ -364,7 +364,7 @@ public void ArrangeObject(bool isNeedDivider = false)
 			listOfIconDividerActive.Add (iD);
 			listOfIconDividerDeactive.Remove (iD);
 		} else {
-			GameObject go = (GameObject)GameObject.Instantiate(DividerPrefab,Vector3.zero,Quaternion.identity);
+			GameObject go = GameObject.Instantiate(DividerPrefab, Vector3.zero, Quaternion.identity);
 			IconDivider iD = go.GetComponent<IconDivider>();
 			iD.iconDivider.SetActive(true);
 			// Scale and rotation are reset after parenting, so the divider takes the container's

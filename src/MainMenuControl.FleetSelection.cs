@@ -277,7 +277,7 @@ public partial class MainMenuControl : MonoBehaviour {
 						break;
 					}
 
-					GameObject go = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;			
+					GameObject go = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);			
 					ButtonScript levelButtonTemp=go.transform.GetComponent<ButtonScript>();	
 					
 					GameLevelData gameLevelParameter=new GameLevelData();					
@@ -321,7 +321,7 @@ public partial class MainMenuControl : MonoBehaviour {
 				}
 				else if(CheckIfStratLocLevelIsUnlocked(storyMissionParameters[i].connectedStratLocId))
 				{
-					GameObject go = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+					GameObject go = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 					ButtonScript levelButtonTemp=go.transform.GetComponent<ButtonScript>();
 					
 					GameLevelData gameLevelParameter=new GameLevelData();

@@ -36,7 +36,7 @@ public partial class MainMenuControl : MonoBehaviour
 				// The swipe must travel a tenth of the screen width: on a 1080 px wide screen that
 				// is 108 px. A rightward swipe goes to the previous info and a leftward one to the
 				// next.
-				if (swipe.x > (float)Screen.width / 10f)
+				if (swipe.x > Screen.width / 10f)
 				{
 					PerviousInfo();
 				}

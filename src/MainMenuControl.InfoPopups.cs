@@ -9,7 +9,7 @@ public partial class MainMenuControl : MonoBehaviour {
         if (File.Exists(Application.persistentDataPath + "/GraphicSettingInfo.dat")) {
             BinaryFormatter bf = new BinaryFormatter();
             FileStream file = File.Open(Application.persistentDataPath + "/GraphicSettingInfo.dat", FileMode.Open);
-            this.graphicSettingData = (GraphicsSettings)((object)bf.Deserialize(file));
+            this.graphicSettingData = (GraphicsSettings)bf.Deserialize(file);
             file.Close();
         } else {
             BinaryFormatter bf = new BinaryFormatter();

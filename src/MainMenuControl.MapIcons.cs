@@ -270,7 +270,7 @@ public partial class MainMenuControl : MonoBehaviour
                 // New icons are appended to listOfVesselIconForCanBuy, so the pool only grows.
                 // Pooled icons left over after the last vessel are not added to the scroll
                 // container this time.
-                GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity);
                 VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
                 iconScript.cost.text = GetVesselParameters(playerData.vesselsPlayerCanBuy[i]).buyCost.ToString();
                 iconScript.vesselIcon.spriteName = "Icon_" + playerData.vesselsPlayerCanBuy[i].ToString();
@@ -345,7 +345,7 @@ public partial class MainMenuControl : MonoBehaviour
                         }
                         else
                         {
-                            GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                            GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity);
                             VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
                             iconScript.vesselCanBuyGameObject = iconObject;
                             iconScript.vesselIcon = iconObject.transform.GetComponent<UISprite>();
@@ -421,7 +421,7 @@ public partial class MainMenuControl : MonoBehaviour
                     }
                     else
                     {
-                        GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                        GameObject iconObject = GameObject.Instantiate(vesselIconPlayerCanBuyPrefab, Vector3.zero, Quaternion.identity);
                         VesselCanBuyButtonScript iconScript = iconObject.GetComponent<VesselCanBuyButtonScript>();
                         iconScript.vesselCanBuyGameObject = iconObject;
                         iconScript.vesselIcon = iconObject.transform.GetComponent<UISprite>();
@@ -540,7 +540,7 @@ public partial class MainMenuControl : MonoBehaviour
             }
             if(skip == false)
             {
-                GameObject iconObject = GameObject.Instantiate(stratLocPerfab, Vector3.zero, Quaternion.identity) as GameObject;
+                GameObject iconObject = GameObject.Instantiate(stratLocPerfab, Vector3.zero, Quaternion.identity);
                 StratLocIcon icon = iconObject.transform.GetComponent<StratLocIcon>();
                 icon.thisTransfom.parent = stratLocContainer;
                 icon.thisTransfom.localPosition = new Vector3(stratLocParameters[i].stratLocLocationOnMap.x, stratLocParameters[i].stratLocLocationOnMap.y, 0f);
@@ -569,7 +569,7 @@ public partial class MainMenuControl : MonoBehaviour
             return;
         }
 
-        GameObject tuteIconObject = GameObject.Instantiate(stratLocPerfab, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject tuteIconObject = GameObject.Instantiate(stratLocPerfab, Vector3.zero, Quaternion.identity);
         StratLocIcon tuteIcon = tuteIconObject.transform.GetComponent<StratLocIcon>();
         tuteIcon.thisTransfom.parent = stratLocContainer;
         tuteIcon.thisTransfom.localPosition = new Vector3(TuteStratLocParameter.stratLocLocationOnMap.x, TuteStratLocParameter.stratLocLocationOnMap.y, 0f);
@@ -839,7 +839,7 @@ public partial class MainMenuControl : MonoBehaviour
                 ++iconIndex;
             } else
             {
-                GameObject newIconObject = GameObject.Instantiate(oilTribunePrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                GameObject newIconObject = GameObject.Instantiate(oilTribunePrefab, Vector3.zero, Quaternion.identity);
                 OilTribuneScript newIcon = newIconObject.GetComponent<OilTribuneScript>();
                 newIcon.oilTribuneGameObject = newIconObject;
                 newIcon.oilTribuneTransform = newIconObject.transform;

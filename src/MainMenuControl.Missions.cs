@@ -307,7 +307,7 @@ public partial class MainMenuControl : MonoBehaviour {
             // start at 1 to skips the nopabo mission
             for (int counting = playerData.currentLevelsData.Count, i = 1; i < counting; ++i)
             {
-                GameObject missionButton = (GameObject)Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
+                GameObject missionButton = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 
                 Vector3 buttonPosi =
                     (Vector3)(GetLevelPositionOnMap(playerData.currentLevelsData[i].stratLocId, playerData.currentLevelsData[i].levelType) +

@@ -256,10 +256,10 @@ public partial class MainMenuControl : MonoBehaviour
 			}
 			if (!flag)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(this.oilFieldPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+				GameObject gameObject = UnityEngine.Object.Instantiate(this.oilFieldPrefab, Vector3.zero, Quaternion.identity);
 				OilFieldIcon component = gameObject.transform.GetComponent<OilFieldIcon>();
 				component.thisTransform.parent = this.oilFieldContainer;
-				zero = this.SetRandomOffset((float)this.GetConnectedStratLocId(this.oilFieldsParameters[i].oilFieldId));
+				zero = this.SetRandomOffset(this.GetConnectedStratLocId(this.oilFieldsParameters[i].oilFieldId));
 				component.thisTransform.localPosition = new Vector3(this.oilFieldsParameters[i].oilFieldLocationOnMap.x, this.oilFieldsParameters[i].oilFieldLocationOnMap.y, 0f) + new Vector3(zero.x, zero.y, 0f);
 				component.spriteRenderer.sprite = this.oilwell_icon_blueSprite;
 				component.oilfieldId = this.oilFieldsParameters[i].oilFieldId;
@@ -281,7 +281,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// set, and it stays blue.
 		if (this.playerData.tutedefendOilFiled || this.playerData.playerProgress < 9)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.oilFieldPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject gameObject = UnityEngine.Object.Instantiate(this.oilFieldPrefab, Vector3.zero, Quaternion.identity);
 			OilFieldIcon component = gameObject.GetComponent<OilFieldIcon>();
 			component.thisTransform.parent = this.oilFieldContainer;
 			zero = this.TuteStratLocParameter.stratLocLocationOnMap;
@@ -310,7 +310,7 @@ public partial class MainMenuControl : MonoBehaviour
 	private int TankerLootRecalculation(float currTime, float maxTime, int lootamt)
 	{
 		int result = 0;
-		result = (int)((float)lootamt * (1f - currTime / maxTime));
+		result = (int)(lootamt * (1f - currTime / maxTime));
 		return result;
 	}
 	/// <summary>
@@ -407,7 +407,7 @@ public partial class MainMenuControl : MonoBehaviour
 	private bool IsTap(float timeBegain, float timeEnd, Vector3 posBegian, Vector3 posEnd)
 	{
 		bool result = false;
-		if (timeEnd - timeBegain <= this.taptime && Vector3.Distance(posBegian, posEnd) <= (float)(Screen.width / 10))
+		if (timeEnd - timeBegain <= this.taptime && Vector3.Distance(posBegian, posEnd) <= Screen.width / 10)
 		{
 			result = true;
 		}
@@ -446,7 +446,7 @@ public partial class MainMenuControl : MonoBehaviour
 			// Oil given per 100 dollars falls as totalDollarEchange approaches
 			// maxOilOrDollarExchangeValue. For example, with max 10000, total 2000, upper 50 and
 			// lower 10, this gives 0.8 * 50 + 10 = 50 oil. The rate never drops below 15.
-			int num = (int)((this.maxOilOrDollarExchangeValue - (float)this.playerData.totalDollarEchange) / this.maxOilOrDollarExchangeValue * this.upperLimitExchange + this.lowerLimitExchange);
+			int num = (int)((this.maxOilOrDollarExchangeValue - playerData.totalDollarEchange) / this.maxOilOrDollarExchangeValue * this.upperLimitExchange + this.lowerLimitExchange);
 			if (num < 15)
 			{
 				num = 15;
@@ -461,7 +461,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				this.playerData.totalOilExchange = 0;
 			}
-			if ((float)this.playerData.totalDollarEchange > this.maxOilOrDollarExchangeValue)
+			if (playerData.totalDollarEchange > this.maxOilOrDollarExchangeValue)
 			{
 				this.playerData.totalDollarEchange = (int)this.maxOilOrDollarExchangeValue;
 			}
@@ -479,14 +479,14 @@ public partial class MainMenuControl : MonoBehaviour
 				this.dollarLabelExchangeAnimator.SetTrigger("now");
 				return;
 			}
-			int num2 = (int)((this.maxOilOrDollarExchangeValue - (float)this.playerData.totalDollarEchange) / this.maxOilOrDollarExchangeValue * this.upperLimitExchange + this.lowerLimitExchange);
+			int num2 = (int)((this.maxOilOrDollarExchangeValue - playerData.totalDollarEchange) / this.maxOilOrDollarExchangeValue * this.upperLimitExchange + this.lowerLimitExchange);
 
 			if (num2 < 15)
 			{
 				num2 = 15;
 			}
 			int num3 = this.playerData.dollars;
-			float num4 = (float)(num3 / num2);
+			float num4 = num3 / num2;
 			// Under 100 dollars, the whole remaining balance is spent and at least 1 oil is always
 			// granted.
 			this.playerData.dollars = 0;
@@ -504,7 +504,7 @@ public partial class MainMenuControl : MonoBehaviour
 			{
 				this.playerData.totalOilExchange = 0;
 			}
-			if ((float)this.playerData.totalDollarEchange > this.maxOilOrDollarExchangeValue)
+			if (playerData.totalDollarEchange > this.maxOilOrDollarExchangeValue)
 			{
 				this.playerData.totalDollarEchange = (int)this.maxOilOrDollarExchangeValue;
 			}

@@ -303,7 +303,7 @@ public partial class MainMenuControl : MonoBehaviour
         MainMenuControl.control = this;
         lastTouch = default(Touch);
         this.vhActive = new List<VesselHolderScript>();
-        AspectRatio = (float)Screen.width * 1f / ((float)Screen.height * 1f);
+        AspectRatio = Screen.width * 1f / (Screen.height * 1f);
         // Maps the aspect ratio from 1.3334 (4:3) to 0 and 2.05556 to 1, clamped to that range;
         // 16:9 (1.7778) gives about 0.61.
         this.resolutionMod = Mathf.InverseLerp(1.3334f, 2.05556f, AspectRatio);
@@ -332,7 +332,7 @@ public partial class MainMenuControl : MonoBehaviour
         if (this.initiating)
         {
             this.initiating = false;
-            this.thankYouPopupYCoOrdDifference = -6.98285f / (float)Screen.height;
+            this.thankYouPopupYCoOrdDifference = -6.98285f / Screen.height;
         }       
         if(Application.platform == RuntimePlatform.Android ){
             NGUITools.SetActive(this.iosGamerCenterHolder, false);
@@ -365,7 +365,7 @@ public partial class MainMenuControl : MonoBehaviour
         float pos_y1 = this.mapCameraPanningHolder.position.y;
         // Half the visible width in world units, from orthographic half-height times aspect.
         // Example: size 5 at 16:9 gives about 8.89, with a half-height of 5.
-        float num = (float)this.mapCamera.orthographicSize * ((float)Screen.width * 1f / (float)Screen.height * 1f);
+        float num = (float)this.mapCamera.orthographicSize * (Screen.width * 1f / Screen.height * 1f);
         float x = Mathf.Clamp(inpositionvector.x, -num + pos_x1, num + pos_x1);
         float y = Mathf.Clamp(inpositionvector.y, -this.mapCamera.orthographicSize + pos_y1, this.mapCamera.orthographicSize + pos_y1);
         // Z is always 3 less than the input z. MapPOisitionDecoration passes originalPos each

@@ -8,7 +8,7 @@ public partial class MainMenuControl : MonoBehaviour
 {
     private VesselIconButtonScript CreateVesselIcon(PlayerVesselsOfCertainClass playerVesselsInThisClass, int VesselHolderIndex, Vector3 posInGrid, int indexNumber)
     {
-        GameObject clone = Instantiate(VesselIcon, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject clone = Instantiate(VesselIcon, Vector3.zero, Quaternion.identity);
         VesselIconButtonScript byb = clone.GetComponent<VesselIconButtonScript>();
 
         byb.countLabel.text = playerVesselsInThisClass.count.ToString();
@@ -72,7 +72,7 @@ public partial class MainMenuControl : MonoBehaviour
         playerDataMultiplayer.chosenShip = VesselClass.FlowerClass;
         playerDataMultiplayer.tierNo = 1;
 
-        float leftX = (float)Screen.width * 1.0f / ((float)Screen.height * 1.0f);
+        float leftX = Screen.width * 1.0f / (Screen.height * 1.0f);
         // Screen aspect ratio mapped onto 0..1 between 16:9 and 18.5:9, clamped at both ends;
         // 1920x1080 gives 0, 2000x1080 about 0.27, 2220x1080 gives 1.
         float rightX = Mathf.InverseLerp((16f / 9f), (18.5f / 9f), leftX);
@@ -574,7 +574,7 @@ public partial class MainMenuControl : MonoBehaviour
                     // button.
                     for (LevelType k = LevelType.ConquerOilWellLocation; k <= LevelType.ConquerOilWellLocation; k++) //On MainMenu there is no ConvoyEscort or Convoy Ambush button
                     {
-                        GameObject newIcon = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                        GameObject newIcon = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 
                         // Map position is the level's offset plus its strategic location's map
                         // position.

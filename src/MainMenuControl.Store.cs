@@ -187,7 +187,7 @@ public partial class MainMenuControl : MonoBehaviour
             }
             else
             {
-                GameObject VesselIconBG = Instantiate(VesseIconPlayerHasBoughtPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                GameObject VesselIconBG = Instantiate(VesseIconPlayerHasBoughtPrefab, Vector3.zero, Quaternion.identity);
                 VesselHasBoughtScript vhbs = VesselIconBG.GetComponent<VesselHasBoughtScript>();
                 vhbs.vesselHasBoughtGameObject = VesselIconBG;
                 vhbs.index = j;
@@ -796,7 +796,7 @@ public partial class MainMenuControl : MonoBehaviour
                     }
                     else
                     {
-                        GameObject roomIcon = Instantiate(mpRoomPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
+                        GameObject roomIcon = Instantiate(mpRoomPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
                         Transform roomIconTrans = roomIcon.transform;
                         roomIconTrans.parent = roomParent;
                         roomIconTrans.localPosition = new Vector3(0f, 0f, 0f);
@@ -815,7 +815,7 @@ public partial class MainMenuControl : MonoBehaviour
         if (playerRoomObjIcon == null)
         {
 
-            GameObject roomIcon = Instantiate(mpRoomPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
+            GameObject roomIcon = Instantiate(mpRoomPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
             Transform roomIconTrans = roomIcon.transform;
             roomIconTrans.parent = roomParent;
             roomIconTrans.localPosition = new Vector3(0f, 0f, 0f);

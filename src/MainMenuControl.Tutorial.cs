@@ -480,7 +480,7 @@ public partial class MainMenuControl : MonoBehaviour
 		// The break out mission appears only once the other four story missions are done. When
 		// this holds, none of the later blocks run, so it is the only button added.
 		if (playerData.tuteBreakOutMission == false && playerData.tuteConvoyAmbush == true && playerData.tuteConvoyEscort == true && playerData.tutedefendOilFiled == true && playerData.tuteTreasureHuntMission == true) {
-			GameObject newButton = (GameObject)Instantiate (levelbuttonPrefab, Vector3.zero, Quaternion.identity);
+			GameObject newButton = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 			ButtonScript tempButtonScript = newButton.transform.GetComponent<ButtonScript> ();
 			GameLevelData gLevelData = new GameLevelData ();
 			// Fixed slots in storyMissionParameters: 13 break out, 10 convoy ambush, 11 convoy
@@ -502,7 +502,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 
 		if (playerData.tuteConvoyAmbush == false) {
-			GameObject newButton = (GameObject)Instantiate (levelbuttonPrefab, Vector3.zero, Quaternion.identity);
+			GameObject newButton = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 			ButtonScript tempButtonScript = newButton.transform.GetComponent<ButtonScript> ();
 			GameLevelData gLevelData = new GameLevelData ();
 			gLevelData.stratLocId = storyMissionParameters [10].connectedStratLocId;
@@ -516,7 +516,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 
 		if (playerData.tuteConvoyEscort == false) {
-			GameObject newButton = (GameObject)Instantiate (levelbuttonPrefab, Vector3.zero, Quaternion.identity);
+			GameObject newButton = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 			ButtonScript tempButtonScript = newButton.transform.GetComponent<ButtonScript> ();
 			GameLevelData gLevelData = new GameLevelData ();
 			gLevelData.stratLocId = storyMissionParameters [11].connectedStratLocId;
@@ -530,7 +530,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 
 		if (playerData.tutedefendOilFiled == false) {
-			GameObject newButton = (GameObject)Instantiate (levelbuttonPrefab, Vector3.zero, Quaternion.identity);
+			GameObject newButton = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 			ButtonScript tempButtonScript = newButton.transform.GetComponent<ButtonScript> ();
 			GameLevelData gLevelData = new GameLevelData ();
 			gLevelData.stratLocId = storyMissionParameters [9].connectedStratLocId;
@@ -545,7 +545,7 @@ public partial class MainMenuControl : MonoBehaviour
 
 
 		if (playerData.tuteTreasureHuntMission == false) {
-			GameObject newButton = (GameObject)Instantiate (levelbuttonPrefab, Vector3.zero, Quaternion.identity);
+			GameObject newButton = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 			ButtonScript tempButtonScript = newButton.transform.GetComponent<ButtonScript> ();
 			GameLevelData gLevelData = new GameLevelData ();
 			gLevelData.stratLocId = storyMissionParameters [12].connectedStratLocId;

@@ -759,7 +759,7 @@ public partial class MainMenuControl : MonoBehaviour
 		{
 			for (int levelsDataCount = playerData.currentLevelsData.Count, i = 0; i < levelsDataCount; i++)
 			{
-				GameObject icon = (GameObject) Instantiate (levelbuttonPrefab, Vector3.zero, Quaternion.identity);
+				GameObject icon = Instantiate(levelbuttonPrefab, Vector3.zero, Quaternion.identity);
 
 				// The world position is the level's offset inside its strategic location plus that
 				// location's own position.

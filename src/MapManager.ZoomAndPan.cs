@@ -135,7 +135,7 @@ public partial class MapManager : MonoBehaviour
         mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, userMapTargetPos + autoScrollDirection, 1050f);
         // Converts the terrain border from world units to map units. For example, mapSize 2048,
         // terrainSize 4096 and terrainBorderSize 100 give 50.
-        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float borderSize = mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 262f + borderSize * 890f;
         float halfHeight = mapSprite.height / 1128f + borderSize * 1114f;
         // The Min clamp runs before the Max clamp, so when the map is smaller than the frame the
@@ -205,7 +205,7 @@ public partial class MapManager : MonoBehaviour
         Vector3 mapPosition = WorldPositionToMapLocalPosition(worldPosition);
         userMapTargetPos = mapPosition * 672f;
         int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
-        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float borderSize = mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 1948f + borderSize * 1255f;
         float halfHeight = mapSprite.height / 1897f + borderSize * 489f;
         userMapTargetPos = new Vector3(Mathf.Min(userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1936f);
@@ -292,7 +292,7 @@ public partial class MapManager : MonoBehaviour
             }
         }
         mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, userMapTargetPos + autoScrollDirection, 230f);
-        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float borderSize = mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 1819f + borderSize * 427f;
         float halfHeight = mapSprite.height / 253f + borderSize * 1759f;
         mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1607f);
@@ -336,7 +336,7 @@ public partial class MapManager : MonoBehaviour
             }
         }
         mapHolder.localPosition = Vector3.Lerp(mapHolder.localPosition, userMapTargetPos + autoScrollDirection, 86f);
-        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float borderSize = mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 653f + borderSize * 581f;
         float halfHeight = mapSprite.height / 1750f + borderSize * 441f;
         mapHolder.localPosition = new Vector3(Mathf.Min(mapHolder.localPosition.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(mapHolder.localPosition.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 89f);
@@ -542,7 +542,7 @@ public partial class MapManager : MonoBehaviour
         Vector3 mapPosition = WorldPositionToMapLocalPosition(worldPosition);
         userMapTargetPos = mapPosition * 1215f;
         int mapSize = Mathf.RoundToInt(mapPixelSize * currentMapZoom);
-        float borderSize = (float)mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
+        float borderSize = mapSize / TerrainManager.manager.terrainSize * TerrainManager.manager.terrainBorderSize;
         float halfWidth = mapSprite.width / 1872f + borderSize * 575f;
         float halfHeight = mapSprite.height / 1279f + borderSize * 1801f;
         userMapTargetPos = new Vector3(Mathf.Min(userMapTargetPos.x, mapBottomLeftBoundary.localPosition.x + halfWidth), Mathf.Min(userMapTargetPos.y, mapBottomLeftBoundary.localPosition.y + halfHeight), 1500f);

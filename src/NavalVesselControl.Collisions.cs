@@ -358,7 +358,7 @@ public partial class NavalVesselControl : MonoBehaviour
 					// Width is twice the largest local x of the exposed vertices. Negative x never
 					// raises it because the running maximum starts at 0.
 					bestWidth = 2f * sliceHalfWidth;
-					exposureCenter = exposedVertexSum / ((float)exposedVertexCount * 1f);
+					exposureCenter = exposedVertexSum / (exposedVertexCount * 1f);
 				}
 			}
 			// With no vertex above the threshold, length and width are 0 and the center stays at
@@ -367,7 +367,7 @@ public partial class NavalVesselControl : MonoBehaviour
 			{
 				// Length counts vertex indices, start and end inclusive. Indices 3..7 at
 				// exposureResolution 0.5 give 2.5.
-				exposedLength = (float)(bestEnd - bestStart + 1) * exposureResolution;
+				exposedLength = (bestEnd - bestStart + 1) * exposureResolution;
 			}
 			else
 			{

@@ -55,7 +55,7 @@ public class NavalVesselReticle : MonoBehaviour
     {
         // Clamped so overheal or negative health cannot push the fill outside 0 to 1. For example,
         // 30 of 120 gives 0.25.
-        vesselHealth.fillAmount = Mathf.Clamp01((float)linkedNavalVessel.currentHealth / (float)linkedNavalVessel.health);
+        vesselHealth.fillAmount = Mathf.Clamp01(linkedNavalVessel.currentHealth / linkedNavalVessel.health);
     }
 
     public void UpdateReticle(ReticleType newReticleType, Vector3 reticlePosition, NavalVesselSonarState navalVesselSonarState)
@@ -204,22 +204,22 @@ public class NavalVesselReticle : MonoBehaviour
         // At modifier 0.5 the bar is 75 wide and the sonar sprites are 24. A normal bar is 38
         // high, since RoundToInt rounds 37.5 to even. A short bar is 19 high, and 12 at modifier
         // 0.
-        vesselHealth.width = Mathf.RoundToInt(Mathf.Lerp((float)vesselHealthMinWidth, (float)vesselHealthMaxWidth, modifier));
-        vesselHealthBG.width = Mathf.RoundToInt(Mathf.Lerp((float)vesselHealthMinWidth, (float)vesselHealthMaxWidth, modifier));
-        sonarStateSearching.width = Mathf.RoundToInt(Mathf.Lerp((float)sonarSpritesMinSize, (float)sonarSpritesMaxSize, modifier));
-        sonarStateAlert.width = Mathf.RoundToInt(Mathf.Lerp((float)sonarSpritesMinSize, (float)sonarSpritesMaxSize, modifier));
-        sonarStateHunting.width = Mathf.RoundToInt(Mathf.Lerp((float)sonarSpritesMinSize, (float)sonarSpritesMaxSize, modifier));
-        healthBarHolder.localPosition = GlobalVars.localV3Up * Mathf.Lerp((float)healthBarHolderMinYPosition, (float)healthBarHolderMaxYPosition, modifier);
+        vesselHealth.width = Mathf.RoundToInt(Mathf.Lerp(vesselHealthMinWidth, vesselHealthMaxWidth, modifier));
+        vesselHealthBG.width = Mathf.RoundToInt(Mathf.Lerp(vesselHealthMinWidth, vesselHealthMaxWidth, modifier));
+        sonarStateSearching.width = Mathf.RoundToInt(Mathf.Lerp(sonarSpritesMinSize, sonarSpritesMaxSize, modifier));
+        sonarStateAlert.width = Mathf.RoundToInt(Mathf.Lerp(sonarSpritesMinSize, sonarSpritesMaxSize, modifier));
+        sonarStateHunting.width = Mathf.RoundToInt(Mathf.Lerp(sonarSpritesMinSize, sonarSpritesMaxSize, modifier));
+        healthBarHolder.localPosition = GlobalVars.localV3Up * Mathf.Lerp(healthBarHolderMinYPosition, healthBarHolderMaxYPosition, modifier);
         if (isShortVessel)
         {
-            vesselHealth.height = Mathf.RoundToInt(Mathf.Lerp(vesselHealthShortMinHeight, (float)vesselHealthShortMaxHeight, modifier));
-            vesselHealthBG.height = Mathf.RoundToInt(Mathf.Lerp(vesselHealthShortMinHeight, (float)vesselHealthShortMaxHeight, modifier));
+            vesselHealth.height = Mathf.RoundToInt(Mathf.Lerp(vesselHealthShortMinHeight, vesselHealthShortMaxHeight, modifier));
+            vesselHealthBG.height = Mathf.RoundToInt(Mathf.Lerp(vesselHealthShortMinHeight, vesselHealthShortMaxHeight, modifier));
             sonarStateHolder.localPosition = GlobalVars.localV3Up * Mathf.Lerp(42.5f, 55f, modifier);
         }
         else
         {
-            vesselHealth.height = Mathf.RoundToInt(Mathf.Lerp((float)vesselHealthMinHeight, (float)vesselHealthMaxHeight, modifier));
-            vesselHealthBG.height = Mathf.RoundToInt(Mathf.Lerp((float)vesselHealthMinHeight, (float)vesselHealthMaxHeight, modifier));
+            vesselHealth.height = Mathf.RoundToInt(Mathf.Lerp(vesselHealthMinHeight, vesselHealthMaxHeight, modifier));
+            vesselHealthBG.height = Mathf.RoundToInt(Mathf.Lerp(vesselHealthMinHeight, vesselHealthMaxHeight, modifier));
             sonarStateHolder.localPosition = GlobalVars.localV3Up * Mathf.Lerp(42.5f, 55f, modifier);
         }
     }

@@ -50,7 +50,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "<color=orange>'Rock Paper Scissor' Turn Based Game</color>\n\nDemonstrate TurnBased Game Mechanics using PUN.\n\nIt makes use of the TurnBasedManager Utility Script"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "}", (FileMode)0);
+            FileStream file = File.Open(Application.persistentDataPath + "}", 0);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }
@@ -108,7 +108,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "-"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "Spanish/Uruguay", (FileMode)0);
+            FileStream file = File.Open(Application.persistentDataPath + "Spanish/Uruguay", 0);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
         }

@@ -103,13 +103,13 @@ public class SqrtHelper : MonoBehaviour
 			// 1.
 			for (a = 0; a < 101; a++)
 			{
-				sqrtDataBelow1.sqrtNumberData.Add(Mathf.Sqrt((float)a / 100f));
+				sqrtDataBelow1.sqrtNumberData.Add(Mathf.Sqrt(a / 100f));
 			}
 			sqrtDataBelow10 = new SqrtData();
 			sqrtDataBelow10.sqrtNumberData = new List<float>();
 			for (a = 0; a < 101; a++)
 			{
-				sqrtDataBelow10.sqrtNumberData.Add(Mathf.Sqrt((float)a / 10f));
+				sqrtDataBelow10.sqrtNumberData.Add(Mathf.Sqrt(a / 10f));
 			}
 		}
 	}

@@ -217,7 +217,7 @@ public class UIStretch : MonoBehaviour
             // camera gives a ratio of 0.667, so the size becomes 1280x720.
             if (adjust != 1f && height > 1f)
             {
-                float ratio = (root != null) ? (float)root.activeHeight / height : 1f;
+                float ratio = (root != null) ? root.activeHeight / height : 1f;
                 width *= ratio;
                 height *= ratio;
             }

@@ -295,7 +295,7 @@ public static class Prefabs
 		if (name.StartsWith("this") && (type == typeof(GameObject) || root.GetComponent(type) != null))
 		{
 			// The prefab's own parts: its transform, sprite, collider ...
-			return type == typeof(GameObject) ? (object)root : root.GetComponent(type);
+			return type == typeof(GameObject) ? root : root.GetComponent(type);
 		}
 		if (type == typeof(AnimationCurve))
 		{

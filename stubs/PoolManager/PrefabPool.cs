@@ -87,7 +87,7 @@ namespace PathologicalGames
 
 		Transform Instantiate(Vector3 pos, Quaternion rot)
 		{
-			GameObject go = (GameObject)Object.Instantiate(prefab.gameObject, pos, rot);
+			GameObject go = Object.Instantiate(prefab.gameObject, pos, rot);
 			go.name = prefab.name + (totalCount + 1).ToString("#000");
 			Transform inst = go.transform;
 			inst.parent = spawnPool.group;

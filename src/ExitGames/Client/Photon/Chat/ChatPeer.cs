@@ -38,7 +38,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0xbc] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x98)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0x98)))
                 {
                     dictionary[0x8f] = (byte) authValues.AuthType;
                     // The if/else makes the first value and the pair in the else branch mutually
@@ -81,7 +81,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0xb2] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x9e)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0x9e)))
                 {
                     dictionary[0x94] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -120,7 +120,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0x6d] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x8e)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0x8e)))
                 {
                     dictionary[0xd7] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -158,7 +158,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0x6a] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xef)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0xef)))
                 {
                     dictionary[0x12] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -198,7 +198,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0x70] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x35)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0x35)))
                 {
                     dictionary[0x69] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -246,7 +246,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0xce] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xa4)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0xa4)))
                 {
                     dictionary[0xae] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -349,7 +349,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0xb0] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xb3)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0xb3)))
                 {
                     dictionary[0x62] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -397,7 +397,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0x56] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 90)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 90)))
                 {
                     dictionary[0x7d] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -445,7 +445,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0x10] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xa4)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0xa4)))
                 {
                     dictionary[0x43] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -484,7 +484,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0x66] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x87)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0x87)))
                 {
                     dictionary[0x1a] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -561,7 +561,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0x69] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0xa2)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0xa2)))
                 {
                     dictionary[0x60] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
@@ -746,7 +746,7 @@ namespace ExitGames.Client.Photon.Chat
                 {
                     dictionary[0xd4] = authValues.UserId;
                 }
-                if ((authValues != null) && (((CustomAuthenticationType) authValues.AuthType) != ((CustomAuthenticationType) 0x6b)))
+                if ((authValues != null) && (authValues.AuthType != ((CustomAuthenticationType) 0x6b)))
                 {
                     dictionary[0xf4] = (byte) authValues.AuthType;
                     if (!string.IsNullOrEmpty(authValues.Token))
