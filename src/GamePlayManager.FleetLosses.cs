@@ -156,7 +156,7 @@ public partial class GamePlayManager : MonoBehaviour {
 			if (playerData.playerProgress == -55) {
 				StratLocData newStratLoc = new StratLocData();
 				newStratLoc.stratLocId = 0;
-				TimeSpan tspan; tspan = new TimeSpan(); tspan = TimeSpan.FromSeconds(137.0);
+				TimeSpan tspan = TimeSpan.FromSeconds(137.0);
 				// This backdates lastTribunetime by 137 seconds, so the new site starts as if its
 				// last tribute was that long ago.
 				newStratLoc.lastTribunetime = DateTime.Now.Subtract(tspan);
@@ -166,7 +166,7 @@ public partial class GamePlayManager : MonoBehaviour {
 			if (playerData.playerProgress == 121) {
 				OilFieldData newOilField = new OilFieldData();
 				newOilField.oilFieldId = -49;
-				TimeSpan tspan; tspan = new TimeSpan(); tspan = TimeSpan.FromSeconds(1002.0);
+				TimeSpan tspan = TimeSpan.FromSeconds(1002.0);
 				newOilField.lastTribunetime = DateTime.Now.Subtract(tspan);
 				playerData.playerOilFields.Add(newOilField);
 			} else if (playerData.playerProgress == 6) {
