@@ -148,17 +148,8 @@ public class DepthCharge : MonoBehaviour
 		bool noNavalVesselsHit = true;
 		for (int i = 0; i < totalVessels; i++) {
 			NavalVesselControl curVessel = NavalVesselControl.activeNavalVeseels[i];
-			if (GameManager.isMultiplayerGame) {
-				// skip vessels of the same allegiance
-				if (curVessel != null && GameManager.manager != null && curVessel.allegiance == motherShip.allegiance){
-					continue;
-				}
-			}
-			else {
-				// skip vessels of the same allegiance unless friendly fire is on
-				if (curVessel != null && GameManager.manager != null && !GameManager.manager.gamePlaySettings.friendlyFire && curVessel.allegiance == motherShip.allegiance){
-					continue;
-				}
+			if (IsSparedAsFriendly(curVessel)) {
+				continue;
 			}
 
 			// Direct-hit candidates must lie within three quarters of the vessel's length of the
@@ -209,9 +200,7 @@ public class DepthCharge : MonoBehaviour
 			for (int i = 0; i < naughtyColliders.Length; i++)
 			{
 				NavalVesselControl curVessel = naughtyColliders[i].transform.root.GetComponent<NavalVesselControl>();
-				// skip vessels of the same allegiance unless friendly fire is on outside multiplayer
-				if (curVessel != null && GameManager.manager != null && curVessel.allegiance == motherShip.allegiance &&
-				    (GameManager.isMultiplayerGame || !GameManager.manager.gamePlaySettings.friendlyFire)) {
+				if (IsSparedAsFriendly(curVessel)) {
 					continue;
 				}
 				if (curVessel != null && curVessel != motherShip && curVessel.vesselType == VesselType.Submarine) 
@@ -231,6 +220,14 @@ public class DepthCharge : MonoBehaviour
 		}
 	}
 	
+	// Vessels of the charge's own allegiance are skipped: always in multiplayer, otherwise unless
+	// friendly fire is on.
+	bool IsSparedAsFriendly(NavalVesselControl vessel)
+	{
+		return vessel != null && GameManager.manager != null && vessel.allegiance == motherShip.allegiance &&
+			(GameManager.isMultiplayerGame || !GameManager.manager.gamePlaySettings.friendlyFire);
+	}
+
 	// updates level of detail of projectiles
 	private void UpdateLOD()
 	{
