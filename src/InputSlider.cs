@@ -109,11 +109,6 @@ public class InputSlider : MonoBehaviour {
 							break;
 						}
 					}
-				
-				} else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
-					if (activeInstances.Contains(touch.fingerId)) {
-						activeInstances.Remove(touch.fingerId);
-					}
 				}
 			}
 		}
