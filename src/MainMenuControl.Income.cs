@@ -452,6 +452,7 @@ public partial class MainMenuControl : MonoBehaviour {
         if (File.Exists(path))
         {
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new SaveFileBinder();
             FileStream file = File.Open(path, FileMode.Open);
             gameplaySettingData = (GameplaySettings)bf.Deserialize(file);
             file.Close();

@@ -8,6 +8,7 @@ public partial class MainMenuControl : MonoBehaviour {
     public void LoadGraphicSettings() {
         if (File.Exists(Application.persistentDataPath + "/GraphicSettingInfo.dat")) {
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/GraphicSettingInfo.dat", FileMode.Open);
             this.graphicSettingData = (GraphicsSettings)bf.Deserialize(file);
             file.Close();

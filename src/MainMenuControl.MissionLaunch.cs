@@ -626,6 +626,7 @@ public partial class MainMenuControl : MonoBehaviour
         if (File.Exists((Application.persistentDataPath + "/PlayerDataInfo.dat")))
         {
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/PlayerDataInfo.dat", FileMode.Open);
             playerData = (PlayerData)bf.Deserialize(file);
             file.Close();
@@ -645,6 +646,7 @@ public partial class MainMenuControl : MonoBehaviour
         if (File.Exists((Application.persistentDataPath + "/PlayerDataMultiplayerInfo.dat")))
         {
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/PlayerDataMultiplayerInfo.dat", FileMode.Open);
             playerDataMultiplayer = (PlayerDataMultiplayer)bf.Deserialize(file);
             file.Close();

@@ -14,6 +14,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "English"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "A5", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -26,6 +27,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "\\n"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "Ground Explosion", (FileMode)7);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -38,6 +40,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "Direct3D"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "That authentication-service has no user-database. It confirms any user if 'name equals password'.", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -50,6 +53,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "<color=orange>'Rock Paper Scissor' Turn Based Game</color>\n\nDemonstrate TurnBased Game Mechanics using PUN.\n\nIt makes use of the TurnBasedManager Utility Script"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "}", 0);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -60,6 +64,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "/PlayerDataInfo.dat"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/PlayerDataInfo.dat", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -72,6 +77,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "{0}{1}:{2}"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "ProcessOnlyMaterial", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -84,6 +90,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "SGX535"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "ru", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -96,6 +103,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "M3"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "Physics Box", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -108,6 +116,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "-"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "Spanish/Uruguay", 0);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -120,6 +129,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "Hidden/Amplify Color/MaskBlend"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "ConquerOilWellLocation", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -131,6 +141,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "UnderWaterExplosionEffect"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "UpdateAnchors", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -143,6 +154,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + " to: "))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "'Rock Paper Scissor' Turn Based Game", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -155,6 +167,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "0.000"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "IsGrounded", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -167,6 +180,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "Combined Mesh"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "http://bit.ly/2f8OFu8", FileMode.OpenOrCreate);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -179,6 +193,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "move"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "ERROR You should never change PhotonPlayer IDs!", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -190,6 +205,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "MovementSmoothing"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "Reporter_showGraph", (FileMode)8);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -202,6 +218,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "Your friends: "))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "Lag ", (FileMode)8);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -214,6 +231,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "Vertical"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "ConnectToBestCloudServer() failed. Can only connect while in state 'Disconnected'. Current state: ", (FileMode)8);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();
@@ -225,6 +243,7 @@ public class PlayerDataHolder : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "We load the 'Room for 1' "))
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + "sv", FileMode.Open);
             playerData = (PlayerData)formatter.Deserialize(file);
             file.Close();

@@ -887,6 +887,7 @@ public class PluginManager : MonoBehaviour
         {
             MemoryStream memoryStream = new MemoryStream();
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SaveFileBinder();
             memoryStream.Write(result.Snapshot.bytes, 0, result.Snapshot.bytes.Length);
             memoryStream.Seek(0, SeekOrigin.Begin);
             playerdata = (PlayerData)formatter.Deserialize(memoryStream);
