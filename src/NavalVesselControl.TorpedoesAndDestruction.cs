@@ -188,6 +188,7 @@ public partial class NavalVesselControl : MonoBehaviour
 
 			bool sideIsForward = true;
 			bool sideIsAft = Mathf.Abs(Vector3.Angle(targetDir, thisTransform.forward)) > 90 && aftTorpedoLaunchPoints != null && aftTorpedoLaunchPoints.Length > 0;
+			sideIsForward = !sideIsAft;
 			Transform selectedLaunchPoint = null;
 			if (sideIsForward)
 			{

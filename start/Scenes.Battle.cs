@@ -48,6 +48,7 @@ public static partial class Scenes
 			camera.torpedoPathResolution = 20;
 			camera.deckGunPathResolution = 20;
 			camera.isAboveWater = true;
+			camera.rotationDamping = 3f;
 			camera.lowQualityLayers = new Renderer[] { Part(go, "LowQualityLayer", 4) };
 			camera.aquasLensEffectsScript = Lens(go);
 		}, typeof(Camera), typeof(AudioListener), typeof(CameraControl), typeof(AQUAS_LensEffects));
@@ -166,6 +167,8 @@ public static partial class Scenes
 		{
 			typeof(GameManager).GetField(hidden).SetValue(hud, Screen(hidden, false, out unused));
 		}
+		// The map's frame belongs to the map screen: while it is closed, touches reach the camera.
+		frame.transform.SetParent(hud.mapScreenGO.transform, true);
 		hud.tutorialObjects = new GameObject[16];
 		for (int i = 0; i < hud.tutorialObjects.Length; i++)
 		{

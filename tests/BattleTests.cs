@@ -163,6 +163,25 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
+	public void ATargetAsternGetsATorpedoFromTheAftTube()
+	{
+		StartMission(LevelType.StoryMission, 10);
+		HoldFire();
+		PlaceAhead(Battle.enemyVessels[0], -200f);
+		// A swipe across half the screen turns the camera round to look astern.
+		GraphicsManager.settings.isTouchDevice = true;
+		Touch(new Vector3(Screen.width * 0.25f, Screen.height * 0.5f, 0f), TouchPhase.Began);
+		Touch(new Vector3(Screen.width * 0.75f, Screen.height * 0.5f, 0f), TouchPhase.Moved);
+		Touch(new Vector3(Screen.width * 0.75f, Screen.height * 0.5f, 0f), TouchPhase.Ended);
+		Frames(60);
+		Hud.FireTorpedoButtonClicked();
+		Torpedo torpedo = Torpedo.activeTorpedos[Torpedo.activeTorpedos.Count - 1];
+		Assert.True(Vector3.Dot(torpedo.transform.position - Player.thisTransform.position, Player.thisTransform.forward) < 0f);
+		Assert.True(RunUntil(() => Battle.enemyVessels[0].currentHealth < 100f, 600));
+		NoExceptions();
+	}
+
+	[Fact]
 	public void DeckGunShellHitsTheTarget()
 	{
 		StartMission(LevelType.StoryMission, 2);
