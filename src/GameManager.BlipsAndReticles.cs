@@ -378,7 +378,7 @@ public partial class GameManager : MonoBehaviour
 
 	public void FireTorpedoButtonClicked()
 	{
-		if ((NavalVesselControl.currentNavalVessel != null && NavalVesselControl.currentNavalVessel.destroyed) || !showPathOfFleet)
+		if (NavalVesselControl.currentNavalVessel == null || NavalVesselControl.currentNavalVessel.destroyed || !showPathOfFleet)
 		{
 			return;
 		}

@@ -284,14 +284,14 @@ public partial class GameManager : MonoBehaviour
     public bool CheckAreaClearOfAllegiance(Allegiance allegiance, Vector3 position, float radius)
     {
         int navalVesselCount = navalVesselControls.Count;
-        for (loopIndex = 1; loopIndex < navalVesselCount; loopIndex++)
+        for (loopIndex = 0; loopIndex < navalVesselCount; loopIndex++)
         {
             if (navalVesselControls[loopIndex].allegiance == allegiance && !navalVesselControls[loopIndex].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(navalVesselControls[loopIndex].thisTransform.position - position)) < radius * radius)
             {
                 return false;
             }
         }
-        return false;
+        return true;
     }
 
     public bool IsAllegianceVesselInRange(Allegiance allegiance, Vector3 position, float radius)
@@ -310,7 +310,7 @@ public partial class GameManager : MonoBehaviour
     public bool IsAreaClearOfAllegiance(Allegiance allegiance, Vector3 position, float radius)
     {
         int navalVesselCount = navalVesselControls.Count;
-        for (loopIndex = 1; loopIndex < navalVesselCount; loopIndex++)
+        for (loopIndex = 0; loopIndex < navalVesselCount; loopIndex++)
         {
             if (navalVesselControls[loopIndex].allegiance == allegiance && !navalVesselControls[loopIndex].destroyed && Vector3.SqrMagnitude(GetHorizontalVector(navalVesselControls[loopIndex].thisTransform.position - position)) < radius * radius)
             {

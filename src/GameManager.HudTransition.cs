@@ -461,7 +461,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 					int count = NavalVesselControl.activeNavalVeseels.Count;
 					Vector3 horizontalVector2 = GetHorizontalVector(vector);
 					Vector3 putCameraHere = this.deckGunTargetPosition;
-					float num3 = 50f;
+					float num3 = 0f;
 					float num4 = 90f;
 					if (gamePlaySettings.deckGunTargetSnapping)
 					{

@@ -668,7 +668,7 @@ public partial class GameManager : MonoBehaviour {
 	}
 	
     /// <summary>
-    /// eventData must hold at least two bytes: [0] is the killer and [1] is the killed vessel.
+    /// eventData must hold at least three bytes: [0] is the killer, [1] the killed vessel and [2] the kill method.
     /// Nothing is shown unless both lookups return a PhotonPlayer.
     /// </summary>
     public void OnKillInfoUpdate(byte[] eventData) {
@@ -678,7 +678,7 @@ public partial class GameManager : MonoBehaviour {
 			PhotonPlayer killerInfo = PhotonPlayer.Find( eventData[0] );
 			PhotonPlayer killedInfo = PhotonPlayer.Find( eventData[1] );
 			
-			byte killMethod = eventData[0];
+			byte killMethod = eventData[2];
 			
 			if (killerInfo != null && killedInfo != null) {
 				killerLabel.text = killerInfo.ToStringFull();

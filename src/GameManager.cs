@@ -428,7 +428,7 @@ public partial class GameManager : MonoBehaviour {
 			NGUITools.SetActive(silentRunButtonOnEngine, false);
 		}
 		else {
-			NGUITools.SetActive(silentRunButtonOnEngine, false);
+			NGUITools.SetActive(silentRunButtonOnEngine, true);
 		}
 	}
 	

@@ -22,7 +22,7 @@ public partial class GamePlayManager : MonoBehaviour {
 		int totalEnemyVsls = enemyVessels.Count;
 		int numOfEnmShipsDestroyed = 0;
 		
-		for (loopIndex = 1; loopIndex < totalEnemyVsls; loopIndex++){
+		for (loopIndex = 0; loopIndex < totalEnemyVsls; loopIndex++){
             // A vessel counts as sunk when it is flagged destroyed or its health is at or below
             // 39, so a ship left nearly dead still counts.
             if (enemyVessels[loopIndex].destroyed || enemyVessels[loopIndex].currentHealth <= 39.0f)

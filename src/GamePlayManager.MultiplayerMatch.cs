@@ -278,7 +278,7 @@ public partial class GamePlayManager : MonoBehaviour
 				{
 					if(gameManager.LevelCompleted() && !escortedVessel.destroyed)
 					{
-						levelEnded = false;
+						levelEnded = true;
 					}
 				}
 			}

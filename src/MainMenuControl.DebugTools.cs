@@ -71,12 +71,12 @@ public partial class MainMenuControl : MonoBehaviour
         }
 
         GUI.Label(new Rect(Screen.width / 2f + difX - 70, Screen.height / 8f + 350, 100, 30), "Money:");
-        // Money and oil are parsed straight back into the check fields each frame; they reach
-        // playerData only through SavePlayerDataOnGUI.
-        currentMoneyforCheck = int.Parse(GUI.TextField(new Rect(Screen.width / 2f + difX, Screen.height / 8f + 350, 100, 30), currentMoneyforCheck.ToString()));
+        // Money and oil are parsed straight back into the check fields each frame (an emptied box
+        // or a non-digit reads as 0); they reach playerData only through SavePlayerDataOnGUI.
+        int.TryParse(GUI.TextField(new Rect(Screen.width / 2f + difX, Screen.height / 8f + 350, 100, 30), currentMoneyforCheck.ToString()), out currentMoneyforCheck);
 
         GUI.Label(new Rect(Screen.width / 2f + difX - 70, Screen.height / 8f + 390, 100, 30), "Oil:");
-        currentOilforCheck = int.Parse(GUI.TextField(new Rect(Screen.width / 2f + difX, Screen.height / 8f + 390, 100, 30), currentOilforCheck.ToString()));
+        int.TryParse(GUI.TextField(new Rect(Screen.width / 2f + difX, Screen.height / 8f + 390, 100, 30), currentOilforCheck.ToString()), out currentOilforCheck);
     }
 
     /// <summary>

@@ -213,14 +213,14 @@ public partial class MainMenuControl : MonoBehaviour
 		private bool CheckLevelOfEquality(GameLevelData levelData)
 		{
 			int count = this.playerData.currentLevelsData.Count;
-			for (int i = 1; i < count; i++)
+			for (int i = 0; i < count; i++)
 			{
 				if (this.playerData.currentLevelsData[i].stratLocId == levelData.stratLocId && this.playerData.currentLevelsData[i].levelType == levelData.levelType)
 				{
 					return true;
 				}
 			}
-			return true;
+			return false;
 		}
 
 	public void ConnectionToPhotonSuccesful()

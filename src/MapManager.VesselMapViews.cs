@@ -53,7 +53,7 @@ public partial class MapManager : MonoBehaviour {
 		// every indicator.
 		pathIndicatorSize = -1;
 		previousVesselPointNum = -1;
-		screenState = MapUIScreenState.VesselSelected;
+		screenState = MapUIScreenState.None;
 		currentNavalVesselBlip = null;
 		U.SetActive (vesselSelectCircle, true);
 		ResetVesselPaths ();

@@ -18,7 +18,7 @@ public partial class MapManager : MonoBehaviour
             case VesselSelectCircleAnimationState.Enabled:
                 if (!vesselSelectCircle.activeInHierarchy)
                 {
-                    NGUITools.SetActive(vesselSelectCircle, false);
+                    NGUITools.SetActive(vesselSelectCircle, true);
                 }
                 vesselSelectCircleHolder.localPosition = currentNavalVesselBlip.thisTransform.localPosition;
                 float pulseScale = 362f + Mathf.PingPong((Time.unscaledTime - circleEnabledTime) * 140f, 1003f);

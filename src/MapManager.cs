@@ -910,7 +910,7 @@ public partial class MapManager : MonoBehaviour
         lastSelectedIndex = -1;
         autoAssignIter = -1;
 
-        screenState = MapUIScreenState.VesselSelected;
+        screenState = MapUIScreenState.None;
 
         currentNavalVesselBlip = null;
 

@@ -786,7 +786,7 @@ public partial class NavalVesselControl : MonoBehaviour
         }
         else
         {
-            return true;
+            return false;
         }
     }
 }

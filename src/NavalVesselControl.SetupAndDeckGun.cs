@@ -526,7 +526,7 @@ public partial class NavalVesselControl : MonoBehaviour
         }
 
         if (!Physics.Linecast(firstTransform.thisTransform.position, secondTransform.thisTransform.position, globalAccessAndConstant.SIGHTLAYERMASK.value)) {
-            return false;
+            return true;
         } else {
             return false;
         }
