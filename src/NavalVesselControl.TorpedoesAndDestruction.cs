@@ -186,9 +186,8 @@ public partial class NavalVesselControl : MonoBehaviour
 				targetDir = Vector3.ProjectOnPlane(CameraControl.control.cameraTransform.forward, NavalVesselConstants.WorldUp);
 			}
 
-			bool sideIsForward = true;
 			bool sideIsAft = Mathf.Abs(Vector3.Angle(targetDir, thisTransform.forward)) > 90 && aftTorpedoLaunchPoints != null && aftTorpedoLaunchPoints.Length > 0;
-			sideIsForward = !sideIsAft;
+			bool sideIsForward = !sideIsAft;
 			Transform selectedLaunchPoint = null;
 			if (sideIsForward)
 			{
