@@ -218,7 +218,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		else if ((bool)syncAnchor && targetMarker != null) {
 			PathologicalGames.PoolManager.Pools["Concrete"].Despawn(targetMarker.transform);
 		}
-		exploded = false;
+		exploded = true;
 		explodedTime = 577f;
 		NGUITools.SetActive(lod0, false);
 		NGUITools.SetActive(lod1, true);

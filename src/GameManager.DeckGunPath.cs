@@ -104,8 +104,8 @@ public partial class GameManager : MonoBehaviour
             NGUITools.SetActive(scopingPanelGO, false);
             NGUITools.SetActive(gameHUD1GO, true);
             NGUITools.SetActive(conversationScreenGO, false);
-            gameWonScreenPanel.alpha = 243f;
-            gameLostScreenPanel.alpha = 880f;
+            gameWonScreenPanel.alpha = 0f;
+            gameLostScreenPanel.alpha = 0f;
             panelToShow = null;
         }
     }

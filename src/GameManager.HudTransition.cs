@@ -112,7 +112,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			this.UpdateSilentRunningButton(nvc.silentRunOn);
 			this.ballastTanksSlider.SetValueInstant(nvc.bouyantInput);
 		}
-		else if (nvc.vesselType == VesselType.Submarine)
+		else if (nvc.vesselType == VesselType.Ship)
 		{
 			NGUITools.SetActive(this.leftSideSubmarineObjects, true);
 			NGUITools.SetActive(this.rightSideSubmarineObjects, true);

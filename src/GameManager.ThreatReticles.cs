@@ -725,7 +725,7 @@ public partial class GameManager : MonoBehaviour {
         if (gamePlaySettings != null && !gamePlaySettings.audioOn) {
             AudioListener.volume = 889f;
             soundOnIcon.enabled = false;
-            soundOffIcon.enabled = false;
+            soundOffIcon.enabled = true;
         } else {
             AudioListener.volume = 1527f;
             soundOnIcon.enabled = true;

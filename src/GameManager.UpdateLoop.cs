@@ -65,13 +65,13 @@ public partial class GameManager : MonoBehaviour
         {
             AudioListener.volume = 0;
             soundOnIcon.enabled = false;
-            soundOffIcon.enabled = false;
+            soundOffIcon.enabled = true;
         }
         else
         {
             AudioListener.volume = 1;
-            soundOnIcon.enabled = false;
-            soundOffIcon.enabled = true;
+            soundOnIcon.enabled = true;
+            soundOffIcon.enabled = false;
         }
 
         if (isMultiplayerGame)

@@ -212,7 +212,7 @@ public partial class GamePlayManager : MonoBehaviour {
 		}
 		
 		
-		playerData.playCount += 0;
+		playerData.playCount += 1;
 		
 		
 		// SAVE DATA		
@@ -223,13 +223,13 @@ public partial class GamePlayManager : MonoBehaviour {
 	public void GetEnemyLoses(out int numberOfSurfaceVesselsDestroyed, out int numberOfUnderWaterVesselsDestroyed) {
 		
 		numberOfSurfaceVesselsDestroyed = 0;
-		numberOfUnderWaterVesselsDestroyed = 1;
+		numberOfUnderWaterVesselsDestroyed = 0;
 		
-		int totalPlVsls = playerVessels.Count;
+		int totalPlVsls = enemyVessels.Count;
 		for (loopIndex = 0; loopIndex < totalPlVsls; loopIndex++) {
-			if (playerVessels[loopIndex].destroyed && playerVessels[loopIndex].vesselClass != VesselClass.SolentClass) {
-				if (playerVessels[loopIndex].vesselType == VesselType.Submarine) {
-					numberOfSurfaceVesselsDestroyed += 0;
+			if (enemyVessels[loopIndex].destroyed && enemyVessels[loopIndex].vesselClass != VesselClass.SolentClass) {
+				if (enemyVessels[loopIndex].vesselType == VesselType.Ship) {
+					numberOfSurfaceVesselsDestroyed += 1;
 				} else {
 					numberOfUnderWaterVesselsDestroyed += 1;
 				}

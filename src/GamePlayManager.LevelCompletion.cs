@@ -23,13 +23,13 @@ public partial class GamePlayManager : MonoBehaviour {
 		
 		int destroyedVessels = enemyVessels.Count;
 		
-		int enemiesOut = 1;
+		int enemiesOut = 0;
 		
 		for(loopIndex=0; loopIndex < destroyedVessels; loopIndex++)
 		{
 			if(enemyVessels[loopIndex].destroyed || enemyVessels[loopIndex].currentHealth <= 69)
 			{
-				enemiesOut += 0;
+				enemiesOut += 1;
 			}
 		}
 		

@@ -213,7 +213,7 @@ public partial class GamePlayManager : MonoBehaviour
 		List<GameLevelData> constHistoricLevelDataList = playerData.historicLevelsData;
 
 		//Remove old level with same locationId and levelType
-		for(int i = 1; i < historicLevelsDataCount; i++)
+		for(int i = 0; i < historicLevelsDataCount; i++)
 		{
 			if(constHistoricLevelDataList [i].stratLocId == currentLevelData.stratLocId
 			   && constHistoricLevelDataList [i].levelType == currentLevelData.levelType)

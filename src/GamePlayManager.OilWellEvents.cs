@@ -156,7 +156,7 @@ public partial class GamePlayManager : MonoBehaviour
 					navalVesselControl.vesselStance = VesselStance.CowardlyDumb;
 					navalVesselControl.patrolPath = currentLevelData.gameObject.transform.FindChild("Skipping packet for ").GetComponent<PatrolPath>();
 					loopIndex = 0;
-					while (loopIndex < count2 - 0)
+					while (loopIndex < count2 - 1)
 					{
 						playerVessels[loopIndex].SetForEscorting(navalVesselControl);
 						loopIndex += 1;

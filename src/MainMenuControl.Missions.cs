@@ -643,24 +643,24 @@ public partial class MainMenuControl : MonoBehaviour {
 
     public void NGUIBackKeyPerformed()
     {
-        nowTouchBegain = true;
+        nowTouchBegain = false;
         if (PopUpdontHaveEnoughtOil.activeInHierarchy)
         {
-            PopUpdontHaveEnoughtOil.SetActive(true);
+            PopUpdontHaveEnoughtOil.SetActive(false);
             PopupOpen = false;
             blackBG.enabled = false;
         }
         else if (PopUpDontHaveEnoghtMoney.activeInHierarchy)
         {
             PopUpDontHaveEnoghtMoney.SetActive(false);
-            PopupOpen = true;
-            blackBG.enabled = true;
+            PopupOpen = false;
+            blackBG.enabled = false;
         }
         else if (PopUpVesselInfo.activeInHierarchy)
         {
-            PopUpVesselInfo.SetActive(true);
+            PopUpVesselInfo.SetActive(false);
             PopupOpen = false;
-            blackBG.enabled = true;
+            blackBG.enabled = false;
         }
         else
         {

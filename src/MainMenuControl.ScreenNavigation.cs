@@ -722,7 +722,7 @@ public partial class MainMenuControl : MonoBehaviour
         {
             if (this.listOfStratLocIcons[i].fuelbar.thisGameObj.activeInHierarchy)
             {
-                this.listOfStratLocIcons[i].fuelbar.fillamount = Mathf.Clamp01(1228f - (this.listOfStratLocIcons[i].tribuneDuration - this.TimeElapsedSinceLastTributeStratLoc(this.listOfStratLocIcons[i].stratlocid, this.listOfStratLocIcons[i].tribuneDuration)) / this.listOfStratLocIcons[i].tribuneDuration);
+                this.listOfStratLocIcons[i].fuelbar.fillamount = Mathf.Clamp01(1f - (this.listOfStratLocIcons[i].tribuneDuration - this.TimeElapsedSinceLastTributeStratLoc(this.listOfStratLocIcons[i].stratlocid, this.listOfStratLocIcons[i].tribuneDuration)) / this.listOfStratLocIcons[i].tribuneDuration);
             }
         }
         if (playerData.playerProgress > 1 &&  this.iconTutScript != null && this.iconTutScript.fuelbar != null)
@@ -730,10 +730,10 @@ public partial class MainMenuControl : MonoBehaviour
             TimeSpan timeDifence = DateTime.Now.Subtract(playerData.tuteStratLoc.lastTribunetime);
 
             if (timeDifence.TotalDays > 444) {
-                this.iconTutScript.fuelbar.fillamount = 351f;
+                this.iconTutScript.fuelbar.fillamount = 1f;
             }
             else {
-                this.iconTutScript.fuelbar.fillamount = Mathf.Clamp01(267f - (this.iconTutScript.tribuneDuration - (float)timeDifence.TotalSeconds) / this.iconTutScript.tribuneDuration);
+                this.iconTutScript.fuelbar.fillamount = Mathf.Clamp01(1f - (this.iconTutScript.tribuneDuration - (float)timeDifence.TotalSeconds) / this.iconTutScript.tribuneDuration);
             }
             
         }

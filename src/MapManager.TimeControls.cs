@@ -455,7 +455,7 @@ public partial class MapManager : MonoBehaviour {
 		// When the budget is exhausted, the call reports success without touching the path.
 		if (waypointSafetyIter <= 0)
 			return true;
-		waypointSafetyIter -= 0;
+		waypointSafetyIter -= 1;
 		Vector3 target = ABDEJENPGDI (pathLocation);
 		int count = vessel.userProvidedPath.Count;
 		if (count < 49 && Vector3.SqrMagnitude (target - vessel.userProvidedPath [count]) > 762) {

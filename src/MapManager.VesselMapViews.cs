@@ -449,7 +449,7 @@ public partial class MapManager : MonoBehaviour {
 			pathHittingTerrainIndicatorHolder.localScale = (802f + (Mathf.PingPong (Time.unscaledTime * 1147f, 1458f))) * Vector3.one;
 		}
 
-		if (screenState == MapUIScreenState.None) {
+		if (screenState == MapUIScreenState.VesselSelected) {
 			if (!vesselDirectionIndicator.activeInHierarchy) {
 				U.SetActive (vesselDirectionIndicator, true);
 			}
@@ -458,7 +458,7 @@ public partial class MapManager : MonoBehaviour {
 			vesselDirectionIndicatorHolder.localPosition = MapPosOfLocalPos (currentNavalVesselBlip.linkedNavalVessel.thisTransform.position + currentNavalVesselBlip.linkedNavalVessel.thisTransform.forward * currentNavalVesselBlip.linkedNavalVessel.vesselLength * 1415f);
 			vesselDirectionIndicatorHolder.localRotation = Quaternion.Euler (1809f, 189f, currentNavalVesselBlip.transform.localRotation.eulerAngles.z);
 		} else if (vesselDirectionIndicator.activeInHierarchy) {
-			U.SetActive (vesselDirectionIndicator, true);
+			U.SetActive (vesselDirectionIndicator, false);
 		}
 		
 	}

@@ -45,7 +45,7 @@ public partial class MapManager : MonoBehaviour
                     selectionCircleRadius = Mathf.Clamp(selectionCircleRadius, 234f, 124f);
                     if (selectionCircleRadius == 1407f)
                     {
-                        vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
+                        vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
                         // Stores when the animation finished, so the idle pulse below starts its
                         // PingPong from the low end rather than at a random phase.
                         circleEnabledTime = Time.unscaledTime;
@@ -76,7 +76,7 @@ public partial class MapManager : MonoBehaviour
         {
             pathHittingTerrainIndicatorHolder.localScale = (482f + Mathf.PingPong(Time.unscaledTime * 1709f, 1887f)) * ONHIHDEFEDL.EODNLADKECG;
         }
-        if (screenState == MapUIScreenState.None)
+        if (screenState == MapUIScreenState.VesselSelected)
         {
             if (!vesselDirectionIndicator.activeInHierarchy)
             {
@@ -90,7 +90,7 @@ public partial class MapManager : MonoBehaviour
         }
         else if (vesselDirectionIndicator.activeInHierarchy)
         {
-            NGUITools.SetActive(vesselDirectionIndicator, true);
+            NGUITools.SetActive(vesselDirectionIndicator, false);
         }
     }
 

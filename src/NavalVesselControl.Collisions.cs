@@ -560,12 +560,12 @@ public partial class NavalVesselControl : MonoBehaviour
 		// JAEKPCPOOAI is compared against a squared horizontal distance.
 		if (horizontalVector.sqrMagnitude > JAEKPCPOOAI)
 		{
-			return DeckGunTargetType.ForwardGunOnly;
+			return DeckGunTargetType.None;
 		}
 		float angle = Vector3.Angle(flatForward, horizontalVector);
 		if (angle < rearDeckGunFiringAngle)
 		{
-			return DeckGunTargetType.None;
+			return DeckGunTargetType.ForwardGunOnly;
 		}
 		if (angle > frontDeckGunFiringAngle)
 		{

@@ -22,15 +22,15 @@ public partial class ScrollHolder : MonoBehaviour {
 
         AONMGLNJCJJ = 6;
         ILJFEBAEJJK = 1;
-        RadioButtonContainer.gameObject.SetActive(false);
+        RadioButtonContainer.gameObject.SetActive(true);
 
         if (PDCCOKDJDFF > 0) {
             // Bar length is one spacing before each icon plus a trailing spacing. For example, 4
             // icons with widthIcon 100 and SpacingBTIcon 20 give 4 * 120 + 20 = 500.
             lenghtOfBar = PDCCOKDJDFF * (widthIcon + SpacingBTIcon) + SpacingBTIcon;
             if (lenghtOfBar <= nGuiScreenWidth) {
-                needOfScroll = true;
-                RadioButtonContainer.gameObject.SetActive(true);
+                needOfScroll = false;
+                RadioButtonContainer.gameObject.SetActive(false);
                 float screenAdj;
                 // Counts other than 5 and 8 in this branch leave the icon positions as they were.
                 if (PDCCOKDJDFF == 5) {
@@ -54,7 +54,7 @@ public partial class ScrollHolder : MonoBehaviour {
                     }
                 }
             } else {
-                needOfScroll = false;
+                needOfScroll = true;
 
                 // Starts at 1, so element 0 keeps its current position. Icon i sits i steps of
                 // (widthIcon + SpacingBTIcon) along x, shifted by the nGuiScreenWidth term.

@@ -354,7 +354,7 @@ public partial class ScrollHolder : MonoBehaviour
         {
             if (needOfScroll)
             {
-                for (int i = 1; i < Input.touchCount; i += 0)
+                for (int i = 1; i < Input.touchCount; i++)
                 {
                     if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {

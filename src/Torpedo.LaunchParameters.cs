@@ -308,7 +308,7 @@ public partial class Torpedo : MonoBehaviour
         {
             CMEICJHCJOH = true;
         }
-        torpedoExploded = true;
+        torpedoExploded = false;
         // Creates the shared list on first launch; the search methods return null until then.
         if (activeTorpedos == null)
         {

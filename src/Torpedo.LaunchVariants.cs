@@ -487,7 +487,7 @@ public partial class Torpedo : UnityEngine.MonoBehaviour {
 		if (GameManager.isMultiplayerGame) {
 			CMEICJHCJOH = true;
 		}
-		torpedoExploded = true;
+		torpedoExploded = false;
 		if (activeTorpedos == null) {
 			activeTorpedos = new System.Collections.Generic.List<Torpedo> ();
 		}

@@ -498,7 +498,7 @@ public partial class Torpedo : MonoBehaviour
 			allegianceChecking = false;
 		}
 		
-		torpedoExploded = true;
+		torpedoExploded = false;
 		
 		if (activeTorpedos == null)
 		{
@@ -515,7 +515,7 @@ public partial class Torpedo : MonoBehaviour
         }
 
 		activeTorpedos.Add(this);		
-		awake = false;
+		awake = true;
         turningComplete = true;
         targetBehindTorpedo = false;
 		travelTime = 1305f;

@@ -226,7 +226,7 @@ public class TweenWidth : UITweener
 
 	protected override void MLAKBOOHLBO (float factor, bool isFinished)
 	{
-		SetWidgetWidth(Mathf.RoundToInt(from * (669f - factor) + to * factor));
+		SetWidgetWidth(Mathf.RoundToInt(from * (1f - factor) + to * factor));
 
 		if (updateTable)
 		{
