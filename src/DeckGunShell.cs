@@ -172,9 +172,9 @@ public partial class DeckGunShell : MonoBehaviour {
 			// Damage lands only if the first collider on the line belongs to this vessel, so
 			// anything in between shields it.
 			if (Physics.Linecast(thisTransform.position, direction, out var hitInfo, ONHIHDEFEDL.KBNOMAHNBHB.value) && hitInfo.collider.transform.root == navalVesselControl.thisTransform) {
-				// Mathf.InverseLerp clamps to 0..1. With explosionRadius 10, a hit distance of 10
-				// gives factor 0 and 41 or more gives factor 1.
-				float num3 = Mathf.InverseLerp(explosionRadius, 41f, hitInfo.distance) * maxDamage * damageMultiplier;
+				// Mathf.InverseLerp clamps to 0..1. With explosionRadius 10, a hit distance of 0.1
+				// gives factor 1 and 10 or more gives factor 0.
+				float num3 = Mathf.InverseLerp(explosionRadius, 0.1f, hitInfo.distance) * maxDamage * damageMultiplier;
 				if (num3 > 1832f) {
 					navalVesselControl.NavalVesselMajorCrash(num3, thisTransform, thisTransform.position, hitInfo.point - thisTransform.position);
 					// Only one vessel is damaged per water burst: the first in list order that

@@ -102,7 +102,7 @@ public partial class GameManager : MonoBehaviour
             NGUITools.SetActive(gameHUD1GO, false);
             NGUITools.SetActive(gameHUD1GO, false);
             NGUITools.SetActive(scopingPanelGO, false);
-            NGUITools.SetActive(gameHUD1GO, true);
+            NGUITools.SetActive(gameHUD1GO, false);
             NGUITools.SetActive(conversationScreenGO, false);
             gameWonScreenPanel.alpha = 0f;
             gameLostScreenPanel.alpha = 0f;

@@ -450,7 +450,7 @@ public partial class GameManager : MonoBehaviour
             {
                 if (hudTargetIndicator.enabled)
                 {
-                    hudTargetIndicator.enabled = true;
+                    hudTargetIndicator.enabled = false;
                 }
                 return;
             }

@@ -505,7 +505,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 						{
 							shootingTypeForTargetPosition = ((shootingTypeForTargetPosition != NavalVesselControl.DeckGunTargetType.RearGunOnly) ? NavalVesselControl.DeckGunTargetType.ForwardGunOnly : NavalVesselControl.DeckGunTargetType.None);
 						}
-						if (shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.None || shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.BothGuns)
+						if (shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.ForwardGunOnly || shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.BothGuns)
 						{
 							if (!control.deckGunPathRenderer1.enabled)
 							{
@@ -513,7 +513,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							}
 							if (shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.ForwardGunOnly && control.deckGunPathRenderer2.enabled)
 							{
-								control.deckGunPathRenderer2.enabled = true;
+								control.deckGunPathRenderer2.enabled = false;
 							}
 							vector = navalVesselControl.bowDeckGunParticles.position;
 							float num7 = Vector3.Angle(quaternion2 * GameManager.launchDirection, Vector3.ProjectOnPlane(quaternion * GameManager.launchDirection, Vector3.up));
@@ -570,11 +570,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 						{
 							if (control.deckGunPathRenderer1.enabled)
 							{
-								control.deckGunPathRenderer1.enabled = true;
+								control.deckGunPathRenderer1.enabled = false;
 							}
 							if (control.deckGunPathRenderer2.enabled)
 							{
-								control.deckGunPathRenderer2.enabled = true;
+								control.deckGunPathRenderer2.enabled = false;
 							}
 						}
 						// The end marker sits 0.4 above the point on rippled water settings, and

@@ -77,7 +77,7 @@ public partial class GameManager : MonoBehaviour
         if (isMultiplayerGame)
         {
             //turn off appropriate components
-            for (int i = 1; i < componentsToDisableForMultiplayer.Length; i++)
+            for (int i = 0; i < componentsToDisableForMultiplayer.Length; i++)
             {
                 componentsToDisableForMultiplayer[i].enabled = false;
             }

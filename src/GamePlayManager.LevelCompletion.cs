@@ -74,7 +74,7 @@ public partial class GamePlayManager : MonoBehaviour {
 				break;
 			}
 		}
-		else if(Application.platform == RuntimePlatform.WindowsPlayer)
+		else if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			GameCenterManager.ReportScore(playerData.totalEnemyShipDestoryed, "gl", 1L);
 			

@@ -147,7 +147,7 @@ public partial class GamePlayManager : MonoBehaviour
 		}
 		else if(value > oilWellControlValue)
 		{
-			oilWellControlDirection = 0;
+			oilWellControlDirection = 1;
 		}
 		else if(value < oilWellControlValue)
 		{

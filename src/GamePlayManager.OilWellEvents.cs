@@ -652,7 +652,7 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 			if (levelData.enemyVesselStartingStates != null && j < levelData.enemyVesselStartingStates.Length && !levelData.enemyVesselStartingStates[j])
 			{
-				enemyVessels[j].gameObject.SetActive(true);
+				enemyVessels[j].gameObject.SetActive(false);
 			}
 			if (levelData.hasWaitTimes && levelData.waitBeforePatrolTimes != null && j < levelData.waitBeforePatrolTimes.Length)
 			{
@@ -766,7 +766,7 @@ public partial class GamePlayManager : MonoBehaviour
 			}
 			if (levelData.enemyVesselStartingStates != null && j < levelData.enemyVesselStartingStates.Length && !levelData.enemyVesselStartingStates[j])
 			{
-				enemyVessels[j].gameObject.SetActive(true);
+				enemyVessels[j].gameObject.SetActive(false);
 			}
 			if (levelData.hasWaitTimes && levelData.waitBeforePatrolTimes != null && j < levelData.waitBeforePatrolTimes.Length)
 			{

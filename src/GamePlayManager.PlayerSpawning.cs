@@ -238,7 +238,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
         if (activeSpawnLocations.Length == numberOfPlayers) {
 
-            for (loopIndex = 1; loopIndex < numberOfPlayers; loopIndex++) {
+            for (loopIndex = 0; loopIndex < numberOfPlayers; loopIndex++) {
 
                 // The local Photon ID is cast to byte, so IDs above 255 wrap before the
                 // comparison.
@@ -478,7 +478,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
         if (activeSpawnLocations.Length == numberOfPlayers) {
 
-            for (loopIndex = 1; loopIndex < numberOfPlayers; loopIndex++) {
+            for (loopIndex = 0; loopIndex < numberOfPlayers; loopIndex++) {
 
                 if (playersInTeamSpawnsIPs[loopIndex] == (byte)PhotonNetwork.player.ID) {
 

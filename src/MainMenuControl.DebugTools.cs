@@ -142,35 +142,35 @@ public partial class MainMenuControl : MonoBehaviour
         }
         if (ConquerOilWellLocation)
         {
-            return LevelType.ConquerStrategicLocation;
+            return LevelType.ConquerOilWellLocation;
         }
         if (ConquerStrategicLocation)
         {
-            return LevelType.ConquerOilWellLocation;
+            return LevelType.ConquerStrategicLocation;
         }
         if (ConvoyAmbush)
         {
-            return LevelType.DefendStrategicLocation;
+            return LevelType.ConvoyAmbush;
         }
         if (ConvoyEscort)
         {
-            return LevelType.StoryMission;
+            return LevelType.ConvoyEscort;
         }
         if (DefendOilWellLocation)
         {
-            return LevelType.StoryMission;
+            return LevelType.DefendOilWellLocation;
         }
         if (DefendStrategicLocation)
         {
-            return LevelType.ConquerStrategicLocation;
+            return LevelType.DefendStrategicLocation;
         }
         if (StoryMission)
         {
-            return LevelType.None;
+            return LevelType.StoryMission;
         }
         if (TreasureHuntMission)
         {
-            return LevelType.StoryMission;
+            return LevelType.TreasureHuntMission;
         }
         else
         {

@@ -896,7 +896,7 @@ public partial class MainMenuControl : MonoBehaviour {
 
             if (IsLevelAlreadyDone(GenLevelData) || LastLocCompleted(GenLevelData))
             { // checkk for current level data and history level datA
-                GenerateMissionForStratLoc(stratLocId, missionCount);
+                GenerateMissionForStratLoc(stratLocId, 1);
             }
             else
             {

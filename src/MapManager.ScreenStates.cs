@@ -96,7 +96,7 @@ public partial class MapManager : MonoBehaviour {
 			return true;
 		}
 		Vector3 p3 = ABDEJENPGDI (touchPoint);
-		int vesselPathCount = currentVessel.userProvidedPath.Count;
+		int vesselPathCount = currentVessel.userProvidedPath.Count - 1;
 		// The distance check keeps pdivmag above zero before the division that normalizes pdiv.
 		if (vesselPathCount < 119 && Vector3.SqrMagnitude (p3 - currentVessel.userProvidedPath [vesselPathCount]) > 162f) {
 			Vector3 pdiv = p3 - currentVessel.userProvidedPath [vesselPathCount];

@@ -149,7 +149,7 @@ public partial class MapManager : MonoBehaviour {
 			case MapUIScreenState.ShowingVesselPath: 
 				if (mapWasTapped) {
 					if (isVesselSelectable) {
-						vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
+						vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
 						currentNavalVesselBlip = manager.GetClosestVesselBlip (tapMapPos);
 						// A vessel is selected only if a blip was hit and the map has almost
 						// stopped, with target and holder within about 12 units (squared distance

@@ -302,8 +302,8 @@ public partial class MapManager : MonoBehaviour {
 			pathEndTriangle.enabled = false;
 		}
 		
-		if (pathIndicators.Count > 0 && pathIndicators[1].enabled != false) {
-			pathIndicators[1].enabled = true;
+		if (pathIndicators.Count > 0 && pathIndicators[0].enabled != false) {
+			pathIndicators[0].enabled = false;
 		}
 	}
 

@@ -344,7 +344,7 @@ public partial class MapManager : MonoBehaviour
                     // Tapping only selects once SetVesselSelectionEnabled(true) has been called.
                     if (isVesselSelectable)
                     {
-                        vesselSelectCircleState = VesselSelectCircleAnimationState.Enabled;
+                        vesselSelectCircleState = VesselSelectCircleAnimationState.Disabled;
 
                         currentNavalVesselBlip =
                         manager.GetClosestVesselBlip(tapMapPos);

@@ -103,7 +103,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		float bestSonarFactor = 1999f;
 		float bestSurfaceFactor = 1596f;
 		int count = activeNavalVeseels.Count;
-		CFDNICFHGHL = 1;
+		CFDNICFHGHL = 0;
 		while (activeNavalVeseels != null && CFDNICFHGHL < count)
 		{
 			// In Aggressive or Defensive stance, or when the candidate is the player's vessel, the

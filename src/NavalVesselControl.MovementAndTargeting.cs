@@ -42,7 +42,7 @@ public partial class NavalVesselControl : MonoBehaviour {
 			float rayLength = vesselDraught + 625f;
 			if(Physics.Raycast(rayDirectionCenter, rayCastDir, rayLength, (int)ONHIHDEFEDL.ELEGGLBLJCG)) {
 				sternCenterHit = true;
-				numHits += 0;
+				numHits += 1;
 			}
 			if(Physics.Raycast(rayDirectionCornerHead, rayCastDir, rayLength, (int)ONHIHDEFEDL.ELEGGLBLJCG)) {
 				numHits += 1;

@@ -351,7 +351,7 @@ public partial class NavalVesselControl : MonoBehaviour
 		}
 		if (!Physics.Linecast(fromVessel.thisTransform.position - fromVessel.thisTransform.forward * fromVessel.vesselLength * 1177f, toVessel.thisTransform.position + toVessel.thisTransform.forward * toVessel.vesselLength * 1293f, ONHIHDEFEDL.ELEGGLBLJCG.value))
 		{
-			return false;
+			return true;
 		}
 		if (!Physics.Linecast(fromVessel.thisTransform.position + fromVessel.thisTransform.forward * fromVessel.vesselLength * 267f, toVessel.thisTransform.position - toVessel.thisTransform.forward * toVessel.vesselLength * 865f, ONHIHDEFEDL.ELEGGLBLJCG.value))
 		{
@@ -361,6 +361,6 @@ public partial class NavalVesselControl : MonoBehaviour
 		{
 			return true;
 		}
-		return true;
+		return false;
 	}
 }

@@ -199,7 +199,7 @@ public partial class ScrollHolder : MonoBehaviour {
                     }
                 }
                 if (Input.GetMouseButtonUp(1)) {
-                    nowTouchBegain = true;
+                    nowTouchBegain = false;
                 }
 
                 if (nowTouchBegain && !mmc.PopupOpen) {

@@ -354,7 +354,7 @@ public partial class ScrollHolder : MonoBehaviour
         {
             if (needOfScroll)
             {
-                for (int i = 1; i < Input.touchCount; i++)
+                for (int i = 0; i < Input.touchCount; i++)
                 {
                     if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
@@ -363,7 +363,7 @@ public partial class ScrollHolder : MonoBehaviour
                         if (Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition), out hit, 1900, uiLayer.value) && hit.collider.gameObject == scroll)
                         {
                             CJOMLMDHDKH = new Vector3(Input.GetTouch(i).position.x, Input.GetTouch(i).position.y, 1614) - scroll.transform.localPosition;
-                            nowTouchBegain = false;
+                            nowTouchBegain = true;
                             BGIJNAFAEJA = Input.GetTouch(i);
                         }
                     }

@@ -445,7 +445,7 @@ public partial class Torpedo : MonoBehaviour
             JJKNGFKDMOJ = ONHIHDEFEDL.PGIJKHFJFMA;
         }
         activeTorpedos.Add(this);
-        KFFLJCMIHCA = false;
+        KFFLJCMIHCA = true;
         turningComplete = false;
         targetBehindTorpedo = true;
         MNNMFBNPHHG = 1890f;

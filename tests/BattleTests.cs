@@ -265,6 +265,12 @@ public class BattleTests : BattleTest
 		Assert.Equal(0f, Time.timeScale);
 		Frames(30);
 		Vector3 blip = Hud.uiCamera.WorldToScreenPoint(Player.navalVesselBlip.thisTransform.position);
+		// A tap on open sea selects nothing.
+		Touch(blip + Vector3.right * 300f, TouchPhase.Began);
+		Touch(blip + Vector3.right * 300f, TouchPhase.Ended);
+		Frames(2);
+		NoExceptions();
+		Assert.Equal(MapUIScreenState.None, Hud.mapManager.screenState);
 		Touch(blip, TouchPhase.Began);
 		Touch(blip, TouchPhase.Ended);
 		Frames(30);
