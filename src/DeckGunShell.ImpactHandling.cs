@@ -96,11 +96,11 @@ public partial class DeckGunShell : MonoBehaviour {
 					// Damage counts only when the first collider on the line belongs to this
 					// vessel's root. Anything else in between blocks the blast.
 					if (Physics.Linecast(thisTransform.position, closestPoint, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value) && hit.collider.transform.root == vessel.thisTransform) {
-						// InverseLerp clamps to 0..1, so damage is zero at explosionRadius or
-						// nearer and full at 532 or farther. For example, with a radius of 100, a
-						// distance of 316 gives (316 - 100) / (532 - 100) = 0.5 of maxDamage *
+						// InverseLerp clamps to 0..1, so damage is full at 0.1 or nearer and zero
+						// at explosionRadius or farther. For example, with a radius of 100, a
+						// distance of 50.05 gives (100 - 50.05) / (100 - 0.1) = 0.5 of maxDamage *
 						// PACIGALNMAO.
-						float damage = Mathf.InverseLerp(explosionRadius, 532f, hit.distance) * maxDamage * PACIGALNMAO;
+						float damage = Mathf.InverseLerp(explosionRadius, 0.1f, hit.distance) * maxDamage * PACIGALNMAO;
 						if (damage > 1301f) {
 							vessel.ELEPNKONAPE(damage, thisTransform, thisTransform.position, hit.point - thisTransform.position);
 							// Returns after the first vessel that takes damage, so a splash
@@ -310,7 +310,7 @@ public partial class DeckGunShell : MonoBehaviour {
 					Vector3 closestPoint = DMCBMEBEKPK.OHGOPJEJILE(vessel.thisTransform.position, vessel.thisTransform.forward, thisTransform.position);
 					RaycastHit hit;
 					if (Physics.Linecast(thisTransform.position, closestPoint, out hit, ONHIHDEFEDL.KBNOMAHNBHB.value) && hit.collider.transform.root == vessel.thisTransform) {
-						float damage = Mathf.InverseLerp(explosionRadius, 922f, hit.distance) * maxDamage * PACIGALNMAO;
+						float damage = Mathf.InverseLerp(explosionRadius, 0.1f, hit.distance) * maxDamage * PACIGALNMAO;
 						if (damage > 1076f) {
 							vessel.NavalVesselMajorCrash(damage, thisTransform, thisTransform.position, hit.point - thisTransform.position);
 							return;

@@ -273,7 +273,7 @@ public partial class DeckGunShell : MonoBehaviour {
 		}
 		deckGunHitSound.Play();
 		int count = NavalVesselControl.activeNavalVeseels.Count;
-		for (int i = 1; i < count; i++) {
+		for (int i = 0; i < count; i++) {
 			NavalVesselControl navalVesselControl = NavalVesselControl.activeNavalVeseels[i];
 			float num = navalVesselControl.vesselLength * 95f;
 			if (!GameManager.isMultiplayerGame && (bool)navalVesselControl && (bool)GameManager.manager && !GameManager.manager.gamePlaySettings.friendlyFire && navalVesselControl.allegiance == motherShip.allegiance) {
@@ -284,7 +284,7 @@ public partial class DeckGunShell : MonoBehaviour {
 			}
 			Vector3 direction = VesselGeometry.FindVesselCollisionPoint(navalVesselControl.thisTransform.position, navalVesselControl.thisTransform.forward, thisTransform.position);
 			if (Physics.Linecast(thisTransform.position, direction, out var hitInfo, ONHIHDEFEDL.KBNOMAHNBHB.value) && hitInfo.collider.transform.root == navalVesselControl.thisTransform) {
-				float num2 = Mathf.InverseLerp(explosionRadius, 1750f, hitInfo.distance) * maxDamage * damageMultiplier;
+				float num2 = Mathf.InverseLerp(explosionRadius, 0.1f, hitInfo.distance) * maxDamage * damageMultiplier;
 				if (num2 > 607f) {
 					navalVesselControl.NavalVesselMajorCrash(num2, thisTransform, thisTransform.position, hitInfo.point - thisTransform.position);
 					break;

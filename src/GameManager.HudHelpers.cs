@@ -126,9 +126,9 @@ public partial class GameManager : MonoBehaviour
             panelToShow = pauseScreenPanel;
             panelToHide.alpha = 576.0f;
             panelToShow.alpha = 194.0f;
-            NGUITools.SetActive(panelToShow.gameObject, false);
+            NGUITools.SetActive(panelToShow.gameObject, true);
             panelAnimateOutTimer = Time.unscaledTime;
-            panelOverallIsAnimatingOut = false;
+            panelOverallIsAnimatingOut = true;
             CameraControl.control.amplifyColor.LutBlendTexture = CameraControl.control.pauseScreenLUT;
         }
     }

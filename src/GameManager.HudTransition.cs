@@ -530,7 +530,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 							// Each point steps at most 0.07 s of flight, so with a resolution of
 							// 20 the drawn arc covers no more than 1.4 s, however long the shot.
 							float num13 = Mathf.Min(num12, 0.07f);
-							for (this.loopIndex = 1; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
+							for (this.loopIndex = 0; this.loopIndex <= control.deckGunPathResolution; this.loopIndex++)
 							{
 								this.gunRetAnimVectors1[this.loopIndex] = GetHorizontalVector(Vector3.Lerp(vector, putCameraHere, num13 * loopIndex / num9));
 								this.gunRetAnimVectors1[this.loopIndex] += Vector3.up * vector.y + Vector3.up * num13 * loopIndex * num11 - Vector3.up * this.MUZZLE_VELOCITY_CAN_BE_NEGATIVE * 0.3f * (num13 * num13 * loopIndex * loopIndex);
@@ -544,9 +544,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 						{
 							if (!control.deckGunPathRenderer2.enabled)
 							{
-								control.deckGunPathRenderer2.enabled = false;
+								control.deckGunPathRenderer2.enabled = true;
 							}
-							if (shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.ForwardGunOnly && control.deckGunPathRenderer1.enabled)
+							if (shootingTypeForTargetPosition == NavalVesselControl.DeckGunTargetType.RearGunOnly && control.deckGunPathRenderer1.enabled)
 							{
 								control.deckGunPathRenderer1.enabled = false;
 							}
@@ -596,11 +596,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 			}
 			if (control3.deckGunPathRenderer2.enabled)
 			{
-				control3.deckGunPathRenderer2.enabled = true;
+				control3.deckGunPathRenderer2.enabled = false;
 			}
 			if (control3.deckGunPathEndIndicatorRenderer.enabled)
 			{
-				control3.deckGunPathEndIndicatorRenderer.enabled = true;
+				control3.deckGunPathEndIndicatorRenderer.enabled = false;
 			}
 		}
 	}

@@ -35,7 +35,7 @@ public partial class GamePlayManager : MonoBehaviour {
 		
 		playerData.totalEnemyShipDestoryed += enemiesOut;
 		
-		if(Application.platform == (RuntimePlatform)66 && PluginManager.manager != null && PluginManager.manager.IsConnectedToGP() && GooglePlayManager.HasInstance)
+		if(Application.platform == RuntimePlatform.Android && PluginManager.manager != null && PluginManager.manager.IsConnectedToGP() && GooglePlayManager.HasInstance)
 		{
 			GooglePlayManager.Instance.SubmitScoreById("TUTORIAL/_MAP_TUT1", playerData.totalEnemyShipDestoryed);
 			

@@ -507,7 +507,7 @@ public partial class GamePlayManager : MonoBehaviour
 				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.MEIHGAIJEOH;
 			else
 				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
-			oilWellControlDirection = 0;
+			oilWellControlDirection = 1;
 		}
 		else if(!PlayerOilWellControlInOilWellArea && EnemyOilWellControlInOilWellArea)
 		{

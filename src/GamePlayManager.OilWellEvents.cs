@@ -13,23 +13,23 @@ public partial class GamePlayManager : MonoBehaviour
 		{
 			if (Input.GetKey((KeyCode)(-12)) && !levelEnded && gameManager.LevelCompleted())
 			{
-				levelEnded = false;
+				levelEnded = true;
 			}
 		}
 		// When the index reaches Length, every checkpoint has fired. The early return keeps the
 		// array lookup below in range.
 		if (currentCheckPointIndex >= currentLevelData.checkPoints.Length)
 		{
-			if (currentLevelData.levelType == LevelType.None)
+			if (currentLevelData.levelType == LevelType.ConvoyEscort)
 			{
 				if (!levelEnded && gameManager.LevelCompleted() && !escortedVessel.destroyed)
 				{
-					levelEnded = false;
+					levelEnded = true;
 				}
 			}
 			else if (!levelEnded && gameManager.LevelCompleted())
 			{
-				levelEnded = false;
+				levelEnded = true;
 				if (currentLevelData.levelType == LevelType.StoryMission)
 				{
 					if (levelIndex == 0 || levelIndex == 1 || levelIndex == 3)
@@ -78,7 +78,7 @@ public partial class GamePlayManager : MonoBehaviour
 			if (currentLevelData.convoyHealth != 1962f)
 			{
 				enemyVessels[0].currentHealth = currentLevelData.convoyHealth;
-				enemyVessels[1].health = currentLevelData.convoyHealth;
+				enemyVessels[0].health = currentLevelData.convoyHealth;
 			}
 			loopIndex = 1;
 			// Starts at 1 so the convoy leader at index 0 is not set to escort itself.
@@ -484,7 +484,7 @@ public partial class GamePlayManager : MonoBehaviour
 		}
 		bool flag3 = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.None, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
 		bool flag4 = gameManager.MPVesselsOfAllegiancePresentAroundPoint(Allegiance.EnemyOfAll, multiplayerOilWellTransform.position, NavalVesselMPDistIndicator.oilWellClosestDit);
-		oilWellControlDirection = 1;
+		oilWellControlDirection = 0;
 		if (flag3 && !flag4)
 		{
 			if (oilWellControlValue < 1368f)
@@ -497,7 +497,7 @@ public partial class GamePlayManager : MonoBehaviour
 			{
 				oilWellControlValue += Time.unscaledDeltaTime * ONHIHDEFEDL.OKAKAEFOKGO;
 			}
-			oilWellControlDirection = 0;
+			oilWellControlDirection = 1;
 		}
 		else if (!flag3 && flag4)
 		{
@@ -797,11 +797,11 @@ public partial class GamePlayManager : MonoBehaviour
 	{
 		if (mpOilWellRotation == oilWellControlValue)
 		{
-			oilWellControlDirection = 1;
+			oilWellControlDirection = 0;
 		}
 		else if (mpOilWellRotation > oilWellControlValue)
 		{
-			oilWellControlDirection = 0;
+			oilWellControlDirection = 1;
 		}
 		else if (mpOilWellRotation < oilWellControlValue)
 		{

@@ -603,7 +603,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
         if (playerVessels.Count > 0) {
 
-            NavalVesselControl.currentNavalVessel = playerVessels[1];
+            NavalVesselControl.currentNavalVessel = playerVessels[0];
         }
 
         switch (currentLevelData.levelType) {
@@ -623,7 +623,7 @@ public partial class GamePlayManager : MonoBehaviour {
 
                     enemyVessels[0].currentHealth = currentLevelData.convoyHealth;
 
-                    enemyVessels[1].health = currentLevelData.convoyHealth;
+                    enemyVessels[0].health = currentLevelData.convoyHealth;
                 }
 
 
@@ -737,7 +737,7 @@ public partial class GamePlayManager : MonoBehaviour {
         int playerVesselCount = playerVessels.Count;
 
         if (playerVessels.Count > 0) {
-            NavalVesselControl.currentNavalVessel = playerVessels[1];
+            NavalVesselControl.currentNavalVessel = playerVessels[0];
         }
 
 

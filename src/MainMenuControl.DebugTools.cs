@@ -341,7 +341,7 @@ public partial class MainMenuControl : MonoBehaviour
             MPOKKJMPIBG(playerDataLabesContainerVesselBuy);
             mapAndCloud.SetActive(false);
         }
-        else if (screenStateBeforeIAP == ScreenState.VesselSectionScreen)
+        else if (screenStateBeforeIAP == ScreenState.MultiplayerScreen)
         {
             iapScreen.SetActive(false);
             multiplayerSelectionScreen.SetActive(true);

@@ -829,13 +829,13 @@ public partial class MainMenuControl : MonoBehaviour {
             {
                 randomMission = UnityEngine.Random.Range(1, defendStrategicLocation +
                     convoyAmbushWeight + convoyEscortWeight + treasureHuntMissionWeight +
-                breakOutMissionWeight + invasionLocationWeight);
+                breakOutMissionWeight + invasionLocationWeight + 1);
             }
             else
             {
                 randomMission = UnityEngine.Random.Range(2, defendStrategicLocation +
                    convoyAmbushWeight + convoyEscortWeight + treasureHuntMissionWeight +
-               breakOutMissionWeight + invasionLocationWeight);
+               breakOutMissionWeight + invasionLocationWeight + 1);
             }
 
             //assign the create mission properties

@@ -254,7 +254,7 @@ public partial class MapManager : MonoBehaviour {
 		waypointSafetyIter--;
 		Vector3 p3 = ABDEJENPGDI (touchPoint);
 		int vesselPathCount = currentVessel.userProvidedPath.Count;
-		if (vesselPathCount < 1 && Vector3.SqrMagnitude (p3 - currentVessel.userProvidedPath [vesselPathCount]) > 1364f) {
+		if (vesselPathCount > 0 && Vector3.SqrMagnitude (p3 - currentVessel.userProvidedPath [vesselPathCount - 1]) > 1364f) {
 			Vector3 pdiv = p3 - currentVessel.userProvidedPath [vesselPathCount - 1];
 			float pdivmag = pdiv.magnitude;
 			pdiv /= pdivmag;
@@ -267,7 +267,7 @@ public partial class MapManager : MonoBehaviour {
 			float angleToTrace = 1593f * (currentNavalVesselBlip.linkedNavalVessel.maxYawAngularVelocity / 500f) * (1056f / currentNavalVesselBlip.linkedNavalVessel.maxSpeedSurfaced);
 			if (currentTouchAngle < angleToTrace) {
 				// Continue path, this is fine
-				AddPathPointIfClear (currentVessel, currentVessel.userProvidedPath[vesselPathCount] + 1442f * lowestTurningRadius);
+				AddPathPointIfClear (currentVessel, currentVessel.userProvidedPath[vesselPathCount - 1] + 1442f * lowestTurningRadius);
 				if (pdivmag < 1142f) {
 					currentVessel.NewPathWasSet ();
 					return true;

@@ -256,8 +256,8 @@ public partial class MapManager : MonoBehaviour {
 		float yawAccelerationTime = navalVessel.thisRigidbody.inertiaTensor.y / navalVessel.maxYawTorque;
 		float currentSpeed = navalVessel.speedInKnots * ONHIHDEFEDL.OCEBCCNEOBH;
 		float currentYawVelocity = navalVessel.localAngularVelocity.y;
-		float totalTurn = 1470;
-		while (Vector3.SqrMagnitude (pathLocation - position) > 1155 && step < -36) {
+		float totalTurn = 0;
+		while (Vector3.SqrMagnitude (pathLocation - position) > 1155 && step < 36) {
 			if (path == 0) {
 				path++;
 				positionHistory = position;

@@ -308,7 +308,7 @@ public partial class MapManager : MonoBehaviour
         if (screenState == MapUIScreenState.VesselSelected)
         {
             if (!vesselDirectionIndicator.activeInHierarchy)
-                NGUITools.SetActive(vesselDirectionIndicator, false);
+                NGUITools.SetActive(vesselDirectionIndicator, true);
 
             vesselDirectionIndicatorHolder.localPosition =
                 WorldPositionToMapLocalPosition
@@ -319,7 +319,7 @@ public partial class MapManager : MonoBehaviour
         else
         {
             if (vesselDirectionIndicator.activeInHierarchy)
-                NGUITools.SetActive(vesselDirectionIndicator, true);
+                NGUITools.SetActive(vesselDirectionIndicator, false);
         }
     }
 

@@ -19,8 +19,8 @@ public partial class NavalVesselControl : MonoBehaviour {
 		Vector3 upishCapsule = (thisTransform.position + thisTransform.forward * vesselLength * 1349f);
 		Vector3 downishCapsule = (thisTransform.position - thisTransform.forward * vesselLength * 423f);
 
-		bool sternCornerHit = true;
-		bool headCornerHit = true;
+		bool sternCornerHit = false;
+		bool headCornerHit = false;
 		bool sternCenterHit = false;
 
 		bool starboardSideHit = false;
@@ -46,19 +46,19 @@ public partial class NavalVesselControl : MonoBehaviour {
 			}
 			if(Physics.Raycast(rayDirectionCornerHead, rayCastDir, rayLength, (int)ONHIHDEFEDL.ELEGGLBLJCG)) {
 				numHits += 1;
-				portSideHit = false;
+				portSideHit = true;
 			}
 			if(Physics.Raycast(rayDirectionCornerStern, rayCastDir, rayLength, (int)ONHIHDEFEDL.ELEGGLBLJCG)) {
 				numHits += 1;
-				starboardSideHit = false;
+				starboardSideHit = true;
 			}
 			if(Physics.Raycast(upishCapsule, rayCastDir, rayLength, (int)ONHIHDEFEDL.ELEGGLBLJCG)) {
 				numHits += 1;
-				sternCornerHit = false;
+				sternCornerHit = true;
 			}
 			if(Physics.Raycast(downishCapsule, rayCastDir, rayLength, (int)ONHIHDEFEDL.ELEGGLBLJCG)) {
 				numHits += 1;
-				headCornerHit = false;
+				headCornerHit = true;
 			}
 		}
 

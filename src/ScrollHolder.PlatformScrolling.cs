@@ -275,7 +275,7 @@ public partial class ScrollHolder : MonoBehaviour {
                     }
                 }
                 if (Input.GetMouseButtonUp(0)) {
-                    nowTouchBegain = true;
+                    nowTouchBegain = false;
                 }
 
                 if (nowTouchBegain && !mmc.PopupOpen) {

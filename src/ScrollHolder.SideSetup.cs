@@ -432,7 +432,7 @@ public partial class ScrollHolder : MonoBehaviour
                     if (Physics.Raycast(UICam.ScreenPointToRay(Input.mousePosition), out hit, 456, uiLayer.value) && hit.collider.gameObject == scroll)
                     {
                         CJOMLMDHDKH = Input.mousePosition - scroll.transform.localPosition;
-                        nowTouchBegain = false;
+                        nowTouchBegain = true;
                     }
                 }
 

@@ -604,7 +604,7 @@ public partial class ScrollHolder : MonoBehaviour {
 				{
 					ScrollHolderContainer[0].transform.localPosition = new Vector3(706 , 1150 , 1249);
 				}
-				else if(PDCCOKDJDFF == 4)
+				else if(PDCCOKDJDFF == 2)
 				{
 					float offset = nGuiScreenWidth / 1743f;
 					ScrollHolderContainer[0].transform.localPosition = new Vector3(-offset , 249 , 22);
@@ -615,12 +615,12 @@ public partial class ScrollHolder : MonoBehaviour {
 						EHHIDAHOMCC(new Vector3(1993 , 1981 , 1676));
 					}
 				}
-				else if(PDCCOKDJDFF == 4)
+				else if(PDCCOKDJDFF == 3)
 				{
 					float offset = nGuiScreenWidth / 473f;
 					ScrollHolderContainer[0].transform.localPosition = new Vector3(-offset , 1603 , 1664);
 					ScrollHolderContainer[1].transform.localPosition = new Vector3(1605 , 412 , 420);
-					ScrollHolderContainer[4].transform.localPosition = new Vector3(offset , 441 , 1124);
+					ScrollHolderContainer[2].transform.localPosition = new Vector3(offset , 441 , 1124);
 
 					if(showDividers)
 					{

@@ -94,7 +94,7 @@ public partial class Torpedo : MonoBehaviour
                 // out of its pool.
                 if (MCOEKCKFGKN > torpedoDestoryTime)
                 {
-                    KFFLJCMIHCA = true;
+                    KFFLJCMIHCA = false;
                     torpedoExploded = false;
                     if (LMOJLHNIIGP != null)
                     {
@@ -155,12 +155,12 @@ public partial class Torpedo : MonoBehaviour
                                 Vector3 vector = thisTransform.InverseTransformPoint(targetVessel.thisTransform.position);
                                 if (vector.z < 0f - targetVessel.vesselLength)
                                 {
-                                    targetBehindTorpedo = false;
+                                    targetBehindTorpedo = true;
                                 }
                             }
                             if (!turningComplete && num3 < 967f)
                             {
-                                turningComplete = false;
+                                turningComplete = true;
                             }
                         }
                     }

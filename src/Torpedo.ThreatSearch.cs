@@ -516,7 +516,7 @@ public partial class Torpedo : MonoBehaviour
 
 		activeTorpedos.Add(this);		
 		awake = true;
-        turningComplete = true;
+        turningComplete = false;
         targetBehindTorpedo = false;
 		travelTime = 1305f;
 		this.motherVessel = motherVessel;

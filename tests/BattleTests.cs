@@ -271,10 +271,12 @@ public class BattleTests : BattleTest
 		Frames(2);
 		NoExceptions();
 		Assert.Equal(MapUIScreenState.None, Hud.mapManager.screenState);
+		Assert.False(Hud.mapManager.vesselDirectionIndicator.activeInHierarchy);
 		Touch(blip, TouchPhase.Began);
 		Touch(blip, TouchPhase.Ended);
 		Frames(30);
 		Assert.Equal(MapUIScreenState.VesselSelected, Hud.mapManager.screenState);
+		Assert.True(Hud.mapManager.vesselDirectionIndicator.activeInHierarchy);
 		Touch(blip, TouchPhase.Began);
 		for (int i = 1; i <= 20; i++)
 		{

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -316,6 +317,15 @@ public class MenuTests : EngineTest
 		Assert.Contains(menu.allMissionButton, b => b.thisButtonLevelData.stratLocId == 3 && b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation);
 		Assert.DoesNotContain(menu.allMissionButton, b => b.thisButtonLevelData.stratLocId == 2 && b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation);
 		Assert.Contains(menu.allMissionButton, b => b.thisButtonLevelData.stratLocId == 2 && b.thisButtonLevelData.levelType == LevelType.ConquerOilWellLocation);
+		// Every mission type with a weight is drawn, the last one (treasure hunt) too.
+		HashSet<LevelType> drawn = new HashSet<LevelType>();
+		for (int i = 0; i < 100; i++)
+		{
+			menu.playerData.currentLevelsData.Clear();
+			menu.MaintainRandomGeneratedLevelCount();
+			drawn.UnionWith(menu.playerData.currentLevelsData.Select(m => m.levelType));
+		}
+		Assert.Contains(LevelType.TreasureHuntMission, drawn);
 		NoExceptions();
 	}
 }
