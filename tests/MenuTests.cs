@@ -317,7 +317,7 @@ public class MenuTests : EngineTest
 		Assert.Contains(menu.allMissionButton, b => b.thisButtonLevelData.stratLocId == 3 && b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation);
 		Assert.DoesNotContain(menu.allMissionButton, b => b.thisButtonLevelData.stratLocId == 2 && b.thisButtonLevelData.levelType == LevelType.ConquerStrategicLocation);
 		Assert.Contains(menu.allMissionButton, b => b.thisButtonLevelData.stratLocId == 2 && b.thisButtonLevelData.levelType == LevelType.ConquerOilWellLocation);
-		// Every mission type with a weight is drawn, the last one (treasure hunt) too.
+		// Refilling the frontier draws the last weighted mission type (treasure hunt) too.
 		HashSet<LevelType> drawn = new HashSet<LevelType>();
 		for (int i = 0; i < 100; i++)
 		{
